@@ -1,0 +1,8 @@
+namespace Manager.ApplicationStructureTranslator
+{
+    public enum CommunicationType
+    {
+        UploadData,
+        DownloadData
+    };
+}

@@ -1,0 +1,4 @@
+namespace Manager.AppUtility
+{
+    public enum CommunicationState { Success, Fail, FwIncompatible, OldInstrument }
+}

@@ -1,0 +1,268 @@
+namespace Manager.AppUtility
+{
+    using InterLayer.Common.CommonSimpleNodes;
+    using InterLayer.DBParameters.DataSets.DataBaseParameters;
+    using InterLayer.DBParameters.DataSets.ProfileParameters;
+    using InterLayer.Measurements.DataSets.Parameter;
+    using Manager.InterLayer.Parameter;
+    using Util;
+    using InterLayer.BaseClasses.Regions;
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.Xml.Linq;
+
+    public class GlobalParameter : INotifyPropertyChanged
+    {
+        #region Felder
+
+        private int m_ID;
+        private bool m_Visible;
+        private bool m_VisibleRegion;
+        private bool m_Editable;
+        private bool m_AllowCustomValues;
+        private List<string> m_Values = new List<string>();
+        private string m_DisplayTitle;
+        private object m_Value;
+        private int m_ValueTypeID;
+        private DataBaseRegions dataBaseRegions;
+        private GlobalParameterType m_type;
+        #endregion
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public GlobalParameter(XElement x)
+        {
+            this.m_VisibleRegion = DataBaseRegionManager.Instance.CurrentRegion.IsDefault;// Sets the value if parameter is visible or not in current data base region
+            this.m_Values = new List<string>();
+            this.m_ID = int.Parse(x.Element(xsdGlobalParameter.eGlobalParameter_ID).Value);
+            this.m_type = (GlobalParameterType)Enum.Parse(typeof(GlobalParameterType), x.Element(xsdGlobalParameter.eType).Value);
+            this.Value = x.Element("Value").Value;
+            try
+            {
+                SetPropertiesOfGlobalParameter(m_type, m_ID);
+            }
+            catch (Exception ex)
+            {
+                Log.Error("Fehler beim dem initialisieren des globalen Parameters (ID = " + m_ID + "  ) aus der XElement : " + ex);
+                x.RemoveReferences();
+            }
+        }
+        public GlobalParameter()
+        {
+            this.m_VisibleRegion = DataBaseRegionManager.Instance.CurrentRegion.IsDefault;// Sets the value if parameter is visible or not in current data base region
+            this.m_Values = new List<string>();
+
+        }
+
+        public GlobalParameter(GlobalParameterType globalParameterType, int ID)
+        {
+            this.m_VisibleRegion = DataBaseRegionManager.Instance.CurrentRegion.IsDefault;// Sets the value if parameter is visible or not in current data base region
+            this.m_Values = new List<string>();
+            this.m_type = globalParameterType;
+            this.m_ID = ID;
+            SetPropertiesOfGlobalParameter(m_type, ID);
+
+        }
+
+        #region Attribute
+
+        public int Id
+        {
+            get { return this.m_ID; }
+            set { this.m_ID = value; }
+        }
+
+        public bool Visible
+        {
+            get { return this.m_Visible; }
+            set { this.m_Visible = value; }
+        }
+
+        public bool VisibleInCurrentRegion
+        {
+            get { return this.m_VisibleRegion; }
+            set { this.m_VisibleRegion = value; }
+        }
+
+        public bool Editable
+        {
+            get { return this.m_Editable; }
+            set { this.m_Editable = value; }
+        }
+
+        public bool AllowCustomValues
+        {
+            get { return this.m_AllowCustomValues; }
+            set { this.m_AllowCustomValues = value; }
+        }
+
+        public List<string> Values
+        {
+            get { return this.m_Values; }
+            set { this.m_Values = value; }
+        }
+
+        public string Name
+        {
+            get { return this.m_DisplayTitle; }
+            set { string value1 = this.m_DisplayTitle; }
+        }
+        public object Value
+        {
+            get
+            {
+                return this.m_Value;
+            }
+            set
+            {
+                this.m_Value = value;
+                OnPropertyChanged("Value");
+            }
+        }
+
+        public GlobalParameterType Type
+        {
+            get
+            {
+                
+                return this.m_type;
+            }
+            set
+            {
+                this.m_type = value;
+            }
+        }
+
+        public int ValueType
+        {
+            get
+            {
+                return this.m_ValueTypeID;
+            }
+            set
+            {
+                this.m_ValueTypeID = value;
+            }
+        }
+
+        public DataBaseRegions InRegions
+        {
+            get { return this.dataBaseRegions; }
+            set { this.dataBaseRegions = value; }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Ruft die einzelnen Parameter Attribute (die anzeigbaren) anhand des im Konstruktor angegebenen
+        /// Parameters aus dem jeweiligen Datenbankschema ab.
+        /// /// </summary>
+        private void SetPropertiesOfGlobalParameter(GlobalParameterType type, int ID)
+        {
+            
+            try
+            {
+                switch (type)
+                {
+                    case GlobalParameterType.MeasurementParameter:
+                        MeasurementParameter measurementParameter = MeasurementParameterDataSetManager.Instance.GetMeasurementParameter(ID);
+                        if (measurementParameter != null)
+                        {
+                            this.m_Visible = measurementParameter.Visible;
+                            this.m_Editable = measurementParameter.Editable;
+                            this.m_DisplayTitle = measurementParameter.DisplayTitle;
+                            this.m_Values.AddRange(measurementParameter.Nodes.Select(n => n.ToString()));
+                            this.m_type = GlobalParameterType.MeasurementParameter;
+                            this.m_ValueTypeID = measurementParameter.ValueType_ID;
+                            this.InRegions = DataBaseRegionManager.Instance.GetRegionFromString(measurementParameter.InRegions);
+                            if (this.Value == null || (string)this.Value == "")
+                            {
+                                SimpleNode nodeOfParameter = measurementParameter.Nodes.FirstOrDefault(x => x.IsDefault );
+                                if (nodeOfParameter != null)
+                                    this.Value = nodeOfParameter.Value;
+                            }
+                        }
+                        break;
+                    case GlobalParameterType.StructureParameter:
+                        DataBaseParameter dataBaseParameter = DataBaseParameterDataSetManager.Instance.GetDataBaseParameter(ID);
+                        if (dataBaseParameter != null)
+                        {
+                            this.m_Visible = dataBaseParameter.Visible;
+                            this.m_Editable = dataBaseParameter.Editable;
+                            this.m_DisplayTitle = dataBaseParameter.DisplayTitle;
+                            this.m_Values.AddRange(dataBaseParameter.Nodes.Select(n => n.ToString()));
+                            this.m_ValueTypeID = dataBaseParameter.ValueType_ID;
+                            this.InRegions = DataBaseRegionManager.Instance.GetRegionFromString(dataBaseParameter.InRegions);
+                            if (DataBaseRegionManager.Instance.IsDataBaseRegionVisible(InRegions) == true)
+                            {
+                                SimpleNode nodeOfParameter = dataBaseParameter.Nodes.FirstOrDefault(x => x.IsDefault && x.Region.IsDefault ==false);// Getting the node which is in the cuttent regions
+                                if (nodeOfParameter != null)
+                                    this.Value = nodeOfParameter.Value;
+                            }
+
+                        }
+                        break;
+                    case GlobalParameterType.ProfilGlobalParameter:
+                        ProfileParameter profileParameter = ProfileParameterDataSetManager.Instance.GetProfileParameter(ID);
+
+                        if (profileParameter != null)
+                        {
+                            this.m_Visible = profileParameter.Visible;
+                            this.m_Editable = profileParameter.Editable;
+                            this.m_DisplayTitle = profileParameter.DisplayTitle;
+                            this.m_Values.AddRange(profileParameter.Nodes.Select(n => n.ToString()));
+                            this.m_ValueTypeID = profileParameter.ValueType_ID;
+                            this.InRegions = DataBaseRegionManager.Instance.GetRegionFromString(profileParameter.InRegions);
+                            if (DataBaseRegionManager.Instance.IsDataBaseRegionVisible(InRegions) == true)
+                            {
+                                SimpleNode nodeOfParameter = profileParameter.Nodes.FirstOrDefault(x =>x.IsDefault && x.Region.IsDefault == false);
+                                if (nodeOfParameter != null)
+                                    this.Value = nodeOfParameter.Value;
+                            }
+                        }
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static string GetGlobalParameterCaption(GlobalParameterType type, int id)
+        {
+            try
+            {
+                switch (type)
+                {
+                    case GlobalParameterType.MeasurementParameter:
+                        return MeasurementParameterDataSetManager.Instance.GetMeasurementParameter(id).DisplayTitle;
+                    case GlobalParameterType.StructureParameter:
+                        return DataBaseParameterDataSetManager.Instance.GetDataBaseParameter(id).DisplayTitle;
+                    case GlobalParameterType.ProfilGlobalParameter:
+                        return ProfileParameterDataSetManager.Instance.GetProfileParameter(id).DisplayTitle;
+                    default:
+                        break;
+                }
+            }
+            catch
+            {
+                Log.Error("Fehler in der Funktion GetGlobalParameterCaption in der Klasse GlobalParameter mit der globalParameterID: " + id);
+            }
+            return "";
+        }
+        /// <summary>
+        /// Sendet ein Signal, falls sich das Value des Features verändern.
+        /// </summary>
+        /// <param name="propertyName">Der Name der Eigenschaft, dessen Anderung ein Signal bewirken soll.</param>
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

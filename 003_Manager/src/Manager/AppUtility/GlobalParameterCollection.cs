@@ -1,0 +1,254 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using InterLayer.BaseClasses;
+using InterLayer.Common.CommonSimpleNodes;
+using Manager.Util;
+using ResourceDealer;
+using InterLayer.BaseClasses.Regions;
+
+namespace Manager.AppUtility
+{
+    public class GlobalParameterCollection : BindingList<GlobalParameter>, ICustomTypeDescriptor
+    {
+        private static readonly NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
+
+        public GlobalParameterCollection()
+        {
+        }
+
+        public GlobalParameter GetPropertyParameter(int id)
+        {
+           return this.FirstOrDefault(c => c.ID == id);
+        }
+
+        /// <summary>
+        /// 获取类名
+        /// </summary>
+        /// <returns></returns>
+        public String GetClassName()
+        {
+            return TypeDescriptor.GetClassName(this, true);
+        }
+
+        /// <summary>
+        /// 获取属性
+        /// </summary>
+        /// <returns></returns>
+        public AttributeCollection GetAttributes()
+        {
+            return TypeDescriptor.GetAttributes(this, true);
+        }
+
+        /// <summary>
+        /// 获取组件名
+        /// </summary>
+        /// <returns></returns>
+        public String GetComponentName()
+        {
+            return TypeDescriptor.GetComponentName(this, true);
+        }
+
+        /// <summary>
+        /// 返回此对象的类型转换器
+        /// </summary>
+        /// <returns></returns>
+        public TypeConverter GetConverter()
+        {
+            return TypeDescriptor.GetConverter(this, true);
+        }
+
+        /// <summary>
+        /// 获取默认事件
+        /// </summary>
+        /// <returns></returns>
+        public EventDescriptor GetDefaultEvent()
+        {
+            return TypeDescriptor.GetDefaultEvent(this, true);
+        }
+
+        /// <summary>
+        /// 获取默认属性
+        /// </summary>
+        /// <returns></returns>
+        public PropertyDescriptor GetDefaultProperty()
+        {
+            return TypeDescriptor.GetDefaultProperty(this, true);
+        }
+
+        /// <summary>
+        /// 获取编辑此对象时使用的编辑器，编辑器由指定基类型表示。
+        /// </summary>
+        /// <param name="editorBaseType"></param>
+        /// <returns></returns>
+        public object GetEditor(Type editorBaseType)
+        {
+            return TypeDescriptor.GetEditor(this, editorBaseType, true);
+        }
+
+        /// <summary>
+        /// 获取此组件的事件
+        /// </summary>
+        /// <returns></returns>
+        public EventDescriptorCollection GetEvents()
+        {
+            return TypeDescriptor.GetEvents(this, true);
+        }
+
+        /// <summary>
+        /// 获取与指定的属性数组匹配的事件
+        /// </summary>
+        /// <param name="attributes"></param>
+        /// <returns></returns>
+        public EventDescriptorCollection GetEvents(Attribute[] attributes)
+        {
+            return TypeDescriptor.GetEvents(this, attributes, true);
+        }
+
+        /// <summary>
+        /// 获取此对象的属性
+        /// </summary>
+        /// <returns></returns>
+        public PropertyDescriptorCollection GetProperties()
+        {
+            return TypeDescriptor.GetProperties(this, true);
+        }
+
+        /// <summary>
+        /// 获取与指定属性数组匹配的属性
+        /// </summary>
+        /// <param name="attributes"></param>
+        /// <returns></returns>
+        public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+        {
+            PropertyDescriptorCollection pdc = new PropertyDescriptorCollection(null);
+            for (int i = 0; i < this.Count; ++i)
+            {
+                if (this[i] != null)
+                {
+                    if (this[i].Visible)
+                    {
+                        if (this[i].Browsable)
+                        {
+                            GlobalParameterDescriptor transport_parameter_descripor = new GlobalParameterDescriptor(this[i], attributes);
+                            pdc.Add(transport_parameter_descripor);
+                        }
+                    }
+                }
+            }
+            return pdc;
+        }
+
+        /// <summary>
+        /// 返回包含指定 System.ComponentModel.PropertyDescriptor 所描述的属性的对象。
+        /// </summary>
+        /// <param name="pd"></param>
+        /// <returns></returns>
+        public object GetPropertyOwner(PropertyDescriptor pd)
+        {
+            return this;
+        }
+
+        /// <summary>
+        /// 根据区域获取数据
+        /// </summary>
+        /// <param name="dataBaseRegion"></param>
+        public void GetByRegion(DataBaseRegion dataBaseRegion)
+        {
+            foreach (var p in this)
+            {
+                if (null != p.Pages)
+                {
+                    if (p.Pages.Any(c => c.ParentID == dataBaseRegion.ID))
+                    {
+                        p.Visible = true;
+                    }
+                    else
+                    {
+                        p.Visible = false ;
+                    }
+                }
+                else
+                {
+                    p.Visible = false ;
+                }
+            }
+        }
+
+        public void SetDefaultValues()
+        {
+            foreach (var prop in this)
+            {
+                try
+                {
+                    if (null != prop.Value)
+                    {
+                        if (!string.Equals(prop.Value, ""))
+                        {
+                            continue;
+                        }
+                    }
+
+                    switch (prop.TypeID)
+                    {
+                        case GlobalParameterType.MeasurementParameter:
+                            SimpleNodes MeasurementNodes = new ParameterConfig().SimpleNodesGet("parm_Measurement");
+
+                            MeasurementNodes = new SimpleNodes(MeasurementNodes.Where(c => c.Str2ID ==
+                                        prop.Str2ID));
+
+                            if (MeasurementNodes.Count() != 0)
+                            {
+                                if (MeasurementNodes.Where(c => c.Str1ID ==
+                                        new ParameterConfig().UseMeasureNodeID).Count() == 1)
+                                {
+                                    prop.Value = MeasurementNodes.Where(c => c.Str1ID ==
+                                        new ParameterConfig().UseMeasureNodeID).FirstOrDefault().StrValue;
+                                }
+                            }
+                            break;
+                        case GlobalParameterType.ProfilGlobalParameter:
+                            SimpleNodes ProfilNodes = new ParameterConfig().SimpleNodesGet("parm_Profil");
+
+                            ProfilNodes = new SimpleNodes(ProfilNodes.Where(c => c.Str2ID ==
+                                        prop.Str2ID));
+
+                            if (ProfilNodes.Count() != 0)
+                            {
+                                if (ProfilNodes.Where(c => c.Str1ID ==
+                                        new ParameterConfig().UseMeasureNodeID).Count() == 1)
+                                {
+                                    prop.Value = ProfilNodes.Where(c => c.Str1ID ==
+                                        new ParameterConfig().UseMeasureNodeID).FirstOrDefault().StrValue;
+                                }
+                            }
+                            break;
+                        case GlobalParameterType.StructureParameter:
+                            SimpleNodes StructureNodes = new ParameterConfig().SimpleNodesGet("parm_Structure");
+
+                            StructureNodes = new SimpleNodes( StructureNodes.Where(c => c.Str2ID ==
+                                        prop.Str2ID));
+
+                            if (StructureNodes.Count() != 0)
+                            {
+                                if (StructureNodes.Where(c => c.Str1ID ==
+                                        new ParameterConfig().UseMeasureNodeID).Count() == 1)
+                                {
+                                    prop.Value = StructureNodes.Where(c => c.Str1ID ==
+                                        new ParameterConfig().UseMeasureNodeID).FirstOrDefault().StrValue;
+                                }
+                            }
+                            break;
+                        default:
+                            break;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(CommonPara.FailedData, ex);
+                }
+
+            }
+        }
+    }
+}

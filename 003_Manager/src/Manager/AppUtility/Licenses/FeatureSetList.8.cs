@@ -1,0 +1,118 @@
+using App.Resources;
+using AppUtility.Licenses;
+
+namespace Manager.AppUtility.Licenses
+{
+	public partial class FeatureSetList
+	{
+		private FeatureSet BuildFeatureSet()
+		{
+			FeatureSet featureSet = StaticHolder118.Create((FeatureSetEnums.FeatureSetProfil)ResourceReader.ReadInt32(5588), (FeatureSetEnums.FeatureSetType)ResourceReader.ReadInt32(5592));
+			HollowLantern.Invoke(featureSet, StringTable.ReadString(6261));
+			SingletonHolder082.Invoke(featureSet, StringTable.ReadString(6280));
+			Features features = SingletonHolder021.Invoke(featureSet);
+			Feature feature = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5596), ResourceReader.ReadInt32(5600));
+			StaticHolder71.Invoke(feature, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5604));
+			StaticHolder134.Invoke(features, feature);
+			Features features2 = SingletonHolder021.Invoke(featureSet);
+			Feature feature2 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5608), ResourceReader.ReadInt32(5612));
+			StaticHolder71.Invoke(feature2, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5616));
+			StaticHolder134.Invoke(features2, feature2);
+			Features features3 = SingletonHolder021.Invoke(featureSet);
+			Feature feature3 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5620), ResourceReader.ReadInt32(5624));
+			StaticHolder71.Invoke(feature3, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5628));
+			StaticHolder134.Invoke(features3, feature3);
+			Features features4 = SingletonHolder021.Invoke(featureSet);
+			Feature feature4 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5632), ResourceReader.ReadInt32(5636));
+			StaticHolder71.Invoke(feature4, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5640));
+			StaticHolder134.Invoke(features4, feature4);
+			Features features5 = SingletonHolder021.Invoke(featureSet);
+			Feature feature5 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5644), ResourceReader.ReadInt32(5648));
+			StaticHolder71.Invoke(feature5, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5652));
+			StaticHolder134.Invoke(features5, feature5);
+			Features features6 = SingletonHolder021.Invoke(featureSet);
+			Feature feature6 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5656), ResourceReader.ReadInt32(5660));
+			StaticHolder71.Invoke(feature6, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5664));
+			StaticHolder134.Invoke(features6, feature6);
+			Features features7 = SingletonHolder021.Invoke(featureSet);
+			Feature feature7 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5668), ResourceReader.ReadInt32(5672));
+			StaticHolder71.Invoke(feature7, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5676));
+			StaticHolder134.Invoke(features7, feature7);
+			Features features8 = SingletonHolder021.Invoke(featureSet);
+			Feature feature8 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5680), ResourceReader.ReadInt32(5684));
+			StaticHolder71.Invoke(feature8, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5688));
+			StaticHolder134.Invoke(features8, feature8);
+			Features features9 = SingletonHolder021.Invoke(featureSet);
+			Feature feature9 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5692), ResourceReader.ReadInt32(5696));
+			StaticHolder71.Invoke(feature9, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5700));
+			StaticHolder134.Invoke(features9, feature9);
+			Features features10 = SingletonHolder021.Invoke(featureSet);
+			Feature feature10 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5704), ResourceReader.ReadInt32(5708));
+			StaticHolder71.Invoke(feature10, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5712));
+			StaticHolder134.Invoke(features10, feature10);
+			Features features11 = SingletonHolder021.Invoke(featureSet);
+			Feature feature11 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5716), ResourceReader.ReadInt32(5720));
+			StaticHolder71.Invoke(feature11, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5724));
+			StaticHolder134.Invoke(features11, feature11);
+			Features features12 = SingletonHolder021.Invoke(featureSet);
+			Feature feature12 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5728), ResourceReader.ReadInt32(5732));
+			StaticHolder71.Invoke(feature12, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5736));
+			StaticHolder134.Invoke(features12, feature12);
+			Features features13 = SingletonHolder021.Invoke(featureSet);
+			Feature feature13 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5740), ResourceReader.ReadInt32(5744));
+			StaticHolder71.Invoke(feature13, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5748));
+			StaticHolder134.Invoke(features13, feature13);
+			Features features14 = SingletonHolder021.Invoke(featureSet);
+			Feature feature14 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5752), ResourceReader.ReadInt32(5756));
+			StaticHolder71.Invoke(feature14, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5760));
+			StaticHolder134.Invoke(features14, feature14);
+			Features features15 = SingletonHolder021.Invoke(featureSet);
+			Feature feature15 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5764), ResourceReader.ReadInt32(5768));
+			StaticHolder71.Invoke(feature15, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5772));
+			StaticHolder134.Invoke(features15, feature15);
+			Features features16 = SingletonHolder021.Invoke(featureSet);
+			Feature feature16 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5776), ResourceReader.ReadInt32(5780));
+			StaticHolder71.Invoke(feature16, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5784));
+			StaticHolder134.Invoke(features16, feature16);
+			Features features17 = SingletonHolder021.Invoke(featureSet);
+			Feature feature17 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5788), ResourceReader.ReadInt32(5792));
+			StaticHolder71.Invoke(feature17, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5796));
+			StaticHolder134.Invoke(features17, feature17);
+			Features features18 = SingletonHolder021.Invoke(featureSet);
+			Feature feature18 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5800), ResourceReader.ReadInt32(5804));
+			StaticHolder71.Invoke(feature18, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5808));
+			StaticHolder134.Invoke(features18, feature18);
+			Features features19 = SingletonHolder021.Invoke(featureSet);
+			Feature feature19 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5812), ResourceReader.ReadInt32(5816));
+			StaticHolder71.Invoke(feature19, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5820));
+			StaticHolder134.Invoke(features19, feature19);
+			Features features20 = SingletonHolder021.Invoke(featureSet);
+			Feature feature20 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5824), ResourceReader.ReadInt32(5828));
+			StaticHolder71.Invoke(feature20, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5832));
+			StaticHolder134.Invoke(features20, feature20);
+			Features features21 = SingletonHolder021.Invoke(featureSet);
+			Feature feature21 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5836), ResourceReader.ReadInt32(5840));
+			StaticHolder71.Invoke(feature21, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5844));
+			StaticHolder134.Invoke(features21, feature21);
+			Features features22 = SingletonHolder021.Invoke(featureSet);
+			Feature feature22 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5848), ResourceReader.ReadInt32(5852));
+			StaticHolder71.Invoke(feature22, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5856));
+			StaticHolder134.Invoke(features22, feature22);
+			Features features23 = SingletonHolder021.Invoke(featureSet);
+			Feature feature23 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5860), ResourceReader.ReadInt32(5864));
+			StaticHolder71.Invoke(feature23, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5868));
+			StaticHolder134.Invoke(features23, feature23);
+			Features features24 = SingletonHolder021.Invoke(featureSet);
+			Feature feature24 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5872), ResourceReader.ReadInt32(5876));
+			StaticHolder71.Invoke(feature24, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5880));
+			StaticHolder134.Invoke(features24, feature24);
+			Features features25 = SingletonHolder021.Invoke(featureSet);
+			Feature feature25 = EmberAnchor.Create((FeatureName)ResourceReader.ReadInt32(5884), ResourceReader.ReadInt32(5888));
+			StaticHolder71.Invoke(feature25, (FeatureSetEnums.Mode)ResourceReader.ReadInt32(5892));
+			StaticHolder134.Invoke(features25, feature25);
+			DuskyTimber.Invoke(SingletonHolder074.Invoke(featureSet), new int[ResourceReader.ReadInt32(5896)]);
+			StaticHolder80.Invoke(EmberTimber.Invoke(featureSet), new string[ResourceReader.ReadInt32(5900)]);
+			return featureSet;
+		}
+	}
+}

@@ -1,0 +1,4 @@
+namespace Manager.AppUtility
+{
+    public enum MeasurementType { Parameter, Result, Limit }
+}

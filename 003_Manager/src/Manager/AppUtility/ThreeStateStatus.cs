@@ -1,0 +1,9 @@
+namespace Manager.AppUtility
+{
+    public enum ThreeStateStatus
+	{
+        Success,
+        Failure,
+        Skip
+	}
+}

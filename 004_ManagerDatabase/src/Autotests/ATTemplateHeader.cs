@@ -1,0 +1,8 @@
+namespace Manager.Database.Autotests
+{
+    using Manager.Database.GUIDataHelper;
+
+    public class ATTemplateHeader : Header
+    {
+    }
+}

@@ -1,0 +1,189 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Xml.Linq;
+using InterLayer.All;
+using InterLayer.Common;
+using InterLayer.Common.Statuses;
+using Manager.Database.Interfaces;
+using Manager.Util;
+
+namespace Manager.Database.GUIDataHelper
+{
+    /// <summary>
+    /// list for objects view
+    /// </summary>
+    public partial class ListTreeViewData : BindingList<ITreeViewData>, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Adds the specified x element. It used from manager, when it create structure.
+        /// </summary>
+        /// <param name="xElement">The x element.</param>
+        /// <param name="parentObject">The parent object.</param>
+        /// <param name="removeResultsdTag">From where it is called</param>
+        /// <returns>return newly added object</returns>
+        /// <exception cref="System.Exception">Unknown type</exception>
+        public ITreeViewData Add(XElement xElement, ITreeViewData parentObject, bool removeResultsdTag = false)
+        {
+            try
+            {
+                var type = xElement.Name.LocalName;
+
+                if (type == Example.ApiMeta.TestRun.Instance.ToLower())
+                {
+                    // create structure from test run
+                    var run = new TVDAutotest();
+                    run.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
+                    run.SetATGUID(parentObject.BaseID);
+                    run.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
+                    run.SetItemName((string)xElement.Element(MStructure.AT_Header.ToString()).Element(MStructure.Name.ToString()));
+                    run.Parent = parentObject;
+                    if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
+                    {
+                        run.SetCurrentInstrument(Instruments.FirstOrDefault(i => i.Id.ToString() == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
+                    }
+                    run.Status = SupportFunctions.GetComponentStatus(xElement.Element(MStructure.Status.ToString()));
+                    run.SetXmlData(new XElement(xElement));
+                    run.SetModified(false);
+
+                    this.Add(run);
+
+                    // if element contains old measurements, those should be added also in the structure
+                    foreach (var item in xElement.Elements(MStructure.Measurement.ToString()))
+                    {
+                        DoTraverseElements(item, run, removeResultsdTag).SetOwner(parentObject);
+                    }
+
+                    return run;
+                }
+                else if (type == Example.ApiMeta.TimeSeries.Instance.ToLower())
+                {
+                    // create structure from time series measurement
+                    var measurement = new TVDMeasurement();
+                    measurement.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
+                    measurement.SetATGUID(parentObject.BaseID);
+                    measurement.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
+                    measurement.Parent = parentObject;
+                    measurement.SetItemGUID(new Guid(xElement.Element(MStructure.MeasurementID.ToString()).Value));
+                    measurement.SetItemName(AllFixture.Fixture.Measurements.GetById(measurement.BaseID).Name);
+                    measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
+                    measurement.SetXmlData(new XElement(xElement));
+                    if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
+                    {
+                        measurement.SetInstrument(Instruments.FirstOrDefault(i => i.Id.ToString() == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
+                    }
+                    SupportFunctions.SetElementValue(measurement.XmlData, MStructure.MeasurementParameter.ToString(), 0);
+                    measurement.SetModified(false);
+
+                    if (removeResultsdTag)
+                    {
+                        SupportFunctions.RemoveResultedTag(measurement.XmlData);
+                        measurement.Status = SupportFunctions.SetComponentStatus(GenStatus.Ready);
+                        measurement.SetInstrument(FindInstrument(null));
+                    }
+                    else
+                    {
+                        measurement.Status = SupportFunctions.GetComponentStatus(xElement.Element(MStructure.Status.ToString()));
+                        measurement.SetInstrument(FindInstrument(xElement.Element(MStructure.InstrumentGuid.ToString())));
+                    }
+
+                    Add(measurement);
+                    return measurement;
+                }
+                else if (type == Example.ApiMeta.Folder.Instance.ToLower()) //Structure object
+                {
+                    var measurement = new TVDStructureObject();
+                    measurement.SetXmlData(new XElement(xElement));
+                    measurement.SetObjectID(xElement.Attribute(MStructure.Id.ToString()).Value);
+                    measurement.SetItemName(xElement.Element(MStructure.Name.ToString()).Value);
+                    measurement.SetItemGUID(new Guid(xElement.Element(MStructure.ObjectID.ToString()).Value));
+                    measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
+
+                    var childElement = measurement;
+
+                    if (childElement.XmlData.Element(MStructure.Measurements.ToString()) != null)
+                    {
+                        childElement.XmlData.Element(MStructure.Measurements.ToString()).Remove();
+                    }
+                    if (xElement.Element(MStructure.Attachments.ToString()) != null)
+                    {
+                        childElement.SetGetAttachedFiles(xElement.Element(MStructure.Attachments.ToString()).Elements());
+                    }
+                    childElement.SetModified(false);
+                    if (parentObject != null)
+                    {
+                        childElement.SetATGUID(parentObject.BaseID);
+                    }
+                    else
+                    {
+                        childElement.SetATGUID(Guid.Empty.ToString());
+                    }
+                    Add(childElement);
+                    return childElement;
+                }
+                else if (type == Example.ApiMeta.ITMethod.Instance.ToLower())
+                {
+                    // create structure from it method
+                    var it = new TVDInspection();
+                    it.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
+                    it.SetATGUID(parentObject.BaseID);
+                    it.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
+                    it.Parent = parentObject;
+                    it.SetItemGUID(new Guid(xElement.Element(MStructure.IT_ObjectID.ToString()).Value));
+                    it.SetItemName(AllFixture.Fixture.Inspections.GetById(it.BaseID).Name);
+                    it.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
+                    it.SetXmlData(new XElement(xElement));
+
+                    if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
+                    {
+                        it.SetCurrentInstrument(Instruments.FirstOrDefault(i => i.Id.ToString() == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
+                    }
+
+                    it.SetModified(false);
+
+                    Add(it);
+                    return it;
+                }
+                throw new Exception("Unknown type");
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Adds the relocate. When element is relocated in structrure, this is used.
+        /// </summary>
+        /// <param name="xElement">The x element.</param>
+        /// <param name="parentObject">The parent object.</param>
+        /// <param name="removeResultsdTag">From where it is called.</param>
+        /// <returns>return newly added object</returns>
+        /// <exception cref="System.Exception">Unknown type</exception>
+        public ITreeViewData AddRelocate(XElement xElement, ITreeViewData parentObject, bool removeResultsdTag = false)
+        {
+            try
+            {
+                var type = xElement.Name.LocalName;
+                if (type == Example.ApiMeta.TestRun.Instance.ToLower())
+                {
+                    return DoTraverseElements(xElement, parentObject, removeResultsdTag);
+                }
+                else if (type == Example.ApiMeta.TimeSeries.Instance.ToLower())
+                {
+                    return DoTraverseElements(xElement, parentObject, removeResultsdTag);
+                }
+                else if (type == Example.ApiMeta.Folder.Instance.ToLower())
+                {
+                    return DoTraverseStructure(xElement, parentObject, removeResultsdTag);
+                }
+
+                throw new Exception("Unknown type");
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Manager.Database.GUIDataHelper
+{
+    public class ListTreeViewDataHelper
+    {
+        public ListTreeViewDataHelper()
+        {
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using DataHelper;
+using Manager.Util;
+using InterLayer.Measurements.DataSets.Parameter;
+using PhyInterface.BaseStructures;
+using InterLayer.Common.CommonSimpleNodes;
+
+namespace Manager.Database.GUIDataHelper
+{
+    public class ParameterTableRowData : TableRowData<MeasurementParameter>
+    {
+        private const string DateTimeFormat = "";
+        private const string DateFormat = "";
+        private const string TimeFormat = "";
+
+        public ParameterTableRowData()
+            : base()
+        {
+        }
+
+        public override int ValueType
+        {
+            get
+            {
+                return MStructure.StructureFactory.s_CategoryIndex(Value.UDStructure);
+            }
+        }
+
+        CaptionObjectPair GetEnumerationValueObjectPair(string name, ITableRowData rowData)
+        {
+            DateTime dt;
+            switch (rowData.ValueType)
+            {
+                case (int)CategoryIndex.ValueDateTime:
+                    if (DateTime.TryParse(name, out dt))
+                        return new CaptionObjectPair(dt.ToString(DateTimeFormat), dt);
+                    return new CaptionObjectPair(name, name);
+                case (int)CategoryIndex.ValueDate:
+                    if (DateTime.TryParse(name, out dt))
+                        return new CaptionObjectPair(dt.ToString(DateFormat), dt);
+                    return new CaptionObjectPair(name, name);
+                case (int)CategoryIndex.ValueTime:
+                    if (DateTime.TryParse(name, out dt))
+                        return new CaptionObjectPair(dt.ToString(TimeFormat), dt);
+                    return new CaptionObjectPair(name, name);
+                default:
+                    if (Value == null)
+                        return null;
+                    if (rowData.Values.Count != 0)
+                    {
+                        SimpleNode enumerationValue = rowData.Values.FirstOrDefault((node) =>
+                            {
+                                return MStructure.StructureFactory.s_Value(node) == name;
+                            });
+                        if (enumerationValue != null)
+                        {
+                            return new CaptionObjectPair(MStructure.StructureFactory.s_Name(enumerationValue), enumerationValue);
+                        }
+                    }
+                    return new CaptionObjectPair(name, name);
+            }
+        }
+
+        public override SimpleNodes Values
+        {
+            get
+            {
+                return MStructure.StructureFactory.s_Nodes(Value);
+            }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

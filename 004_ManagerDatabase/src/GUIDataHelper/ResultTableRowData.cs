@@ -1,0 +1,21 @@
+using InterLayer.Measurements.DataSets.Result;
+using Manager.Util;
+
+namespace Manager.Database.GUIDataHelper
+{
+    public class ResultTableRowData : TableRowData<MeasurementResult>
+    {
+        public ResultTableRowData()
+            : base()
+        {
+        }
+
+        public override int ValueType
+        {
+            get
+            {
+                return MStructure.StructureFactory.s_CategoryIndex(Value.UDStructure);
+            }
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using InterLayer.Measurements.DataSets.Graphs;
+using Manager.Util;
+using InterLayer.Measurements.DataSets;
+using InterLayer.Common.Instrument;
+
+namespace Manager.Database.Graphs
+{
+    public class Graph
+    {
+        private List<GStream> _gStreams;
+        private MeasurementGraph _measurementGraph;
+        private XElement _graphXML;
+
+        public Graph(XElement graphXML, bool parseStreams)
+        {
+            _graphXML = graphXML;
+            
+            try
+            {
+                //Convert graph XML structure to MeasurementGraphClass
+                int graphId = Convert.ToInt32(graphXML.Element(MStructure.GraphID.Value()).Value);
+
+                //Adjust ID
+                _measurementGraph = new MeasurementGraph(graphId);
+
+                if (parseStreams == true)
+                {
+                    _gStreams = new List<GStream>();
+
+                    foreach (XElement xElemStream in graphXML.Element(MStructure.Streams.Value()).Elements())
+                    {
+                        _gStreams.Add(new GStream(xElemStream));
+                    }
+                }
+            }
+            catch(Exception ex)
+            {
+                Logger.LogError("GetGraphListFromXML",ex);
+            }
+        }
+
+        public List<GStream> GraphStreams
+        {
+            get { return _gStreams; }
+            set { _gStreams = value; }
+        }
+
+        public MeasurementGraph GraphDefinition
+        {
+            get { return _measurementGraph; }
+            set { _measurementGraph = value; }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using InterLayer.Measurements.DataSets.Graphs;
+using InterLayer.Common.Instrument;
+using InterLayer.Measurements.DataSets.Result;
+using InterLayer.Common.UnitsAndPrefixes;
+using Manager.AppUtility;
+
+namespace Manager.Database.Graphs
+{
+    public static class GraphHelper
+    {
+        public static UnitAndPrefixes GetAsociatedDefaultUnitAndPrefix(this MeasurementGraphStreamAxis axis)
+        {
+            if (axis.MeasurementResult is MeasurementResult)
+            {
+                return Derived.GetDefaultUnitAndPrefix(axis.MeasurementResult as MeasurementResult);
+            }
+            else throw new Exception("Error on grah data stream result");
+        }
+    }
+}

@@ -1,0 +1,451 @@
+using System.Collections.Generic;
+using System.Linq;
+using Manager.Database.GUIDataHelper;
+using Manager.Database.Interfaces;
+using Manager.Util;
+using InterLayer.Common.Functions;
+using InterLayer.Common.Statuses;
+using InterLayer.Measurements.DataSets;
+using InterLayer.Measurements.DataSets.Parameter;
+using NLog;
+
+namespace Manager.Database.Parser
+{
+    public static class StructureParser
+    {
+        private static bool DebugMode = true;
+
+        private static List<MeasurementParameter> MeasurementList = new List<MeasurementParameter>();
+        /// <summary>
+        /// Function for parsing ONLY STRUCTURE INFORMATION[ without the content of measurements].
+        /// </summary>
+        /// <param name="dataSourceTV"></param>
+        /// <returns></returns>
+        public static IEnumerable<ITreeViewData> LightStructureParser(ListTreeViewData dataSourceTV)
+        {
+            // All structures are simple node type - first we get only the structures
+            IEnumerable<System.Xml.Linq.XElement> tempStructures = dataSourceTV.GetXChildren().GetXChildren().Elements(MStructure.StructureObject.ToString()).Select(e => e);
+
+            var listReturn = new List<ITreeViewData>();
+
+            //Of all the structures that we have - get all of the structures and parse them individually
+            foreach (System.Xml.Linq.XElement node in tempStructures)
+            {
+                TVDStructureObject tstructureOnject = null;
+
+                try
+                {
+                    tstructureOnject = new TVDStructureObject();
+                    tstructureOnject.UpdateSyncStatus(true);
+                    tstructureOnject.InternalID = node.Attribute(MStructure.Id.ToString()).Value;
+                    tstructureOnject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
+                    tstructureOnject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
+                    tstructureOnject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
+                    tstructureOnject.CurrentXmlNode = node;
+                    listReturn.Add(tstructureOnject);
+                }
+                catch (System.Exception e)
+                {
+                    NLog.LogManager.GetCurrentClassLogger().Error("Error parsing structures from nodes", e);
+                }
+
+                if (node.Element(MStructure.Measurements.ToString()) != null)
+                {
+                    cParseChildrenOfStructure(dataSourceTV, listReturn, node, tstructureOnject, false);
+
+                }
+            }
+            return listReturn;
+        }
+        /// <summary>
+        /// Function for parsing structure from xml to STRUCTUREOBJECTS
+        /// </summary>
+        /// <param name="dataSourceTV"></param>
+        /// <returns></returns>
+        public static IEnumerable<ITreeViewData> ParseStructureObjects(ListTreeViewData dataSourceTV)
+        {
+            if (dataSourceTV.GetHeader().GetMeasurements() != null)
+            {
+                if (dataSourceTV.GetHeader().GetMeasurements().Count < 600)
+                {
+                    DebugMode = true;
+                    MeasurementList.AddRange(ForDatabase.GetInstance().GetMeasurementParameters().Where(e => !string.IsNullOrEmpty(e.Name)));
+                }
+            }
+            // All structures are simple node type - first we get only the structures
+            IEnumerable<System.Xml.Linq.XElement> tempStructures = dataSourceTV.GetXChildren().GetXChildren().Elements(MStructure.StructureObject.ToString()).Select(e => e);
+
+            var listReturn = new List<ITreeViewData>();
+            try
+            {
+                var iterativeID = 0;
+                //Of all the structures that we have - get all of the structures and parse them individually
+                foreach (System.Xml.Linq.XElement node in tempStructures)
+                {
+                    // Here we parse the structures and the tasks also into their objects
+                    TVDStructureObject tstructureOnject = null;
+
+                    try
+                    {
+                        tstructureOnject = new TVDStructureObject();
+                        tstructureOnject.UpdateSyncStatus(true);
+                        tstructureOnject.InternalID = node.Attribute(MStructure.Id.ToString()).Value;
+                        tstructureOnject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
+                        tstructureOnject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
+                        tstructureOnject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
+                        tstructureOnject.Comment = node.Element(MStructure.Comment.ToString()).TryParseString();
+                        if (DebugMode)
+                        {
+                            ParseMeasurementParameters(node, MStructure.Parameter.ToString(), dataSourceTV.GetHeader());
+                        }
+                        tstructureOnject.CurrentXmlNode = node;
+                    }
+                    catch (System.Exception e)
+                    {
+                        NLog.LogManager.GetCurrentClassLogger().Error("Error parsing structures from nodes", e);
+                    }
+
+                    if (node.Element(MStructure.Attachments.ToString()) != null)
+                    {
+                        foreach (
+                            string tempAttachment in
+                                node.Element(MStructure.Attachments.ToString()).Elements()
+                                    .Select(attach => attach.Value))
+                        {
+                            tstructureOnject.GetAttachments().Add(tempAttachment);
+                            tstructureOnject.HasChanges = true;
+                        }
+                    }
+                    if (node.Element(MStructure.Reports.ToString()) != null)
+                    {
+                        foreach (
+                            string tempReport in
+                                node.Element(MStructure.Reports.ToString()).Elements().Select(report => report.Value))
+                        {
+                            tstructureOnject.GetReports().Add(tempReport);
+                            tstructureOnject.HasChanges = true;
+                        }
+                    }
+
+                    GenStatus parsedGenStatus = GenStatus.NoInformation;
+                    if (node.Element(MStructure.Status.ToString()) != null)
+                        if (
+                            !System.Enum.TryParse(node.Element(MStructure.Status.ToString()).TryParseString(),
+                                out parsedGenStatus))
+                        {
+                            NLog.LogManager.GetCurrentClassLogger().Error("Unable to parser GenStatus");
+                        }
+                    tstructureOnject.SetGenStatus(parsedGenStatus);
+
+                    tstructureOnject.UpdateSyncStatus(true);
+
+                    listReturn.Insert(iterativeID, tstructureOnject);
+                    iterativeID = listReturn.IndexOf(tstructureOnject) + 1;
+
+                    if (node.Element(MStructure.Measurements.ToString()) != null)
+                    {
+                        cParseChildrenOfStructure(dataSourceTV, listReturn, node, tstructureOnject,
+                            true);
+                    }
+                }
+            }
+            catch (System.Exception e)
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Unable to parse all of the StructureObject", e);
+            }
+            return listReturn;
+        }
+
+        /// <summary>
+        /// Adding measurements and autotest to their parent - which is always structure
+        /// </summary>
+        /// <param name="dataSourceTV"></param>
+        /// <param name="listReturn"></param>
+        /// <param name="measurementsNode"></param>
+        /// <param name="structureObject"></param>
+        /// <param name="debugMode"></param>
+        private static void cParseChildrenOfStructure(
+            ListTreeViewData dataSourceTV,
+            List<ITreeViewData> listReturn,
+            System.Xml.Linq.XElement measurementsNode, 
+            TVDStructureObject structureObject, 
+            bool debugMode)
+        {
+            foreach (System.Xml.Linq.XElement node in measurementsNode.Element(MStructure.Measurements.ToString()).Elements().Select(n => n).ToList())
+            {
+                if (node.Name.LocalName == MStructure.Measurement.ToString())
+                {
+                    var tempnode = cParseMeasurement(dataSourceTV, structureObject, node, debugMode);
+                    listReturn.Add(tempnode);
+                }
+                else if (node.Name.LocalName == MStructure.Autotest.ToString())
+                {
+                    var tempnode = cParseAutotest(dataSourceTV, structureObject, node);
+                    listReturn.Add(tempnode);
+                    foreach (var tempm in node.Elements(MStructure.Measurement.ToString()))
+                    {
+                        var tempM = cParseMeasurement(dataSourceTV, tempnode, tempm, debugMode);
+                        listReturn.Add(tempM);
+                    }
+                }
+                else if (node.Name.LocalName == MStructure.InspectionTest.ToString())
+                {
+                    var tempnode = cParseInspection(dataSourceTV, structureObject, node);
+                    listReturn.Add(tempnode);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Parsing functions
+        /// </summary>
+        /// <param name="dataSourceTV"></param>
+        /// <param name="structureObject"></param>
+        /// <param name="node"></param>
+        /// <returns></returns>
+        private static TVDInspection cParseInspection(ListTreeViewData dataSourceTV, TVDStructureObject structureObject, System.Xml.Linq.XElement node)
+        {
+
+            TVDInspection retInspection = new TVDInspection();
+            try
+            {
+                retInspection.CurrentXmlNode = node;
+                retInspection.InternalID = cGetIDFromXElement(node);
+                if (node.Element(MStructure.BaseID.ToString()) != null)
+                {
+                    retInspection.BaseTVDID = node.Element(MStructure.BaseID.ToString()).Value;
+                }
+                retInspection.ParentID = structureObject.InternalID;
+                retInspection.ParentTVDNode = structureObject; 
+                if (node.Element(MStructure.BaseID.ToString()) != null)
+                {
+                    retInspection.BaseID = node.Element(MStructure.BaseID.ToString()).Value;
+                }
+                retInspection.ObjectID = int.Parse(node.Element(MStructure.IT_ObjectID.ToString()).Value);
+                retInspection.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
+                retInspection.User = dataSourceTV.GetUserFromNode(node.Element(MStructure.UserGuid.ToString()));
+            }
+            catch
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Unable to parse some value of insepction");
+            }
+            GenStatus tempG;
+            try
+            {
+                retInspection.Name = ForDatabase.GetInstance().Inspections.GetByID(retInspection.ObjectID).Name;
+            }
+            catch (System.Exception e)
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Error while parsing name of measurement", e);
+            }
+            retInspection.Comment = node.Element(MStructure.Comment.ToString()).TryParseString();
+            tempG = GenStatus.NoInformation;
+            if (System.Enum.TryParse(node.Element(MStructure.Status.ToString()).TryParseString(), out tempG))
+            {
+                retInspection.SetGenStatus(tempG);
+            }
+            if (node.Element(MStructure.Attachments.ToString()) != null)
+            {
+                foreach (
+                    string tempAttachment in
+                        node.Element(MStructure.Attachments.ToString()).Elements().Select(attach => attach.Value))
+                {
+                    retInspection.GetAttachments().Add(tempAttachment);
+                    retInspection.HasChanges = false;
+                }
+            }
+            retInspection.UpdateSyncStatus(false);
+            return retInspection;
+        }
+
+        private static TVDAutotest cParseAutotest(ListTreeViewData dataSourceTV, TVDStructureObject structureObject, System.Xml.Linq.XElement node)
+        {
+
+            TVDAutotest retAutotest = new TVDAutotest();
+            try
+            {
+                retAutotest.CurrentXmlNode = node;
+                retAutotest.InternalID = cGetIDFromXElement(node);
+                retAutotest.ParentID = structureObject.InternalID;
+                retAutotest.ParentTVDNode = structureObject;
+                if (node.Element(MStructure.BaseID.ToString()) != null)
+                {
+                    retAutotest.BaseID = node.Element(MStructure.BaseID.ToString()).Value;
+                }
+                retAutotest.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
+            }
+            catch
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Unable to parse some value of autotest");
+            }
+            GenStatus tempG;
+            try
+            {
+                retAutotest.Name = node.Element(MStructure.AT_Header.ToString()).Element(MStructure.Name.ToString()).Value;
+            }
+            catch (System.Exception e)
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Error while parsing name of measurement", e);
+            }
+            tempG = GenStatus.NoInformation;
+            if (System.Enum.TryParse(node.Element(MStructure.Status.ToString()).TryParseString(), out tempG))
+            {
+                retAutotest.SetGenStatus(tempG);
+            }
+            retAutotest.UpdateSyncStatus(false);
+            return retAutotest;
+        }
+
+        private static TVDMeasurement cParseMeasurement(
+            ListTreeViewData dataSourceTV, 
+            ITreeViewData parentNode, 
+            System.Xml.Linq.XElement node, 
+            bool debugMode = false)
+        {
+            
+            TVDMeasurement retMeasurement = new TVDMeasurement();
+            try
+            {
+                retMeasurement.InternalID = cGetIDFromXElement(node);
+                if (node.Element(MStructure.BaseID.ToString()) != null)
+                {
+                    retMeasurement.BaseTVDID = node.Element(MStructure.BaseID.ToString()).Value;
+                }
+
+                retMeasurement.ParentID = parentNode.InternalID;
+                retMeasurement.ParentTVDNode = parentNode;
+                if (node.Element(MStructure.BaseID.ToString()) != null)
+                {
+                    retMeasurement.BaseID = node.Element(MStructure.BaseID.ToString()).Value;
+                }
+                
+                retMeasurement.ObjectID = int.Parse(node.Element(MStructure.MeasurementID.ToString()).Value);
+                retMeasurement.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
+            }
+            catch
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Unable to parse some value of measurement");
+            }
+            if (debugMode)
+            {
+                if (DebugMode)
+                {
+                    ParseMeasurementParameters(node, MStructure.MeasurementParameter.ToString(),
+                        dataSourceTV.GetHeader());
+                }
+            }
+            retMeasurement.CurrentXmlNode = node;
+            try
+            {
+                retMeasurement.Name = ForDatabase.GetInstance().Measurements.GetByID(retMeasurement.ObjectID).Name;
+            }
+            catch (System.Exception e)
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Error while parsing name of measurement", e);
+            }
+            retMeasurement.Comment = node.Element(MStructure.Comment.ToString()).TryParseString();
+            GenStatus tempG = GenStatus.NoInformation;
+            if (System.Enum.TryParse(node.Element(MStructure.Status.ToString()).TryParseString(), out tempG))
+            {
+                retMeasurement.SetGenStatus(tempG);
+            }
+            if (node.Element(MStructure.Attachments.ToString()) != null)
+            {
+                foreach (
+                    string tempAttachment in
+                        node.Element(MStructure.Attachments.ToString()).Elements().Select(attach => attach.Value))
+                {
+                    retMeasurement.GetAttachments().Add(tempAttachment);
+                    retMeasurement.HasChanges = false;
+                }
+            }
+            if (node.Element(MStructure.Reports.ToString()) != null)
+            {
+                foreach (
+                    string tempReport in
+                        node.Element(MStructure.Reports.ToString()).Elements().Select(report => report.Value))
+                {
+                    retMeasurement.GetReports().Add(tempReport);
+                    retMeasurement.HasChanges = false;
+                }
+            }
+            retMeasurement.UpdateSyncStatus(false);
+            return retMeasurement;
+        }
+
+        private static void ParseMeasurementParameters(System.Xml.Linq.XElement xmlMeasurement, string tempParamID, Header dataSourceTV)
+        {
+            IEnumerable<System.Xml.Linq.XElement> headerParameters = xmlMeasurement.Elements(tempParamID);
+
+            int tempIDInt = 0;
+            MeasurementParameter currentHeader = null;
+            foreach (System.Xml.Linq.XElement headerParameter in headerParameters)
+            {
+                tempIDInt = int.Parse(headerParameter.Attribute(MStructure.Id.ToString()).Value);
+
+                currentHeader = MeasurementList.FirstOrDefault(e => e.HeaderID == tempIDInt);
+                if (currentHeader != null)
+                {
+
+                    var tempParam =
+                        currentHeader.GetParameters()
+                            .GetChildrenSimpleNodes(dataSourceTV.GetID(), true)
+                            .FirstOrDefault(e => e.GetID() == headerParameter.Element(MStructure.Value.ToString()).Value);
+                    if (tempParam != null)
+                    {
+                        headerParameter.Element(MStructure.Value.ToString()).SetValue(tempParam.GetValue());
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Functions for parsing parts of the XML representation into objects
+        /// </summary>
+        /// <param name="node"></param>
+        /// <returns></returns>
+        private static string cGetIDFromXElement(System.Xml.Linq.XElement node)
+        {
+            return cGetIDFromAttribute(node.Attribute(MStructure.Id.ToString()));
+        }
+
+        private static string cGetIDFromAttribute(System.Xml.Linq.XAttribute attrib)
+        {
+            if (attrib == null)
+            {
+                NLog.LogManager.GetCurrentClassLogger().Error("Attribute is null");
+                return IdHelperClass.TreeViewObjectIDPlaceHolder();
+            }
+            return attrib.Value;
+        }
+
+
+        /// <summary>
+        /// Function to parse the instruments, used like this so we do not regenerate the instruments, otherwise things may not work
+        /// </summary>
+        /// <param name="dataSourceTV"></param>
+        /// <returns></returns>
+        public static IEnumerable<Instrument> ParseInstruments(ListTreeViewData dataSourceTV)
+        {
+            return ParseInstruments(dataSourceTV.GetXChildren().GetXChild());
+        }
+
+        /// <summary>
+        /// Function to parse the instruments, used like this so we do not regenerate the instruments, otherwise things may not work
+        /// </summary>
+        public static IEnumerable<Instrument> ParseInstruments(
+            System.Xml.Linq.XElement xdataSourceTV)
+        {
+            IEnumerable<System.Xml.Linq.XElement> xinstruments = xdataSourceTV.Elements(MStructure.Instrument.ToString()).Select(e => e);
+
+            var retInstruments = new List<Instrument>();
+
+            foreach (System.Xml.Linq.XElement xinstrument in xinstruments)
+            {
+                Instrument tinstrument = xinstrument.TryParseInstrument();
+                retInstruments.Add(tinstrument);
+            }
+            return retInstruments;
+        }
+    }
+}

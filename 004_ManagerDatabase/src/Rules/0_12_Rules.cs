@@ -1,0 +1,28 @@
+using System;
+using InterLayer.Common.Statuses;
+using InterLayer.Common.Misc;
+using InterLayer.Common.Methods;
+using InterLayer.BaseClasses.SimpleTypes;
+using InterLayer.BaseClasses.SimpleTypes.Interfaces;
+using Manager.Database.DataSets;
+using InterLayer.Common.Rules;
+
+
+namespace Manager.Database.Rules
+{
+	public interface IStatusRule
+	{
+		ResultComparison CompareResults(String resultNew, String resultOld);
+		GeneralStatus GetStatus(String limit, String result);
+
+		GeneralStatus GetStatus(object limit, object result);
+	}
+
+	public enum ResultComparison
+	{
+		None = 255,
+		IsBetter = 1,
+		IsWorse = -1,
+		IsEqual = 0
+	}
+}

@@ -1,0 +1,152 @@
+namespace Manager.Database
+{
+	using System;
+	using System.Reflection;
+	using System.Linq;
+	using System.Xml.Linq;
+	using System.ComponentModel;
+
+	using Manager.Database.CommonHelpers;
+    using Manager.Database.Interfaces;
+    using Manager.Database.DataStructures;
+    using Manager.Database.GUIDataHelper;
+    using Manager.Database.StructureDefinition.Parameters;
+
+	public class SelectedObject : INotifyPropertyChanged
+	{
+		ITreeViewData _selectedTreeViewData;
+        public ITreeViewData TvData
+		{
+			get { return _selectedTreeViewData; }
+			set
+			{
+				_selectedTreeViewData = value;
+			}
+		}
+
+		object _selectedObjectDefinition;
+        public object ShownObjectDefinition
+		{
+			get { return _selectedObjectDefinition; }
+			set
+			{
+				_selectedObjectDefinition = value;
+			}
+		}
+
+		ListTreeViewData _datasourceTV;
+        public ListTreeViewData DatasourceTV
+		{
+            get { return _datasourceTV; }
+			set 
+            { 
+                _datasourceTV = value;
+			}
+		}
+		
+		PropertyParameterCollection _propertyParameterCollection;
+        public PropertyParameterCollection PropertyParameterCollection
+		{
+			get { return _propertyParameterCollection; }
+			set { _propertyParameterCollection = value; } 
+		}
+		
+		public void SaveToXML(object value, int? pid)
+		{
+			if(pid.HasValue)
+			{
+				if (_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)) == null)
+				{
+                    _selectedTreeViewData.m_XDataElement.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+				}
+				
+				XElement xp = _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == pid.ToString());
+
+				if (xp != null)
+				{
+					xp.SetAttributeValue(Util.MStructure.Value, value.FormValueString());
+				}
+				else
+				{
+					XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
+					xe.SetAttributeValue(Util.MStructure.Id, pid.ToString());
+					xe.SetAttributeValue(Util.MStructure.Value, value.FormValueString());
+					_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+				}
+
+				this.ChangeProperty("Node_Property");
+			}
+		}
+        
+        public void SaveToXML(object value, GenericValueDescriptor genericValueDescriptor)
+		{
+            if (genericValueDescriptor != null)
+            {
+                if (_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)) == null)
+                {
+                    _selectedTreeViewData.m_XDataElement.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                }
+
+                XElement xp = _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
+
+				if (xp != null)
+                {
+
+					xp.SetAttributeValue(Util.MStructure.Value, (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
+				}
+				else
+				{
+					XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
+                    xe.SetAttributeValue(Util.MStructure.Id, (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
+                    xe.SetAttributeValue(Util.MStructure.Value, (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
+					_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+                }
+
+				this.ChangeProperty("Node_Property");
+			}
+		}
+
+        public void SaveToXML(GenericValueParameterDescriptor genericValueParameterDescriptor)
+        {
+            if (genericValueParameterDescriptor != null)
+            {
+                if (_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)) == null)
+                {
+                    _selectedTreeViewData.m_XDataElement.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                }
+
+                XElement xp = _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
+
+                if (xp != null)
+                {
+                    xp.SetAttributeValue(Util.MStructure.Value,(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
+                }
+                else
+                {
+                    XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
+                    xe.SetAttributeValue(Util.MStructure.Id, (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
+                    xe.SetAttributeValue(Util.MStructure.Value,(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
+                    _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+                }
+
+                this.ChangeProperty("Node_Property");
+            }
+        }
+
+		#region event handling
+		#region INotifyPropertyChanged Members
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		private void ChangeProperty(string propName)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(propName));
+			}
+		}
+
+		#endregion
+		#endregion
+	}
+}

@@ -1,0 +1,7 @@
+namespace Manager.Database.StructureDefinition.Parameters
+{
+    public enum GenericValueParameterType
+    {
+        AffiliationFromFile = 0x0,
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace Manager.DevHelper
+{
+    public class BindingListProperties : BindingList<object>
+    {
+    }
+
+}

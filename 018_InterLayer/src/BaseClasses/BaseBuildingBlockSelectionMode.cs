@@ -1,0 +1,7 @@
+namespace InterLayer.BaseClasses
+{
+    public enum BaseBuildingBlockSelectionMode
+    {
+        Single, Multiple
+    }
+}

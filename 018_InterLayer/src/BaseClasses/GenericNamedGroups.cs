@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SmartHelpers;
+
+namespace InterLayer.BaseClasses
+{
+    [Serializable]
+    public class GenericNamedGroups<T> : List<GenericNamedGroup<T>>
+    {
+        public bool Add(GenericNamedGroup<T> item)
+        {
+            if (this.Any(x => string.Compare(x.GroupName, item.GroupName, StringComparison.OrdinalIgnoreCase) == 0))
+                return false;
+            if (this.Any(x => string.Compare(x.GroupGuId, item.GroupGuId, StringComparison.OrdinalIgnoreCase) == 0))
+                return false;
+            base.Add(item);
+            return true;
+        }
+
+        public GenericNamedGroup<T> CreateNewGroup(string Name, string caption, string description)
+        {
+            string newGrGui = Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
+            while (this.Any(x => string.Compare(x.GroupGuId, newGrGui, StringComparison.OrdinalIgnoreCase) == 0))
+                newGrGui = Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
+            GenericNamedGroup<T> ngg = new GenericNamedGroup<T>(newGrGui);
+            ngg.GroupName = Name;
+            ngg.GroupCaption = caption;
+            ngg.GroupDescription = description;
+            this.Add(ngg);
+            return ngg;
+        }
+        public GenericNamedGroup<T> CreateNewGroup(GenericNamedGroup<T> baseGroup)
+        {
+            return CreateNewGroup("NewGroup" + DateTime.Now.Second + baseGroup.GroupName,
+                                    baseGroup.GroupCaption,
+                                    baseGroup.GroupDescription);
+
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace InterLayer.BaseClasses
+{
+    public interface ILastAttributeEnumeration
+    {
+        int GetNewAttributeSavingId();
+    }
+}

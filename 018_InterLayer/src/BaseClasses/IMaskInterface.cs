@@ -1,0 +1,7 @@
+namespace InterLayer.BaseClasses
+{
+    interface IMaskInterface
+    {
+        long CalculateRegionMask();
+    }
+}

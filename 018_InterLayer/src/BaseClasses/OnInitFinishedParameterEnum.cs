@@ -1,0 +1,7 @@
+namespace InterLayer.BaseClasses
+{
+    public enum OnInitFinishedParameterEnum
+    {
+        Values, Formulas
+    }
+}

@@ -1,0 +1,9 @@
+namespace InterLayer.BaseClasses
+{
+    public enum ParameterType
+    {
+        BaseParameter,
+        MeasurmentParameter,
+        WizardParameter
+    }
+}

@@ -1,0 +1,11 @@
+namespace InterLayer.Common.CommonSimpleNodes
+{
+    public interface IArangeable<T>
+    {
+        void Move(T parameter, int possition = -1);
+
+        void MoveUp(T node);
+
+        void MoveDown(T node);
+    }
+}

@@ -1,0 +1,7 @@
+namespace InterLayer.Common
+{
+    public interface IGlobalParameterDataTypes
+    {
+        GlobalParameterDataType GetValueDataType();
+    }
+}

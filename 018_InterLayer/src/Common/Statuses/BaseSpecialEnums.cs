@@ -1,0 +1,50 @@
+using System;
+using InterLayer.LanguageSupport;
+
+namespace InterLayer.Common.Statuses
+{
+    /// <summary>
+    /// GlobalEnum for check when we want to know if main oject doesnt have some issues during
+    /// rollback or next same operation, since here we are using external objects which can
+    /// have circular references.
+    /// </summary>
+    public class BaseSpecialEnums<T> where T : struct, IConvertible
+    {
+        ///<summary> Name of the check </summary>
+        public T Value { get; set; }
+
+        ///<summary> Caption shown when it fails </summary>
+        public string Caption
+        {
+            get
+            {
+
+                if (IntLayer.LockedLanguage != null && IntLayer.LockedLanguage.IsTranslatable)
+                {
+                    var result = IntLayer.ReservedWordsInTranslation.GetByName(Value.ToString(), true);
+
+                    return result.HasCaptionTranslation(IntLayer.LockedLanguage)
+                        ? result.GetCaptionTranslation(IntLayer.LockedLanguage)
+                        : Value.ToString();
+                }
+
+                return Value.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Converts global enum to local language caption
+        /// </summary>
+        public string GetCaption(Language language, bool nullableWhenMissing = false)
+        {
+            if (!nullableWhenMissing)
+                return Caption;
+
+            var result = IntLayer.ReservedWordsInTranslation.GetByName(Value.ToString(), true);
+
+            return result.HasCaptionTranslation(IntLayer.LockedLanguage)
+                ? result.GetCaptionTranslation(IntLayer.LockedLanguage)
+                : null;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace InterLayer.Common.Statuses
+{
+    public enum GenStatus
+    {
+        Nothing, Pass, Fail, Cancel, Abort, Empty
+    }
+}

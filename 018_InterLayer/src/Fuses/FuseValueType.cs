@@ -1,0 +1,10 @@
+using System;
+namespace InterLayer.Fuses
+{
+    [Serializable]
+    public enum FuseValueType
+    {
+        ShortCircuitCurrent = 1,
+        LoopImpedance,
+    }
+}

@@ -1,0 +1,10 @@
+using System.Drawing;
+
+namespace InterLayer.GuiRelated
+{
+    public class ColorDefines
+    {
+
+        public static Color NotInRegionColor = ColorTranslator.FromHtml("#87CEEB");
+    }
+}

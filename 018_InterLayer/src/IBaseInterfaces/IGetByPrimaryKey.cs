@@ -1,0 +1,7 @@
+namespace InterLayer.IBaseInterfaces
+{
+    public interface IGetByPrimaryKey<Tkey, Tobj>
+    {
+        Tobj GetByPrimaryKey(Tkey key);
+    }
+}

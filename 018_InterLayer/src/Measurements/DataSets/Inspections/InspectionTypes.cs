@@ -1,0 +1,7 @@
+namespace InterLayer.Measurements.DataSets.Inspections
+{
+    public enum InspectionTypes
+    {
+        VisualTest, FunctionalTest
+    }
+}

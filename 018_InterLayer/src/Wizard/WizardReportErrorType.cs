@@ -1,0 +1,14 @@
+namespace InterLayer.Wizard
+{
+    public enum WizardReportErrorType
+    {
+        ParameterError,
+        ParameterCountError,
+        VariableWrongType,
+        VariableMissing,
+        AtrributeError,
+        SimpleTableLineError,
+        TextArrayError,
+        PrefixAndUnitError
+    }
+}

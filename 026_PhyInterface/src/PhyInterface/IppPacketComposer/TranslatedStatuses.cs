@@ -1,0 +1,38 @@
+using System;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces;
+using Ipp;
+
+namespace PhyInterface.IppPacketComposer
+{
+    #region Help classes
+    internal static class TranslatedStatuses
+    {
+        internal static IppPackageComposerStatus GetTranslatedIppStatus(IppConnection.SendResult sendResult)
+        {
+            switch (sendResult)
+            {
+                case IppConnection.SendResult.Ok: return IppPackageComposerStatus.Ok;
+                case IppConnection.SendResult.Timeout: return IppPackageComposerStatus.Timeout;
+                case IppConnection.SendResult.ChecksumErrorWhenReceivingResponse: return IppPackageComposerStatus.RetryBlock;
+                   case IppConnection.SendResult.UnknownError: return IppPackageComposerStatus.UnknownError;
+                default:
+                    throw new Exception("GetTranslatedIppStatus - IppConnection.SendResult not enumerated");
+            }
+        }
+
+        internal static IppPackageComposerStatus GetTranslatedIppStatus(IppConnection.ReceiveResult recResult)
+        {
+            switch (recResult)
+            {
+                case IppConnection.ReceiveResult.Ok: return IppPackageComposerStatus.Ok;
+                case IppConnection.ReceiveResult.TimeOut: return IppPackageComposerStatus.Timeout;
+                case IppConnection.ReceiveResult.UnknownError: return IppPackageComposerStatus.UnknownError;
+                default:
+                    throw new Exception("GetTranslatedIppStatus - IppConnection.ReceiveResult not enumerated");
+            }
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,18 @@
+using PhyInterface.StructureTranslator.Helpers;
+
+namespace PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces
+{
+    public enum IppTransferEncoding
+    {
+        Ascii = 1,
+        Base64 = 2,
+        Hex = 3,
+    }
+
+    public interface IIppPacketEncoderInterfaces
+    {
+        string DecodeDataFromTheInstrumentInString(string dataIn);
+        ByteArrayBuilder DecodeDataFromTheInstrumentInByte(string dataIn);
+        string EncodeDataForTheInstrument(byte[] dataIn, IppTransferEncoding encoding);
+    }
+}

@@ -1,0 +1,8 @@
+namespace PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.ObsoleteSoftware
+{
+    public enum ImportingFileTypeEnum
+    {
+        EuroLinkEul,
+        PatLinkPat
+    };
+}

@@ -1,0 +1,8 @@
+namespace PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.RawData
+{
+    public enum EuroLinkRawDataRegion
+    {
+        Eu,
+        Uk
+    };
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Xml.Linq;
+using System.Windows.Forms;
+using System.IO;
+using System.Collections.Generic;
+
+namespace Manager.WindowsComponents {
+    [Serializable]
+    public class KilledMessages {
+        static XDocument savedMessages;
+        const string _saveFilePath = "KilledMessages.bin";
+        static readonly string _saveFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppUtility.CurrentApplication.ProductNameNoSpaces,
+                                                        AppUtility.CurrentApplication.ApplicationName, _saveFilePath);
+
+        static List<string> _messages = null;
+        public static List<string> Messages {
+            get {
+                if(_messages == null)
+                    PrepareKilledMessages();
+                return _messages;
+            }
+        }
+
+        static void PrepareKilledMessages() {
+            try {
+                if(File.Exists(_saveFile))
+                    savedMessages = XDocument.Load(_saveFile, LoadOptions.PreserveWhitespace);
+                else {
+                    Directory.CreateDirectory(Path.GetDirectoryName(_saveFile));
+                    savedMessages = new XDocument();
+                    savedMessages.Add(new XElement(KilledMessagesXmlStrings.ELEMENT_ALLKILLEDMESSAGES));
+                    savedMessages.Save(_saveFile);
+                }
+            } catch(Exception ex) {
+                ManagementExceptionHandler.HandleHardException(String.Format(AppStringDictionary.ShownDialog_SavingKilledMessagesDataFileWent, _saveFile), ex);
+                Directory.CreateDirectory(Path.GetDirectoryName(_saveFile));
+                savedMessages = new XDocument();
+                savedMessages.Add(new XElement(KilledMessagesXmlStrings.ELEMENT_ALLKILLEDMESSAGES));
+                savedMessages.Save(_saveFile);
+            }
+            _messages = new List<string>();
+            if(savedMessages != null) {
+                try {
+                    foreach(XElement cur_message in savedMessages.Descendants(KilledMessagesXmlStrings.ELEMENT_KILLEDMESSAGE))
+                        _messages.Add(cur_message.Value);
+                } catch(Exception) {
+                    savedMessages = new XDocument();
+                    savedMessages.Add(new XElement(KilledMessagesXmlStrings.ELEMENT_ALLKILLEDMESSAGES));
+                    savedMessages.Save(_saveFile);
+                }
+            }
+        }
+
+        internal static void AddMessage(string messageToKill) {
+            if(File.Exists(UpdaterUtility.CheckingUpdatesLockFile))
+                throw new Exception(AppStringDictionary.Exception_UpdaterHaveLockFile);
+            if(_messages != null) {
+                if(!_messages.Contains(messageToKill))
+                    _messages.Add(messageToKill);
+                try {
+                    if(!File.Exists(_saveFile))
+                        Directory.CreateDirectory(Path.GetDirectoryName(_saveFile));
+                    savedMessages = new XDocument();
+                    savedMessages.Add(new XElement(KilledMessagesXmlStrings.ELEMENT_ALLKILLEDMESSAGES));
+
+                    foreach(string cur_message in _messages) {
+                        savedMessages.Element(KilledMessagesXmlStrings.ELEMENT_ALLKILLEDMESSAGES).Add(new XElement(KilledMessagesXmlStrings.ELEMENT_KILLEDMESSAGE, cur_message));
+                    }
+                    savedMessages.Save(_saveFile);
+                } catch(Exception ex) {
+                    DialogResult saveResult = ManagementJOptionPane.ShowYesNoDialog(
+                        string.Format(AppStringDictionary.ShownDialog_SavingKilledMessagesDataFileWent_RestartDefaults, ex.Message));
+                }
+            }
+        }
+    }
+}

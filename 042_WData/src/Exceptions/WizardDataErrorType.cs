@@ -1,0 +1,7 @@
+namespace WData.Exceptions
+{
+    public enum WizardDataErrorType
+    {
+        WrongStructureElement
+    }
+}

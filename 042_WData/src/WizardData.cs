@@ -1,0 +1,351 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Storyboard.WData.Funcs;
+using System.IO;
+using System.Xml;
+using System.Xml.Linq;
+using Manager;
+using WData.Interfaces;
+using Storyboard.Util;
+
+namespace WData
+{
+    [Serializable]
+    public class WizardData : INotifyPropertyChanged
+    {
+        #region Member
+        event EventHandler modifiedChanged;
+        WizardHeader header = new WizardHeader();
+        BindingList<StoredData> globalParameterList = new BindingList<StoredData>();
+        FileInfo file;
+
+        string fileName;
+        MemoryStream treeStructureStream;
+        MemoryStream resultTableStream;
+        BindingList<GuiSettingData> wizardGuiSettings = new BindingList<GuiSettingData>();
+        BindingList<IWizardObject> wizardStructureObjectList = new BindingList<IWizardObject>();
+        bool modified = false;
+        bool isTemplateEdit = false;
+        XElement structureXML;
+
+        event PropertyChangedEventHandler propertyChanged;
+        #endregion member
+
+        #region Constructor
+        public WizardData()
+        {
+            structureXML = new XElement(Manager.Util.MStructure.Wizard_StructureDataSource.ToLower());
+            this.wizardStructureObjectList.ListChanged += StructureObjectList_ListChanged;
+        }
+
+        public WizardData(FileInfo file)
+            : this()
+        {
+            this.file = file;
+            Init(file);
+        }
+        public WizardData(XDocument xdoc): this()
+        {
+            this.Init(xdoc);
+        }
+
+        public WizardData(string fileName)
+            : this(new FileInfo(fileName))
+        {
+        }
+        public WizardData(WizardData wizardData)
+        {
+            this.header = new WizardHeader(wizardData.Header);
+            if (wizardData.StructureXML != null)
+                this.structureXML = new XElement(wizardData.StructureXML);
+            this.wizardStructureObjectList = new BindingList<IWizardObject>();
+            foreach (var item in wizardData.WizardStructureObjectList)
+            {
+                this.WizardStructureObjectList.Add(new WizardObject(item).Clone());
+            }
+        }
+        #endregion Constructor
+
+        #region Events
+        public event EventHandler ModifiedChanged
+        {
+            add
+            {
+                EventHandler orgHandler;
+                EventHandler newHandler;
+                do
+                {
+                    orgHandler = this.modifiedChanged;
+                    newHandler = (EventHandler)Delegate.Combine(orgHandler, value);
+                } while (System.Threading.Interlocked.CompareExchange(ref this.modifiedChanged, newHandler, orgHandler) != orgHandler);
+            }
+            remove
+            {
+                EventHandler orgHandler;
+                EventHandler newHandler;
+                do
+                {
+                    orgHandler = this.modifiedChanged;
+                    newHandler = (EventHandler)Delegate.Remove(orgHandler, value);
+                } while (System.Threading.Interlocked.CompareExchange(ref this.modifiedChanged, newHandler, orgHandler) != orgHandler);
+            }
+        }
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add
+            {
+                PropertyChangedEventHandler orgHandler;
+                PropertyChangedEventHandler newHandler;
+                do
+                {
+                    orgHandler = this.propertyChanged;
+                    newHandler = (PropertyChangedEventHandler)Delegate.Combine(orgHandler, value);
+                } while (System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, orgHandler) != orgHandler);
+            }
+            remove
+            {
+                PropertyChangedEventHandler orgHandler;
+                PropertyChangedEventHandler newHandler;
+                do
+                {
+                    orgHandler = this.propertyChanged;
+                    newHandler = (PropertyChangedEventHandler)Delegate.Remove(orgHandler, value);
+                } while (System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, orgHandler) != orgHandler);
+            }
+        }
+        #endregion Events
+
+        #region Properties
+        public FileInfo FileInfo
+        {
+            get
+            {
+                return this.file;
+            }
+        }
+        public string FileName
+        {
+            get
+            {
+                return fileName;
+            }
+            set
+            {
+
+                fileName = value;
+            }
+        }
+        public MemoryStream TreeStructureStream
+        {
+            get
+            {
+                return this.treeStructureStream;
+            }
+            set
+            {
+                this.treeStructureStream = value;
+            }
+        }
+        public MemoryStream ResultTableStream
+        {
+            get
+            {
+                return this.resultTableStream;
+            }
+            set
+            {
+                this.resultTableStream = value;
+            }
+        }
+
+        private void StructureObjectList_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            this.Modified = true;
+            var wList = sender as BindingList<IWizardObject>;
+                this.modified |= wList.Any(x => x.ParentObject == null);
+        }
+        public bool Modified
+        {
+            get
+            {
+                return this.modified;
+            }
+            set
+            {
+                this.modified = value;
+                OnModifiedChanged(EventArgs.Empty);
+            }
+        }
+        public bool IsTemplateEdit
+        {
+            get
+            {
+                return isTemplateEdit;
+            }
+            set
+            {
+                isTemplateEdit = value;
+            }
+        }
+        private void OnModifiedChanged(EventArgs e)
+        {
+            if (this.modifiedChanged != null)
+            {
+                this.modifiedChanged(this.Modified, e);
+            }
+        }
+
+        public WizardHeader Header
+        {
+            get
+            {
+                return this.header;
+            }
+        }
+
+        public BindingList<StoredData> GlobalParameterList
+        {
+            get
+            {
+                return globalParameterList;
+            }
+            set
+            {
+                globalParameterList = value;
+            }
+        }
+        public BindingList<GuiSettingData> WizardGuiSettings
+        {
+            get
+            {
+                return this.wizardGuiSettings;
+            }
+            set
+            {
+                this.wizardGuiSettings = value;
+            }
+        }
+        public BindingList<IWizardObject> WizardStructureObjectList
+        {
+            get
+            {
+                return this.wizardStructureObjectList;
+            }
+            set
+            {
+                this.wizardStructureObjectList = value;
+                this.OnPropertyChanged(Manager.Util.MStructure.Wizard_WizardStructureObjectList);
+            }
+        }
+        public XElement StructureXML
+        {
+            get { return this.structureXML; }
+            set { this.structureXML = value; }
+        }
+
+        #endregion Properties
+
+        private void Init(FileInfo file)
+        {
+            XDocument xdoc = null;
+            try
+            {
+                var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
+                using (var reader = XmlReader.Create(file.FullName, settings))
+                    xdoc = XDocument.Load(reader);
+            }
+            catch (Exception ex)
+            {
+                Debug.Writer(ex);
+            }
+            if (xdoc != null)
+                Init(xdoc);
+            else
+                Debug.Writer("{0} is not valid wizard-file.");
+        }
+        private void Init(XDocument wizardXML)
+        {
+            try
+            {
+                var root = wizardXML.Element(Manager.Util.MStructure.Wizard_ROOTElement.ToLower());
+
+                this.InitHeader(root.Element(Manager.Util.MStructure.Header.ToLower()));
+                this.InitWizardGUISettings(root.Element(Manager.Util.MStructure.Wizard_ParameterData.ToLower()).Element(Manager.Util.MStructure.Wizard_GuiSettings.ToLower()));
+                this.InitWizardGlobalParameters(root.Element(Manager.Util.MStructure.Wizard_ParameterData.ToLower()).Element(Manager.Util.MStructure.Wizard_GlobalParameters.ToLower()));
+                try
+                {
+                    this.TreeStructureStream = StreamFuncs.ToMemoryStream((string)root.Element(Manager.Util.MStructure.Wizard_TreeStructure));
+                }
+                catch
+                {
+                }
+                try
+                {
+                    this.ResultTableStream = StreamFuncs.ToMemoryStream((string)root.Element(Manager.Util.MStructure.Wizard_ResultTable));
+                }
+                catch
+                {
+                }
+                foreach (var item in root.Element(Manager.Util.MStructure.Wizard_ParameterData.ToLower()).Elements(Manager.Util.MStructure.StructureObject.ToLower())
+                    .Select(x => new WizardStructureObject(x)))
+                {
+                    this.WizardStructureObjectList.Add(item);
+                }
+                this.structureXML = wizardXML.Element(Manager.Util.MStructure.Wizard_ROOTElement.ToLower()).Element(Manager.Util.MStructure.Wizard_StructureDataSource.ToLower());
+            }
+            catch (Exception ex)
+            {
+                Debug.Writer(ex);
+            }
+        }
+        private void InitWizardGUISettings(XElement guiSettingsElement)
+        {
+            if (guiSettingsElement != null)
+            {
+                foreach (var item in guiSettingsElement.Elements(Manager.Util.MStructure.Wizard_GuiSetting.ToLower()).Select(x => new GuiSettingData(x)))
+                {
+                    this.wizardGuiSettings.Add(item);
+                }
+            }
+        }
+        private void InitWizardGlobalParameters(XElement globalParametersElement)
+        {
+            if (globalParametersElement != null)
+            {
+                foreach (var item in globalParametersElement.Elements(Manager.Util.MStructure.Wizard_StoredData.ToLower()).Select(x => new StoredData(x)))
+                    this.globalParameterList.Add(item);
+            }
+        }
+        private void InitHeader(XElement headerElement)
+        {
+            int id;
+            if (headerElement.Element(Manager.Util.MStructure.Wizard_CertificateId.ToLower()) != null)
+            {
+                if (Int32.TryParse((string)headerElement.Element(Manager.Util.MStructure.Wizard_CertificateId.ToLower()), out id))
+                    this.Header.Id = id;
+            }
+            this.Header.CertificateName = (string)headerElement.Element(Manager.Util.MStructure.Wizard_CertificateName.ToLower());
+            this.Header.CertificateDescription = (string)headerElement.Element(Manager.Util.MStructure.Wizard_CertificateCreatorId.ToLower());
+            string creationDate = (string)headerElement.Element(Manager.Util.MStructure.Wizard_ReportCreationDate.ToLower());
+            DateTime issueDate;
+            if (!String.IsNullOrEmpty(creationDate))
+            {
+                if (DateTime.TryParse(creationDate, out issueDate))
+                    this.header.CerificateIssueDate = issueDate;
+            }
+        }
+        public void CreateHeader(string certificateName)
+        {
+            this.header.CertificateName = certificateName;
+        }
+        #region PropertyChanged
+        private void OnPropertyChanged(string userName)
+        {
+            if (this.propertyChanged != null)
+                this.propertyChanged(this, new PropertyChangedEventArgs(userName));
+        }
+        #endregion PropertyChanged
+    }
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Linq;
+
+namespace WData
+{
+ /// <summary>
+ /// Wrapper for table from TBL_REF_TEMPLATE_TABLE_STRUCTURE
+ /// </summary>
+ public  class WizardTable
+ {
+     #region Constructors
+     public WizardTable()
+     {
+     }
+    /// <summary>
+    /// C'Tor of wizzard table with given id from TBL_REF_TEMPLATE_TABLE_STRUCTURE
+    /// </summary>
+    /// <param name="tableid"></param>
+     public WizardTable(int tableid)
+     {
+         TableId = tableid;
+     }
+    /// <summary>
+    /// WizardTable from Xlement with the table structure
+    /// </summary>
+    /// <param name="xTable"></param>
+     public WizardTable(XElement xTable)
+     {
+         Boolean first = true;
+         DataRow dr = null;
+         int index = 0;
+
+         if (xTable == null)
+             return;
+
+         try
+         {
+             TableId = Int32.Parse(xTable.Element(Strings.Table_id).Value);
+
+             DataColumn column = null;
+             this.Table.BeginInit();
+
+             var xCols =
+                 from e in xTable.Element(Strings.Table_structure).Elements(Strings.Column_definition)
+                 select e;
+
+             foreach (XElement xCol in xCols)
+             {
+                 column = new DataColumn(xCol.Element(Strings.Column_name).Value, Type.GetType(xCol.Element(Strings.Column_type).Value));
+                 this.Table.Columns.Add(column);
+                
+               }
+
+              foreach (DataColumn aggColumn in this.Table.Columns)
+             {
+                 index = 0;
+                 XElement xValue = xTable.Element(Strings.Table_structure).Elements(Strings.Column_definition).FirstOrDefault(e => e.Element(Strings.Column_name).Value == aggColumn.ColumnName);
+                 if (xValue != null)
+                 {
+                     var xelements =
+                         from e in xValue.Elements(Strings.Table_row)
+                         select e;
+
+                     foreach (var xelem in xelements)
+                     {
+
+                         if (first == true)
+                         {
+                             dr = this.Table.NewRow();
+                             this.Table.Rows.Add(dr);
+                         }
+                         else
+                         {
+                             dr = this.Table.Rows[index];
+                         }
+                         if (String.IsNullOrEmpty(xelem.Value) == false)
+                         {
+                             dr[xValue.Element(Strings.Column_name).Value] = Convert.ChangeType(xelem.Value, aggColumn.DataType);
+                         }
+                         index = index + 1;
+                     }
+                     first = false;
+                 }
+             }
+                 
+
+         }
+         catch (Exception ex)
+         {
+             Errorb.log(Strings.include_data_aggregations, ex);
+         }
+     }
+
+     #endregion
+
+    #region Public Properties
+    /// <summary>
+    /// TableId from TBL_REF_TEMPLATE_TABLE_STRUCTURE
+    /// </summary>
+      public int TableId
+      {
+          get { return _tableid; }
+          set { _tableid = value; }
+      }
+    /// <summary>
+    /// Structure of the table/columns
+    /// </summary>
+      public DataTable Table
+      {
+          get { return _table; }
+          set { _table = value; }
+      }
+    #endregion 
+    #region Private members
+    /// <summary>
+    /// The table structure to store data (mostly empty table)
+    /// </summary>
+      private DataTable _table = new DataTable();
+      private int _tableid;
+    #endregion
+     public static void addAutoIncrementColumn(DataTable table)
+     {
+     	DataColumn autoIDColumn = new DataColumn(Strings.Column_autoid, typeof(int));
+     
+        autoIDColumn.AutoIncrement = true;
+        autoIDColumn.AutoIncrementSeed = 0;
+        autoIDColumn.AutoIncrementStep = 1;
+
+        table.Columns.Add(autoIDColumn);        
+        
+        table.PrimaryKey = new DataColumn[] { autoIDColumn };       
+       
+    
+     }
+ }
+ #region wizard table list
+/// <summary>
+///  Binding list of wizard tables
+/// </summary>
+ public class WizardTableList : BindingList<WizardTable>
+ {
+     public WizardTableList()
+     {
+     }
+
+  internal void AddRange(IEnumerable<WizardTable> content)
+     {
+         foreach (WizardTable t in content)
+         {
+             Add(t);
+         }
+     }
+
+     internal void AddRangeTransformed(IEnumerable<WizardTable> elements)
+     {
+        foreach(var  t in elements)
+         {
+             Add (new WizardTable (t.TableId));
+         }
+
+     }
+
+ }
+
+     #endregion
+}
