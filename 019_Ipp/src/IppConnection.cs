@@ -284,7 +284,7 @@ namespace Ipp
             if (package.DemandAcknowledge)
             {
                 AcknowledgeIppPackage.AckStatus ackStatus;
-                if (package.CrcStatus == BaseIppPackage.CrcStatusType.Ok)
+                if (package.CrcStatus == BaseIppPackage.CrcStatusType.Valid)
                 {
                     ackStatus = AcknowledgeIppPackage.AckStatus.Ok;
                 }
