@@ -9,9 +9,9 @@ namespace Manager.Database
     using System.Collections.Generic;
     using System.Linq;
     using System.Xml.Linq;
-    using InterLayer.Common.CommonSimpleNodes;
-    using InterLayer.DBParameters.DataSets.DataBaseBase;
-    using InterLayer.DBParameters.DataSets.DataBaseParameters;
+    using global::InterLayer.Common.CommonSimpleNodes;
+    using global::InterLayer.DBParameters.DataSets.DataBaseBase;
+    using global::InterLayer.DBParameters.DataSets.DataBaseParameters;
     using Manager.Database.StructureDefinition;
     using PhyInterface.BaseStructures;
 

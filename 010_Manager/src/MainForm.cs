@@ -10,7 +10,7 @@ using Manager.Database;
 using Manager.Util;
 using Manager.Main.Updating;
 using System.Windows.Forms.VisualStyles;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using System.Xml.Linq;
 using Manager.Application;
 using Manager.Helpers;

@@ -16,7 +16,7 @@ namespace Reports.VDE.IEC_HD_60364_6
     using System.Linq;
     using System.Windows.Forms;
 
-    using InterLayer.Certificates;
+    using global::InterLayer.Certificates;
 
     using WData;
     using DevExpress.XtraEditors;

@@ -1,6 +1,7 @@
 using System;
 using InterLayer.LanguageSupport;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 
-namespace IxvoTro.StructureTranslator.SqliteManipulator
+namespace PhyInterface.StructureTranslator.SqliteManipulator
 {
     public class ClassSqliteProperty
     {

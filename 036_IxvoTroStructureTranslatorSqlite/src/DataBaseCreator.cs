@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects.Sigma;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
-using IxvoTro.StructureTranslator.Instruments.MI_3310.SigmaPatAndroidTanslatorRepository;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects.Sigma;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
+using PhyInterface.StructureTranslator.Instruments.MI_3310.SigmaPatAndroidTanslatorRepository;
 
-namespace IxvoTro.StructureTranslator.SqliteManipulator
+namespace PhyInterface.StructureTranslator.SqliteManipulator
 {
     public class DataBaseCreator
     {

@@ -45,7 +45,7 @@ using InterLayer.DBParameters.DataSets.DataBaseParameters.Collections;
 using InterLayer.DBParameters.DataSets.DataBaseParameters.Validations;
 using InterLayer.CDNProject.CDNProjectObjects;
 using InterLayer.CDNProject;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using InterLayer.Structure;
 using InterLayer.LabObject;
 using InterLayer.ProjectDataSets;

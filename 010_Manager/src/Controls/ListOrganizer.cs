@@ -15,7 +15,7 @@ using Manager.Util;
 using InterLayer.Common.CommonSimpleNodes;
 using Manager.AppUtility;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using System.Globalization;
 

@@ -11,7 +11,7 @@ using InterLayer.BaseClasses;
 using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using InterLayer.Fuses;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using InterLayer.TVDs.DataSets.TVDData;
 using Manager.AppUtility;
 using Manager.ButchCalculationLib;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Manager.Util;
 using System.Diagnostics;
 using Manager.WindowsComponents;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using InterLayer.BaseClasses.Regions;
 using Manager.Database.StructureDefinition.Parameters;
 using Manager.AppUtility;

@@ -12,7 +12,7 @@ using DevExpress.XtraEditors;
 using InterLayer.BaseClasses;
 using InterLayer.DBParameters.DataSets;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using InterLayer.Common.Enums;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using Manager.AppUtility;
 using Manager.Controls.Browser;
 using Manager.Database;

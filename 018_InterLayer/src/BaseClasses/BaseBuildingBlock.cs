@@ -13,7 +13,7 @@ using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.Common.Errors;
 using InterLayer.Common.UnitsAndPrefixes;
 using InterLayer.Helpers;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 using InterLayer.LanguageSupport;
 using InterLayer.Wizard;
 using InterLayer.Wizard.WizardParameters;

@@ -16,6 +16,7 @@ using InterLayer.Common.Errors;
 using InterLayer.LanguageSupport;
 using SmartHelpers;
 using SmartHelpers.Randomizer;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.BaseClasses
 {

@@ -14,6 +14,7 @@ using SmartHelpers;
 using InterLayer.Helpers;
 
 using InterLayer.BaseClasses.Regions;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.BaseClasses
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using SmartHelpers.Randomizer;
 using System;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.BaseClasses
 {

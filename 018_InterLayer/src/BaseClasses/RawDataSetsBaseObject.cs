@@ -6,6 +6,7 @@ using InterLayer.LanguageSupport;
 using SmartHelpers;
 using System.Xml.Linq;
 using InterLayer.BaseClasses.Regions;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.BaseClasses
 {

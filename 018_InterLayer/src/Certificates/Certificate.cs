@@ -10,6 +10,7 @@ using InterLayer.Common.ColorCoding;
 using InterLayer.Common.Errors;
 using InterLayer.Wizard.WizardParameters;
 using WizardParameters = InterLayer.Wizard.WizardParameters.WizardParameters;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Certificates
 {

@@ -11,6 +11,7 @@ using InterLayer.BaseClasses.Regions;
 using InterLayer.BaseClasses.Regions.Refions;
 using InterLayer.BaseClasses.RelationsBetweenEntities;
 using InterLayer.IntLayerSupports.RelationsBetweenEntities;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Certificates
 {

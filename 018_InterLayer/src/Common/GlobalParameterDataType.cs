@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Xml.Linq;
 using SmartHelpers;
 using SqlLitePhyInterface;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Common
 {

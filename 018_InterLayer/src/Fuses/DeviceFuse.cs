@@ -16,6 +16,7 @@ using InterLayer.SecurityManaging;
 
 using SmartHelpers;
 using SqlLitePhyInterface;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Fuses
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using InterLayer.BaseClasses;
 using System;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 using SmartHelpers;
 using CTreeNode = InterLayer.Common.TreeViewNodes.CTreeNode;
 using System.Drawing;

@@ -11,6 +11,7 @@ using InterLayer.Measurements.DataSets.Parameter;
 using InterLayer.Measurements.DataSets.Result;
 using SmartHelpers;
 using TraceAndConsoleHelper;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Instruments
 {

@@ -12,7 +12,7 @@ using InterLayer.Common.Errors;
 using InterLayer.DBParameters.DataSets.DropDowns;
 using InterLayer.DBParameters.DataSets.ProfileParameters;
 using InterLayer.DBService.TraceAndErrorService;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 using InterLayer.Localisation;
 using InterLayer.Measurements;
 using InterLayer.Measurements.DataSets.Inspections;

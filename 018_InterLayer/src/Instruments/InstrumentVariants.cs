@@ -4,7 +4,7 @@ using System.Data;
 using System.Xml.Linq;
 using System.Collections.Generic;
 using InterLayer.BaseClasses;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 using SmartHelpers;
 using CTreeNode = InterLayer.Common.TreeViewNodes.CTreeNode;
 using InterLayer.BaseClasses.Regions;

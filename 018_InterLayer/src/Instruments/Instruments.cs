@@ -3,7 +3,7 @@ using System.Linq;
 using System.Data;
 using System.Xml.Linq;
 using InterLayer.BaseClasses;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 using SmartHelpers;
 using CTreeNode = InterLayer.Common.TreeViewNodes.CTreeNode;
 using System.Drawing;

@@ -1,3 +1,4 @@
+using static InterLayer.InterLayer;
 /*
  * Records how one profile parameter differs from its database original, and rebuilds it from that
  * record. The base class supplies two objects: BaseHolderObject holds the parameter as loaded and
@@ -12,14 +13,14 @@ namespace InterLayer.Instruments
     using System.Drawing;
     using System.Linq;
     using System.Xml.Linq;
-    using InterLayer.Common.CommonSimpleNodes;
-    using InterLayer.BaseClasses;
-    using InterLayer.BaseClasses.Regions;
-    using InterLayer.DBParameters.DataSets.DataBaseParameters;
-    using InterLayer.DBParameters.DataSets.ProfileParameters;
+    using global::InterLayer.Common.CommonSimpleNodes;
+    using global::InterLayer.BaseClasses;
+    using global::InterLayer.BaseClasses.Regions;
+    using global::InterLayer.DBParameters.DataSets.DataBaseParameters;
+    using global::InterLayer.DBParameters.DataSets.ProfileParameters;
 
     using SmartHelpers;
-    using InterLayer.Helpers;
+    using global::InterLayer.Helpers;
 
     /// <summary>
     /// Definice uzlu prirazeného k parametru 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Xml.Linq;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.LanguageSupport
 {

@@ -14,6 +14,7 @@ using InterLayer.Common;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using SmartHelpers.Randomizer;
 using TraceAndConsoleHelper;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Wizard
 {

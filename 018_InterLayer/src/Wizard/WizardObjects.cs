@@ -14,6 +14,7 @@ using InterLayer.BaseClasses.Regions;
 using InterLayer.Certificates;
 using InterLayer.Common.Errors;
 using TraceAndConsoleHelper;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Wizard
 {

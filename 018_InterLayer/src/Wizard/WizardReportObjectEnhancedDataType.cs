@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Wizard
 {

@@ -1,12 +1,12 @@
 namespace Manager.AppUtility
 {
-    using InterLayer.Common.CommonSimpleNodes;
-    using InterLayer.DBParameters.DataSets.DataBaseParameters;
-    using InterLayer.DBParameters.DataSets.ProfileParameters;
-    using InterLayer.Measurements.DataSets.Parameter;
+    using global::InterLayer.Common.CommonSimpleNodes;
+    using global::InterLayer.DBParameters.DataSets.DataBaseParameters;
+    using global::InterLayer.DBParameters.DataSets.ProfileParameters;
+    using global::InterLayer.Measurements.DataSets.Parameter;
     using Manager.InterLayer.Parameter;
     using Util;
-    using InterLayer.BaseClasses.Regions;
+    using global::InterLayer.BaseClasses.Regions;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

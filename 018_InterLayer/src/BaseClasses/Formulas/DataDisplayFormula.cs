@@ -14,6 +14,7 @@ using InterLayer.Measurements.DataSets.Result;
 using SmartHelpers;
 
 using IntLayer = InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.BaseClasses.Formulas
 {

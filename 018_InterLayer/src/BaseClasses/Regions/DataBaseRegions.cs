@@ -13,6 +13,7 @@ using InterLayer.Common.Errors;
 using IntLayer = InterLayer.IntLayer;
 using InterLayer.LanguageSupport;
 using TraceAndConsoleHelper;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.BaseClasses.Regions
 {

@@ -13,6 +13,7 @@ using InterLayer.RelatedZones;
 using InterLayer.Wizard;
 using InterLayer.Wizard.WizardParameters;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Common.CommonSimpleNodes
 {

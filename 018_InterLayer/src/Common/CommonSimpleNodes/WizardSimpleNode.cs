@@ -1,6 +1,7 @@
 using System;
 using InterLayer.Certificates;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Common.CommonSimpleNodes
 {

@@ -1,5 +1,6 @@
 using System;
 using InterLayer.LanguageSupport;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Common.Statuses
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Linq;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 namespace InterLayer.Common.UnitsAndPrefixes
 {
     [Serializable]

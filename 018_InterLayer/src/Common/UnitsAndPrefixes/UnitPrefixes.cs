@@ -7,6 +7,7 @@ using InterLayer.AppConfiguration;
 using InterLayer.BaseClasses;
 using SmartHelpers;
 using SqlLitePhyInterface;
+using static InterLayer.InterLayer;
 namespace InterLayer.Common.UnitsAndPrefixes
 {
     [Serializable]

@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using InterLayer.AppConfiguration;
 using InterLayer.BaseClasses;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 namespace InterLayer.Common.UnitsAndPrefixes
 {
     [Serializable]

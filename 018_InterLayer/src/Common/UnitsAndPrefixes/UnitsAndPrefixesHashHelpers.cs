@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Common.UnitsAndPrefixes
 {

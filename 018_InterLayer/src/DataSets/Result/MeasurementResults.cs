@@ -19,6 +19,7 @@ using InterLayer.Object;
 using SmartHelpers;
 
 using SqlLitePhyInterface;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.DataSets.Result
 {

@@ -7,6 +7,7 @@ using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.Errors;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Support.ReservedAttributes
 {

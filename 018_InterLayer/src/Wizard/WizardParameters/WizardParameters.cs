@@ -16,6 +16,7 @@ using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using SqlLitePhyInterface;
 using global::SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Wizard.WizardParameters
 {

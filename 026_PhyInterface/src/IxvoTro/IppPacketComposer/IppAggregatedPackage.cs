@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces;
 
-namespace IxvoTro.IppPacketComposer
+namespace PhyInterface.IppPacketComposer
 {
     /// <summary>
     /// The ipp aggregated package.

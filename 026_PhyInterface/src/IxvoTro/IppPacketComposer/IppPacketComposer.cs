@@ -5,14 +5,14 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using Ipp;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.Ipp;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.SerialPortData;
-using IxvoTro.StructureTranslator.Helpers;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.SerialPortData;
+using PhyInterface.StructureTranslator.Helpers;
 
-namespace IxvoTro.IppPacketComposer
+namespace PhyInterface.IppPacketComposer
 {
     /// <summary>
     /// The ipp packet composer.

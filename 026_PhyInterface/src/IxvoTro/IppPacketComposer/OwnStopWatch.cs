@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace IxvoTro.IppPacketComposer
+namespace PhyInterface.IppPacketComposer
 {
     /// <summary>
     /// The own stop watch.

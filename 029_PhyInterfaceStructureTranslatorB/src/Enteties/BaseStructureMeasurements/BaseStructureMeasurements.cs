@@ -1,5 +1,5 @@
 using InterLayer.BaseClasses;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using InterLayer.Measurements.DataSets.Graphs;
 using InterLayer.Measurements.DataSets.Limits;
 using InterLayer.Measurements.DataSets.Parameter;

@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using Logger.MessageLogingForCoreDll;
 using System.Runtime.Serialization;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using System.Reflection;
 using InterLayer.DataConstants;
 using PhyInterface.BaseStructures;

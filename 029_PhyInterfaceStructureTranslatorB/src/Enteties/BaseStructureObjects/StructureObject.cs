@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 using System.Xml.Linq;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
-using InterLayer.InterLayer;
+using static InterLayer.InterLayer;
 using Logger.MessageLogingForCoreDll;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureMeasurements;
 using InterLayer.DataConstants;

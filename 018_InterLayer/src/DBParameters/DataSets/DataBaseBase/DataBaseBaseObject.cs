@@ -25,6 +25,7 @@ using InterLayer.TraceAndConsoleHelper;
 using SmartHelpers;
 
 using SqlLitePhyInterface;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.DBParameters.DataSets.DataBaseBase
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.DBParameters.DataSets.DataBaseBase
 {

@@ -1,3 +1,4 @@
+using static InterLayer.InterLayer;
 namespace InterLayer.DBParameters.DataSets.DataBaseBase
 {
     using System;

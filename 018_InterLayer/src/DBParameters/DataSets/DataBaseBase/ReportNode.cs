@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using InterLayer.BaseClasses;
 using InterLayer.Certificates;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.DBParameters.DataSets.DataBaseBase
 {

@@ -1,3 +1,4 @@
+using static InterLayer.InterLayer;
 /*
  * Models one database parameter: its attributes as SimpleNode values, the subset marked as
  * defaults, an optional pointer to another parameter, and its unit, prefix and data type. It is
@@ -16,10 +17,10 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
     using System.Linq;
     using System.Data;
 
-    using InterLayer.Interfaces.IParametrs;
-    using InterLayer.BaseClasses;
-    using InterLayer.Common.Errors;
-    using InterLayer.BaseClasses.Regions;
+    using global::InterLayer.Interfaces.IParametrs;
+    using global::InterLayer.BaseClasses;
+    using global::InterLayer.Common.Errors;
+    using global::InterLayer.BaseClasses.Regions;
     using Common.CommonSimpleNodes;
 
     using Common;

@@ -13,6 +13,7 @@ using System.IO;
 using SqlLitePhyInterface;
 using System.Data;
 using InterLayer.AppConfiguration;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.DBParameters.DataSets.DataBaseParameters
 {

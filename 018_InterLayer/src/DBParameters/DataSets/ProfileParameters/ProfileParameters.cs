@@ -18,6 +18,7 @@ using InterLayer.LanguageSupport;
 using InterLayer.ProfileRoutines;
 using SmartHelpers;
 using SqlLitePhyInterface;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.DBParameters.DataSets.ProfileParameters
 {

@@ -1,3 +1,4 @@
+using static InterLayer.InterLayer;
 namespace InterLayer.Measurements.DataSets.Graphs
 {
 	using BaseClasses;

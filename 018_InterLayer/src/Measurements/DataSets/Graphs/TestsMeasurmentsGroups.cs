@@ -11,7 +11,7 @@ using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common;
 using InterLayer.Common.Errors;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 using SmartHelpers;
 using SqlLitePhyInterface;
 

@@ -8,10 +8,10 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using System.Windows.Forms;
     using System.Xml.Linq;
 
-    using InterLayer.BaseClasses;
-    using InterLayer.BaseClasses.Regions;
-    using InterLayer.Common;
-    using InterLayer.IntLayer;
+    using global::InterLayer.BaseClasses;
+    using global::InterLayer.BaseClasses.Regions;
+    using global::InterLayer.Common;
+    using global::InterLayer.IntLayer;
 
     using SmartHelpers;
 

@@ -4,8 +4,8 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using System.Data;
     using System.Xml.Linq;
 
-    using InterLayer.BaseClasses.Regions;
-    using InterLayer.Measurements.DataSets.Regions;
+    using global::InterLayer.BaseClasses.Regions;
+    using global::InterLayer.Measurements.DataSets.Regions;
 
     using SmartHelpers;
 

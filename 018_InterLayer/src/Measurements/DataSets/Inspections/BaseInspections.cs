@@ -14,7 +14,7 @@ using InterLayer.Common.Errors;
 using InterLayer.Common.Errors.Classes;
 using InterLayer.DataBaseSchemasVersioning;
 using InterLayer.IBaseInterfaces;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 using InterLayer.LanguageSupport;
 using InterLayer.NetworkManagement;
 using InterLayer.Userlayer;

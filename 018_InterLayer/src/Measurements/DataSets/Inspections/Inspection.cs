@@ -1,3 +1,4 @@
+using static InterLayer.InterLayer;
 namespace InterLayer.Measurements.DataSets.Inspections
 {
     using System;
@@ -7,11 +8,11 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using System.Windows.Forms;
     using System.Xml.Linq;
 
-    using InterLayer.BaseClasses;
-    using InterLayer.BaseClasses.Regions;
-    using InterLayer.Common;
-    using InterLayer.IntLayer;
-    using InterLayer.Measurements.DataSets.Regions;
+    using global::InterLayer.BaseClasses;
+    using global::InterLayer.BaseClasses.Regions;
+    using global::InterLayer.Common;
+    using global::InterLayer.IntLayer;
+    using global::InterLayer.Measurements.DataSets.Regions;
 
     /// <summary>
     /// Master

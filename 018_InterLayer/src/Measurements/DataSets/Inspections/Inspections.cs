@@ -1,3 +1,4 @@
+using static InterLayer.InterLayer;
 namespace InterLayer.Measurements.DataSets.Inspections
 {
     using System;
@@ -8,12 +9,12 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using System.Windows.Forms;
     using System.Xml.Linq;
 
-    using InterLayer.BaseClasses;
-    using InterLayer.BaseClasses.Regions;
-    using InterLayer.Common;
-    using InterLayer.Common.Errors;
-    using InterLayer.LanguageSupport;
-    using InterLayer.ObjectDatabase;
+    using global::InterLayer.BaseClasses;
+    using global::InterLayer.BaseClasses.Regions;
+    using global::InterLayer.Common;
+    using global::InterLayer.Common.Errors;
+    using global::InterLayer.LanguageSupport;
+    using global::InterLayer.ObjectDatabase;
 
     using SmartHelpers;
 

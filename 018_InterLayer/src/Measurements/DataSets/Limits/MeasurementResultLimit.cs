@@ -12,6 +12,7 @@ using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.Common.Errors;
 using InterLayer.Common.UnitsAndPrefixes;
 using SmartHelpers;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Measurements.DataSets.Limits
 {

@@ -11,6 +11,7 @@ using InterLayer.Common.Errors;
 using InterLayer.LanguageSupport;
 using SmartHelpers;
 using SqlLitePhyInterface;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Measurements.DataSets.Limits
 {

@@ -19,6 +19,7 @@ using InterLayer.Measurements.DataSets.Properties.Graph;
 using SmartHelpers;
 using InterLayer.LanguageSupport;
 using ExceptionHanlder;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Measurements.DataSets.Measurement
 {

@@ -17,6 +17,7 @@ using InterLayer.LanguageSupport;
 using SmartHelpers;
 using TraceAndConsoleHelper;
 using Version = InterLayer.BaseClasses.Revisions.Version;
+using static InterLayer.InterLayer;
 
 #endregion
 

@@ -22,6 +22,7 @@ using SmartHelpers;
 using SqlLitePhyInterface;
 using TraceAndConsoleHelper;
 using Version = InterLayer.BaseClasses.Revisions.Version;
+using static InterLayer.InterLayer;
 
 #endregion
 

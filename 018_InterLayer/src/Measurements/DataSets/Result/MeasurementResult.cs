@@ -16,7 +16,7 @@ using SmartHelpers.Exceptions;
 using System.Windows;
 using MessageBox = System.Windows.Forms.MessageBox;
 using SmartHelpers;
-using InterLayer.IntLayer;
+using static InterLayer.InterLayer;
 
 namespace InterLayer.Measurements.DataSets.Result
 {

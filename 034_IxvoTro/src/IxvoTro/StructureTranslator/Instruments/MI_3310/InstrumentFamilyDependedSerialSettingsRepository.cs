@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
-using IxvoTro.StructureTranslator.Helpers;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
+using PhyInterface.StructureTranslator.Helpers;
 
-namespace IxvoTro.StructureTranslator.Instruments.MI_3310
+namespace PhyInterface.StructureTranslator.Instruments.MI_3310
 {
     /// <summary>
     /// Class that allows dynamic serial setting settings for each instrument

@@ -4,14 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects.Sigma;
-using IxvoTro.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
-using IxvoTro.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
-using IxvoTro.StructureTranslator.Helpers;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects.Sigma;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
+using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
+using PhyInterface.StructureTranslator.Helpers;
 
-namespace IxvoTro.StructureTranslator.Instruments.MI_3310
+namespace PhyInterface.StructureTranslator.Instruments.MI_3310
 {
     public class SigmaPatAndroidTanslatorRepository : IInstrumentMeasurementAndroidTranslator
     {
