@@ -5,6 +5,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using InterLayer.Certificates;
 using Manager.Database.AffiliationFromFile;
+using Reports;
 
 namespace AffXtraGridEx
 {

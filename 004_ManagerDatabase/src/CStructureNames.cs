@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using AppUtility;
 using Manager.AppUtility;
 using Manager.Util;
-using Util;
 
 namespace Manager.Database
 {

@@ -2,7 +2,6 @@ namespace Manager.Database
 {
     using Manager;
     using Manager.Database.StructureDefinition.Parameters;
-    using Manager.GroupedProperties;
     using Manager.Util;
     using NLog;
     using System;

@@ -4,7 +4,6 @@ using System.Linq;
 using Manager.Util;
 using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
-using Manager.Util.Executable;
 
 namespace Manager.Database
 {

@@ -6,9 +6,7 @@ namespace Manager.Database
 	using System.Xml.Linq;
 	using System.ComponentModel;
 
-	using Manager.Database.CommonHelpers;
     using Manager.Database.Interfaces;
-    using Manager.Database.DataStructures;
     using Manager.Database.GUIDataHelper;
     using Manager.Database.StructureDefinition.Parameters;
 
@@ -55,12 +53,12 @@ namespace Manager.Database
 		{
 			if(pid.HasValue)
 			{
-				if (_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)) == null)
+				if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)) == null)
 				{
-                    _selectedTreeViewData.m_XDataElement.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                    _selectedTreeViewData.Element.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
 				}
 				
-				XElement xp = _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == pid.ToString());
+				XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == pid.ToString());
 
 				if (xp != null)
 				{
@@ -71,7 +69,7 @@ namespace Manager.Database
 					XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
 					xe.SetAttributeValue(Util.MStructure.Id, pid.ToString());
 					xe.SetAttributeValue(Util.MStructure.Value, value.FormValueString());
-					_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+					_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
 				}
 
 				this.ChangeProperty("Node_Property");
@@ -82,12 +80,12 @@ namespace Manager.Database
 		{
             if (genericValueDescriptor != null)
             {
-                if (_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)) == null)
+                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)) == null)
                 {
-                    _selectedTreeViewData.m_XDataElement.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                    _selectedTreeViewData.Element.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
                 }
 
-                XElement xp = _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
+                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
 
 				if (xp != null)
                 {
@@ -99,7 +97,7 @@ namespace Manager.Database
 					XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
                     xe.SetAttributeValue(Util.MStructure.Id, (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
                     xe.SetAttributeValue(Util.MStructure.Value, (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
-					_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+					_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
                 }
 
 				this.ChangeProperty("Node_Property");
@@ -110,12 +108,12 @@ namespace Manager.Database
         {
             if (genericValueParameterDescriptor != null)
             {
-                if (_selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)) == null)
+                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)) == null)
                 {
-                    _selectedTreeViewData.m_XDataElement.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                    _selectedTreeViewData.Element.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
                 }
 
-                XElement xp = _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
+                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
 
                 if (xp != null)
                 {
@@ -126,7 +124,7 @@ namespace Manager.Database
                     XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
                     xe.SetAttributeValue(Util.MStructure.Id, (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
                     xe.SetAttributeValue(Util.MStructure.Value,(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
-                    _selectedTreeViewData.m_XDataElement.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+                    _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
                 }
 
                 this.ChangeProperty("Node_Property");

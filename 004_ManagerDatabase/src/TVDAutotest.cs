@@ -5,11 +5,8 @@ using System.Text;
 using System.Xml.Linq;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.Interfaces;
-using Manager.Database.DBExtensions;
 using Manager.Util;
 using InterLayer.Common.Statuses;
-using AppUtility.DataSetWrapper;
-using IODealer.PhyInterface.StructureDesigner;
 
 namespace Manager.Database {
     public class TVDAutotest : TreeViewData {
@@ -24,7 +21,7 @@ namespace Manager.Database {
 
         public TVDAutotest(TVDAutotest data) {
             IsExpand = (false);
-            Data = new XElement(MUtils.CloneXElement(data.Data));
+            Data = new XElement(MUtils.CloneXElement(data.Element));
             Date = (data.Date);
             Description = (data.Description);
             ExternalLOName = (data.ExternalLOName);
@@ -33,7 +30,7 @@ namespace Manager.Database {
             MeasOperator = (data.MeasOperator);
             MeasRecipe = (data.MeasRecipe);
             Name = (data.Name);
-            ParentId = (data.ParentId);
+            ParentId = (data.ParentID);
             StatusDescription = (data.StatusDescription);
             Status = new GeneralStatus((Int16)data.Status);
             IsSelected = (false);
@@ -59,7 +56,7 @@ namespace Manager.Database {
                     try {
                         Data.AddElement(MStructure.Status, (int)(Int16)Status);
                     } catch (Exception error) {
-                        InterLayerConnector.LogInfo(error.Message);
+                        Logger.LogInfo(error.Message);
                     }
                 }
             }
@@ -146,7 +143,7 @@ namespace Manager.Database {
             }
 
             IsExpand = (false);
-            this.Data = new XElement(((TVDAutotest)data).Data);
+            this.Element = new XElement(((TVDAutotest)data).Element);
             this.Date = (((TVDAutotest)data).Date);
             this.Description = (((TVDAutotest)data).Description);
             this.ExternalLOName = (((TVDAutotest)data).ExternalLOName);
@@ -155,7 +152,7 @@ namespace Manager.Database {
             this.MeasOperator = (((TVDAutotest)data).MeasOperator);
             this.MeasRecipe = (((TVDAutotest)data).MeasRecipe);
             this.Name = (data as TVDAutotest).Name;
-            this.ParentId = (((TVDAutotest)data).ParentId);
+            this.ParentID = (((TVDAutotest)data).ParentID);
             this.StatusDescription = (((TVDAutotest)data).StatusDescription);
             this.Status = (((TVDAutotest)data).Status);
             IsSelected = (false);

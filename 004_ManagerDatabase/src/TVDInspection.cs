@@ -5,8 +5,6 @@ using System.Text;
 using System.Xml.Linq;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.Interfaces;
-using ManagerUtility;
-using Model.Config;
 using NLog;
 using Manager.Database.GUIDataHelper;
 
@@ -20,7 +18,7 @@ namespace Manager.Database
             : base()
         {
             this.isMyOption = data.isMyOption;
-            this.generalSettings = new XElement(data.generalSettings);
+            this.Element = new XElement(data.Element);
             this.suppParams = data.suppParams;
             this.composedSensor = data.composedSensor;
             this.measurementType = data.measurementType;
@@ -55,34 +53,34 @@ namespace Manager.Database
             if (!isInsideXmlUpdate)
             {
                 updateMe(propertyName);
-                if (propertyName == Manager.Util.MStructure.GeneralSettings && this.generalSettings != null)
+                if (propertyName == Manager.Util.MStructure.GeneralSettings && this.Element != null)
                 {
                     try
                     {
-                        this.generalSettings.SetAttributeValue(Manager.Util.MStructure.Status, (int)this.Status);
+                        this.Element.SetAttributeValue(Manager.Util.MStructure.Status, (int)this.Status);
                     }
                     catch (Exception exc)
                     {
-                        log.LogMessage(exc.Message);
+                        Logger.LogMessage(exc.Message);
                     }
                 }
-                else if (propertyName == Manager.Util.MStructure.Status && this.generalSettings != null)
-                    this.generalSettings.SetAttributeValue(Manager.Util.MStructure.Comment, this.Comment);
-                else if (propertyName == Manager.Util.MStructure.Name && this.generalSettings != null)
-                    this.generalSettings.SetElementValue(Manager.Util.MStructure.Id, this.composedSensor);
-                else if (propertyName == Manager.Util.MStructure.ComposedSensor && this.generalSettings != null)
+                else if (propertyName == Manager.Util.MStructure.Status && this.Element != null)
+                    this.Element.SetAttributeValue(Manager.Util.MStructure.Comment, this.Comment);
+                else if (propertyName == Manager.Util.MStructure.Name && this.Element != null)
+                    this.Element.SetElementValue(Manager.Util.MStructure.Id, this.composedSensor);
+                else if (propertyName == Manager.Util.MStructure.ComposedSensor && this.Element != null)
                 {
-                    if (this.generalSettings.Parent != null)
-                        this.generalSettings.Remove();
+                    if (this.Element.Parent != null)
+                        this.Element.Remove();
                     try
                     {
-                        if (this.ParentNode.GeneralSettings.Element(Manager.Util.MStructure.Measurements) == null)
-                            this.ParentNode.GeneralSettings.SetElementValue(Manager.Util.MStructure.Measurements, "");
-                        this.ParentNode.GeneralSettings.Element(Manager.Util.MStructure.Measurements).Add(this.generalSettings);
+                        if (this.Parent.GeneralSettings.Element(Manager.Util.MStructure.Measurements) == null)
+                            this.Parent.GeneralSettings.SetElementValue(Manager.Util.MStructure.Measurements, "");
+                        this.Parent.GeneralSettings.Element(Manager.Util.MStructure.Measurements).Add(this.Element);
                     }
                     catch (Exception exc)
                     {
-                        log.LogMessage("Error while getting Measurements.Value node: ", exc);
+                        Logger.LogMessage("Error while getting Measurements.Value node: ", exc);
                     }
                 }
             }
@@ -90,8 +88,8 @@ namespace Manager.Database
 
         public override void CreateEmptyXMLElement()
         {
-            this.generalSettings = new XElement(Manager.Util.MStructure.Measurement);
-            this.generalSettings.SetAttributeValue(Manager.Util.MStructure.Parameters, "");
+            this.Element = new XElement(Manager.Util.MStructure.Measurement);
+            this.Element.SetAttributeValue(Manager.Util.MStructure.Parameters, "");
         }
 
         public override void CreateXMLElement() { }
@@ -140,7 +138,7 @@ namespace Manager.Database
             }
             catch (Exception e)
             {
-                log.LogMessage("Error while building hover tooltip: ", e);
+                Logger.LogMessage("Error while building hover tooltip: ", e);
             }
             return "";
         }
@@ -166,7 +164,7 @@ namespace Manager.Database
             if (data is TVDAutotest)
             {
                 this.isMyOption = data.IsMyOption;
-                this.generalSettings = new XElement(((TVDAutotest)data).GeneralSettings);
+                this.Element = new XElement(((TVDAutotest)data).Element);
                 this.suppParams = ((TVDAutotest)data).SuppParams;
                 this.composedSensor = ((TVDAutotest)data).ComposedSensor;
                 this.measurementType = ((TVDAutotest)data).MeasurementType;
@@ -180,7 +178,7 @@ namespace Manager.Database
             else
                 throw new Exception("Error while updating node: " + this.Name + " type: " + this.ObjectOrder);
             this.isMyOption = data.IsMyOption;
-            this.generalSettings = new XElement(data.GeneralSettings);
+            this.Element = new XElement(data.Element);
             this.suppParams = data.SuppParams;
             this.composedSensor = data.ComposedSensor;
             this.measurementType = data.MeasurementType;

@@ -22,7 +22,7 @@ namespace Manager.Database
         public TVDStructureObject(int objectId, string id, string parentId)
           : this(id, parentId)
         {
-            this.ObjectId = objectId;
+            this.ObjectID = objectId;
         }
 
         public TVDStructureObject()
@@ -33,11 +33,11 @@ namespace Manager.Database
         public TVDStructureObject(TVDStructureObject data)
         {
             this.IsEditable = true;
-            this.StructureObject = new XElement((XElement)data.StructureObject);
+            this.Element = new XElement((XElement)data.Element);
             this.Name = data.Name;
             this.Id = data.Id;
-            this.ParentId = data.ParentId;
-            this.ObjectId = data.ObjectId;
+            this.ParentID = data.ParentID;
+            this.ObjectID = data.ObjectID;
             this.Comment = data.Comment;
             this.RetestDate = data.RetestDate;
             this.Status = data.Status;
@@ -84,11 +84,11 @@ namespace Manager.Database
                 base.OnPropertyChanged(propertyName);
                 if (propertyName == Manager.Util.MStructure.Status.ToString())
                 {
-                    if (this.StructureObject == null)
+                    if (this.Element == null)
                         return;
                     try
                     {
-                        this.StructureObject.SetElementValue(Manager.Util.MStructure.Status.ToString(), Convert.ToInt32(this.Status));
+                        this.Element.SetElementValue(Manager.Util.MStructure.Status.ToString(), Convert.ToInt32(this.Status));
                     }
                     catch (Exception ex)
                     {
@@ -97,30 +97,30 @@ namespace Manager.Database
                 }
                 else if (propertyName == Manager.Util.MStructure.Comment.ToString())
                 {
-                    if (this.StructureObject == null)
+                    if (this.Element == null)
                         return;
-                    this.StructureObject.SetElementValue(Manager.Util.MStructure.Comment.ToString(), this.Comment);
+                    this.Element.SetElementValue(Manager.Util.MStructure.Comment.ToString(), this.Comment);
                 }
                 else if (propertyName == Manager.Util.MStructure.ParentID.ToString())
                 {
-                    if (this.StructureObject == null)
+                    if (this.Element == null)
                         return;
-                    this.StructureObject.SetElementValue(Manager.Util.MStructure.ParentID.ToString(), this.ParentId);
+                    this.Element.SetElementValue(Manager.Util.MStructure.ParentID.ToString(), this.ParentID);
                 }
                 else if (propertyName == Manager.Util.MStructure.Id.ToString())
                 {
-                    if (this.StructureObject == null)
+                    if (this.Element == null)
                         return;
-                    this.StructureObject.SetElementValue(Manager.Util.MStructure.Id.ToString(), this.Id);
+                    this.Element.SetElementValue(Manager.Util.MStructure.Id.ToString(), this.Id);
                 }
                 else if (propertyName == Manager.Util.MStructure.Name.ToString())
                 {
-                    if (this.StructureObject == null)
+                    if (this.Element == null)
                         return;
-                    this.StructureObject.SetElementValue(Manager.Util.MStructure.Name.ToString(), this.Name);
+                    this.Element.SetElementValue(Manager.Util.MStructure.Name.ToString(), this.Name);
                     if (this.ColParameterObject == null)
                         return;
-                    DataBaseParameter dataBaseParameter = DataStore.Instance.ColDatabase.FindByColFormId(this.FormId).DataBaseParameter;
+                    DataBaseParameter dataBaseParameter = DataStore.Instance.ColDatabase.FindByColFormId(this.ObjectID).DataBaseParameter;
                     if ((object)dataBaseParameter == null)
                         return;
                     PropertyParameter propertyParameter = Enumerable.FirstOrDefault<PropertyParameter>((IEnumerable<PropertyParameter>)this.ColParameterObject.PropertyParameters, item => item.DataBaseParameter.Id == dataBaseParameter.Id);
@@ -134,9 +134,9 @@ namespace Manager.Database
         public void UpdateXElementValue(string parameterId, object value)
         {
             XElement eParameter = (XElement)null;
-            if (this.StructureObject.Element(Manager.Util.MStructure.Parameters.ToString()) != null)
+            if (this.Element.Element(Manager.Util.MStructure.Parameters.ToString()) != null)
             {
-                eParameter = Enumerable.FirstOrDefault<XElement>(this.StructureObject.Element(Manager.Util.MStructure.Parameters.ToString()).Elements(Manager.Util.MStructure.Parameter.ToString()), item => item.Element(Manager.Util.MStructure.Id.ToString()).Value == parameterId);
+                eParameter = Enumerable.FirstOrDefault<XElement>(this.Element.Element(Manager.Util.MStructure.Parameters.ToString()).Elements(Manager.Util.MStructure.Parameter.ToString()), item => item.Element(Manager.Util.MStructure.Id.ToString()).Value == parameterId);
                 if (eParameter != null)
                 {
                     eParameter.SetElementValue(Manager.Util.MStructure.Value.ToString(), value);
@@ -145,19 +145,19 @@ namespace Manager.Database
                 eParameter = new XElement(Manager.Util.MStructure.Parameter.ToString());
                 eParameter.SetElementValue(Manager.Util.MStructure.Id.ToString(), parameterId);
                 eParameter.SetElementValue(Manager.Util.MStructure.Value.ToString(), value);
-                this.StructureObject.Element(Manager.Util.MStructure.Parameters.ToString()).Add(eParameter);
+                this.Element.Element(Manager.Util.MStructure.Parameters.ToString()).Add(eParameter);
             }
         }
 
         public override void CreateEmptyXMLElement()
         {
-            this.StructureObject = new XElement(Manager.Util.MStructure.StructureObject.ToString());
-            this.StructureObject.SetElementValue(Manager.Util.MStructure.Parameters.ToString(), "");
+            this.Element = new XElement(Manager.Util.MStructure.Element.ToString());
+            this.Element.SetElementValue(Manager.Util.MStructure.Parameters.ToString(), "");
         }
 
         public override void CreateXMLElement()
         {
-            this.StructureObject = this.BuildXMLElement();
+            this.Element = this.BuildXMLElement();
         }
 
         public void CreateXMLElement(XElement parentXML)
@@ -170,7 +170,7 @@ namespace Manager.Database
             {
                 return string.Concat(new string[5]
                 {
-          Enumerable.FirstOrDefault<DataBaseBaseObject>((IEnumerable<DataBaseBaseObject>)DataStore.Instance.ColDatabase, item => item.Id == this.FormId).ColFormName,
+          Enumerable.FirstOrDefault<DataBaseBaseObject>((IEnumerable<DataBaseBaseObject>)DataStore.Instance.ColDatabase, item => item.Id == this.ObjectID).ColFormName,
           "-",
           this.Name,
           "-",
@@ -187,11 +187,11 @@ namespace Manager.Database
         public override void Update(ITreeViewData data)
         {
             this.IsEditable = data.IsEditable;
-            this.StructureObject = new XElement((XElement)data.StructureObject);
+            this.Element = new XElement((XElement)data.Element);
             this.Name = data.Name;
             this.Id = data.Id;
-            this.ParentId = data.ParentId;
-            this.ObjectId = data.ObjectId;
+            this.ParentID = data.ParentID;
+            this.ObjectID = data.ObjectID;
             this.Comment = data.Comment;
             this.RetestDate = data.RetestDate;
             this.Status = data.Status;

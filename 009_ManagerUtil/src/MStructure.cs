@@ -150,6 +150,15 @@ namespace Manager.Util
         public static readonly MStructure Wizard_GuiSettings = new MStructure("GuiSettings");
         public static readonly MStructure Wizard_GlobalParameters = new MStructure("GlobalParameters");
         public static readonly MStructure Wizard_GuiSetting = new MStructure("GuiSetting");
+        public static readonly MStructure Wizard_TreeStructure = new MStructure("TreeStructure");
+        public static readonly MStructure Wizard_ResultTable = new MStructure("ResultTable");
+        public static readonly MStructure RowData = new MStructure("RowData");
+        /// <summary>
+        /// Names of the wizard properties whose change is announced.
+        /// </summary>
+        public static readonly MStructure Wizard_WizardStructureObjectList = new MStructure("WizardStructureObjectList");
+        public static readonly MStructure ObjectData = new MStructure("WizardObjectData");
+        public static readonly MStructure CannotPrintThe = new MStructure("Cannot print the document: ");
 
         // autotest XML
         public static readonly MStructure AT_CommandType = new MStructure("type");
@@ -237,5 +246,11 @@ namespace Manager.Util
         {
             return StringValue;
         }
+
+        /// <summary>
+        /// A tag converts to its text wherever a name or string is expected.
+        /// </summary>
+        public static implicit operator string(MStructure tag) { return tag == null ? null : tag.StringValue; }
+        public static implicit operator System.Xml.Linq.XName(MStructure tag) { return tag == null ? null : (System.Xml.Linq.XName)tag.StringValue; }
     }
 }

@@ -15,17 +15,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Reports.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using WData = DataInterface;
 using Manager.Database.AffiliationFromFile;
 using Manager.Database.StructureDefinition.Parameters;
 using Manager.Database;
-using Manager.Database.QueryEngine.QueryBuilder;
-using Manager.Database.QueryEngine.QueryBuilder.Clauses;
-using Manager.Database.QueryEngine.Utils;
 using Manager;
 
 #endregion

@@ -18,13 +18,11 @@ using System.Drawing;
 using WData;
 using WData.Interfaces;
 using Manager.Database.Rules;
-using InterLayer.Wizard.Page;
 using InterLayer.Wizard.WizardParameters;
 using Manager.Database.Interfaces;
 using Reports;
 using Manager.AppUtility;
 using Manager.Util;
-using Manager.Bases.ObjectManager;
 
 namespace Reports.BS7671.IET.EICRL_A3
 {

@@ -472,7 +472,7 @@ namespace InterLayer
                     wizardParameters.LoadList(fi.FullName);
                     _wizParameters.Add(wizardParameters);
                 }
-                else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.Sqlight)
+                else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.DataBase)
                 {
                     wizardParameters = new WizardParameters(certificate);
                     wizardParameters.LoadFromSqLite(AppConfigInstance.DataBaseAppConfig.PathToTheDataBase);
@@ -541,7 +541,7 @@ namespace InterLayer
                     fuses.LoadList(fi.FullName);
                     _fuses.Add(fuses);
                 }
-                else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.Sqlight)
+                else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.DataBase)
                 {
                     fuses = new Fuses.Fuses(fuseType);
                     fuses.LoadFromSqLite(AppConfigInstance.DataBaseAppConfig.PathToTheDataBase);
@@ -851,7 +851,7 @@ namespace InterLayer
                         _intInstance.DbRegions.LoadTranslatedLanguage(language);
                         _intInstance.AreaGroups.LoadTranslatedLanguage(language);
                     }
-                    else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.Sqlight)
+                    else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.DataBase)
                     {
                         _intInstance.DbBaseObjects.LoadTranslatedLanguageFromDataBase(language, AppConfigInstance.DataBaseAppConfig.PathToTheTranslatorDataBase);
                         _intInstance.DbParameters.LoadTranslatedLanguageFromDataBase(language, AppConfigInstance.DataBaseAppConfig.PathToTheTranslatorDataBase);
@@ -997,7 +997,7 @@ namespace InterLayer
                     }
                     return result;
                 }
-                else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.Sqlight)
+                else if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.DataBase)
                 {
                     var pass = AppConfigInstance.DataBaseAppConfig.PasswordManaging ==
                                DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
@@ -1093,7 +1093,7 @@ namespace InterLayer
                 list.LoadList(loadingPath);
             }
             else if (AppConfigInstance.DataContainerInfo.LoadingTarget ==
-                DataContainerInfo.DataBaseSchemaLoadingFile.Sqlight)
+                DataContainerInfo.DataBaseSchemaLoadingFile.DataBase)
             {
                 list.LoadFromSqLite(AppConfigInstance.DataBaseAppConfig.PathToTheDataBase);
             }

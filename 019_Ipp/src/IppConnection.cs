@@ -709,6 +709,42 @@ namespace Ipp
                 return;
             }
             isOpen = true;
+
+            // Mono's SerialPort never raises DataReceived: there a thread polls the port while it is open.
+            if (Type.GetType("Mono.Runtime") != null && (pollThread == null || !pollThread.IsAlive))
+            {
+                pollThread = new Thread(PollReceivedData) { IsBackground = true };
+                pollThread.Start();
+            }
+        }
+
+        /// <summary>
+        /// Hands the available bytes to DataReceiveHandler every 10 ms until Close; a port closed
+        /// between the check and the read ends the loop.
+        /// </summary>
+        private Thread pollThread;
+
+        private void PollReceivedData()
+        {
+            try
+            {
+                while (isOpen)
+                {
+                    if (serialPort.BytesToRead > 0)
+                    {
+                        DataReceiveHandler(serialPort, null);
+                    }
+                    Thread.Sleep(10);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                inReceiving = false;
+            }
+            catch (System.IO.IOException)
+            {
+                inReceiving = false;
+            }
         }
 
         /// <summary>

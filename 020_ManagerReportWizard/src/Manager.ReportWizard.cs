@@ -23,7 +23,6 @@ using DevExpress.XtraGrid;
 using Manager.Database.GUIDataHelper;
 using Reports;
 using Reports.Interfaces;
-using WData = WizardData;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using DevExpress.XtraBars;
@@ -65,7 +64,7 @@ namespace Manager.ReportWizard
         /// </summary>
         private int wizardId;
         /// <summary>
-        /// Holds the string form of WizardData.WizardSql, copied when an existing wizard is opened
+        /// Holds WizardData.FileName, copied when an existing wizard is opened
         /// for editing.
         /// </summary>
         private string lastSavedPath;
@@ -237,9 +236,9 @@ namespace Manager.ReportWizard
 
 			try
 			{
-				// Takes the first plugin whose short name equals the wizard's ReportPrefix; if
+				// Takes the first plugin whose name equals the wizard's certificate name; if
 				// none matches, reportPlugin becomes null.
-				reportPlugin = repMan.GetAllPlugins().FirstOrDefault(plug => plug.GetShortName() == wData.ReportPrefix);
+				reportPlugin = repMan.ReportPlugins.FirstOrDefault(plug => plug.CertificateName == wData.Header.CertificateName);
 			}
 			catch (Exception ex)
 			{
@@ -278,9 +277,8 @@ namespace Manager.ReportWizard
             : this(wizardData,treeList,listTreeViewData)
         {
             this.wizardId = wizardId;
-            // Fails with a NullReferenceException if the wizard data or its WizardSql is null. The
-            // parameter here is the same object the chained constructor stored in the field.
-            lastSavedPath = wizardData.WizardSql.ToString();
+            // The parameter here is the same object the chained constructor stored in the field.
+            lastSavedPath = wizardData.FileName;
         
         }
 
@@ -290,7 +288,7 @@ namespace Manager.ReportWizard
             this.wizardId = wizardId;
             // No parameter has this name, so this reads the field, which the chained constructor
             // has just set to mergedWizardData.
-            lastSavedPath = wizardData.WizardSql.ToString();
+            lastSavedPath = wizardData.FileName;
 
         }
 
@@ -389,22 +387,22 @@ namespace Manager.ReportWizard
         {
             // The title always starts with the plugin's short name, and the report name is
             // appended only when it is non-empty.
-            Text = reportPlugin.GetShortName();
+            Text = reportPlugin.CertificateName;
 
             if (wizardData != null)
             {
-                if (!string.IsNullOrEmpty(wizardData.ReportName))
+                if (!string.IsNullOrEmpty(wizardData.FileName))
                 {
-                    Text = Text + "" + wizardData.ReportName + "";
+                    Text = Text + "" + wizardData.FileName + "";
                 }
             }
 
-            if (!reportPlugin.IsPreviewSupported())
+            if (!reportPlugin.IsPreprintedReady)
             {
                 previewButton.Visibility = BarItemVisibility.Never;
             }
 
-            if (!reportPlugin.IsExportSupported())
+            if (!reportPlugin.IsAddPageReady)
             {
                 exportButton.Visibility = BarItemVisibility.Never;
             }
@@ -412,14 +410,14 @@ namespace Manager.ReportWizard
             // The single & evaluates both support checks. The edit button is hidden only when
             // neither editing nor filtering is supported; if only filtering is supported, the
             // button stays and only checkItem below still applies.
-            if (!reportPlugin.IsEditSupported() & !reportPlugin.IsFilterSupported())
+            if (!reportPlugin.IsAddLogoReady & !reportPlugin.IsFixedLogoReady)
             {
                 editButton.Visibility = BarItemVisibility.Never;
             }
 
             // checkItem follows filter support alone. For example, a plugin that supports editing
             // but not filtering keeps the edit button and loses this item.
-            if (!reportPlugin.IsFilterSupported())
+            if (!reportPlugin.IsFixedLogoReady)
             {
                 checkItem.Visibility = BarItemVisibility.Never;
             }
@@ -447,7 +445,7 @@ namespace Manager.ReportWizard
 				refreshTimer.Tick += new EventHandler(AnimateProgress);
 			}
 			// Set on both paths, so the info caption always shows the plugin's report name.
-			infoItem.Caption = reportPlugin.GetReportName();
+			infoItem.Caption = reportPlugin.CertificateCaption;
 		}
     }
 }

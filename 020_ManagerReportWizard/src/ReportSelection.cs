@@ -32,7 +32,7 @@ using System.Reflection;
 using Manager.Database;
 using Manager.Database.GUIDataHelper;
 using DevExpress.XtraEditors;
-using RDC = ResourceDealer.ResourceDealer;
+using RDC = ResourceDealer.Properties.Messages;
 
 
 namespace Manager.ReportWizard
@@ -115,11 +115,11 @@ namespace Manager.ReportWizard
         /// </summary>
         private void InitializeReportCollection()
         {
-            ReportPluginManager reportPluginManager = ReportPluginManager.Instance;
+            ReportPluginManager reportPluginManager = Utility.ReportUtility.ReportPluginManager;
 
             List<IReportPlugin> dataHeaderReports = new List<IReportPlugin>();
-            IEnumerable<IReportPlugin> availablePlugins = reportPluginManager.ReportMap.GetPlugins(
-                WizardSettings.ReportCategory, WizardSettings.ShowAllReports);
+            IEnumerable<IReportPlugin> availablePlugins = reportPluginManager.ReportPlugins.GetByRegion(
+                AppUtility.Constants.CurrentChildRegion, !AppUtility.Constants.Nadstandard);
 
             // With no plugins this returns before focusing a row or building the license table. An
             // empty grid draws no description cells, so the table is not queried.
@@ -127,7 +127,7 @@ namespace Manager.ReportWizard
             foreach (IReportPlugin reportPlugin in availablePlugins)
             {
                 // Plugins that are null or have a null name are left out of the list.
-                if (reportPlugin != null && reportPlugin.Name != null)
+                if (reportPlugin != null && reportPlugin.CertificateName != null)
                 {
                     dataHeaderReports.Add(reportPlugin);
                 }
@@ -151,14 +151,14 @@ namespace Manager.ReportWizard
                 .GetAllNodesOnTreeList(_wizardsParentNode, _treeList).Where(td =>
                     td is TVDMeasurement).Select(data =>
                         new Tuple<string, string>(
-                            data.DataHeader.QuestionTypeCode,
-                            data.DataHeader.ReportTypeCode
+                            data.GetInstrumentInfo().Serial,
+                            data.GetInstrumentInfo().ProfilCode
                             )).Distinct().ToList();
 
-            // Each pair is the question type code followed by the report type code, deduplicated;
-            // two measurements both coded QT1/RT1 give one entry. Only TVDMeasurement records
-            // below the wizard parent node count.
-            _plugInLicenseForWizardTable = new LicenseTable(licensableReports, FeatureName.WizardSelected);
+            // Each pair is the instrument serial followed by its profile code, deduplicated; two
+            // measurements of one instrument give one entry. Only TVDMeasurement records below
+            // the wizard parent node count.
+            _plugInLicenseForWizardTable = new LicenseTable(licensableReports, FeatureName.Reporting);
         }
 
         /// <summary>
@@ -224,13 +224,13 @@ namespace Manager.ReportWizard
                         this.Close();
                         // The wizard receives the tree, the optional grid, the item list and the
                         // chosen plugin.
-                        FormHelper.ShowNextForm(this, new DialogCertificate(_treeList, _gridControl, _listTreeViewData, plugin));
+                        FormToShow = new ReportWizardForm(_treeList, _gridControl, _listTreeViewData, plugin);
                     }
                 }
                 catch (Exception ex)
                 {
                     // Failures are only logged as warnings; no message is shown to the user.
-                    Loggers.LogWarning(MyConstant.Message.ERR_WIZARD_CREATION, ex);
+                    MLogger.WriteError(MyConstant.Message.ERR_WIZARD_CREATION, ex);
                 }
             }
         }
@@ -267,12 +267,12 @@ namespace Manager.ReportWizard
                     if (plugin != null)
                     {
                         this.Close();
-                        FormHelper.ShowNextForm(this, new DialogCertificate(_treeList, _gridControl, _listTreeViewData, plugin));
+                        FormToShow = new ReportWizardForm(_treeList, _gridControl, _listTreeViewData, plugin);
                     }
                 }
                 catch (Exception ex)
                 {
-                    Loggers.LogWarning(MyConstant.Message.ERR_REPORT_CREATION, ex);
+                    MLogger.WriteError(MyConstant.Message.ERR_REPORT_CREATION, ex);
                 }
             }
         }
@@ -332,36 +332,36 @@ namespace Manager.ReportWizard
                 {
                     // The file is verified before it is read and deserialized; any failure here
                     // goes to one of the catch blocks below.
-                    WizardFile.Verify(fileName);
-                    WizardData savedWizardData = WizardData.Deserialize(WizardFile.Read(fileName));
+                    AppUtility.Checker.ReportChecking(fileName);
+                    WizardData savedWizardData = new WizardData(new System.IO.FileInfo(fileName));
 
-                    // A plugin matches on an equal report name or an equal question type code, and
-                    // the first match in map order wins. A saved file whose report name no longer
-                    // matches can still be found through its code.
-                    plugin = ReportPluginManager.Instance.ReportMap.FirstOrDefault(reportPlugin =>
-                        string.Equals(reportPlugin.Name, savedWizardData.Header.ReportName)
-                        || reportPlugin.Info.QuestionTypeCode == savedWizardData.Header.QuestionTypeCode);
+                    // A plugin matches on an equal certificate name or an equal certificate id, and
+                    // the first match in plugin order wins. A saved file whose certificate name no
+                    // longer matches can still be found through its id.
+                    plugin = Utility.ReportUtility.ReportPluginManager.ReportPlugins.FirstOrDefault(reportPlugin =>
+                        string.Equals(reportPlugin.CertificateName, savedWizardData.Header.CertificateName)
+                        || reportPlugin.CertificateDefinition.Id == savedWizardData.Header.CertificateId);
                     if (plugin == null)
                     {
                         throw new WizardDataException(RDC.NoMatchingReportPlugin);
                     }
 
                     WizardData newWizardData = plugin.CreateWizardData(_treeList, _gridControl, _linkedTreeList);
-                    // The plugin's default items are replaced by the caller's items. The header is
-                    // then stamped with the matched plugin's name, its code and the current time
+                    // The plugin's structure is replaced by the caller's tree data. The header is
+                    // then stamped with the matched plugin's name, its certificate id and the current time
                     // before merging with the saved data.
-                    newWizardData.Items.Clear();
-                    newWizardData.Items.AddRange(_listTreeViewData.Items);
-                    newWizardData.Header.ReportName = plugin.Name;
-                    newWizardData.Header.QuestionTypeCode = plugin.Info.QuestionTypeCode;
+                    newWizardData.StructureXML.RemoveNodes();
+                    newWizardData.StructureXML.Add(_listTreeViewData.ToXML());
+                    newWizardData.Header.CertificateName = plugin.CertificateName;
+                    newWizardData.Header.CertificateId = plugin.CertificateDefinition.Id;
                     newWizardData.Header.CreationDate = DateTime.Now;
-                    wizardData = WizardData.Merge(savedWizardData, newWizardData);
+                    wizardData = WizardDataHelper.MergeWizardData(fileName, savedWizardData, newWizardData);
                 }
 
                 // Reached only if loading and merging succeeded; on any exception the dialog stays
                 // open.
                 this.Close();
-                FormHelper.ShowNextForm(this, new DialogCertificate(wizardData, _treeList, _listTreeViewData, plugin));
+                FormToShow = new ReportWizardForm(wizardData, _treeList, _listTreeViewData, plugin);
             }
             catch (WizardDataException wizardException)
             {
@@ -372,7 +372,7 @@ namespace Manager.ReportWizard
             catch (Exception ex)
             {
                 this.Invoke(new Action(() => XtraMessageBox.Show(RDC.WizardLoadFailed)));
-                Loggers.LogWarning(MyConstant.Message.ERR_WIZARD_LOAD, ex);
+                MLogger.WriteError(MyConstant.Message.ERR_WIZARD_LOAD, ex);
             }
         }
 
@@ -388,7 +388,7 @@ namespace Manager.ReportWizard
                 }
                 catch (Exception ex)
                 {
-                    Loggers.LogWarning(MyConstant.Message.ERR_REPORT_DRAW, ex);
+                    MLogger.WriteError(MyConstant.Message.ERR_REPORT_DRAW, ex);
                     // If the row cannot be read, the cell keeps its default text.
                     return;
                 }
@@ -398,20 +398,20 @@ namespace Manager.ReportWizard
                     // The license is checked with the plugin's question type code and name. An
                     // unlicensed row shows its description followed by the not-licensed text,
                     // wrapped in the prefix and suffix.
-                    if (!_plugInLicenseForWizardTable.IsLicensed(plugin.Info.QuestionTypeCode, plugin.Name))
+                    if (!_plugInLicenseForWizardTable.PreveriNaborDovoljenjZaReport(plugin.CertificateDefinition.Id, plugin.CertificateName))
                     {
-                        e.DisplayText = string.Concat(plugin.Description, MyConstant.UI.UNLICENSED_PREFIX, RDC.NotLicensed, MyConstant.UI.UNLICENSED_SUFFIX);
+                        e.DisplayText = string.Concat(plugin.CertificateCaption, MyConstant.UI.UNLICENSED_PREFIX, RDC.NotLicensed, MyConstant.UI.UNLICENSED_SUFFIX);
                     }
                     else
                     {
-                        e.DisplayText = plugin.Description;
+                        e.DisplayText = plugin.CertificateCaption;
                     }
                 }
                 catch
                 {
                     // Any failure in the license lookup falls back to the plain description, so
                     // the row text is still drawn.
-                    e.DisplayText = plugin.Description;
+                    e.DisplayText = plugin.CertificateCaption;
                 }
             }
         }
@@ -542,7 +542,7 @@ namespace Manager.ReportWizard
             // descColumn
             // 
             resources.ApplyResources(this.descColumn, "descColumn");
-            this.descColumn.FieldName = "Description";
+            this.descColumn.FieldName = "CertificateCaption";
             this.descColumn.Name = "descColumn";
             this.descColumn.OptionsColumn.AllowEdit = false;
             this.descColumn.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;

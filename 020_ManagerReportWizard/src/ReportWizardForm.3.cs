@@ -9,6 +9,7 @@
 #region Using Directives
 
 using System;
+using Manager.Util;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -18,11 +19,9 @@ using DevExpress.XtraTab;
 using Manager.ReportWizard.Properties;
 using Reports;
 using Reports.Interfaces;
-using Util;
 using WData;
 using AppUtility;
 using DevExpress.XtraBars;
-using Database;
 using Manager.Database.Interfaces;
 using InterLayer.Wizard.WizardParameters;
 using DevExpress.XtraEditors;
@@ -51,7 +50,7 @@ namespace Manager.ReportWizard
         {
             try
             {
-                BindingList<GuiSettingData> settingsDataList = MenuSettings.GetMenuSettings(wizardData);
+                BindingList<GuiSettingData> settingsDataList = wizardData.WizardGuiSettings;
                 GuiSettingData guiSettingData = settingsDataList.FirstOrDefault(IsFixedLogoSetting);
                 if (guiSettingData != null)
                 {
@@ -84,7 +83,7 @@ namespace Manager.ReportWizard
             }
             catch (Exception e)
             {
-                ExceptionLogger.LogError(Resources.ReportWizardForm_toggleScriptAutoPreview_, e);
+                MLogger.WriteError(Resources.ReportWizardForm_toggleScriptAutoPreview_, e);
             }
         }
 
@@ -96,7 +95,7 @@ namespace Manager.ReportWizard
         {
             try
             {
-                var wizardParameters = reportPlugin.WizardSettings.Parameters;
+                var wizardParameters = reportPlugin.CertificateDefinition.WizardParameters;
 
                 // Groups every control by certificate name once, before the loops. A group's size
                 // is the page count shown for any page in that group.
@@ -118,19 +117,19 @@ namespace Manager.ReportWizard
                             if (childControl.Tag == null || !(childControl is ComboBoxEdit))
                                 continue;
 
-                            if (wizardParameter.ParameterIndex.ToString() != childControl.Tag.ToString())
+                            if (wizardParameter.Id.ToString() != childControl.Tag.ToString())
                                 continue;
 
-                            if (wizardParameter.ParameterValues.Count == 0)
+                            if (wizardParameter.DefaultValues.Count == 0)
                                 continue;
 
                             // The first parameter value decides what the box shows. A parameter
                             // with no values was skipped above, so it leaves its box unchanged.
-                            string parameterKind = wizardParameter.ParameterValues[0].ToString();
+                            string parameterKind = wizardParameter.DefaultValues[0].ToString();
 
                             if (parameterKind == Resources.ReportWizardForm_ParameterPageNumber)
                             {
-                                childControl.Text = page.PromiseIndex.ToString();
+                                childControl.Text = page.PageNumber.ToString();
                             }
                             else if (parameterKind == Resources.ReportWizardForm_ParameterPageCount)
                             {
@@ -152,9 +151,9 @@ namespace Manager.ReportWizard
                             {
                                 try
                                 {
-                                    string pageNumber = page.PromiseIndex.ToString();
+                                    string pageNumber = page.PageNumber.ToString();
                                     string separator = Resources.ReportWizardForm_ParameterPageSeparator;
-                                    // Example: a page with PromiseIndex 2 in a group of three
+                                    // Example: a page with PageNumber 2 in a group of three
                                     // pages gets "2", then the page separator resource, then "3".
                                     int pageCount = certificateGroups
                                         .First(group => IsGroupNameMatch(group, page))
@@ -171,7 +170,7 @@ namespace Manager.ReportWizard
             }
             catch (Exception exc)
             {
-                ExceptionLogger.LogError(Resources.ReportWizardForm_changeActivePromiseTab_, exc);
+                MLogger.WriteError(Resources.ReportWizardForm_changeActivePromiseTab_, exc);
             }
         }
 
@@ -195,11 +194,11 @@ namespace Manager.ReportWizard
             // page.
             Type pageType = e.Page.Controls[0].GetType();
 
-            if (reportPlugin.ProviderSeekingType != null)
+            if (reportPlugin.AddPagesList != null)
             {
                 // When the selected page's type matches a seeking entry, export starts disabled.
                 // It is turned back on only if a later control has the paired target type.
-                if (reportPlugin.ProviderSeekingType.Any(types => HasTargetBaseType(types, pageType)))
+                if (reportPlugin.AddPagesList.Any(types => HasTargetBaseType(types, pageType)))
                 {
                     exportButton.Enabled = false;
 
@@ -209,7 +208,7 @@ namespace Manager.ReportWizard
                     while (index <= controls.Count - 1)
                     {
                         if (controls[index].GetType() ==
-                            reportPlugin.ProviderSeekingType.FirstOrDefault(types => HasTargetType(types, pageType)).Item2)
+                            reportPlugin.AddPagesList.FirstOrDefault(types => HasTargetType(types, pageType)).Item2)
                         {
                             exportButton.Enabled = true;
                         }
@@ -224,7 +223,7 @@ namespace Manager.ReportWizard
                 }
             }
 
-            if (reportPlugin.PluginTypes != null)
+            if (reportPlugin.AddCertPagesList != null)
             {
                 // This check runs last and can only disable the button. When no control's type is
                 // one of the plugin types, export stays off whatever the seeking check decided.
@@ -239,13 +238,13 @@ namespace Manager.ReportWizard
 
         private void OnExportClick(object sender, ItemClickEventArgs e)
         {
-            LogManager.LogClick(e.Item);
+            MLogger.WriteTrace(e.Item.Caption);
 
             // Starts from the stored report file's path, if there is one.
             string fileName = "";
-            if (wizardData.ReportFile != null)
+            if (wizardData.FileName != null)
             {
-                fileName = wizardData.ReportFile.FilePath;
+                fileName = wizardData.FileName;
             }
 
             // A path that already ends with the report extension is saved to directly without
@@ -290,7 +289,7 @@ namespace Manager.ReportWizard
         /// </summary>
         private void OnSaveAsClick(object sender, ItemClickEventArgs e)
         {
-            LogManager.LogClick(e.Item);
+            MLogger.WriteTrace(e.Item.Caption);
 
             string fileName = "";
             using (var saveFileDialog = new SaveFileDialog())

@@ -18,8 +18,6 @@ using System.Windows.Forms;
 using WData;
 using WData.Interfaces;
 using Reports;
-using Manager.ReportWizard.Controls;
-using Manager.ReportWizard.ConfigForms;
 using Manager.Util;
 
 namespace Manager.ReportWizard {
@@ -28,26 +26,26 @@ namespace Manager.ReportWizard {
 			try {
 				var wizDat = ReportWizardControl.GetWizardData(wizardData);
 				var data = wizDat;
-				var objTree = data.ObjectTree;
+				var objTree = data.WizardStructureObjectList;
 
 				// ObjectTree and treeInfo are the same list, so ToList takes a copy before Clear;
 				// without it the loop below would refill from an emptied source.
-				var objectList = objTree.DistinctBy(a => a.Id).ToList();
-				var treeInfo = data.ObjectTree;
+				var objectList = objTree.GroupBy(a => a.Id).Select(a => a.First()).ToList();
+				var treeInfo = data.WizardStructureObjectList;
 				treeInfo.Clear();
 
 				foreach (var obj in objectList) {
-					var objData = obj.ObjectData;
+					var objData = obj.WizardObjectData;
 					// Only tables that have rows are cleared, so the template keeps its table
 					// structure but no values.
-					var tables = objData.TableList.Where(a => a.SavedData.Rows.Count != 0);
+					var tables = objData.WizardTables.Where(a => a.Table.Rows.Count != 0);
 					foreach (var table in tables)
-						table.SavedData.Clear();
-					data.ObjectTree.Add(obj);
+						table.Table.Clear();
+					data.WizardStructureObjectList.Add(obj);
 				}
 
 				if (hasUnsavedChanges)
-					wizardData.Save(true);
+					wizardData.Modified = false;
 
 				var file = ReportWizardControl.SaveReportWizardData(data, true).Document;
 				var sw = new Utf8StringWriter();
@@ -63,7 +61,7 @@ namespace Manager.ReportWizard {
 			} catch (Exception e) {
 				var message = "Es ist ein Fehler bei Zurücksetzen aufgetreten!";
 				ReportWizardControl.ShowException(message, e);
-				this.InvokeAction(ShowClosingNotice);
+				this.Invoke(new Action(ShowClosingNotice));
 			}
 		}
 		private void InsertCertificatePage(object sender, ItemClickEventArgs e) {
@@ -71,13 +69,13 @@ namespace Manager.ReportWizard {
 			CertificatePage newPage = null;
 			// This branch runs only when the plugin defines member types and no control has a type
 			// matching ContainsBaseType.
-			if (reportPlugin.ReportMembers != null && controls.Select(a => a.GetType()).Where(ContainsBaseType).Count() == 0) {
+			if (reportPlugin.AddCertPagesList != null && controls.Select(a => a.GetType()).Where(ContainsBaseType).Count() == 0) {
 				var found = false;
 				// Scans from the last page down to index 1 and selects the last page of a
 				// registered subreport type; if none matches, the current selection is kept.
 				for (int i = controls.Count - 1; i >= 1; i--) {
-					for (int j = 0; j < reportPlugin.RegisteredSubReports.Count; j++) {
-						if (controls[i].GetType() == reportPlugin.RegisteredSubReports[j].Item1) {
+					for (int j = 0; j < reportPlugin.AddPagesList.Count; j++) {
+						if (controls[i].GetType() == reportPlugin.AddPagesList[j].Item1) {
 							found = true;
 							tabControl.SelectedTabPageIndex = i;
 							break;
@@ -91,10 +89,10 @@ namespace Manager.ReportWizard {
 				// Each member type is inserted right after the selection, which then moves
 				// forward, so pages keep member order. For example, with selection 2 and two
 				// types, the pages land at 3 and 4, and tab 3 is reselected afterwards.
-				foreach (var type in reportPlugin.ReportMembers) {
+				foreach (var type in reportPlugin.AddCertPagesList) {
 					if (firstIndex == -1)
 						firstIndex = tabControl.SelectedTabPageIndex + 1;
-					newPage = reportPlugin.CreateCertificatePage(type, controls[tabControl.SelectedTabPageIndex] as CertificatePage);
+					newPage = ReportUtils.AddIndependantCertPage(reportPlugin, type, controls[tabControl.SelectedTabPageIndex] as CertificatePage);
 					controls.Insert(tabControl.SelectedTabPageIndex + 1, newPage);
 					// The new page follows its predecessor's number, and every later page moves up
 					// by one.
@@ -115,7 +113,7 @@ namespace Manager.ReportWizard {
 			} else {
 				// Finds the subreport with a matching tab and selects the last control of its
 				// Item2 type.
-				var controlType = reportPlugin.RegisteredSubReports.FirstOrDefault(HasMatchingTabPage).Item2;
+				var controlType = reportPlugin.AddPagesList.FirstOrDefault(HasMatchingTabPage).Item2;
 				if (controls.Where(a => a.GetType() == controlType).Count() > 0 & controlType != null) {
 					for (int i = controls.Count - 1; i >= 1; i--) {
 						if (controls[i].GetType() == controlType) {
@@ -125,7 +123,7 @@ namespace Manager.ReportWizard {
 					}
 				}
 
-				newPage = reportPlugin.CreateCertificatePage(controls[tabControl.SelectedTabPageIndex] as CertificatePage);
+				newPage = ReportUtils.AddCertPage(reportPlugin, controls[tabControl.SelectedTabPageIndex] as CertificatePage);
 				newPage.PageNumber = (controls[tabControl.SelectedTabPageIndex] as CertificatePage).PageNumber;
 				controls.Insert(tabControl.SelectedTabPageIndex + 1, newPage);
 				newPage.PageNumber = (controls[tabControl.SelectedTabPageIndex] as CertificatePage).PageNumber + 1;
@@ -145,7 +143,7 @@ namespace Manager.ReportWizard {
 			TrackUserAction(newPage);
 		}
 		private void CloseForm(object sender, ItemClickEventArgs e) {
-			this.SafeFormClosing();
+			this.Close();
 		}
 		private void PrintReport(object sender, ItemClickEventArgs e) {
 			e.Item.Refresh();

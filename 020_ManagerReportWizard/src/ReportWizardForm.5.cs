@@ -1,7 +1,7 @@
 /*
  * Drives the certificate wizard window's ribbon actions. A PDF built from the certificate pages is
  * printed through a print dialog, and PrintDirect writes raw bytes to a port. The logo handlers
- * all walk the same `controls` page list and act on every PictureEdit named "mainLogo", so those
+ * all walk the same `controls` page list and act on every PictureEdit named "_pictLogo", so those
  * logos stay alike across pages. The fixed-logo choice is kept in `wizardData.GuiSettings`. Window
  * position, size and state go to application settings and are read back by RestoreWindowLayout.
  */
@@ -9,27 +9,21 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Manager.Util.MetaItems;
 using Manager.Database.Interfaces;
 using PdfSharp.Pdf;
 using Manager.Util;
-using Manager.Util.MessageBoxes;
 using System.Drawing.Printing;
 using PdfiumViewer;
 using Reports;
 using DevExpress.XtraBars;
-using Manager.ReportWizard.MuliUseUtil;
 using System.Diagnostics;
 using DevExpress.XtraBars.Ribbon;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using System.Drawing;
-using DevHelper;
 using Manager.Util.UndoRedo;
-using Manager.ReportWizard.Resources;
 using Microsoft.Win32.SafeHandles;
 using WData;
-using Helpers;
 namespace Manager.ReportWizard
 {
     public partial class ReportWizardForm : RibbonForm, IManagedForm
@@ -40,7 +34,7 @@ namespace Manager.ReportWizard
         {
             // The clicked item's caption is logged before anything else, so the log shows which
             // command started the print.
-            XtraLogger.Instance.Log(e.Item.Caption);
+            MLogger.WriteTrace(e.Item.Caption);
             var document = GetPdfDocument();
 
             MemoryStream target1 = new MemoryStream();
@@ -99,9 +93,9 @@ namespace Manager.ReportWizard
         #region Guimode
         private void SaveLogoSetting(object sender, ItemClickEventArgs e)
         {
-            XtraLogger.Instance.Log(e.Item.Caption);
+            MLogger.WriteTrace(e.Item.Caption);
 
-            // Every page's "mainLogo" is shown or hidden to match the check item, so the checked
+            // Every page's "_pictLogo" is shown or hidden to match the check item, so the checked
             // state applies to all certificate pages at once.
             foreach (CertificatePage page in controls)
             {
@@ -109,7 +103,7 @@ namespace Manager.ReportWizard
                 {
                     if (c is PictureEdit)
                     {
-                        if ((c as PictureEdit).Name == "mainLogo")
+                        if ((c as PictureEdit).Name == "_pictLogo")
                         {
                             (c as PictureEdit).Visible = ((e.Item as BarCheckItem).Checked);
                         }
@@ -148,9 +142,9 @@ namespace Manager.ReportWizard
                     {
                         if (c is PictureEdit)
                         {
-                            if ((c as PictureEdit).Name == "mainLogo")
+                            if ((c as PictureEdit).Name == "_pictLogo")
                             {
-                                // Only the first "mainLogo" found runs LoadImage. Later ones get
+                                // Only the first "_pictLogo" found runs LoadImage. Later ones get
                                 // that same Image object, so every page shows the one picked
                                 // image.
                                 if (loadedLogo.Image == null)
@@ -190,7 +184,7 @@ namespace Manager.ReportWizard
         }
 
         /// <summary>
-        /// Removes the image from every page's "mainLogo" but leaves each control's visibility as
+        /// Removes the image from every page's "_pictLogo" but leaves each control's visibility as
         /// it is.
         /// </summary>
         private void ClearLogoImages(object sender, ItemClickEventArgs e)
@@ -201,7 +195,7 @@ namespace Manager.ReportWizard
                 {
                     if (c is PictureEdit)
                     {
-                        if ((c as PictureEdit).Name == "mainLogo")
+                        if ((c as PictureEdit).Name == "_pictLogo")
                         {
                             (c as PictureEdit).Image = null;
                         }
@@ -215,7 +209,7 @@ namespace Manager.ReportWizard
         #region Tools
 
         /// <summary>
-        /// removeButton ends up reflecting the last "mainLogo" visited, because each match
+        /// removeButton ends up reflecting the last "_pictLogo" visited, because each match
         /// overwrites Enabled. If page 1 has an image and page 2 has none, the button ends
         /// disabled.
         /// </summary>
@@ -227,7 +221,7 @@ namespace Manager.ReportWizard
                 {
                     if (c is PictureEdit)
                     {
-                        if ((c as PictureEdit).Name == "mainLogo")
+                        if ((c as PictureEdit).Name == "_pictLogo")
                         {
                             if ((c as PictureEdit).Image == null)
                             {
@@ -303,7 +297,7 @@ namespace Manager.ReportWizard
             var underlyingUndoRedoable = controls[tabControl.SelectedTabPageIndex] as IUserActionManageble;
             if (underlyingUndoRedoable != null)
             {
-                if (ResourceDealer.IsUndoRedoSuccessful(keyData, underlyingUndoRedoable))
+                if (UndoRedoHelper.HandleUndoRedoKeys(keyData, underlyingUndoRedoable.UserActionManager))
                 {
                     // Returning true consumes the key, so an undo/redo shortcut does not also
                     // reach the focused control.

@@ -5,7 +5,6 @@
  */
 using DevExpress.XtraBars.Ribbon;
 using Manager.Database.Interfaces;
-using Manager.ReportWizard.WizardHelper;
 using Reports.Interfaces;
 using System;
 using System.Linq;
@@ -13,17 +12,25 @@ using System.Linq;
 namespace Manager.ReportWizard
 {
     public partial class ReportWizardForm : RibbonForm, IManagedForm {
+        /// <summary>
+        /// The browser closing the data file may close this wizard only while its data holds no
+        /// unsaved change.
+        /// </summary>
+        public bool CanIBeClosed(object someParams) {
+            return wizardData == null || !wizardData.Modified;
+        }
+
         private bool IsPluginEnabled(IReportPlugin newReportPlugin) {
-            // Plugins are matched by Name only.
-            return newReportPlugin.Name == wizardData.AdditionalPluginInformation.Name;
+            // Plugins are matched by certificate name only.
+            return newReportPlugin.CertificateName == wizardData.Header.CertificateName;
         }
 
         private bool ContainsPluginType(Type controlType) {
-            return reportPlugin.WizardPageTypes.Select(type => type).Contains(controlType);
+            return reportPlugin.AddCertPagesList.Select(type => type).Contains(controlType);
         }
 
         private bool ContainsBaseType(Type controlType) {
-            return reportPlugin.WizardPageTypes.Select(type => type).Contains(controlType);
+            return reportPlugin.AddCertPagesList.Select(type => type).Contains(controlType);
         }
 
         private bool HasMatchingTabPage(Tuple<Type, Type> arg) {

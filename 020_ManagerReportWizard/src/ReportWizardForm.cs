@@ -17,28 +17,20 @@ using DevExpress.XtraTreeList.Nodes;
 using Manager.Database.Interfaces;
 using Manager.DevHelper;
 using Manager.WindowsComponents;
-using Manager.Core;
 using System.Diagnostics;
 using System.IO;
 using DevExpress.XtraTreeList.Columns;
 using ResourceDealer;
 using Manager.Utility;
 using Ionic.Zip;
-using Main.Modules.Main;
-using ReportPlugin;
 using PdfSharp;
 using PdfSharp.Drawing;
-using DevHelper.Inter;
-using Database.Hardwares.Plugins;
 
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using System.Drawing;
 using PdfSharp.Drawing.Layout;
 using AppUtility;
-using Manager.Plugin;
-using static 埋点.Analytics;
-using static 埋点.开发者;
 
 namespace Manager.ReportWizard {
     public partial class ReportWizardForm : RibbonForm, IManagedForm {
@@ -50,9 +42,8 @@ namespace Manager.ReportWizard {
         /// building a PDF.
         /// </summary>
         private void OnExportClick2(object sender, ItemClickEventArgs e) {
-            var analytics = New(init主模块_按钮点击_页面埋点命名).SetUserData(this, e);
             string filePath = "";
-            var wait = WaitCursor.Start();
+            var wait = new WaitCursor();
             try {
                 // ReportSetting runs on a thread set to STA, which Windows Forms dialogs need.
                 // Exceptions are caught inside the thread because an unhandled one would end the
@@ -61,12 +52,12 @@ namespace Manager.ReportWizard {
                     filePath = ReportSetting();
                 } catch (Exception ex) {
 
-                    ToastNotification.Show(this, ex.ToString());
+                    Prompt.ShowMessageBoxError(ex.ToString());
                 } });
                 t.SetApartmentState(ApartmentState.STA);
                 t.Start();
                 t.Join();
-                if (filePath.IsNullOrEmpty()) {
+                if (string.IsNullOrEmpty(filePath)) {
                     return;
                 }
                 var pdfFile = _cs_init_pdf_file();
@@ -81,7 +72,7 @@ namespace Manager.ReportWizard {
                 try {
                     Process.Start(filePath);
                 } catch (Exception ex) {
-                    ToastNotification.Show(UIText.无法创建PDF, 3000);
+                    Prompt.AutoCloseMessageBox(UIText.无法创建PDF, 3000);
                 }
             } finally {
                 // The wait cursor is disposed on every exit path, including the early returns.
@@ -108,7 +99,7 @@ namespace Manager.ReportWizard {
             } catch (Exception ex) {
                 page = document.AddPage();
                 page.Size = PageSize.A4;
-                ToastNotification.Show(ex.ToVerbose());
+                Prompt.ShowMessageBoxError(ex.ToString());
             }
             return document;
         }
@@ -119,7 +110,7 @@ namespace Manager.ReportWizard {
         /// </summary>
         private void DrawHeader(PdfPage p, XGraphics g) {
             if (isAdvancedMode) {
-                if (headerText.IsNullOrEmpty()) {
+                if (string.IsNullOrEmpty(headerText)) {
                     headerText = UIText.当前页面;
                 }
 
@@ -166,7 +157,7 @@ namespace Manager.ReportWizard {
                 } catch (Exception ex) {
                     page = document.AddPage();
                     page.Size = PageSize.A4;
-                    ToastNotification.Show(ex.ToVerbose());
+                    Prompt.ShowMessageBoxError(ex.ToString());
                 }
                 bool isLandscape = false;
                 if (c.Height > c.Width) {

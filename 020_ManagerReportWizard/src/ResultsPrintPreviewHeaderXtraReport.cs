@@ -14,9 +14,7 @@ using DevExpress.XtraPrinting;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.Windows.Forms;
-using WizardData.Focus;
 using Manager.Database;
-using DevHelper;
 using AppUtility;
 namespace Manager.ReportWizard
 {
@@ -27,6 +25,10 @@ namespace Manager.ReportWizard
     /// begins.
     /// </summary>
     List<Control> buffControls = new List<Control>();
+    /// <summary>
+    /// Space, in report units, left of and between the embedded controls.
+    /// </summary>
+    const float SIZE_MARGIN = 5F;
     private ResultsPrintPreviewHeaderXtraReport()
     {
       InitializeComponent();

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.Pdf;
-using DevHelper;
 
 namespace Reports.VDE.OVE_E_8001
 {

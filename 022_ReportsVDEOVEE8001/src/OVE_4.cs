@@ -2,16 +2,13 @@
  * Builds one form page: tagged logos and combo boxes over a read-only PDF viewer, with the page
  * file name handed to the base page.
  */
-using System.Data.Odbc;
 using System.Windows.Forms;
 
 using DevExpress.Pdf;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-using DevHelper;
 
-using Util;
 
 using WData;
 using WData.Interfaces;

@@ -6,7 +6,6 @@ using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects.GeneralCallBackObjects;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.SerialPortData;
-using PhyInterface.TraceAndConsoleHelper;
 using PhyInterface.CompositionRoot;
 
 namespace PhyInterface.Aggregator
@@ -52,7 +51,12 @@ namespace PhyInterface.Aggregator
         {
             OnLine,
             OffLine,
-            OnLineNotCompatible
+            OnLineNotCompatible,
+            // the same values under the names the step sequences read
+            OK = OnLine,
+            Compatible = OnLine,
+            NoAnswer = OffLine,
+            NotCompatible = OnLineNotCompatible
         }
 
         private readonly AggregatorInterface _aggregatorInterface;

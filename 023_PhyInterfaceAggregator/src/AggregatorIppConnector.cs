@@ -6,18 +6,13 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using PhyInterface.CompositionRoot;
-using PhyInterface.InterLayer;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
-using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseStructures.Protocol;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects;
-using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects.CountBuilders;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects.GeneralCallBackObjects;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces;
-using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.PhyIdentification;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.SerialPortData;
 using PhyInterface.StructureTranslator.Helpers;
-using PhyInterface.TraceAndConsoleHelper;
 
 #endregion
 
@@ -28,7 +23,8 @@ namespace PhyInterface.Aggregator
         public enum InstrumentUploadTo
         {
             ToProjects,
-            ToExports
+            ToExports,
+            None
         }
 
         public enum InstrumentConversionType
@@ -317,7 +313,7 @@ namespace PhyInterface.Aggregator
             ippCmps.DownloadCountReset += serialInterface_DownloadCountReset;
             ippCmps.DownloadStepExecuted += serialInterface_DownloadStepExecuted;
 
-            var tempDirCorrectName = directoryName.Split(new[] { '\\' });
+            var tempDirCorrectName = directoryName.Split(new[] { '\\', '/' });
             var templateToSave = DefaultInstrumentTemporaryDirectoryName + @"\" + tempDirCorrectName[tempDirCorrectName.Length - 1];
 
             foreach (var fileInDir in allFilesInDirectory)
@@ -429,7 +425,7 @@ namespace PhyInterface.Aggregator
             ippCmps.DownloadCountReset += serialInterface_DownloadCountReset;
             ippCmps.DownloadStepExecuted += serialInterface_DownloadStepExecuted;
 
-            var tempDirCorrectName = directoryName.Split(new[] { '\\' });
+            var tempDirCorrectName = directoryName.Split(new[] { '\\', '/' });
             var templateToSave = DefaultInstrumentTemporaryDirectoryName + @"\" + tempDirCorrectName[tempDirCorrectName.Length - 1];
 
             foreach (var fileInDir in allFilesInDirectory)

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.SerialPortData;
-using PhyInterface.TraceAndConsoleHelper;
 
 namespace PhyInterface.Aggregator
 {

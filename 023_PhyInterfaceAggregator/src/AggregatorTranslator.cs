@@ -183,7 +183,7 @@ namespace PhyInterface.Aggregator
                         if (comError == GeneralDownloadUploadErrors.InstrumentDisconnected)
                         {
                             StructureInstrument tmpInstrument = new StructureInstrument();
-                            if (_aggregator.IsInstrumentOnLineAndCompatible(out tmpInstrument, 6) != GeneralDownloadUploadErrors.OK)
+                            if (_aggregator.IsInstrumentOnLineAndCompatible(out tmpInstrument, 6) != AggregatorInterface.InstrumentState.OnLine)
                                 return GeneralDownloadUploadErrors.InstrumentDisconnected;
                         }
 
@@ -276,7 +276,7 @@ namespace PhyInterface.Aggregator
             {
                 StructureInstrument inst;
 
-                if (_aggregator.AggregatorIterInterface.IsInstrumentOnLineAndCompatible(out inst, 6) != GeneralDownloadUploadErrors.OK)
+                if (_aggregator.AggregatorIterInterface.IsInstrumentOnLineAndCompatible(out inst, 6) != AggregatorInterface.InstrumentState.OnLine)
                 {
                     return GeneralDownloadUploadErrors.InstrumentIsNotReady;
                 }
@@ -330,7 +330,7 @@ namespace PhyInterface.Aggregator
                         if (comError == GeneralDownloadUploadErrors.InstrumentDisconnected)
                         {
                             StructureInstrument tmpInstrument = new StructureInstrument();
-                            if (_aggregator.IsInstrumentOnLineAndCompatible(out tmpInstrument, 6) != GeneralDownloadUploadErrors.OK)
+                            if (_aggregator.IsInstrumentOnLineAndCompatible(out tmpInstrument, 6) != AggregatorInterface.InstrumentState.OnLine)
                                 return GeneralDownloadUploadErrors.InstrumentDisconnected;
                         }
 
@@ -369,7 +369,7 @@ namespace PhyInterface.Aggregator
             {
                 StructureInstrument inst;
 
-                if (_aggregator.AggregatorIterInterface.IsInstrumentOnLineAndCompatible(out inst, 6) != GeneralDownloadUploadErrors.OK)
+                if (_aggregator.AggregatorIterInterface.IsInstrumentOnLineAndCompatible(out inst, 6) != AggregatorInterface.InstrumentState.OnLine)
                 {
                     return GeneralDownloadUploadErrors.InstrumentIsNotReady;
                 }

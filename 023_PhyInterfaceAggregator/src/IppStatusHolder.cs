@@ -36,7 +36,7 @@ namespace PhyInterface.Aggregator
         /// <param name="operation">Operation on IPP</param>
         /// <param name="intStatuses">List of IppInternal statuses</param>
         public IppStatusHolder(IppPackageComposerStatus status, string operation,
-            IEnumerable<AggregatorIppConnector.InstrumentInternalStatus> intStatuses)
+            IEnumerable<AggregatorIppConnector.InstrumentInternalStatus> intStatuses = null)
         {
             this.PackageComposerStatus = status;
             this.OperationStatuses = new List<OperationStatus>()

@@ -14,7 +14,6 @@ using System.Text;
 using System.Xml.Serialization;
 using InterLayer;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.Colors;
 using InterLayer.Instruments;
 
 namespace PhyInterface.BaseStructures

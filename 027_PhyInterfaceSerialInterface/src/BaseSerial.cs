@@ -13,8 +13,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Diagnostics;
-using PhyInterface.GeneralInterfaces.CallBackDelegates;
-using PhyInterface.TraceAndConsoleHelper;
+using static PhyInterface.GeneralInterfaces.CallBackDelegates;
 
 namespace PhyInterface.SerialInterface
 {

@@ -13,7 +13,6 @@ using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Entetie
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureMeasurements;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using PhyInterface.StructureTranslator.Helpers;
-using PhyInterface.TraceAndConsoleHelper;
 using InterLayer.BaseClasses.Regions;
 using PhyInterface.BaseStructures;
 
@@ -260,7 +259,7 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
 
             var st = gr.Streams.Single(x => x.BaseObject.Id == Convert.ToInt32(splitedGraphStructureInfo[1]));
 
-            var ax = st.Axis.Single(x => ((MeasurementGraphAxe)x.Axe).Id == Convert.ToInt32(splitedGraphStructureInfo[2]));
+            var ax = st.Axis.Single(x => ((MeasurementGraphStreamAxis)x.Axe).Id == Convert.ToInt32(splitedGraphStructureInfo[2]));
 
             var grValue = new DataValue(rawValue, linkWithTypeAndValue.RawValueDecodingValueWithUnit);
             ax.AddValue(grValue);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
 using PhyInterface.StructureTranslator.Helpers;
-using PhyInterface.TraceAndConsoleHelper;
 using System.Xml.Linq;
 
 namespace PhyInterface.StructureTranslator.Instruments.Base

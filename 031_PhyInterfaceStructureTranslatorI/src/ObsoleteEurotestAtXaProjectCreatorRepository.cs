@@ -11,8 +11,6 @@ using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Entetie
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using InterLayer.BaseClasses;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
-using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureProperties;
-using InterLayer.RawDataSets.Parameters;
 
 namespace PhyInterface.StructureTranslator.Instruments.MI3105
 {

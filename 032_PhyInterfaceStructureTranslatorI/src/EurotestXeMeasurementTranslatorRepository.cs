@@ -6,8 +6,6 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
-using InterLayer.Common.Diagnostics;
-using InterLayer.Common.Dictionaries;
 using InterLayer.Common.Statuses;
 using InterLayer.Measurements.DataSets.Limits;
 using InterLayer.Measurements.DataSets.Measurement;
@@ -22,7 +20,6 @@ using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Entetie
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using PhyInterface.StructureTranslator.Helpers;
 using PhyInterface.StructureTranslator.Instruments.Base;
-using PhyInterface.TraceAndConsoleHelper;
 
 namespace PhyInterface.StructureTranslator.Instruments.MI_3102
 {

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using PhyInterface.BaseStructures.DataExchange;
-using PhyInterface.BaseStructures.DataExchange.Eurotest;
 using PhyInterface.SerialInterface;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
 using PhyInterface.StructureTranslator.Helpers;
-using PhyInterface.TraceAndConsoleHelper;
-using PhyInterface.BaseStructures.DataExchange.Eurotest.Standard;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects;
 using PhyInterface.GeneralInterfaces;
 

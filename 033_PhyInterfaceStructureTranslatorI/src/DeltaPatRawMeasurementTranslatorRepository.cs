@@ -11,7 +11,6 @@ using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Entetie
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using PhyInterface.StructureTranslator.Helpers;
 using PhyInterface.StructureTranslator.Instruments.Base;
-using PhyInterface.TraceAndConsoleHelper;
 using System.Text;
 using System.Text.RegularExpressions;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
-using PhyInterface.GeneralInterfaces.CallBackDelegates;
+using static PhyInterface.GeneralInterfaces.CallBackDelegates;
 using PhyInterface.SerialInterface;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;

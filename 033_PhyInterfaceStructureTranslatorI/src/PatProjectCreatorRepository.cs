@@ -6,7 +6,6 @@ using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using PhyInterface.StructureTranslator.Instruments.Base;
-using PhyInterface.TraceAndConsoleHelper;
 
 namespace PhyInterface.StructureTranslator.Instruments.MI_3309
 {
@@ -61,6 +60,11 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3309
                 }
             }
             return structureProject;
+        }
+
+        public GeneralDownloadUploadErrors UploadDatatoTheInstrument(BaseStructureProject project, Dictionary<BaseObjectsAndInterfaces.InstrumentFamilies, BaseObjectsAndInterfaces.RawData.InstrumentSupportInfo> supportedInstruments, List<StructureObjectWithUploadString> uploadData, List<BaseStructureErrorHolder> errors)
+        {
+            return GeneralDownloadUploadErrors.MethodNotSupported;
         }
 
         public List<string> DevideStringToChunks(string dataIn)

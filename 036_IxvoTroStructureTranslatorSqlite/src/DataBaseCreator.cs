@@ -5,7 +5,7 @@ using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects.Sigma;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Interfaces;
-using PhyInterface.StructureTranslator.Instruments.MI_3310.SigmaPatAndroidTanslatorRepository;
+using static PhyInterface.StructureTranslator.Instruments.MI_3310.SigmaPatAndroidTanslatorRepository;
 
 namespace PhyInterface.StructureTranslator.SqliteManipulator
 {

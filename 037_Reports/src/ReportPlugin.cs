@@ -12,7 +12,6 @@ using WData.Interfaces;
 
 using InterLayer.Certificates;
 using DevExpress.XtraGrid;
-using WData.Validation;
 using InterLayer.Wizard.WizardParameters;
 using InterLayer.Wizard;
 using Manager.Database.StructureDefinition.Parameters;

@@ -1447,7 +1447,7 @@ namespace Reports
 
         public static StoredData AddPFStatusToWizardObject(IWizardObject objekt, StoredData storedData, List<RowDataValueObject> list, int WizId)
         {
-            if (list.Count > 0 && WizardDataHelper.CompareResults(list, new AboveLimitStatusRule()).Status == Utils.Status.Failed)
+            if (list.Count > 0 && WizardDataHelper.CompareResults(list, new AboveLimitStatusRule()).Status == Utils.Status.Fail)
             {
                 storedData = new StoredData(WizId, "Check");
 

@@ -7,61 +7,22 @@ using System.Data;
 using System.Windows.Forms;
 
 using COMMON = InterLayer.Common;
-using Utilities = Utility;
 using Manager.DevHelper;
 using Manager.Database;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.Interfaces;
 using Manager.Database.StructureDefinition;
 using Manager.Database.StructureDefinition.Parameters;
-using Manager.Database.StructureDefinition.WizardTasks;
-using Manager.Database.StructureDefinition.Documents;
-using Manager.DevHelper.GUITemplateHelper.SelectableNodes.GeneralLab;
-using Manager.USerManagment;
-using Manager.Database.MEASDB;
 using Manager.Util;
 using Manager;
-using Manager.Wizard;
 
 using InterLayer.BaseClasses;
 using InterLayer.Common;
-using InterLayer.Common.CommonProjectChooser;
-using InterLayer.Common.CommonProjectObjects;
 using InterLayer.Common.CommonSimpleNodes;
-using Model = InterLayer.CertificateStructureData;
-using InterLayer.CertificateStructureData.StructureObjectParameters;
-using InterLayer.CertificateStructureData.StructureObjectParameters.Collections;
-using InterLayer.CertificateStructureData.StructureObjects;
-using InterLayer.CertificateStructureData.StructureObjects.Collections;
-using InterLayer.CertificateStructureData.WizardTableDocumentations;
-using InterLayer.CertificateStructureData.WizardTables;
-using InterLayer.CertificateStructureData.WizardTables.Collections;
-using InterLayer.Common.CommonWizardTaskObject;
-using InterLayer.DataBaseAccess;
-using InterLayer.Dense;
-using InterLayer.DataSets.DataBaseBase;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
-using InterLayer.DBParameters.DataSets.DataBaseParameters.Collections;
-using InterLayer.DBParameters.DataSets.DataBaseParameters.Validations;
-using InterLayer.CDNProject.CDNProjectObjects;
-using InterLayer.CDNProject;
 using static InterLayer.InterLayer;
-using InterLayer.Structure;
-using InterLayer.LabObject;
-using InterLayer.ProjectDataSets;
-using InterLayer.Resources;
-using InterLayer.SupportclassODS;
-using InterLayer.SystemData;
-using InterLayer.XmlUtilities;
-using InterLayer.DataBaseAccess.DataAccessObject;
-using InterLayer.Legend;
-using InterLayer.Common.CommonSLSSettings;
-using InterLayer.Common.CommonSLSSettings.Collections;
-using InterLayer.Common.CommonSystemOptionSetting;
 
-using WData = WizardData;
-using Exceptions = WizardData.Exceptions;
-using InterLayer.Wizard.WizardParameters.Collections;
+using Exceptions = WData.Exceptions;
 using InterLayer.Wizard.WizardParameters;
 using System.Xml.Linq;
 
@@ -518,7 +479,7 @@ namespace Reports.NORDEVIA
 		/// <param name="coll">The coll.</param>
 		protected void addPropertiesToStoredDataCollection(WData.WizardStructureObject objekt, PropertyParameterCollection coll)
         {
-            foreach (PropertyParameter property in coll.Collection)
+            foreach (PropertyParameter property in coll)
             {
                 if (property.Value != null)
                 {

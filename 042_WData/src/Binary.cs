@@ -53,24 +53,19 @@ namespace WData
                 var current = item;
                 if (nKey == 0)
 	            {
-                    Nullable<int> id = current.Id;
+                    Nullable<int> id = current.ResultId;
                     if (id != null)
                     {
 
                         value = current;
-                        var ds = Manager.Database.DatabaseProvider.Instance.Measurements.GetMeasurement(current.MeasurementKey);
-
-                        id = current.Id;
-                        var collResult = ds.GetResultLimit(id.Value);
-
-                        var model = Manager.Database.DatabaseProvider.Instance.MeasurementResults.FirstOrDefault<MeasurementResult>(r => r.Id == current.Id);
+                        var collResult = InterLayer.InterLayer.IntLayer.Measurements.GetById(current.FunctionId).GetLimitsWithResultId(id.Value);
                         if (collResult.Count != 0)
 	                    {
                             statusRuler = StatusFactory.Instance.GetRule(collResult[0].Comparer);
 	                    }
                     }
 	            }
-                if (statusRuler.ComparetionValue(current.RowDataValue, value.RowDataValue) == -1)
+                if (value == null || (int)statusRuler.CompareResults(current.ResultValue, value.ResultValue) == -1)
                 {
                     value = current;
                 }
@@ -80,7 +75,7 @@ namespace WData
             {
                 WizardRowData row = new WizardRowData();
                 row.Key = wizardParameter;
-                row.RowDataValue = value.RowDataValue;
+                row.RowDataValue = value.ResultValue;
                 this.Add(row);
             }
         }
@@ -88,25 +83,29 @@ namespace WData
         public void AddMaxResult(WizardParameter wizardParameter, IEnumerable<RowDataValueObject> items)
         {
             value = null;
-            this.AddResult(items, StatusFactory.Instance.GetMaxRule());
+            this.AddResult(wizardParameter.Id.ToString(), items, StatusFactory.Instance.GetMaxRule());
         }
 
         public void AddMinResult(WizardParameter wizardParameter, IEnumerable<RowDataValueObject> items)
         {
             value = null;
 
-            this.AddResult(items, StatusFactory.Instance.GetMinRule());
+            this.AddResult(wizardParameter.Id.ToString(), items, StatusFactory.Instance.GetMinRule());
 
         }
 
-        private void AddResult(IEnumerable<RowDataValueObject> items, IStatusRule statusRuler)
+        private void AddResult(string key, IEnumerable<RowDataValueObject> items, IStatusRule statusRuler)
         {
-            value = items.FirstOrDefault(statusRuler);
+            foreach (var item in items)
+            {
+                if (value == null || (int)statusRuler.CompareResults(item.ResultValue, value.ResultValue) == -1)
+                    value = item;
+            }
             if (value != null)
             {
                 WizardRowData row = new WizardRowData();
-                row.Key = value.Description.ToString();
-                row.RowDataValue = value.RowDataValue;
+                row.Key = key;
+                row.RowDataValue = value.ResultValue;
                 this.Add(row);
             }
 

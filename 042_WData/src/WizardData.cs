@@ -8,6 +8,7 @@ using System.Xml;
 using System.Xml.Linq;
 using Manager;
 using WData.Interfaces;
+using Manager.Util;
 using Storyboard.Util;
 
 namespace WData
@@ -226,6 +227,10 @@ namespace WData
             {
                 this.wizardGuiSettings = value;
             }
+        }
+        public BindingList<GuiSettingData> GuiSettings
+        {
+            get { return WizardGuiSettings; }
         }
         public BindingList<IWizardObject> WizardStructureObjectList
         {

@@ -30,20 +30,20 @@ namespace WData
         {
             RowDataValueObject result = new RowDataValueObject();
 
-            var compareResult = ResultComparison.Equal;
+            var compareResult = ResultComparison.IsEqual;
 
             foreach (var item in items)
             {
-                if (result.ParameterValue != null)
+                if (result.ResultValue != null)
                 {
-                    compareResult = statusRule.CompareResult(item.ParameterValue, result.ParameterValue);
+                    compareResult = statusRule.CompareResults(item.ResultValue, result.ResultValue);
                 }
                 else
                 {
                     result = item;
                 }
 
-                if (compareResult == ResultComparison.Big)
+                if (compareResult == ResultComparison.IsWorse)
                 {
                     result = item;
                 }
@@ -65,20 +65,20 @@ namespace WData
 
             foreach (WizardDataCondition.RowDataCondition condition in coll)
             {
-                var measures = from measurement in tvData.GetNode<XElement>().Element(MStructure.Measurements.ToString())
+                var measures = from measurement in tvData.Element.Element(MStructure.Measurements.ToString())
                                .Elements(MStructure.Measurement.ToString())
-                               where measurement.Element(MStructure.MeasurementID.ToString()).Value == condition.ID.ToString()
+                               where measurement.Element(MStructure.MeasurementID.ToString()).Value == condition.FunctionID.ToString()
                                select measurement;
 
-                if (condition.Parameter != null)
+                if (condition.ConditionalParameter != null)
                 {
                     if (measures.Count() != 0)
                     {
                         foreach (var measure in measures)
                         {
-                            if (measure.Descendants(MStructure.Parameter.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == condition.Parameter.ID.ToString() && x.Value == condition.Parameter.Value) != null)
+                            if (measure.Descendants(MStructure.Parameter.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == condition.ConditionalParameter.ParameterId.ToString() && x.Value == condition.ConditionalParameter.ParameterValue) != null)
                             {
-                                list.Add((string)measure.Descendants(MStructure.Result.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == condition.Result.ID.ToString()));
+                                list.Add((string)measure.Descendants(MStructure.Result.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == condition.OutputType.OutputId.ToString()));
                             }
                         }
                     }
@@ -88,8 +88,8 @@ namespace WData
             if (list.Count > 0)
             {
                 WizardRowData result = new WizardRowData();
-                result.WizardParameterID = wizardParameterId;
-                result.Value = list[0];
+                result.Key = wizardParameterId;
+                result.RowDataValue = list[0];
 
                 return result;
             }
@@ -111,35 +111,35 @@ namespace WData
 
             List<RowDataValueObject> resultList = new List<RowDataValueObject>();
 
-            if (tvData.Children == null)
+            if (tvData.Childreen == null)
             {
                 throw new ArgumentNullException("tvData");
             }
 
-            var measurements = from measurement in tvData.Children
+            var measurements = from measurement in tvData.Childreen
                                where measurement is TVDMeasurement && ((TVDMeasurement)measurement).Function == functionID
                                select measurement;
 
             foreach (var measurement in measurements)
             {
                 resultRowDataValueObject = new RowDataValueObject();
-                resultRowDataValueObject.FunctionID = functionID;
-                resultRowDataValueObject.ParameterID = parameterId;
-                resultRowDataValueObject.ResultID = resultId;
-                resultRowDataValueObject.ID = measurement;
+                resultRowDataValueObject.FunctionId = functionID;
+                resultRowDataValueObject.ParameterId = parameterId;
+                resultRowDataValueObject.ResultId = resultId;
+                resultRowDataValueObject.Measurement = measurement;
 
                 if (parameterId != null)
                 {
-                    resultRowDataValueObject.SetValue((string)measurement.GetNode<XElement>()
+                    resultRowDataValueObject.SetValue((string)measurement.Element
                         .Descendants(MStructure.MeasurementParameter.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == parameterId.ToString()));
                 }
 
-                var ve = measurement.GetNode<XElement>()
+                var ve = measurement.Element
                         .Descendants(MStructure.Result.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == resultId.ToString());
 
                 if (ve != null)
                 {
-                    resultRowDataValueObject.Value = (string)ve.Element(MStructure.Value.ToString());
+                    resultRowDataValueObject.ResultValue = (string)ve.Element(MStructure.Value.ToString());
 
                     Status status;
                     if (Enum.TryParse((string)ve.Element(MStructure.Status.ToString()), out status))
@@ -148,7 +148,7 @@ namespace WData
                     }
                 }
 
-                if (!String.IsNullOrEmpty(resultRowDataValueObject.Value) || !String.IsNullOrEmpty(resultRowDataValueObject.ParameterValue))
+                if (!String.IsNullOrEmpty(resultRowDataValueObject.ResultValue) || !String.IsNullOrEmpty(resultRowDataValueObject.ParameterValue))
                 {
                     resultList.Add(resultRowDataValueObject);
                 }
@@ -172,36 +172,36 @@ namespace WData
 
             List<RowDataValueObject> resultList = new List<RowDataValueObject>();
 
-            if (tvData.Children == null)
+            if (tvData.Childreen == null)
             {
                 throw new ArgumentNullException("tvData");
             }
 
-            var measurements = from measurement in tvData.Children
+            var measurements = from measurement in tvData.Childreen
                                where measurement is TVDMeasurement && ((TVDMeasurement)measurement).Function == functionID
                                select measurement;
 
             foreach (var measurement in measurements)
             {
                 resultRowDataValueObject = new RowDataValueObject();
-                resultRowDataValueObject.FunctionID = functionID;
-                resultRowDataValueObject.ParameterID = parameterId;
-                resultRowDataValueObject.ResultID = resultId;
-                resultRowDataValueObject.AdditionResultID = aditionResultId;
-                resultRowDataValueObject.ID = measurement;
+                resultRowDataValueObject.FunctionId = functionID;
+                resultRowDataValueObject.ParameterId = parameterId;
+                resultRowDataValueObject.ResultId = resultId;
+                resultRowDataValueObject.AdditionResultId = aditionResultId;
+                resultRowDataValueObject.Measurement = measurement;
 
                 if (parameterId != null)
                 {
-                    resultRowDataValueObject.SetValue((string)measurement.GetNode<XElement>()
+                    resultRowDataValueObject.SetValue((string)measurement.Element
                         .Descendants(MStructure.MeasurementParameter.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == parameterId.ToString()));
                 }
 
-                var ve = measurement.GetNode<XElement>()
+                var ve = measurement.Element
                         .Descendants(MStructure.Result.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == resultId.ToString());
 
                 if (ve != null)
                 {
-                    resultRowDataValueObject.Value = (string)ve.Element(MStructure.Value.ToString());
+                    resultRowDataValueObject.ResultValue = (string)ve.Element(MStructure.Value.ToString());
 
                     Status status;
                     if (Enum.TryParse((string)ve.Element(MStructure.Status.ToString()), out status))
@@ -210,15 +210,15 @@ namespace WData
                     }
                 }
 
-                var aditionResult = measurement.GetNode<XElement>()
+                var aditionResult = measurement.Element
                         .Descendants(MStructure.Result.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == aditionResultId.ToString());
 
                 if (aditionResult != null)
                 {
-                    resultRowDataValueObject.AdditionResultValue = (string)aditionResult.Element(MStructure.Value.ToString());
+                    resultRowDataValueObject.AditionResultValue = (string)aditionResult.Element(MStructure.Value.ToString());
                 }
 
-                if (!String.IsNullOrEmpty(resultRowDataValueObject.Value) || !String.IsNullOrEmpty(resultRowDataValueObject.ParameterValue))
+                if (!String.IsNullOrEmpty(resultRowDataValueObject.ResultValue) || !String.IsNullOrEmpty(resultRowDataValueObject.ParameterValue))
                 {
                     resultList.Add(resultRowDataValueObject);
                 }
@@ -243,43 +243,43 @@ namespace WData
 
             List<RowDataValueObject> resultList = new List<RowDataValueObject>();
 
-            if (tvData.Children == null)
+            if (tvData.Childreen == null)
             {
                 throw new ArgumentNullException("tvData");
             }
 
-            var measurements = from measurement in tvData.Children
+            var measurements = from measurement in tvData.Childreen
                                where measurement is TVDMeasurement && ((TVDMeasurement)measurement).Function == functionID
                                select measurement;
 
             foreach (var measurement in measurements)
             {
                 resultRowDataValueObject = new RowDataValueObject();
-                resultRowDataValueObject.FunctionID = functionID;
-                resultRowDataValueObject.ParameterID = parameterId;
-                resultRowDataValueObject.AdditionParameterID = aditionParameterId;
-                resultRowDataValueObject.ResultID = resultId;
-                resultRowDataValueObject.AdditionResultID = aditionResultId;
-                resultRowDataValueObject.ID = measurement;
+                resultRowDataValueObject.FunctionId = functionID;
+                resultRowDataValueObject.ParameterId = parameterId;
+                resultRowDataValueObject.AdditionParameterId = aditionParameterId;
+                resultRowDataValueObject.ResultId = resultId;
+                resultRowDataValueObject.AdditionResultId = aditionResultId;
+                resultRowDataValueObject.Measurement = measurement;
 
                 if (parameterId != null)
                 {
-                    resultRowDataValueObject.SetValue((string)measurement.GetNode<XElement>()
+                    resultRowDataValueObject.SetValue((string)measurement.Element
                         .Descendants(MStructure.MeasurementParameter.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == parameterId.ToString()));
                 }
 
                 if (aditionParameterId != null)
                 {
-                    resultRowDataValueObject.SetAdditionValue((string)measurement.GetNode<XElement>()
+                    resultRowDataValueObject.SetAdditionValue((string)measurement.Element
                         .Descendants(MStructure.MeasurementParameter.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == aditionParameterId.ToString()));
                 }
 
-                var ve = measurement.GetNode<XElement>()
+                var ve = measurement.Element
                         .Descendants(MStructure.Result.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == resultId.ToString());
 
                 if (ve != null)
                 {
-                    resultRowDataValueObject.Value = (string)ve.Element(MStructure.Value.ToString());
+                    resultRowDataValueObject.ResultValue = (string)ve.Element(MStructure.Value.ToString());
 
                     Status status;
                     if (Enum.TryParse((string)ve.Element(MStructure.Status.ToString()), out status))
@@ -288,15 +288,15 @@ namespace WData
                     }
                 }
 
-                var aditionResult = measurement.GetNode<XElement>()
+                var aditionResult = measurement.Element
                         .Descendants(MStructure.Result.ToString()).FirstOrDefault(x => x.Attribute(MStructure.Id.ToString()).Value == aditionResultId.ToString());
 
                 if (aditionResult != null)
                 {
-                    resultRowDataValueObject.AdditionResultValue = (string)aditionResult.Element(MStructure.Value.ToString());
+                    resultRowDataValueObject.AditionResultValue = (string)aditionResult.Element(MStructure.Value.ToString());
                 }
 
-                if (!String.IsNullOrEmpty(resultRowDataValueObject.Value) || !String.IsNullOrEmpty(resultRowDataValueObject.ParameterValue))
+                if (!String.IsNullOrEmpty(resultRowDataValueObject.ResultValue) || !String.IsNullOrEmpty(resultRowDataValueObject.ParameterValue))
                 {
                     resultList.Add(resultRowDataValueObject);
                 }
@@ -318,9 +318,9 @@ namespace WData
             try
             {
                 // 为新创建Wizard 搜索和之前wizard配对的必填内容
-                foreach (IWizardObject item in newCreatedWizardData.WizardObjects)
+                foreach (IWizardObject item in newCreatedWizardData.WizardStructureObjectList)
                 {
-                    IWizardObject itemLoaded = loadedWizardData.WizardObjects.FirstOrDefault(x => x.Id == item.Id);
+                    IWizardObject itemLoaded = loadedWizardData.WizardStructureObjectList.FirstOrDefault(x => x.Id == item.Id);
                     if (itemLoaded != null)
                     {
                         if (item is WizardStructureObject)
@@ -350,17 +350,17 @@ namespace WData
         /// <exception cref="Exception"></exception>
         public static WizardData MergeTempalateAndWizardData(WizardData templateWizardData, WizardData newCreatedWizardData)
         {
-            if (String.Compare(templateWizardData.Info.WizardType.ToString(), newCreatedWizardData.Info.WizardType.ToString()) != 0)
+            if (String.Compare(templateWizardData.Header.CertificateName, newCreatedWizardData.Header.CertificateName) != 0)
             {
-                throw new WData.Wizard.Exceptions.WizardMergingException(String.Concat(new WData.Wizard.Exceptions.WizardMergingException(), templateWizardData.Info.WizardType, newCreatedWizardData.Info.WizardType), templateWizardData);
+                throw new WData.Wizard.Exceptions.WizardMergingException(String.Concat(new WData.Wizard.Exceptions.WizardMergingException(), templateWizardData.Header.CertificateName, newCreatedWizardData.Header.CertificateName), templateWizardData);
             }
 
             try
             {
                 // 为新创建Wizard 搜索和之前wizard配对的内容
-                foreach (IWizardObject obj in newCreatedWizardData.WizardObjects)
+                foreach (IWizardObject obj in newCreatedWizardData.WizardStructureObjectList)
                 {
-                    IWizardObject foundation = templateWizardData.WizardObjects.FirstOrDefault(x => x.ObjectType == obj.ObjectType);
+                    IWizardObject foundation = templateWizardData.WizardStructureObjectList.FirstOrDefault(x => x.ObjectType == obj.ObjectType);
                     if (foundation != null)
                     {
                         if (obj is WizardStructureObject)

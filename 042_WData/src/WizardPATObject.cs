@@ -42,6 +42,13 @@ namespace WData
         /// Return ID for parent 0 l
         /// </summary>
         public string MainWizardStructureObjectId { get; set; }
+
+        public IWizardObject ParentObject { get; set; }
+
+        public WizardObjectType ObjectType
+        {
+            get { return WizardObjectType.PAT; }
+        }
         public IWizardObjectDataClass WizardObjectData
         {
             get
@@ -67,6 +74,8 @@ namespace WData
             ObjectID = wo.ObjectID;
             ParentId = wo.ParentId;
             MainWizardStructureObjectId = wo.MainWizardStructureObjectId;
+            Id = wo.Id;
+            ParentObject = wo.ParentObject;
             Name = wo.Name;
             WizardObjectData = new WizardObjectDataClassPAT(wo.WizardObjectData);
         }
@@ -82,7 +91,7 @@ namespace WData
             set
             {
                 _Modified = value;
-                onPropertyChanged(Manager.Util.MainFile.Modified.ToString());
+                onPropertyChanged("Modified");
             }
         }
 

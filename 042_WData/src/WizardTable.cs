@@ -91,7 +91,7 @@ namespace WData
          }
          catch (Exception ex)
          {
-             Errorb.log(Strings.include_data_aggregations, ex);
+             Storyboard.Util.Debug.Writer(new Exception(Strings.include_data_aggregations, ex));
          }
      }
 
@@ -115,6 +115,19 @@ namespace WData
           set { _table = value; }
       }
     #endregion 
+    #region Element names
+    private static class Strings
+    {
+        public const string Table_id = "table_id";
+        public const string Table_structure = "table_structure";
+        public const string Column_definition = "column_definition";
+        public const string Column_name = "column_name";
+        public const string Column_type = "column_type";
+        public const string Table_row = "table_row";
+        public const string Column_autoid = "autoid";
+        public const string include_data_aggregations = "Error while reading the wizard table";
+    }
+    #endregion
     #region Private members
     /// <summary>
     /// The table structure to store data (mostly empty table)

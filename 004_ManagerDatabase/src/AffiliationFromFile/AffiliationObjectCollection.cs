@@ -5,20 +5,13 @@ using Manager.Database.StructureDefinition.Parameters;
 using System.Xml.Linq;
 using System.IO;
 using System.ComponentModel;
-using Manager.Database.StructureDefinition.Structure;
-using segpnorm = Manager.Database.StructureDefinition.Structure.SEGPNorm;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using InterLayer.Common.CommonSimpleNodes;
-using InterLayer.Tables.TablesStructures;
 using Manager.AppUtility;
 using System.Collections;
 using System.Resources;
-using Resources;
 using Manager.Util;
 using System.Windows.Forms;
-using Manager.UBasicImplementation;
-using Manager.UBasicImplementation.EvritorStructures;
-using Manager.UBasicImplementation.EvritorStructures.EvritorMessageContract.MessageContractStructures;
 using App.Holders;
 
 namespace Manager.Database.AffiliationFromFile

@@ -1,6 +1,4 @@
 using Manager.Util;
-using InterLayer.Common.Rules;
-using InterLayer.BaseClasses.SimpleTypes;
 namespace Manager.Database.AutotestDef
 {
 	public enum StepType

@@ -2,27 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Linq;
-using InterLayer.Common.Interfaces;
 using Manager.Database.AutotestDef;
-using Manager.Database.CommonSimpleNodesHelpers;
 using Manager.Database.GUIDataHelper;
 using Manager.Util;
 using Manager.Database.Interfaces;
-using Manager.Database.RemoteAccessManager;
 using InterLayer.Common.CommonSimpleNodes;
-using InterLayer.Common.Enums;
 using InterLayer.Common.Statuses;
-using InterLayer.WorkingModes.Methods;
-using InterLayer.Common.Misc;
-using InterLayer.Common.Rules;
-using InterLayer.Common.Repositories;
-using InterLayer.Common.Methods;
-using InterLayer.BaseClasses.SimpleTypes;
-using InterLayer.BaseClasses.SimpleTypes.Interfaces.Common;
 using ResourceDealer;
-using InterLayer.Common.SharedStructures;
 using Manager.Database.Rules;
-using InterLayer.Common.AstUnaryNodes;
 
 namespace Manager.Database.Autotests
 {

@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Linq;
-using UCommons.Util;
-using UNondeterministC.SpecificityHierarchies;
 
 namespace Manager.Database.Autotests
 {

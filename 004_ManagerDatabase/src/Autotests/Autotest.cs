@@ -3,14 +3,8 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Text;
 using System.ComponentModel;
-using Common;
-using Manager.Database.Projects;
 using Manager.Util;
-using Manager.Database.Repositories;
-using Manager.Interlayer;
 using Manager.Database.Autotests;
-using Manager.Database.Generic;
-using Manager.Interlayer.ErrorCouche;
 
 namespace Manager.Database.Autotests
 {

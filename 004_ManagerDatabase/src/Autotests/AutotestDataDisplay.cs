@@ -3,18 +3,6 @@ namespace Manager.Database.Autotests
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Manager.ATCommands;
-    using Manager.Communications.Settings;
-    using Manager.Localization;
-    using Manager.Phy.Envelope;
-    using Manager.Setting;
-    using Manager.Setting.Flow;
-    using Manager.Setting.PowerProfiles;
-    using Manager.Setting.Tx;
-    using Manager.UDataBase.Settings.Parameters;
-    using Manager.UserDataBase;
-    using Manager.UtilityClasses;
-    using Manager.UtilityClasses.Common;
 
     /// <summary>
     /// Структура данных для отображения списка настроек

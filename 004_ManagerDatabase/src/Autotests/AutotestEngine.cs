@@ -1,4 +1,3 @@
-using Common;
 using Manager.Util;
 using System;
 using System.ComponentModel;

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Linq;
-using UCommons.Util;
-using UNondeterministC.SpecificityHierarchies;
 
 namespace Manager.Database.Autotests
 {

@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using Manager.Database.CommonSimpleNodesHelpers;
 using System.ComponentModel;
 
 using Manager.Util;

@@ -1,6 +1,4 @@
 using InterLayer;
-using Manager.Calculator;
-using Manager.Types;
 using Manager.Util;
 using ResourceDealer;
 using System;

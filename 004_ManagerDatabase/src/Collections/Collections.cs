@@ -2,40 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Manager.Database.ProjectDef;
-using Manager.Database.PathDef;
 using Manager.Database.StructureDefinition;
-using Manager.Database.NodeMappings;
 using Manager.Database.StructureDefinition.Autotests;
-using PhyInterface.BaseStructures.Base;
 using System.Xml.Linq;
 using System.IO;
 using System.Security;
-using Manager.Database.ProjectDef.ReferencesHandling;
-using Manager.ManagerInterface.Environments;
-using Manager.Database.AutotestDef.BaseClasses;
-using Manager.Database.PathDef.BaseClasses;
-using Manager.Database.StructureDefinition.Base;
-using Manager.Database.StructureDefinition.MappingClasses;
-using Manager.Database.StructureDefinition.AL_TableDefinitions;
-using Manager.Database.StructureDefinition.AL_TableDefinitions.BaseClasses;
-using Manager.Database.StructureDefinition.AL_TableDefinitions.TableElements;
-using Manager.Database.StructureDefinition.AL_TableDefinitions.TableGroups;
-using Manager.Database.AutotestDef.BaseClasses.PreviewAndExecution.Reports;
-using Manager.Database.StructureDefinition.AL_TableDefinitions.BaseTypes;
 using PhyInterface.BaseStructures;
 using Manager.Database.AutotestDef;
-using Manager.Database.AutotestDef.ValueRecogniser;
 using Manager.Database.GUIDataHelper;
-using Manager.Database.StructureDefinition.Tables;
-using Manager.Database.StructureDefinition.Tables.BaseClasses;
-using Manager.Module_loader.SettingsData.DataNodes;
-using Manager.Module_loader.SettingsData.Container;
-using Manager.Module_loader.SettingsData.DataNodes.Chipinformation;
-using Manager.Database.StructureDefinition.ParamReferences;
-using Manager.Database.AutotestDef.Restrictions;
-using Manager.Module_loader.SettingsData.DataNodes.Chipinformation.Base;
-using ResourceTranslaterWindow;
 namespace Manager.Database.Collections
 {
     public class Collections
@@ -248,7 +222,7 @@ namespace Manager.Database.Collections
                 else if (typeName == "Manager.Database.GUIDataHelper.ObjectFunctionViewData")
                 {
                     ObjectFunctionViewData objectFunction = (ObjectFunctionViewData)fa.Command;
-                    XElement actual = new XElement("ObjectFunction", new XElement("FunctionID", objectFunction.Function.ID));
+                    XElement actual = new XElement("ObjectFunction", new XElement("FunctionID", objectFunction.FID));
                     WriteObjectFunctionResult(actual, objectFunction);
                     parent.Add(actual);
                 }
@@ -263,7 +237,7 @@ namespace Manager.Database.Collections
         {
             XElement parameters = new XElement("Parameters");
             parent.Add(parameters);
-            foreach (MvvResult result in command.Data.Parameters)
+            foreach (MvvResult result in command.Values.GetParameters())
             {
                 if (result.Value != null)
                 {
@@ -274,7 +248,7 @@ namespace Manager.Database.Collections
             }
             XElement results = new XElement("Results");
             parent.Add(results);
-            foreach (MvvResult result in command.Data.Results)
+            foreach (MvvResult result in command.Values.GetResults())
             {
                 if (result.Value != null)
                 {

@@ -13,13 +13,8 @@ using System.Xml.Linq;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.Interfaces;
 using Manager.Database.InterlayerTools;
-using Manager.GenericComponents;
-using Manager.Mediator;
-using Manager.UserNotification;
 using Manager.Util;
 using InterLayer.Common;
-using InterLayer.Common.DataSets.Structure;
-using InterLayer.Common.Injections;
 using InterLayer.Common.Statuses;
 
 namespace Manager.Database.DataSets

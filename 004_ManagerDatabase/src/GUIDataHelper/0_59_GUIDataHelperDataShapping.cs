@@ -1,15 +1,12 @@
-using Manager.Database.CommonSimpleNodesHelpers;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using Manager.Util;
 using InterLayer.Common.Statuses;
 using Manager.Database.Interfaces;
-using Manager.Database.StructuresHelpers;
 using System.ComponentModel;
 using System.Collections;
 using Manager.Database.DataSets;
-using Manager.Database.RemoteAccessManager;
 using Manager.Database.Rules;
 using Ionic.Zip;
 using InterLayer.Common.CommonSimpleNodes;

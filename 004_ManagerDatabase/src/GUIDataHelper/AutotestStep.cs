@@ -1,4 +1,3 @@
-using DataHelper;
 using Manager.Util;
 using ResourceDealer.Properties;
 using InterLayer.Common;

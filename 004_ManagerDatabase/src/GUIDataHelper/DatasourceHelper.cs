@@ -9,7 +9,6 @@ using Manager.Util;
 using Ionic.Zip;
 using System.IO;
 using InterLayer.BaseClasses.Regions;
-using Manager.Util.UI.Data;
 
 namespace Manager.Database.GUIDataHelper
 {

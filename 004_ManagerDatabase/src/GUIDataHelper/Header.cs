@@ -8,10 +8,7 @@ using Ionic.Zip;
 using Manager.Database.Exceptions;
 using System.Linq;
 using NLog;
-using Manager.InterLayerBasicImplementations.DataStructures;
-using Manager.Library;
 using ResourceDealer;
-using Manager.InterLayerBasicImplementations.DataStructures.InputDataRegions;
 
 namespace Manager.Database.GUIDataHelper
 {

@@ -1,6 +1,5 @@
 namespace Manager.Database.GUIDataHelper
 {
-    using ATCDevice;
     using Manager.Util;
     using PhyInterface.BaseStructures;
     using ResourceDealer.Properties;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using App.Holders;
-using Manager.Database.Collections.InternalDataStructures;
-using Manager.Database.Utilities;
 
 namespace Manager.Database.GUIDataHelper
 {
@@ -45,9 +43,9 @@ namespace Manager.Database.GUIDataHelper
                 {
                     DataManipulationHelper.SetParent(parentTN, data);
 
-                    if (currentOriginalIDMapping.Any(kvPair => kvPair.Key == data.OriginalResultID))
+                    if (currentOriginalIDMapping.Any(kvPair => kvPair.Key == data.OriginalId))
                     {
-                        ITreeViewData parentData = this.FirstOrDefault(p => p.ID == data.ParentOriginalResultID);
+                        ITreeViewData parentData = this.FirstOrDefault(p => p.Id == data.ParentOriginalResultID);
 
                         DataManipulationHelper.SetParent(parentTN, DataManipulationHelper.GetTreeView(parentData));
                     }
@@ -58,11 +56,11 @@ namespace Manager.Database.GUIDataHelper
                     {
                         if (currentOriginalIDMapping.Keys.Contains(data.ParentOriginalResultID))
                         {
-                            parentTN = DataManipulationHelper.CreateVirtualResultParents(this, data.OriginalResultID, this.FirstOrDefault(p => p.OriginalResultID == data.ParentOriginalResultID), EmbeddedDataReader.ReadInt32(2248) != 0);
+                            parentTN = DataManipulationHelper.CreateVirtualResultParents(this, data.OriginalId, this.FirstOrDefault(p => p.OriginalId == data.ParentOriginalResultID), EmbeddedDataReader.ReadInt32(2248) != 0);
                         }
                         else
                         {
-                            parentTN = DataManipulationHelper.CreateVirtualResultParents(this, data.OriginalResultID, null, EmbeddedDataReader.ReadInt32(2252) != 0);
+                            parentTN = DataManipulationHelper.CreateVirtualResultParents(this, data.OriginalId, null, EmbeddedDataReader.ReadInt32(2252) != 0);
                         }
 
                         ITreeViewData unknownTree = this.FirstOrDefault(parentTN.GetUnknownTree());
@@ -115,7 +113,7 @@ namespace Manager.Database.GUIDataHelper
                 pasteMeasurementsParent = alreadyExistsResultIds.Contains(DataManipulationHelper.GetTreeView(data));
 
 
-                ITreeViewData treeViewParent = DataManipulationHelper.CreateVirtualResultParents(this, data.OriginalResultID, this.FirstOrDefault(p => p.ID == data.ParentIDs), pasteMeasurementsParent);
+                ITreeViewData treeViewParent = DataManipulationHelper.CreateVirtualResultParents(this, data.OriginalId, this.FirstOrDefault(p => p.Id == data.ParentIDs), pasteMeasurementsParent);
 
 
                 if (result == null)

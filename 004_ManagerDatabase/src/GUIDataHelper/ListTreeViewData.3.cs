@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Linq;
-using InterLayer.All;
 using InterLayer.Common;
 using InterLayer.Common.Statuses;
 using Manager.Database.Interfaces;
@@ -34,7 +33,7 @@ namespace Manager.Database.GUIDataHelper
                     // create structure from test run
                     var run = new TVDAutotest();
                     run.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
-                    run.SetATGUID(parentObject.BaseID);
+                    run.SetATGUID(parentObject.BaseId);
                     run.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
                     run.SetItemName((string)xElement.Element(MStructure.AT_Header.ToString()).Element(MStructure.Name.ToString()));
                     run.Parent = parentObject;
@@ -61,23 +60,23 @@ namespace Manager.Database.GUIDataHelper
                     // create structure from time series measurement
                     var measurement = new TVDMeasurement();
                     measurement.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
-                    measurement.SetATGUID(parentObject.BaseID);
+                    measurement.SetATGUID(parentObject.BaseId);
                     measurement.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
                     measurement.Parent = parentObject;
                     measurement.SetItemGUID(new Guid(xElement.Element(MStructure.MeasurementID.ToString()).Value));
-                    measurement.SetItemName(AllFixture.Fixture.Measurements.GetById(measurement.BaseID).Name);
+                    measurement.SetItemName(AllFixture.Fixture.Measurements.GetById(measurement.BaseId).Name);
                     measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
                     measurement.SetXmlData(new XElement(xElement));
                     if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
                     {
                         measurement.SetInstrument(Instruments.FirstOrDefault(i => i.Id.ToString() == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
                     }
-                    SupportFunctions.SetElementValue(measurement.XmlData, MStructure.MeasurementParameter.ToString(), 0);
+                    SupportFunctions.SetElementValue(measurement.Element, MStructure.MeasurementParameter.ToString(), 0);
                     measurement.SetModified(false);
 
                     if (removeResultsdTag)
                     {
-                        SupportFunctions.RemoveResultedTag(measurement.XmlData);
+                        SupportFunctions.RemoveResultedTag(measurement.Element);
                         measurement.Status = SupportFunctions.SetComponentStatus(GenStatus.Ready);
                         measurement.SetInstrument(FindInstrument(null));
                     }
@@ -101,9 +100,9 @@ namespace Manager.Database.GUIDataHelper
 
                     var childElement = measurement;
 
-                    if (childElement.XmlData.Element(MStructure.Measurements.ToString()) != null)
+                    if (childElement.Element.Element(MStructure.Measurements.ToString()) != null)
                     {
-                        childElement.XmlData.Element(MStructure.Measurements.ToString()).Remove();
+                        childElement.Element.Element(MStructure.Measurements.ToString()).Remove();
                     }
                     if (xElement.Element(MStructure.Attachments.ToString()) != null)
                     {
@@ -112,7 +111,7 @@ namespace Manager.Database.GUIDataHelper
                     childElement.SetModified(false);
                     if (parentObject != null)
                     {
-                        childElement.SetATGUID(parentObject.BaseID);
+                        childElement.SetATGUID(parentObject.BaseId);
                     }
                     else
                     {
@@ -126,11 +125,11 @@ namespace Manager.Database.GUIDataHelper
                     // create structure from it method
                     var it = new TVDInspection();
                     it.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
-                    it.SetATGUID(parentObject.BaseID);
+                    it.SetATGUID(parentObject.BaseId);
                     it.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
                     it.Parent = parentObject;
                     it.SetItemGUID(new Guid(xElement.Element(MStructure.IT_ObjectID.ToString()).Value));
-                    it.SetItemName(AllFixture.Fixture.Inspections.GetById(it.BaseID).Name);
+                    it.SetItemName(AllFixture.Fixture.Inspections.GetById(it.BaseId).Name);
                     it.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
                     it.SetXmlData(new XElement(xElement));
 

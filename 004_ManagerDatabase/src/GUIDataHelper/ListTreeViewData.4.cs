@@ -4,9 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using InterLayer.Common.Statuses;
 using Manager.Database.Interfaces;
-using Manager.Util.Factories;
 using Manager.Util;
-using Manager.Database.Xml;
 
 namespace Manager.Database.GUIDataHelper
 {
@@ -53,30 +51,30 @@ namespace Manager.Database.GUIDataHelper
                         };
                         measurement.Name = Manager.Util.TestPlanStorage.GetInstance().Measurements.GetByGuid(measurement.Guid).Name;
                         measurement.Comment = (string)xElement.Element(MStructure.Comment.ToString());
-                        measurement.XmlSource = new XElement(xElement);
+                        measurement.Element = new XElement(xElement);
                         measurement.Parent = parentObject;
                         if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
                         {
                             measurement.Instrument = Instruments.FirstOrDefault(instr => instr.Guid == xElement.Element(MStructure.InstrumentGuid.ToString()).Value);
                         }
-                        Util.Parser.SetValue(measurement.XmlSource, MStructure.MeasurementParameter.ToString(), (Int32)HeadersEnum.Invalid_Ver);
+                        Util.Parser.SetValue(measurement.Element, MStructure.MeasurementParameter.ToString(), (Int32)HeadersEnum.Invalid_Ver);
                         XElement measurements = null;
-                        if (parentObject.XmlSource.Element(MStructure.Measurements.ToString()) != null)
+                        if (parentObject.Element.Element(MStructure.Measurements.ToString()) != null)
                         {
-                            measurements = parentObject.XmlSource.Element(MStructure.Measurements.ToString());
-                            measurements.Add(measurement.XmlSource);
+                            measurements = parentObject.Element.Element(MStructure.Measurements.ToString());
+                            measurements.Add(measurement.Element);
                         }
                         else
                         {
                             measurements = new XElement(MStructure.Measurements.ToString());
-                            measurements.Add(measurement.XmlSource);
-                            parentObject.XmlSource.Add(measurements);
+                            measurements.Add(measurement.Element);
+                            parentObject.Element.Add(measurements);
                         }
                         measurement.IncludeInPatrollog = (HeadersEnum.Invalid_Ver) != 0;
                         measurement.AdditionalData = Manager.Util.TestPlanStorage.createAdditionalData();
                         measurement.Depth = parentObject.Depth;
                         measurement.Version = "";
-                        Util.Parser.ClearResults(measurement.XmlSource);
+                        Util.Parser.ClearResults(measurement.Element);
                         measurement.Status = (GenStatus)HeadersEnum.Invalid_Ver;
                         measurement.Instrument = GetInstrument(null);
                         Add(measurement);

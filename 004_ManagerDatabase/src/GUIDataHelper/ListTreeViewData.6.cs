@@ -135,15 +135,15 @@ namespace Manager.Database.GUIDataHelper
                 if (sourceFunctionTvd.GetType() != targetObjectTvd.GetType())
                 {
                     // detach XElement from its old parent
-                    if (sourceFunctionTvd.XElement.Parent != null)
-                        sourceFunctionTvd.XElement.Remove();
+                    if (sourceFunctionTvd.Element.Parent != null)
+                        sourceFunctionTvd.Element.Remove();
 
                     // create Element <Measurements> in output Element Parent
-                    if (targetObjectTvd.XElement.Element(MStructure.Measurements.ToName()) == null)
-                        targetObjectTvd.XElement.SetElementValue(MStructure.Measurements.ToName(), "");
+                    if (targetObjectTvd.Element.Element(MStructure.Measurements.ToName()) == null)
+                        targetObjectTvd.Element.SetElementValue(MStructure.Measurements.ToName(), "");
 
-                    targetObjectTvd.XElement
-                        .Element(MStructure.Measurements.ToName()).Add(sourceFunctionTvd.XElement);
+                    targetObjectTvd.Element
+                        .Element(MStructure.Measurements.ToName()).Add(sourceFunctionTvd.Element);
                 }
             }
             catch (Exception exc)
@@ -160,7 +160,7 @@ namespace Manager.Database.GUIDataHelper
         /// <param name="parent">New parent TreeViewData.</param>
         public void UpdateData(ITreeViewData sourcetvd, ITreeViewData parent)
         {
-            sourcetvd.ParentId = parent.Id;
+            sourcetvd.ParentID = parent.Id;
         }
 
         /// <summary>
@@ -171,9 +171,9 @@ namespace Manager.Database.GUIDataHelper
         /// <param name="pasteMeasurements">True to paste measurements</param>
         public ITreeViewData CopyData(ITreeViewData sourcetvd, ITreeViewData parent, bool pasteMeasurements)
         {
-            if (sourcetvd.XElement == null)
+            if (sourcetvd.Element == null)
                 throw new DbDataObjectsNotLoadedException(Resources.DataObjectsNotLoaded);
-            XElement xe = new XElement(sourcetvd.XElement);
+            XElement xe = new XElement(sourcetvd.Element);
             try
             {
                 xe.Element(MStructure.Id.ToName()).SetValue(Guid.NewGuid());
@@ -228,11 +228,11 @@ namespace Manager.Database.GUIDataHelper
 
         public void CopyFunction(ITreeViewData sourcetvd, ITreeViewData parent)
         {
-            if (sourcetvd.XElement == null)
+            if (sourcetvd.Element == null)
                 throw new DbDataObjectsNotLoadedException(Resources.DataObjectsNotLoaded);
             try
             {
-                var xe = new XElement(sourcetvd.XElement);
+                var xe = new XElement(sourcetvd.Element);
                 xe.Element(MStructure.Id.ToName()).SetValue(Guid.NewGuid());
                 xe.SetElementValue(MStructure.Status.ToName(), (object)(int)LoadStatus.Saved);
                 if (!AppSettings.DebugMode)

@@ -6,10 +6,8 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using Manager.Util;
-using Manager.Database.GUIDataHelper.TVD;
 using Manager.Database.Interfaces;
 using AppUtility;
-using Manager.AppUtility.Stores;
 using Ionic.Zip;
 
 
@@ -107,13 +105,13 @@ namespace Manager.Database.GUIDataHelper
                                 }
                                 else
                                 {
-                                    if (structure.PID == MStructure.ROOT_DIRECTORY)
+                                    if (structure.ParentID == MStructure.ROOT_DIRECTORY)
                                     {
-                                        structure.PID = rootId;
+                                        structure.ParentID = rootId;
                                     }
-                                    else if (idDictionary[structure.PID] != null)
+                                    else if (idDictionary[structure.ParentID] != null)
                                     {
-                                        structure.PID = idDictionary[structure.PID];
+                                        structure.ParentID = idDictionary[structure.ParentID];
                                     }
 
                                     idDictionary.Add(structure.Id, structure.ExternalId);
@@ -132,14 +130,14 @@ namespace Manager.Database.GUIDataHelper
                             continue;
                         }
 
-                        var parent = this.FirstOrDefault(a => a.Id == structure.PID);
+                        var parent = this.FirstOrDefault(a => a.Id == structure.ParentID);
                         if (parent != null)
                         {
-                            structure.PID = parent.Id;
+                            structure.ParentID = parent.Id;
                         }
                         else
                         {
-                            structure.PID = rootId;
+                            structure.ParentID = rootId;
                         }
 
                         idDictionary.Add(structure.Id, structure.Id);
@@ -169,9 +167,9 @@ namespace Manager.Database.GUIDataHelper
                                 }
                                 else
                                 {
-                                    if (idDictionary[TVD_measurement.PID] != null)
+                                    if (idDictionary[TVD_measurement.ParentID] != null)
                                     {
-                                        TVD_measurement.PID = idDictionary[TVD_measurement.PID];
+                                        TVD_measurement.ParentID = idDictionary[TVD_measurement.ParentID];
                                     }
 
                                     idDictionary.Add(TVD_measurement.Id, TVD_measurement.ExternalId);
@@ -185,14 +183,14 @@ namespace Manager.Database.GUIDataHelper
                             }
                             else
                             {
-                                var parent = this.FirstOrDefault(a => a.Id == TVD_measurement.PID);
+                                var parent = this.FirstOrDefault(a => a.Id == TVD_measurement.ParentID);
                                 if (parent != null)
                                 {
-                                    TVD_measurement.PID = parent.Id;
+                                    TVD_measurement.ParentID = parent.Id;
                                 }
                                 else
                                 {
-                                    TVD_measurement.PID = rootId;
+                                    TVD_measurement.ParentID = rootId;
                                 }
 
                                 this.Add(TVD_measurement);
@@ -210,9 +208,9 @@ namespace Manager.Database.GUIDataHelper
                     #region Override
                     foreach (var item in list)
                     {
-                        if (item.PID == MStructure.ROOT_DIRECTORY || string.IsNullOrEmpty(item.PID))
+                        if (item.ParentID == MStructure.ROOT_DIRECTORY || string.IsNullOrEmpty(item.ParentID))
                         {
-                            item.PID = rootId;
+                            item.ParentID = rootId;
                         }
 
                         this.Add(item);
@@ -252,7 +250,7 @@ namespace Manager.Database.GUIDataHelper
 
             var tvdObject = this.FirstOrDefault(a => a.Id == id);
 
-            return GetStructurePath(tvdObject.PID);
+            return GetStructurePath(tvdObject.ParentID);
         }
 
         public string GetStructurePath(string id)
@@ -272,7 +270,7 @@ namespace Manager.Database.GUIDataHelper
                     tree = tvdObject.Name + MStructure.ROOT_DIRECTORY + tree;
                 }
 
-                id = tvdObject.PID;
+                id = tvdObject.ParentID;
 
                 tvdObject = this.FirstOrDefault(a => a.Id == id);
             }

@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using InterLayer.Measurements.DataSets.Result;
 using InterLayer.Measurements.DataSets.Parameter;
-using InterLayer.TaskContext;
 using InterLayer.Common.CommonSimpleNodes;
 using Manager.Database.GUIDataHelper;
 
 using System.ComponentModel;
-using Manager.Database.Blocks;
 using InterLayer.Measurements.DataSets;
 using Manager.Database.Interfaces;
 using Manager.Util;
 using Manager.AppUtility;
-using Manager.Database.Variables;
 using InterLayer.Fuses;
 using Manager.Database.StructureDefinition;
 

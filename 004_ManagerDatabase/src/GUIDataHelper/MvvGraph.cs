@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using DataHelper;
 using InterLayer.Common.Statuses;
 using Manager.Database.Interfaces;
 using Manager.Util;

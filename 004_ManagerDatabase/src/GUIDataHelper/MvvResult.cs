@@ -15,11 +15,9 @@ using Manager.Database.Interfaces;
 using Manager.Database.StructureDefinition;
 using InterLayer.Common;
 using InterLayer.Common.Statuses;
-using InterLayer.Measurements.ObjectFunction;
 using InterLayer.Common.CommonSimpleNodes;
 using Manager.Util;
 using System.ComponentModel;
-using InterLayer.Common.InterOp;
 using InterLayer.Measurements.DataSets.Result;
 using Manager.Database.StructureDefinition.Parameters;
 

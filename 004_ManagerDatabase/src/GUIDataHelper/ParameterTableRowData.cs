@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using DataHelper;
 using Manager.Util;
 using InterLayer.Measurements.DataSets.Parameter;
 using PhyInterface.BaseStructures;

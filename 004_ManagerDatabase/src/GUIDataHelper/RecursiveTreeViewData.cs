@@ -65,7 +65,7 @@ namespace Manager.Database.GUIDataHelper
                 id = c.Id,
             }).ToDictionary(c => c.id); // keep it for later lookups
 
-            foreach (var groupedByParentId in flatObjects.Where(c => c.ParentId != null).GroupBy(c => c.ParentId))
+            foreach (var groupedByParentId in flatObjects.Where(c => c.ParentID != null).GroupBy(c => c.ParentID))
             {
                 RecursiveTreeViewData container;
                 if (itemDictionary.TryGetValue(groupedByParentId.Key, out container))

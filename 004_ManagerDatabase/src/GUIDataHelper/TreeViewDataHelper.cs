@@ -22,10 +22,10 @@ namespace Manager.Database.GUIDataHelper
             if (!(data is TreeViewData)) // check for null
                 return;
 
-            if (((TreeViewData) data).serializeToXML == null) // set new generic data name
+            if (((TreeViewData) data).Element == null) // set new generic data name
             {
                 var element = new XElement(MStructure.StructureObject.ToString());
-                element.SetAttributeValue(MStructure.Id.ToString(), ((TreeViewData) data).ID);
+                element.SetAttributeValue(MStructure.Id.ToString(), ((TreeViewData) data).Id);
                 element.SetElementValue(MStructure.ParentID.ToString(), ((TreeViewData) data).ParentID);
                 element.SetElementValue(MStructure.ObjectID.ToString(), ((TreeViewData) data).ObjectID);
                 element.SetElementValue(MStructure.Parameters.ToString(), "");
@@ -37,8 +37,8 @@ namespace Manager.Database.GUIDataHelper
                     parameter.SetElementValue(MStructure.Value.ToString(), workOrder);
                     element.Element(MStructure.Parameters.ToString()).Add(parameter);
                 }
-                ((TreeViewData) data).serializeToXML = element;
-                workOrderId.Add(((TreeViewData) data).serializeToXML);
+                ((TreeViewData) data).Element = element;
+                workOrderId.Add(((TreeViewData) data).Element);
             }
         }
 
@@ -51,22 +51,22 @@ namespace Manager.Database.GUIDataHelper
         /// <param name="parameterId"> Naming id </param>
         public static void SetNamingParameterValue(TreeViewData data, int parameterId)
         {
-            if (data.serializeToXML != null)
+            if (data.Element != null)
             {
-                if (data.serializeToXML.Element(MStructure.Parameters.ToString()) == null)
+                if (data.Element.Element(MStructure.Parameters.ToString()) == null)
                 {
-                    data.serializeToXML.SetElementValue(MStructure.Parameters.ToString(), "");
+                    data.Element.SetElementValue(MStructure.Parameters.ToString(), "");
                 }
                 // Set generic data name                    
                 XElement p =
-                    data.serializeToXML.Element(MStructure.Parameters.ToString())
+                    data.Element.Element(MStructure.Parameters.ToString())
                         .Elements(MStructure.Parameter.ToString())
                         .FirstOrDefault(e => e.Attribute(MStructure.Id.ToString()).Value == parameterId.ToString());
                 if (p == null)
                 {
                     p = new XElement(MStructure.Parameter.ToString(), "");
                     p.SetAttributeValue(MStructure.Id.ToString(), parameterId);
-                    data.serializeToXML.Element(MStructure.Parameters.ToString()).Add(p);
+                    data.Element.Element(MStructure.Parameters.ToString()).Add(p);
                 }
                 p.SetElementValue(MStructure.Value.ToString(), data.GetName());
             }
@@ -76,7 +76,7 @@ namespace Manager.Database.GUIDataHelper
         {
             try
             {
-                return m.serializeToXML.Elements(MStructure.Result.ToString()).Select(e =>
+                return m.Element.Elements(MStructure.Result.ToString()).Select(e =>
                     Tuple.Create(Convert.ToInt32(e.Attribute(MStructure.Id.ToString()).Value),
                         e.Element(MStructure.Value.ToString()).Value));
             }
@@ -92,7 +92,7 @@ namespace Manager.Database.GUIDataHelper
         {
             try
             {
-                return m.serializeToXML.Elements(MStructure.Limit.ToString()).Select(e =>
+                return m.Element.Elements(MStructure.Limit.ToString()).Select(e =>
                     Tuple.Create(Convert.ToInt32(e.Attribute(MStructure.Id.ToString()).Value),
                         e.Value));
             }
@@ -108,7 +108,7 @@ namespace Manager.Database.GUIDataHelper
             try
             {
                 var parameters =
-                    m.serializeToXML.Elements(MStructure.MeasurementParameter.ToString())
+                    m.Element.Elements(MStructure.MeasurementParameter.ToString())
                         .Select(
                             e =>
                                 Tuple.Create(Convert.ToInt32(e.Attribute(MStructure.Id.ToString()).Value),

@@ -2,12 +2,9 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 
-using Util;
-using Util.MStructure;
 using InterLayer.Common;
 using Manager.Database.Interfaces;
 using Manager.Util;
-using Manager.AppCommon;
 
 namespace Manager.Database.GUIDataHelper
 {
@@ -39,13 +36,13 @@ namespace Manager.Database.GUIDataHelper
             string elementGroup, int id, XElement parameterXml)
         {
             int searchId = id;
-            if (tvdata.CentralData.Element(elementGroup) == null)
-                tvdata.CentralData.SetElementValue(elementGroup, "");
+            if (tvdata.Element.Element(elementGroup) == null)
+                tvdata.Element.SetElementValue(elementGroup, "");
             XElement lookup = null;
-            lookup = tvdata.CentralData.Element(elementGroup)
+            lookup = tvdata.Element.Element(elementGroup)
                 .Elements().FirstOrDefault<XElement>(c => ((string)c.Element(MStructure.Id.ToString())).Equals(searchId.ToString()));
             if (lookup == null)
-                tvdata.CentralData.Element(elementGroup).Add(parameterXml);
+                tvdata.Element.Element(elementGroup).Add(parameterXml);
             else
                 lookup.ReplaceWith(parameterXml);
         }
@@ -53,15 +50,15 @@ namespace Manager.Database.GUIDataHelper
         public static XElement CreateXMLStructureObject(TVDStructureObject tvdata)
         {
             XElement retVal = new XElement(MStructure.StructureObject.ToString());
-            retVal.SetElementValue(MStructure.Id.ToString(), tvdata.GUIID);
+            retVal.SetElementValue(MStructure.Id.ToString(), tvdata.Id);
             retVal.SetElementValue(MStructure.Name.ToString(), tvdata.Name);
             retVal.SetElementValue(MStructure.ParentID.ToString(), tvdata.SuperiorID);
-            retVal.SetElementValue(MStructure.ObjectID.ToString(), (int)tvdata.ObjectEnumID);
+            retVal.SetElementValue(MStructure.ObjectID.ToString(), (int)tvdata.ObjectID);
             retVal.SetElementValue(MStructure.Measurements.ToString(), "");
             retVal.SetElementValue(MStructure.Parameters.ToString(), "");
-            if (LayerFactory.GetElementGroupLayer().GetId((int)tvdata.ObjectEnumID) != null)
+            if (LayerFactory.GetElementGroupLayer().GetId((int)tvdata.ObjectID) != null)
             {
-                int paramId = (int)LayerFactory.GetElementGroupLayer().GetId((int)tvdata.ObjectEnumID);
+                int paramId = (int)LayerFactory.GetElementGroupLayer().GetId((int)tvdata.ObjectID);
                 XElement structureParam = new XElement(MStructure.Parameter.ToString());
                 structureParam.SetElementValue(MStructure.Id.ToString(), paramId);
                 structureParam.SetElementValue(MStructure.Value.ToString(), tvdata.Name);
@@ -73,9 +70,9 @@ namespace Manager.Database.GUIDataHelper
         public static XElement CreateXMLMeasurement(TVDMeasurement tvdata)
         {
             XElement retVal = new XElement(MStructure.Measurement.ToString());
-            retVal.SetElementValue(MStructure.Id.ToString(), tvdata.GUIID);
-            retVal.SetElementValue(MStructure.BaseID.ToString(), tvdata.BaseID);
-            retVal.SetElementValue(MStructure.MeasurementID.ToString(), (int)tvdata.ObjectEnumID);
+            retVal.SetElementValue(MStructure.Id.ToString(), tvdata.Id);
+            retVal.SetElementValue(MStructure.BaseId.ToString(), tvdata.BaseId);
+            retVal.SetElementValue(MStructure.MeasurementID.ToString(), (int)tvdata.ObjectID);
             retVal.SetElementValue(MStructure.Status.ToString(), (int)tvdata.Status);
             retVal.SetElementValue(MStructure.MeasurementParameters.ToString(), "");
 

@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using InterLayer.Measurements.DataSets.Graphs;
 using Manager.Util;
 using InterLayer.Measurements.DataSets;
-using InterLayer.Common.Instrument;
 
 namespace Manager.Database.Graphs
 {

@@ -1,6 +1,5 @@
 using System;
 using InterLayer.Measurements.DataSets.Graphs;
-using InterLayer.Common.Instrument;
 using InterLayer.Measurements.DataSets.Result;
 using InterLayer.Common.UnitsAndPrefixes;
 using Manager.AppUtility;

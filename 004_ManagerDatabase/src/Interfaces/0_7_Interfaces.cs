@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.Statuses;
-using Manager.Database.API;
-using Manager.Database.CommonSimpleNodesHelpers;
 using System.Xml.Linq;
 using Manager.Database.DataSets;
-using Manager.Database.StructuresHelpers;
 using Manager.Util;
 using System.ComponentModel;
 using Manager.Database.GUIDataHelper;
-using Manager.Database.RemoteAccessManager;
-using InterLayer.WorkingModes.Methods;
 using InterLayer.Common.CommonSimpleNodes;
 
 namespace Manager.Database.Interfaces

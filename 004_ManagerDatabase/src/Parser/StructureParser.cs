@@ -3,7 +3,6 @@ using System.Linq;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.Interfaces;
 using Manager.Util;
-using InterLayer.Common.Functions;
 using InterLayer.Common.Statuses;
 using InterLayer.Measurements.DataSets;
 using InterLayer.Measurements.DataSets.Parameter;
@@ -37,11 +36,11 @@ namespace Manager.Database.Parser
                 {
                     tstructureOnject = new TVDStructureObject();
                     tstructureOnject.UpdateSyncStatus(true);
-                    tstructureOnject.InternalID = node.Attribute(MStructure.Id.ToString()).Value;
+                    tstructureOnject.Id = node.Attribute(MStructure.Id.ToString()).Value;
                     tstructureOnject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
                     tstructureOnject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
                     tstructureOnject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
-                    tstructureOnject.CurrentXmlNode = node;
+                    tstructureOnject.Element = node;
                     listReturn.Add(tstructureOnject);
                 }
                 catch (System.Exception e)
@@ -89,7 +88,7 @@ namespace Manager.Database.Parser
                     {
                         tstructureOnject = new TVDStructureObject();
                         tstructureOnject.UpdateSyncStatus(true);
-                        tstructureOnject.InternalID = node.Attribute(MStructure.Id.ToString()).Value;
+                        tstructureOnject.Id = node.Attribute(MStructure.Id.ToString()).Value;
                         tstructureOnject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
                         tstructureOnject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
                         tstructureOnject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
@@ -98,7 +97,7 @@ namespace Manager.Database.Parser
                         {
                             ParseMeasurementParameters(node, MStructure.Parameter.ToString(), dataSourceTV.GetHeader());
                         }
-                        tstructureOnject.CurrentXmlNode = node;
+                        tstructureOnject.Element = node;
                     }
                     catch (System.Exception e)
                     {
@@ -113,7 +112,7 @@ namespace Manager.Database.Parser
                                     .Select(attach => attach.Value))
                         {
                             tstructureOnject.GetAttachments().Add(tempAttachment);
-                            tstructureOnject.HasChanges = true;
+                            tstructureOnject.IsModified = true;
                         }
                     }
                     if (node.Element(MStructure.Reports.ToString()) != null)
@@ -123,7 +122,7 @@ namespace Manager.Database.Parser
                                 node.Element(MStructure.Reports.ToString()).Elements().Select(report => report.Value))
                         {
                             tstructureOnject.GetReports().Add(tempReport);
-                            tstructureOnject.HasChanges = true;
+                            tstructureOnject.IsModified = true;
                         }
                     }
 
@@ -209,17 +208,17 @@ namespace Manager.Database.Parser
             TVDInspection retInspection = new TVDInspection();
             try
             {
-                retInspection.CurrentXmlNode = node;
-                retInspection.InternalID = cGetIDFromXElement(node);
+                retInspection.Element = node;
+                retInspection.Id = cGetIDFromXElement(node);
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retInspection.BaseTVDID = node.Element(MStructure.BaseID.ToString()).Value;
+                    retInspection.BaseId = node.Element(MStructure.BaseID.ToString()).Value;
                 }
-                retInspection.ParentID = structureObject.InternalID;
-                retInspection.ParentTVDNode = structureObject; 
+                retInspection.ParentID = structureObject.Id;
+                retInspection.Parent = structureObject; 
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retInspection.BaseID = node.Element(MStructure.BaseID.ToString()).Value;
+                    retInspection.BaseId = node.Element(MStructure.BaseId.ToString()).Value;
                 }
                 retInspection.ObjectID = int.Parse(node.Element(MStructure.IT_ObjectID.ToString()).Value);
                 retInspection.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
@@ -251,7 +250,7 @@ namespace Manager.Database.Parser
                         node.Element(MStructure.Attachments.ToString()).Elements().Select(attach => attach.Value))
                 {
                     retInspection.GetAttachments().Add(tempAttachment);
-                    retInspection.HasChanges = false;
+                    retInspection.IsModified = false;
                 }
             }
             retInspection.UpdateSyncStatus(false);
@@ -264,13 +263,13 @@ namespace Manager.Database.Parser
             TVDAutotest retAutotest = new TVDAutotest();
             try
             {
-                retAutotest.CurrentXmlNode = node;
-                retAutotest.InternalID = cGetIDFromXElement(node);
-                retAutotest.ParentID = structureObject.InternalID;
-                retAutotest.ParentTVDNode = structureObject;
+                retAutotest.Element = node;
+                retAutotest.Id = cGetIDFromXElement(node);
+                retAutotest.ParentID = structureObject.Id;
+                retAutotest.Parent = structureObject;
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retAutotest.BaseID = node.Element(MStructure.BaseID.ToString()).Value;
+                    retAutotest.BaseId = node.Element(MStructure.BaseId.ToString()).Value;
                 }
                 retAutotest.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
             }
@@ -306,17 +305,17 @@ namespace Manager.Database.Parser
             TVDMeasurement retMeasurement = new TVDMeasurement();
             try
             {
-                retMeasurement.InternalID = cGetIDFromXElement(node);
+                retMeasurement.Id = cGetIDFromXElement(node);
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retMeasurement.BaseTVDID = node.Element(MStructure.BaseID.ToString()).Value;
+                    retMeasurement.BaseId = node.Element(MStructure.BaseID.ToString()).Value;
                 }
 
-                retMeasurement.ParentID = parentNode.InternalID;
-                retMeasurement.ParentTVDNode = parentNode;
+                retMeasurement.ParentID = parentNode.Id;
+                retMeasurement.Parent = parentNode;
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retMeasurement.BaseID = node.Element(MStructure.BaseID.ToString()).Value;
+                    retMeasurement.BaseId = node.Element(MStructure.BaseId.ToString()).Value;
                 }
                 
                 retMeasurement.ObjectID = int.Parse(node.Element(MStructure.MeasurementID.ToString()).Value);
@@ -334,7 +333,7 @@ namespace Manager.Database.Parser
                         dataSourceTV.GetHeader());
                 }
             }
-            retMeasurement.CurrentXmlNode = node;
+            retMeasurement.Element = node;
             try
             {
                 retMeasurement.Name = ForDatabase.GetInstance().Measurements.GetByID(retMeasurement.ObjectID).Name;
@@ -356,7 +355,7 @@ namespace Manager.Database.Parser
                         node.Element(MStructure.Attachments.ToString()).Elements().Select(attach => attach.Value))
                 {
                     retMeasurement.GetAttachments().Add(tempAttachment);
-                    retMeasurement.HasChanges = false;
+                    retMeasurement.IsModified = false;
                 }
             }
             if (node.Element(MStructure.Reports.ToString()) != null)
@@ -366,7 +365,7 @@ namespace Manager.Database.Parser
                         node.Element(MStructure.Reports.ToString()).Elements().Select(report => report.Value))
                 {
                     retMeasurement.GetReports().Add(tempReport);
-                    retMeasurement.HasChanges = false;
+                    retMeasurement.IsModified = false;
                 }
             }
             retMeasurement.UpdateSyncStatus(false);

@@ -1,11 +1,6 @@
 using System;
 using InterLayer.Common.Statuses;
-using InterLayer.Common.Misc;
-using InterLayer.Common.Methods;
-using InterLayer.BaseClasses.SimpleTypes;
-using InterLayer.BaseClasses.SimpleTypes.Interfaces;
 using Manager.Database.DataSets;
-using InterLayer.Common.Rules;
 
 
 namespace Manager.Database.Rules

@@ -4,9 +4,8 @@ using System.Linq;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.Interfaces;
 using Manager.Database.uBasic;
+using basic;
 using basic.Interface;
-using Reader.Utils;
-using Logger = Reader.Utils.Logger;
 
 namespace Manager.Database.uBasic
 {
@@ -52,7 +51,7 @@ namespace Manager.Database.uBasic
 			}
 			else {
 					ERROR_LOG("Unsupported compare operator: " + @operator);
-					return (int)cBasicResults.FAILED;
+					return (int)BasicResults.FAILED;
 			}
 
             double valA = 0;
@@ -72,40 +71,40 @@ namespace Manager.Database.uBasic
 
 			if (@operator.Equals("<"))
 			{
-				if (A < 0) return (int)cBasicResults.FALSE; else return (int)cBasicResults.TRUE;
+				if (A < 0) return (int)BasicResults.FALSE; else return (int)BasicResults.TRUE;
 			}
 			if (@operator.Equals(">"))
 			{
-				if (A > 0) return (int)cBasicResults.FALSE; else return (int)cBasicResults.TRUE;
+				if (A > 0) return (int)BasicResults.FALSE; else return (int)BasicResults.TRUE;
 			}
 			if (@operator.Equals("="))
 			{
-				if (A == 0) return (int)cBasicResults.FALSE; else return (int)cBasicResults.TRUE;
+				if (A == 0) return (int)BasicResults.FALSE; else return (int)BasicResults.TRUE;
 			}
 			if (@operator.Equals("<="))
 			{
-				if (A <= 0) return (int)cBasicResults.FALSE; else return (int)cBasicResults.TRUE;
+				if (A <= 0) return (int)BasicResults.FALSE; else return (int)BasicResults.TRUE;
 			}
 			if (@operator.Equals(">="))
 			{
-				if (A >= 0) return (int)cBasicResults.FALSE; else return (int)cBasicResults.TRUE;
+				if (A >= 0) return (int)BasicResults.FALSE; else return (int)BasicResults.TRUE;
 			}
-			return (int)cBasicResults.TRUE;
+			return (int)BasicResults.TRUE;
 		}   
 
         private int? StringCompareOperator(string A, string @operator, string B)
         {
             if (string.Equals(A, B))
-                return (int)cBasicResults.FALSE;
+                return (int)BasicResults.FALSE;
             else
-                return (int)cBasicResults.TRUE;   
+                return (int)BasicResults.TRUE;   
         }
 
 		public virtual int compare_percent(string member1, string memberPercent, string memberNominal)
 		{
-			double mem = (double)cBasicResults.ERROR;
-			double memPercent = (double)cBasicResults.ERROR;
-			double memNominal = (double)cBasicResults.ERROR;
+			double mem = (double)BasicResults.ERROR;
+			double memPercent = (double)BasicResults.ERROR;
+			double memNominal = (double)BasicResults.ERROR;
 
 			string memberval1 = Convert.ToString(str_value(member1));
 			if (!double.TryParse(memberval1, out mem))
@@ -143,10 +142,10 @@ namespace Manager.Database.uBasic
 
 		public virtual int ComparePercentLoHi(string member1, string memberPercentLo, string memberPercentHi, string memberNominal)
 		{
-			double mem = (double)cBasicResults.ERROR;
-			double memPercentLo = (double)cBasicResults.ERROR;
-			double memPercentHi = (double)cBasicResults.ERROR;
-			double memNominal = (double)cBasicResults.ERROR;
+			double mem = (double)BasicResults.ERROR;
+			double memPercentLo = (double)BasicResults.ERROR;
+			double memPercentHi = (double)BasicResults.ERROR;
+			double memNominal = (double)BasicResults.ERROR;
 
 			string memberval1 = Convert.ToString(str_value(member1));
 			if (!double.TryParse(memberval1, out mem))

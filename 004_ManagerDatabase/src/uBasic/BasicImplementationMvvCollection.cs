@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Manager.Database.GUIDataHelper;
+using basic;
 using basic.Interface;
 using Manager.Database.Interfaces;
 using Manager.Util;

@@ -64,7 +64,7 @@ namespace Manager.Controls
                 var dataBaseParameter = IntLayer.DbParameters.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard);
                 if (dataBaseParameter.Count > 0)
                 {
-                    foreach (var param in dataBaseParameter.Where(x => x.ValueDataType.Id == (int)DataType.Address))
+                    foreach (var param in dataBaseParameter.Where(x => x.ValueDataType.Id == (int)WellKnownDataType.Address))
                     {
                         item = new NavBarItem(param.Caption);
                         item.Tag = param;
@@ -72,7 +72,7 @@ namespace Manager.Controls
                         this.navbarContacts.ItemLinks.Add(item);
                     }
 
-                    foreach (var param in dataBaseParameter.Where(x => x.ValueDataType.Id == (int)DataType.CList))
+                    foreach (var param in dataBaseParameter.Where(x => x.ValueDataType.Id == (int)WellKnownDataType.CList))
                     {
                         item = new NavBarItem(param.Caption);
                         item.Tag = param;
@@ -234,11 +234,11 @@ namespace Manager.Controls
         {
             if (selectedItem != null && selectedItem is DataBaseParameter)
             {
-                if ((selectedItem as DataBaseParameter).ValueDataType.Id == (int)DataType.CList)
+                if ((selectedItem as DataBaseParameter).ValueDataType.Id == (int)WellKnownDataType.CList)
                 {
 				CLists.EraseList((selectedItem as DataBaseParameter).Id, (selectedItem as DataBaseParameter).Values.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard).Select(x=>x.Caption));
                 }
-                else if ((selectedItem as DataBaseParameter).ValueDataType.Id == (int)DataType.Address)
+                else if ((selectedItem as DataBaseParameter).ValueDataType.Id == (int)WellKnownDataType.Address)
                 {
                     AffiliationObjectCollection.EraseList((selectedItem as DataBaseParameter).Id);
                 }
@@ -298,11 +298,11 @@ namespace Manager.Controls
             }
             if (oldSelectedItem != null && oldSelectedItem is DataBaseParameter)
             {
-                if ((oldSelectedItem as DataBaseParameter).ValueDataType.Id == (int)DataType.CList)
+                if ((oldSelectedItem as DataBaseParameter).ValueDataType.Id == (int)WellKnownDataType.CList)
                 {
                     CLists.SaveList((oldSelectedItem as DataBaseParameter).Id, gridControl1.DataSource);
                 }
-                else if ((oldSelectedItem as DataBaseParameter).ValueDataType.Id == (int)DataType.Address)
+                else if ((oldSelectedItem as DataBaseParameter).ValueDataType.Id == (int)WellKnownDataType.Address)
                 {
                     AffiliationObjectCollection.Save();
                 }

@@ -5,7 +5,6 @@
  */
 using System;
 using AppUtility;
-using AppUtility.Messages;
 using Manager.AppUtility;
 
 namespace Manager.Main.Communication {

@@ -8,14 +8,8 @@
 using System;
 using Microsoft.Win32;
 using AppUtility;
-using AppUtility.Messages;
-using AppUtility.Extensions;
 using Manager.AppUtility;
-using Manager.AppUtility.Extensions;
-using Database = Manager.Database.Structure;
-using Manager.AppUtility.Claims;
 using Manager.Database.GUIDataHelper;
-using Manager.Main.Remanufacturing;
 using BaseStructures = PhyInterface.BaseStructures;
 using BaseStructureObjectsAndInterfaces = PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces;
 using Aggregator = PhyInterface.Aggregator;
@@ -32,7 +26,11 @@ namespace Manager.Main.Communication {
 	public enum MergeType {
 		None,
 		MergeUsingSource,
-		MergeUsignDest
+		MergeUsignDest,
+		// the same values under the names the communication dialog reads
+		UseInstrumentData = MergeUsingSource,
+		UseCurrentData = MergeUsignDest,
+		LeaveDuplicates = None
 	}
 
 	public interface IStepSequence {

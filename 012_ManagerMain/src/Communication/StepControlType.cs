@@ -8,6 +8,11 @@ namespace Manager.Main.Communication {
 		DescriptionWithProgressBar,
 		DescriptionWithContProgress,
 		ProjectListSelector,
-		ComPortSelector
+		ComPortSelector,
+		// the same values under the names the communication dialog reads
+		DescriptionProgress = DescriptionWithProgressBar,
+		ContinualProgress = DescriptionWithContProgress,
+		SelectVersion = ProjectListSelector,
+		SelectComPort = ComPortSelector
 	}
 }

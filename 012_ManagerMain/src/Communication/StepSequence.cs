@@ -11,12 +11,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AppUtility;
-using AppUtility.Extensions;
 using AppUtility;
 using AppUtility.Licenses;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
-using Manager.ApplicationManager.Communication;
 using Manager.AppUtility;
 using BaseStructures = PhyInterface.BaseStructures;
 using Manager.Database.GUIDataHelper;
@@ -24,7 +22,6 @@ using Manager.Util;
 using Aggregator = PhyInterface.Aggregator;
 using ApplicationStructureTranslator = Manager.Main.ApplicationStructureTranslator;
 using BaseObjectsAndInterfaces = PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
-using Database = Manager.Database.Structure;
 using BaseStructureObjectsAndInterfaces = PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces;
 
 namespace Manager.Main.Communication {

@@ -26,6 +26,18 @@ namespace Manager.Main.Communication {
 		WrongRegion,
 		IsMergeNeeded,
 		LatestFirmwareAlreadyInstalled,
-		FwNotExists
+		FwNotExists,
+		// the same values under the names the communication dialog reads
+		Cancel = Cancelled,
+		Finish = FinishedOK,
+		ErrorOccured = FinishedFailed,
+		InvalidCredentialsReceived = FinishedNotLicensed,
+		NoOpenedProjects = NoOpenedProject,
+		OldFirmware = FirmwareNotCompatible,
+		GeneralUploadDownloadError = InstrumentNoAnswer,
+		NoResultsForDownload = NoDownloadedData,
+		WrongInstrumentRegion = WrongRegion,
+		CounterProjectsLoaded = IsMergeNeeded,
+		NoFirmwarePackages = FwNotExists
 	}
 }

@@ -16,9 +16,7 @@ using ResourceDealer.Properties;
 using PhyInterface.Aggregator;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects;
-using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Enteties;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
-using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects.Misc;
 
 using BaseStructureProject = PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects.BaseStructureProject;
 

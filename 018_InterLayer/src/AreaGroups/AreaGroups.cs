@@ -1,9 +1,6 @@
-using InterLayer.ApplicationObjects;
-using InterLayer.AreaGroups.GroupsManagment;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.Errors;
-using InterLayer.Common.XmlLanguageSupport;
 using InterLayer.LanguageSupport;
 using InterLayer.Measurements;
 using InterLayer.Measurements.DataSets.Measurement;
@@ -252,7 +249,7 @@ namespace InterLayer.AreaGroups
             bool encrypt = InterLayer.AppConfigInstance.DataBaseAppConfig.PasswordManaging ==
                     AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
 
-            SqlLitePhyInterface.SqlLitePhyInterface sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encrypt, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.StaticData);
+            SqlLitePhyInterface.SqlLitePhyInterface sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encrypt, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
             string dataSelect = string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = '{2}'",
                 "GeneralNamedGroups", language.Id, EntityType.MeasurementResult);
             DataTable groupsTable = sqLiteInterface.GetDataTable(dataSelect);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using InterLayer.BaseClasses.Formulas;
-using InterLayer.BaseClasses.Groups;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Certificates;
 using InterLayer.Common;
@@ -119,7 +118,7 @@ namespace InterLayer.BaseClasses
             DefaultValues = new TListT();
             SelectionMode = BaseBuildingBlockSelectionMode.Single;
             UnitAndPrefixes = null;
-            ValueDataType = ParameterDataTypes.GetById(0);
+            ValueDataType = IntLayer.ParameterDataTypes.GetById(0);
             ParseBaseFromXml(xElement);
         }
        
@@ -131,7 +130,7 @@ namespace InterLayer.BaseClasses
             DefaultValues = new TListT();
             SelectionMode = BaseBuildingBlockSelectionMode.Single;
             UnitAndPrefixes = null;
-            ValueDataType = ParameterDataTypes.GetById(0);
+            ValueDataType = IntLayer.ParameterDataTypes.GetById(0);
             ParseBaseFromDataRow(row);
 
             if (extraDataHolder != null)
@@ -172,7 +171,7 @@ namespace InterLayer.BaseClasses
             AllowCustomValues = false;
             SelectionMode = BaseBuildingBlockSelectionMode.Single;
             UnitAndPrefixes = null;
-            ValueDataType = ParameterDataTypes.GetById(0);
+            ValueDataType = IntLayer.ParameterDataTypes.GetById(0);
             LastAttributeSavingId = 0;
         }
 
@@ -194,7 +193,7 @@ namespace InterLayer.BaseClasses
                         Formulas.Add(InterLayer.IntLayer.Formulas.GetById(pId));
                     }
                 }
-                else if (key == OnInitFinishedParameterEnum.Attributes)
+                else if (key == OnInitFinishedParameterEnum.Values)
                 {
                     var defs = new List<TNode>();
                     foreach (var nn in LoadNormalnAttributeFromSqLite(this, extraDataHolder[key], defs))
@@ -291,7 +290,7 @@ namespace InterLayer.BaseClasses
 
             if (!xElement.Element("ParameterValueType").IsObjNullOrEmpty())
             {
-                ValueDataType = ParameterDataTypes.GetById(Convert.ToInt32(xElement.Element("ParameterValueType").Value));
+                ValueDataType = IntLayer.ParameterDataTypes.GetById(Convert.ToInt32(xElement.Element("ParameterValueType").Value));
                 if (!ValueDataType.BoolProperties.HasKeyString)
                     KeyString = null;
             }            
@@ -299,12 +298,12 @@ namespace InterLayer.BaseClasses
             if (!xElement.Element("regionMask").IsObjNullOrEmpty())
             {
                 var mask = Int64.Parse(xElement.Element("regionMask").Value);
-                InRegions.AddRange(DbRegions.GetByOldMask(mask));
+                InRegions.AddRange(IntLayer.DbRegions.GetByOldMask(mask));
             }
 
             if (!xElement.Element("InRegions").IsObjNullOrEmpty())
             {
-                InRegions = DbRegions.GetRegionsFromXml(xElement.Element("InRegions"));
+                InRegions = IntLayer.DbRegions.GetRegionsFromXml(xElement.Element("InRegions"));
             }
 
             if (!xElement.Element("DecimalValuesMask").IsObjNullOrEmpty())
@@ -559,12 +558,12 @@ namespace InterLayer.BaseClasses
                 if (!xNode.Element("regionMask").IsObjNullOrEmpty())
                 {
                     var mask = Int64.Parse(xNode.Element("regionMask").Value);
-                    nn.InRegions.AddRange(DbRegions.GetByOldMask(mask));
+                    nn.InRegions.AddRange(IntLayer.DbRegions.GetByOldMask(mask));
                 }
 
                 if (!xNode.Element("InRegions").IsObjNullOrEmpty())
                 {
-                    nn.InRegions = DbRegions.GetRegionsFromXml(xNode.Element("InRegions"));
+                    nn.InRegions = IntLayer.DbRegions.GetRegionsFromXml(xNode.Element("InRegions"));
                 }
 
                 retColl.Add(new Tuple<int, SimpleNode>(pIndex, nn));
@@ -609,7 +608,7 @@ namespace InterLayer.BaseClasses
 
                 if (row.Table.Columns.Contains("InRegionMask") && !String.IsNullOrEmpty(row["InRegionMask"].ToString()))
                 {
-                    nn.InRegions = DbRegions.GetRegionsFromStringLine(row["InRegionMask"].ToString());
+                    nn.InRegions = IntLayer.DbRegions.GetRegionsFromStringLine(row["InRegionMask"].ToString());
                 }
 
                 list.Add(nn);
@@ -664,7 +663,7 @@ namespace InterLayer.BaseClasses
 
                 if (row.Table.Columns.Contains("InRegionMask") && !String.IsNullOrEmpty(row["InRegionMask"].ToString()))
                 {
-                    nn.InRegions = DbRegions.GetRegionsFromStringLine(row["InRegionMask"].ToString());
+                    nn.InRegions = IntLayer.DbRegions.GetRegionsFromStringLine(row["InRegionMask"].ToString());
                 }
 
                 list.Add(nn);
@@ -721,7 +720,7 @@ namespace InterLayer.BaseClasses
             if (row.Table.Columns.Contains("DataType"))
             {
                 var dType = Convert.ToInt32(row["DataType"].ToString());
-                ValueDataType = ParameterDataTypes.GetById(dType);
+                ValueDataType = IntLayer.ParameterDataTypes.GetById(dType);
             }
         }
 
@@ -757,7 +756,7 @@ namespace InterLayer.BaseClasses
                 retList.Add(new SavableError(GetType().Name, "BaseBuildingBlock", Id, -1, SavableErrorEnum.WrongType, String.Format("ValueDataType {0} not marked as General!", ValueDataType.Name)));
             }
 
-            if (ValueDataType == ParameterDataTypes.GetById(6))//VarDouble
+            if (ValueDataType == IntLayer.ParameterDataTypes.GetById(6))//VarDouble
             {
                 foreach (var item in Values)
                 {
@@ -771,7 +770,7 @@ namespace InterLayer.BaseClasses
                     }
                 }
             }
-            else if (ValueDataType == ParameterDataTypes.GetById(7))//VarValWithUnit
+            else if (ValueDataType == IntLayer.ParameterDataTypes.GetById(7))//VarValWithUnit
             {
                 foreach (var item in Values)
                 {

@@ -8,9 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ExceptionHanlder.Exceptions;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.BaseClasses.RessourceIndexes;
 using InterLayer.Common;
 using InterLayer.Common.Errors;
 using InterLayer.LanguageSupport;
@@ -50,6 +48,38 @@ namespace InterLayer.BaseClasses
         public abstract CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null);
         public abstract SavableErrors SaveList();
         public abstract XElement ToXml();
+
+        /// <summary>
+        /// Loads the list from the tables of the general database; lists kept only in XML have no tables.
+        /// </summary>
+        public virtual void LoadFromSqLite(string path)
+        {
+            throw new NotSupportedException($"{GetType().Name} is loaded only from XML");
+        }
+
+        /// <summary>
+        /// Writes the translations of the list into the language pack of the given language; false when nothing was written.
+        /// </summary>
+        public virtual bool SaveTranslatedLanguage(Language language)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Reads the translations of the list from the language pack of the given language; false when none were read.
+        /// </summary>
+        public virtual bool LoadTranslatedLanguage(Language language)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Reads the translations of the list from the translator database; false when none were read.
+        /// </summary>
+        public virtual bool LoadTranslatedLanguageFromDataBase(Language language, string path)
+        {
+            return false;
+        }
 
         public bool RemoveById(int Id)
         {
@@ -575,7 +605,7 @@ namespace InterLayer.BaseClasses
             GenericNamedGroups = LoadGroupsDataFromXmlNode(xElementIn);
         }
 
-        protected void LoadHeaderAndGroupDataFromSqLite(DataTable groups, DataTable headerDatas)
+        protected void LoadHeaderAndGroupDataFromSqLite(DataTable groups, DataTable headerDatas = null)
         {
             GenericNamedGroups = LoadGroupsFromSqLite(groups);
             ObjectHeaderDataValues = LoadHeaderDataFromSqLite(headerDatas);

@@ -101,7 +101,7 @@ namespace InterLayer.BaseClasses
         {
             xElement.Add(new XElement("Name", Name));
             xElement.Add(new XElement("Caption", Caption));
-            xElement.Add(new XElement("Description", InterLayer.Helpers.XmlTextEncoder.XmlEncode(Description)));
+            xElement.Add(new XElement("Description", global::InterLayer.Helpers.XmlTextEncoder.XmlEncode(Description)));
             if (possitionIndex > -1)
                 xElement.Add(new XAttribute("pIndex", possitionIndex));
             if (Showable)
@@ -212,6 +212,22 @@ namespace InterLayer.BaseClasses
         public virtual SavableErrors IsSavable()
         {
             return new SavableErrors();
+        }
+
+        /// <summary>
+        /// The tree node of the object for the editor, with the given nodes as its children; kinds with their own
+        /// view override it.
+        /// </summary>
+        public virtual CTreeNode ToTreeViewNodes(CTreeNode parrentNode, List<CTreeNode> NodesToAttach, DataBaseRegions regions = null, bool coloring = false, System.Drawing.Color? overridedColor = null, string nodePrependix = null, System.Drawing.Font baseFont = null, bool removeNonMatchedInRegion = false, bool removeInDevelopmentRegion = false)
+        {
+            var node = new CTreeNode(string.Format("{0}{1}  [Id = {2}] ", nodePrependix, Name, Id)) { Name = TreeViewName, Tag = this };
+            if (baseFont != null)
+                node.NodeFont = baseFont;
+            if (overridedColor != null)
+                node.ForeColor = overridedColor.Value;
+            if (NodesToAttach != null)
+                node.Nodes.AddRange(NodesToAttach.ToArray());
+            return node;
         }
 
         #endregion

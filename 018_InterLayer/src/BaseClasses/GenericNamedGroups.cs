@@ -20,9 +20,9 @@ namespace InterLayer.BaseClasses
 
         public GenericNamedGroup<T> CreateNewGroup(string Name, string caption, string description)
         {
-            string newGrGui = Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
+            string newGrGui = SmartHelpers.Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
             while (this.Any(x => string.Compare(x.GroupGuId, newGrGui, StringComparison.OrdinalIgnoreCase) == 0))
-                newGrGui = Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
+                newGrGui = SmartHelpers.Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
             GenericNamedGroup<T> ngg = new GenericNamedGroup<T>(newGrGui);
             ngg.GroupName = Name;
             ngg.GroupCaption = caption;

@@ -5,8 +5,6 @@ using System.Xml.Linq;
 using SmartHelpers;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.BaseClasses.Regions.Refions;
-using InterLayer.Common.ColorCoding;
 using InterLayer.Common.Errors;
 using InterLayer.Wizard.WizardParameters;
 using WizardParameters = InterLayer.Wizard.WizardParameters.WizardParameters;

@@ -8,9 +8,6 @@ using SmartHelpers;
 using System.Linq;
 using System.Xml.Linq;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.BaseClasses.Regions.Refions;
-using InterLayer.BaseClasses.RelationsBetweenEntities;
-using InterLayer.IntLayerSupports.RelationsBetweenEntities;
 using static InterLayer.InterLayer;
 
 namespace InterLayer.Certificates
@@ -114,7 +111,7 @@ namespace InterLayer.Certificates
         public override void LoadFromSqLite(string path)
         {
             var passProtected = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated; 
-            var db=new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.InLayerParametersDataBase);
+            var db=new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.GeneralDataBase);
             DataTable table = db.GetDataTable(string.Format("SELECT * FROM {0}", "ReportCertificates"));
             foreach (DataRow row in table.Rows)
             {

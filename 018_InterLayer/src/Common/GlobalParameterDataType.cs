@@ -194,8 +194,8 @@ namespace InterLayer.Common
     public void LoadFromSqLite(string path)
     {
       var passwordProtected = AppConfigInstance.DataBaseAppConfig.PasswordManaging ==
-                              InterLayer.AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-      var dbConn = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passwordProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.SqLite);
+                              global::InterLayer.AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
+      var dbConn = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passwordProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.GeneralDataBase);
       var dataTypeTable = dbConn.GetDataTable(string.Format("SELECT * FROM {0}", "RawDataType"));
       var preDefTable = dbConn.GetDataTable(string.Format("SELECT * FROM {0}", "RawDataTypePredefinedValues"));
       var defaultsVals = dbConn.GetDataTable(string.Format("SELECT * FROM {0}", "RawDataTypeDefaultValues"));

@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using InterLayer.DBParameters.Common;
 using SmartHelpers;
 
 namespace InterLayer.Common

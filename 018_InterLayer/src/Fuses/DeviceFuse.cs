@@ -5,14 +5,12 @@ using System.Drawing;
 using System.Linq;
 using System.Xml.Linq;
 
-using InterLayer.Appconfiguration;
 using InterLayer.AppConfiguration;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common;
 using InterLayer.Common.Errors;
 using InterLayer.LanguageSupport;
-using InterLayer.SecurityManaging;
 
 using SmartHelpers;
 using SqlLitePhyInterface;
@@ -83,6 +81,19 @@ namespace InterLayer.Fuses
             //calculate the MD5 sum
             UpdateMd5ChechSumInXmlHeader(xRoot, Md5Calculations.CalculateHash(xRoot));
             return xRoot;
+        }
+
+        public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
+        {
+            var rootElement = new Fuse(-1, FuseType.Name);
+            var treeViewRoot = new CTreeNode(rootElement.Name);
+            treeViewRoot.Tag = rootElement;
+
+            foreach (var fuse in this)
+            {
+                treeViewRoot.Nodes.Add(fuse.ToTreeViewNodes(null, null, baseFont: baseFont));
+            }
+            return treeViewRoot;
         }
 
         #region Save

@@ -6,12 +6,9 @@ using InterLayer.BaseClasses;
 using System;
 using static InterLayer.InterLayer;
 using SmartHelpers;
-using CTreeNode = InterLayer.Common.TreeViewNodes.CTreeNode;
 using System.Drawing;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.Errors;
-using InterLayer.Common.TreeViewNodes;
-using InterLayer.Common.XMLHelp;
 using InterLayer.AppConfiguration;
 
 namespace InterLayer.Instruments
@@ -159,7 +156,7 @@ namespace InterLayer.Instruments
 
             if (!xElement.Element("InRegions").IsObjNullOrEmpty())
             {
-                InRegions = DbRegions.GetRegionsFromXml(xElement.Element("InRegions"));
+                InRegions = IntLayer.DbRegions.GetRegionsFromXml(xElement.Element("InRegions"));
             }
 
             if (!xElement.Element("Variants").IsObjNullOrEmpty())

@@ -9,19 +9,12 @@ using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.Common.Errors;
-using InterLayer.DBParameters.DataSets.DropDowns;
 using InterLayer.DBParameters.DataSets.ProfileParameters;
-using InterLayer.DBService.TraceAndErrorService;
 using static InterLayer.InterLayer;
-using InterLayer.Localisation;
 using InterLayer.Measurements;
 using InterLayer.Measurements.DataSets.Inspections;
 using InterLayer.Measurements.DataSets.Measurement;
 using InterLayer.Measurements.DataSets.Parameter;
-using InterLayer.Measurements.EventControls.Inspections;
-using InterLayer.Measurements.EventControls.Measurement;
-using InterLayer.Measurements.EventControls.Parameter;
-using Localisation;
 using SmartHelpers;
 
 namespace InterLayer.Instruments
@@ -165,7 +158,7 @@ namespace InterLayer.Instruments
 
       if (!xElement.Element("InRegions").IsObjNullOrEmpty())
       {
-        InRegions = IntLayer.IntLayer.DbRegions.GetRegionsFromXml(xElement.Element("InRegions"));
+        InRegions = IntLayer.DbRegions.GetRegionsFromXml(xElement.Element("InRegions"));
       }
 
 
@@ -176,7 +169,7 @@ namespace InterLayer.Instruments
           int id = Convert.ToInt32(element.Attribute("Id").Value);
 
           // if this parameter wasn't saved in xml we can't load it in memory
-          MeasurementParameter master = IntLayer.IntLayer.MeasurementParameters.GetById(id);
+          MeasurementParameter master = IntLayer.MeasurementParameters.GetById(id);
 
           if (master.IsGlobal)
           {
@@ -199,7 +192,7 @@ namespace InterLayer.Instruments
 
             if (GlobalParameters.All(x => x.Id != measurementParamId))
             {
-              MeasurementParameter measurementParameter = IntLayer.IntLayer.MeasurementParameters.GetById(measurementParamId).ShalowCopy();
+              MeasurementParameter measurementParameter = IntLayer.MeasurementParameters.GetById(measurementParamId).ShalowCopy();
 
               toAdd.Add(measurementParameter);
 
@@ -250,7 +243,7 @@ namespace InterLayer.Instruments
         foreach (XElement element in xElement.Element("Inspections").Elements("Inspection"))
         {
           int id = Convert.ToInt32(element.Attribute("Id").Value);
-          Inspection inspection = IntLayer.IntLayer.Inspections.GetById(id);
+          Inspection inspection = IntLayer.Inspections.GetById(id);
 
           if (inspection != null)
           {
@@ -626,7 +619,7 @@ namespace InterLayer.Instruments
     {
       foreach (MeasurementParameter item in GlobalParameters)
       {
-        MeasurementParameter master = IntLayer.IntLayer.MeasurementParameters.GetById(item.Id);
+        MeasurementParameter master = IntLayer.MeasurementParameters.GetById(item.Id);
         XElement element = new XElement("GlobalMeasurementParameter");
         globalMeasurementParameters.Add(element);
         element.Add(new XAttribute("Id", item.Id));
@@ -726,7 +719,7 @@ namespace InterLayer.Instruments
     public void ResetGlobalMeasurementParameter(MeasurementParameter measurementParam)
     {
       // varijanta se mora modificirati ovisno o promjeni  tj. kompletno izbacit parametar i ubacit upisat novi
-      MeasurementParameter parameter = IntLayer.IntLayer.MeasurementParameters.GetById(measurementParam.Id).ShalowCopy();
+      MeasurementParameter parameter = IntLayer.MeasurementParameters.GetById(measurementParam.Id).ShalowCopy();
 
       int indexOf = GlobalParameters.IndexOf(GlobalParameters.Single(x => x.Id == measurementParam.Id));
 
@@ -740,7 +733,7 @@ namespace InterLayer.Instruments
 
         if (GlobalParameters.All(x => x.Id != measurementParamId))
         {
-          MeasurementParameter measurementParameter = IntLayer.IntLayer.MeasurementParameters.GetById(measurementParamId).ShalowCopy();
+          MeasurementParameter measurementParameter = IntLayer.MeasurementParameters.GetById(measurementParamId).ShalowCopy();
 
           GlobalParameters.Insert(indexOf + 1, measurementParameter);
 
@@ -767,7 +760,7 @@ namespace InterLayer.Instruments
     public void ResetMeasurement(Measurement measurement)
     {
       // master holder
-      Measurement masterMeasurement = IntLayer.IntLayer.Measurements.GetById(measurement.Id);
+      Measurement masterMeasurement = IntLayer.Measurements.GetById(measurement.Id);
       // u ovom trenutku je na parametar izgubljena referenca na one globalne na item2  azurirat objekte i sve će bit ok
       int indexOfHolder = ActiveMeasurements.IndexOf(ActiveMeasurements.Single(x => x.BaseHolderObject.Id == measurement.Id));
 
@@ -797,7 +790,7 @@ namespace InterLayer.Instruments
       int index = ProfileParameters.IndexOf(current);
 
       ProfileParameters.RemoveAll(x => x.BaseHolderObject.Id == parameter.Id);
-      ProfileParameters.Insert(index, new ProfileParameterHolder(IntLayer.IntLayer.ProfileParameters.GetById(parameter.Id), ProfileCode));
+      ProfileParameters.Insert(index, new ProfileParameterHolder(IntLayer.ProfileParameters.GetById(parameter.Id), ProfileCode));
     }
 
     #endregion R E S E T

@@ -3,14 +3,12 @@ using System.Linq;
 using System.Data;
 using System.Xml.Linq;
 using System.Collections.Generic;
+using System.Drawing;
 using InterLayer.BaseClasses;
 using static InterLayer.InterLayer;
 using SmartHelpers;
-using CTreeNode = InterLayer.Common.TreeViewNodes.CTreeNode;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.Errors;
-using InterLayer.Common.TreeViewNodes;
-using InterLayer.Common.XMLHelp;
 using InterLayer.AppConfiguration;
 namespace InterLayer.Instruments
 {
@@ -98,6 +96,14 @@ namespace InterLayer.Instruments
             UpdateMd5ChechSumInXmlHeader(retVal, Md5Calculations.CalculateHash(retVal));
             return retVal;
         }
+        public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
+        {
+            var rootElement = new InstrumentVariant(-1, root);
+            var treeViewRoot = new CTreeNode(rootElement.Name) { Tag = rootElement, NodeKey = "-1" };
+            CreateGroupParameterTreeView(treeViewRoot, "InstrumentVariantsGroups", regions);
+            return treeViewRoot;
+        }
+
         /// <summary>
         /// Specific save method. Also include selected directory. 
         /// </summary>

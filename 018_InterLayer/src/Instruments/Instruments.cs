@@ -5,13 +5,11 @@ using System.Xml.Linq;
 using InterLayer.BaseClasses;
 using static InterLayer.InterLayer;
 using SmartHelpers;
-using CTreeNode = InterLayer.Common.TreeViewNodes.CTreeNode;
 using System.Drawing;
 using InterLayer.Common.Errors;
-using InterLayer.Common.TreeViewNodes;
-using InterLayer.Common.XMLHelp;
 using System.Collections.Generic;
 using InterLayer.AppConfiguration;
+using InterLayer.BaseClasses.Regions;
 namespace InterLayer.Instruments
 {
     /// <summary>

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Xml.Linq;
-using InterLayer.AppConfigInstance;
+using static InterLayer.InterLayer;
 using InterLayer.BaseClasses;
 using SmartHelpers;
 

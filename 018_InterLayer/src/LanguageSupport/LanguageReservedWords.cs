@@ -1,5 +1,8 @@
 using InterLayer.BaseClasses;
+using InterLayer.BaseClasses.Regions;
+using InterLayer.Common.Errors;
 using System;
+using System.Drawing;
 using System.Data;
 using System.Linq;
 using System.Xml.Linq;
@@ -26,6 +29,34 @@ namespace InterLayer.LanguageSupport
       {
         Add(LanguageReservedWord.FromXML(xElement));
       }
+    }
+
+    public override XElement ToXml()
+    {
+      var xRoot = CreateBaseXmlNode(ObjectHeaderDataValues, "ReservedWordsObjects");
+      var xWords = new XElement(c_root);
+      foreach (var word in this.OrderBy(x => x.Id))
+        xWords.Add(new XElement(c_element, new XAttribute("Id", word.Id), new XAttribute("Name", word.Name)));
+      xRoot.Add(xWords);
+      UpdateMd5ChechSumInXmlHeader(xRoot, Md5Calculations.CalculateHash(xRoot));
+      return xRoot;
+    }
+
+    public override SavableErrors SaveList()
+    {
+      var result = IsSavable();
+      if (result.Count == 0)
+        ToXml().Save(AppConfigInstance.XmlAppConfig.LanguageSupport.XMLLanguageReservedWordsListFile);
+      return result;
+    }
+
+    public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
+    {
+      var rootElement = new LanguageReservedWord(-1, c_root);
+      var treeViewRoot = new CTreeNode(rootElement.Name) { Tag = rootElement };
+      foreach (var word in this)
+        treeViewRoot.Nodes.Add(word.ToTreeViewNodes(null, null, baseFont: baseFont));
+      return treeViewRoot;
     }
 
     #endregion
@@ -125,7 +156,7 @@ namespace InterLayer.LanguageSupport
     public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
     {
       bool useIntegratedSecurity = AppConfigInstance.DataBaseAppConfig.PasswordManaging == AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-      var sqlLite = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, useIntegratedSecurity, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.translated_objects);
+      var sqlLite = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, useIntegratedSecurity, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
       DataTable dt = sqlLite.GetDataTable($"SELECT * FROM {LanguageReservedWords.c_root} WHERE LangId = {language.Id}");
 
       foreach (DataRow row in dt.Rows)

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Xml.Linq;
 using InterLayer.AppConfiguration;
-using InterLayer.AppConfigInstance;
+using static InterLayer.InterLayer;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.Errors;
@@ -94,7 +94,7 @@ namespace InterLayer.LanguageSupport
             if (saveResult.Count == 0)
             {
                 XElement mainNode = ToXml();
-                mainNode.Save(XmlAppConfigInstance.XmlAppConfig.LanguageSupport.XMLLanguageSupportFile);
+                mainNode.Save(AppConfigInstance.XmlAppConfig.LanguageSupport.XMLLanguageSupportFile);
             }
             return saveResult;
         }
@@ -107,8 +107,8 @@ namespace InterLayer.LanguageSupport
 
         public override void LoadFromSqLite(string path)
         {
-            bool copyImmediately = XmlAppConfigInstance.DataBaseAppConfig.PasswordManaging ==
-                                   XmlAppConfig.DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
+            bool copyImmediately = AppConfigInstance.DataBaseAppConfig.PasswordManaging ==
+                                   DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
             SqlLitePhyInterface.SqlLitePhyInterface sqLitePhyInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, copyImmediately);
             DataTable dt = sqLitePhyInterface.GetDataTable(string.Format("SELECT * FROM {0}", c_root));
       

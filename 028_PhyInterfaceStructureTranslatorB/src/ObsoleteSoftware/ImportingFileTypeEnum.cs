@@ -3,6 +3,8 @@ namespace PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.ObsoleteSoft
     public enum ImportingFileTypeEnum
     {
         EuroLinkEul,
-        PatLinkPat
+        PatLinkPat,
+        EUL = EuroLinkEul,
+        EurolinkTxtFile = EuroLinkEul
     };
 }

@@ -1,5 +1,3 @@
-using InterLayer.DataConstants;
-using Logger.MessageLogingForCoreDll;
 
 namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.PadfXml
 {

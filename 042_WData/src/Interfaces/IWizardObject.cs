@@ -9,5 +9,7 @@ namespace WData.Interfaces
         string MainWizardStructureObjectId { get; set; }
         IWizardObjectDataClass WizardObjectData { get; set; }
         bool Modified { get; set; }
+        IWizardObject ParentObject { get; set; }
+        WizardObjectType ObjectType { get; }
     }
 }

@@ -8,6 +8,11 @@ namespace AppUtility.Licenses
         PV,
         AutoSequenceEditor,
         DataImport_Export,
-        Reporting
+        Reporting,
+        EXPORT = DataImport_Export,
+        Instrument = DownloadStructure,
+        Aggregator = UploadStructure,
+        V1_Avtomatski_Test = AutoSequenceEditor,
+        WizardSelected = Reporting
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Manager.AppUtility.Licenses;
+using Manager.AppUtility;
 using Manager.Util;
 
 namespace AppUtility.Licenses
@@ -158,7 +159,7 @@ namespace AppUtility.Licenses
             }
             catch
             {
-                ErrorView.ShowErrorDialog.ShowErrorView(ExceptionCategories.CertifiersIssuse);
+                MLogger.WriteError("Certifiers issue");
                 return false;
             }
 
@@ -214,7 +215,7 @@ namespace AppUtility.Licenses
         {
             if (feature.FeatureName == _featurename)
             {
-                return feature.RegionScopeId == RegionSettings.Instance.CurrentRegion.ScopeId;
+                return feature.RegionScopeId == Constants.CurrentChildRegion.Id;
             }
 
             return false;

@@ -39,15 +39,15 @@ namespace Manager.AppUtility
         {
             if ((object)childRegion != null)
             {
-                _defaultScope = childRegion.ParentRegion.Id;
+                _defaultScope = childRegion.Parrent.Id;
 
                 var currentScopeWork = ScopeWorkDictionary
-                    .FirstOrDefault(d => d.ScopeId == _defaultScope);
+                    .FirstOrDefault(d => d.Region == _defaultScope);
 
                 if (currentScopeWork != null)
-                    currentScopeWork.WorkId = childRegion.Id;
+                    currentScopeWork.ChildRegion = childRegion.Id;
                 else
-                    ScopeWorkDictionary.Add(new ScopeWork(childRegion.ParentRegion.Id, childRegion.Id));
+                    ScopeWorkDictionary.Add(new ScopeWork(childRegion.Parrent.Id, childRegion.Id));
 
                 DataBaseRegion.SetScopeAgain(childRegion);
 
@@ -57,7 +57,7 @@ namespace Manager.AppUtility
 
         public static void SetDefaultScope(int scopeId)
         {
-            if (ScopeWorkDictionary.FirstOrDefault(d => d.ScopeId == scopeId) != null)
+            if (ScopeWorkDictionary.FirstOrDefault(d => d.Region == scopeId) != null)
             {
                 _defaultScope = scopeId;
             }
@@ -191,8 +191,8 @@ namespace Manager.AppUtility
                 var element = xElement.Element(XName.Get("Scope_Work"));
                 var name = XName.Get("ScopeWork");
                 var content = new object[2];
-                content[0] = new XAttribute(XName.Get("ScopeId"), scopeWork.ScopeId);
-                content[1] = new XAttribute(XName.Get("WorkId"), scopeWork.WorkId);
+                content[0] = new XAttribute(XName.Get("ScopeId"), scopeWork.Region);
+                content[1] = new XAttribute(XName.Get("WorkId"), scopeWork.ChildRegion);
                 element.Add(new XElement(name, content));
             }
 
@@ -435,16 +435,16 @@ namespace Manager.AppUtility
         {
             if (DealerSpecificExtraPrivileges.isOnlyOneRegionSet)
             {
-                return DealerSpecificExtraPrivileges.GetOnlyRegion();
+                return DealerSpecificExtraPrivileges.GetOnlyOneRegion();
             }
 
             try
             {
-                var scopeWork = ScopeWorkDictionary.First(d => d.ScopeId == DefaultScope);
+                var scopeWork = ScopeWorkDictionary.First(d => d.Region == DefaultScope);
                 return DataBase.Current.Regions
-                    .GetById(scopeWork.ScopeId)
+                    .GetById(scopeWork.Region)
                     .ChildRegions
-                    .GetById(scopeWork.WorkId);
+                    .GetById(scopeWork.ChildRegion);
             }
             catch
             {

@@ -39,6 +39,17 @@ namespace Manager.AppUtility
             return regions;
         }
 
+        /// <summary>
+        /// A dealer that supports a single region starts in it
+        /// </summary>
+        public static void SetCurrentRegion()
+        {
+            if (Licenses.DealerSpecificExtraPrivileges.isOnlyOneRegionSet)
+            {
+                Constants.SetCurrentRegion(Licenses.DealerSpecificExtraPrivileges.GetOnlyOneRegion());
+            }
+        }
+
         public static List<CultureInfo> GetSupportedCultures()
         {
             List<CultureInfo> list = new List<CultureInfo>();

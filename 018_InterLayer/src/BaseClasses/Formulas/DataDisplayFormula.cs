@@ -13,7 +13,6 @@ using InterLayer.Measurements.DataSets.Parameter;
 using InterLayer.Measurements.DataSets.Result;
 using SmartHelpers;
 
-using IntLayer = InterLayer.IntLayer;
 using static InterLayer.InterLayer;
 
 namespace InterLayer.BaseClasses.Formulas
@@ -132,7 +131,7 @@ namespace InterLayer.BaseClasses.Formulas
         {
             if (!xElement.Element("FormulaFile").IsObjNullOrEmpty())
             {
-                string path = Path.Combine(IntLayer.AppConfigInstance.XmlAppConfig.Formulas.XMLFormulasFolderPath, xElement.Element("FormulaFile").Value);
+                string path = Path.Combine(AppConfigInstance.XmlAppConfig.Formulas.XMLFormulasFolderPath, xElement.Element("FormulaFile").Value);
                 this.FormulaFile = new FileInfo(path);
                 if (!this.FormulaFile.Exists) this.FormulaFile = null;
             }
@@ -186,7 +185,7 @@ namespace InterLayer.BaseClasses.Formulas
         internal string CreateNewFormulaFile()
         {
             if (this._loadedFromSqlite) return null;
-            FileInfo fInfo = new FileInfo(Path.Combine(IntLayer.AppConfigInstance.XmlAppConfig.Formulas.XMLFormulasFolderPath, $@"{this.Id}_{this.Name}.ba"));
+            FileInfo fInfo = new FileInfo(Path.Combine(AppConfigInstance.XmlAppConfig.Formulas.XMLFormulasFolderPath, $@"{this.Id}_{this.Name}.ba"));
             if (!fInfo.Exists)
             {
                 this.FormulaFile = fInfo;
@@ -229,12 +228,12 @@ namespace InterLayer.BaseClasses.Formulas
         {
             List<EntityDependedConnections> retRelations = new List<EntityDependedConnections>();
 
-            retRelations.AddRange(this.GetFormulaConnections<DataBaseBaseObject>(EntityType.BaseBaseObject, IntLayer.IntLayer.DbBaseObjects));
-            retRelations.AddRange(this.GetFormulaConnections<DataBaseParameter>(EntityType.Parameter, IntLayer.IntLayer.DbParameters));
-            retRelations.AddRange(this.GetFormulaConnections<Measurement>(EntityType.Measurement, IntLayer.IntLayer.Measurements));
-            retRelations.AddRange(this.GetFormulaConnections<MeasurementParameter>(EntityType.MeasurementParameter, IntLayer.IntLayer.MeasurementParameters));
-            retRelations.AddRange(this.GetFormulaConnections<MeasurementResultLimit>(EntityType.MeasurementLimit, IntLayer.IntLayer.MeasurementResultLimits));
-            retRelations.AddRange(this.GetFormulaConnections<MeasurementResult>(EntityType.MeasurementResult, IntLayer.IntLayer.MeasurementResults));
+            retRelations.AddRange(this.GetFormulaConnections<DataBaseBaseObject>(EntityType.BaseBaseObject, IntLayer.DbBaseObjects));
+            retRelations.AddRange(this.GetFormulaConnections<DataBaseParameter>(EntityType.Parameter, IntLayer.DbParameters));
+            retRelations.AddRange(this.GetFormulaConnections<Measurement>(EntityType.Measurement, IntLayer.Measurements));
+            retRelations.AddRange(this.GetFormulaConnections<MeasurementParameter>(EntityType.MeasurementParameter, IntLayer.MeasurementParameters));
+            retRelations.AddRange(this.GetFormulaConnections<MeasurementResultLimit>(EntityType.MeasurementLimit, IntLayer.MeasurementResultLimits));
+            retRelations.AddRange(this.GetFormulaConnections<MeasurementResult>(EntityType.MeasurementResult, IntLayer.MeasurementResults));
             return retRelations;
         }
 

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml.Linq;
+using System.Drawing;
+using InterLayer.BaseClasses.Regions;
 
 namespace InterLayer.BaseClasses.Formulas
 {
@@ -51,7 +53,7 @@ namespace InterLayer.BaseClasses.Formulas
             foreach (var funtObject in this.OrderBy(x => x.Id))
             {
                 if (string.IsNullOrEmpty(funtObject.groupGuIdCode))
-                    elementFormulas.Add(funtObject.ToXml(baseElementString, this.IndexOf(funtObject)));
+                    elementFormulas.Add(funtObject.ToXml(baseElementString, this.IndexOf(funtObject), -1));
                 else
                 {
                     var group = this.GenericNamedGroups.Single(x => x.GroupGuId == funtObject.groupGuIdCode);
@@ -62,6 +64,14 @@ namespace InterLayer.BaseClasses.Formulas
             returningValue.Add(elementFormulas);
             this.UpdateMd5ChechSumInXmlHeader(returningValue, Md5Calculations.CalculateHash(returningValue));
             return returningValue;
+        }
+
+        public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
+        {
+            var rootElement = new DataDisplayFormula(-1, root);
+            var treeViewRoot = new CTreeNode(rootElement.Name) { Tag = rootElement, NodeKey = "-1" };
+            CreateGroupParameterTreeView(treeViewRoot, "FormulasGroups", regions);
+            return treeViewRoot;
         }
 
         /// <summary>

@@ -5,12 +5,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ExceptionHanlder;
 using InterLayer.AppConfiguration;
-using InterLayer.BaseClasses.BaseObjects;
 using InterLayer.Certificates;
 using InterLayer.Common.Errors;
-using IntLayer = InterLayer.IntLayer;
 using InterLayer.LanguageSupport;
 using TraceAndConsoleHelper;
 using static InterLayer.InterLayer;
@@ -42,7 +39,7 @@ namespace InterLayer.BaseClasses.Regions
         public override SavableErrors SaveList()
         {
             SavableErrors errors = this.IsSavable();
-            if (errors.Count == 0) this.ToXml().Save(IntLayer.AppConfigInstance.XmlAppConfig.BaseStructures.XMLDataBaseRegionsFilePath);
+            if (errors.Count == 0) this.ToXml().Save(AppConfigInstance.XmlAppConfig.BaseStructures.XMLDataBaseRegionsFilePath);
             return errors;
         }
 
@@ -132,7 +129,7 @@ namespace InterLayer.BaseClasses.Regions
                     retNodeReg.NodeKey = elem.Id.ToString();
                     retNodeElem.Nodes.Add(retNodeReg);
 
-                    foreach (Certificate cert in IntLayer.IntLayer.Certificates.Where(x => x.InRegions.ContainsRegion(reg)))
+                    foreach (Certificate cert in IntLayer.Certificates.Where(x => x.InRegions.ContainsRegion(reg)))
                     {
                         var Certtr = new CTreeNode(cert.ToString());
                         Certtr.Tag = cert;
@@ -147,7 +144,7 @@ namespace InterLayer.BaseClasses.Regions
 
         public override void LoadFromSqLite(string path)
         {
-            bool IntegratedSecurityPreUse = IntLayer.AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
+            bool IntegratedSecurityPreUse = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
 
             SqlLitePhyInterface.SqlLitePhyInterface sqlph = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, IntegratedSecurityPreUse);
 
@@ -346,7 +343,7 @@ namespace InterLayer.BaseClasses.Regions
             {
                 retErrors.Add(new SavableError(TAG, "Null", -2, -2, SavableErrorEnum.InterLayerVersionMissmatch, "InterLayer saved with newer version than yours!"));
             }
-            if (IntLayer.IntLayer.LockedLanguage != null && IntLayer.IntLayer.LockedLanguage.Id > -1) // if in locked language
+            if (IntLayer.LockedLanguage != null && IntLayer.LockedLanguage.Id > -1) // if in locked language
             {
                 retErrors.Add(new SavableError(TAG, "Null", -2, -2, SavableErrorEnum.GeneralError, "Can only save when locked base language!"));
             }
@@ -360,7 +357,7 @@ namespace InterLayer.BaseClasses.Regions
 
         public override bool SaveTranslatedLanguage(Language language)
         {
-            string path = $@"{IntLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
+            string path = $@"{AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
             var dirCheck = new System.IO.DirectoryInfo(path);
             if (!dirCheck.Exists) dirCheck.Create();
 
@@ -394,7 +391,7 @@ namespace InterLayer.BaseClasses.Regions
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            string path = $@"{IntLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
+            string path = $@"{AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
 
             var dirCheck = new System.IO.DirectoryInfo(path);
             if (!dirCheck.Exists) return false;
@@ -416,8 +413,8 @@ namespace InterLayer.BaseClasses.Regions
 
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
         {
-            bool IntegratedSecurityPreUse = IntLayer.AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-            SqlLitePhyInterface.SqlLitePhyInterface sqlph = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, IntegratedSecurityPreUse, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.TableBased);
+            bool IntegratedSecurityPreUse = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
+            SqlLitePhyInterface.SqlLitePhyInterface sqlph = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, IntegratedSecurityPreUse, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
 
             var dataTable = sqlph.GetDataTable($"SELECT * FROM {c_root} WHERE LangId = {language.Id} AND BaseId = '-1'");
             var dataTableChilds = sqlph.GetDataTable($"SELECT * FROM {c_root} WHERE LangId = {language.Id} AND BaseId <> '-1'");

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using InterLayer.BaseClasses;
-using InterLayer.Exceptions;
 
 namespace InterLayer.Common.CommonSimpleNodes
 {

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Xml.Linq;
 using InterLayer.BaseClasses;
+using InterLayer.BaseClasses.Regions;
+using InterLayer.Common.Errors;
 using SmartHelpers;
 
 namespace InterLayer.Common.CommonSimpleNodes
@@ -99,6 +103,53 @@ namespace InterLayer.Common.CommonSimpleNodes
         {
             return this.Where(x => x.Name.Contains(name));
         }
+        #endregion
+
+        #region XML and tree view
+
+        /// <summary>
+        /// Reads the Attribute elements (Id attribute, Value and optional Caption) of the given element.
+        /// </summary>
+        public override void LoadFromXml(XElement element)
+        {
+            foreach (var xNode in element.Elements("Attribute"))
+            {
+                var node = new SimpleNode(Convert.ToInt32(xNode.Attribute("Id").Value), xNode.Element("Value").Value);
+                node.Caption = xNode.Element("Caption") != null ? xNode.Element("Caption").Value : node.Name;
+                node.Description = node.Name;
+                Add(node, -1);
+            }
+        }
+
+        public override XElement ToXml()
+        {
+            var xAttributes = new XElement("Attributes");
+            foreach (var node in this)
+            {
+                var xAttribute = new XElement("Attribute", new XAttribute("Id", node.Id), new XElement("Value", node.Name));
+                if (!String.IsNullOrEmpty(node.Caption) && String.CompareOrdinal(node.Caption, node.Name) != 0)
+                    xAttribute.Add(new XElement("Caption", node.Caption));
+                xAttributes.Add(xAttribute);
+            }
+            return xAttributes;
+        }
+
+        /// <summary>
+        /// The values are saved with the parameter that holds them, so only their checks are made here.
+        /// </summary>
+        public override SavableErrors SaveList()
+        {
+            return IsSavable();
+        }
+
+        public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
+        {
+            var treeViewRoot = new CTreeNode("Attributes");
+            foreach (var node in this)
+                treeViewRoot.Nodes.Add(node.ToTreeViewNodes(null, null, regions, baseFont: baseFont));
+            return treeViewRoot;
+        }
+
         #endregion
     }
 }

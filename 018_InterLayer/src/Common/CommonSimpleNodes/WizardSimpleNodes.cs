@@ -89,6 +89,31 @@ namespace InterLayer.Common.CommonSimpleNodes
             return newNode;
         }
 
+        public WizardSimpleNode CreateNewChild(string name, string caption, string description, object parrent = null)
+        {
+            var wizardParameter = parrent as Wizard.WizardParameters.WizardParameter;
+            var certId = wizardParameter != null && wizardParameter.Certificate != null ? wizardParameter.Certificate.Id : CertificateIdOfChilds;
+            return CreateNewChild(name, caption, description, certId, parrent);
+        }
+
+        public WizardSimpleNode CreateNewChild(string name, string caption, string description)
+        {
+            return CreateNewChild(name, caption, description, CertificateIdOfChilds);
+        }
+
+        public WizardSimpleNode CreateNewChild(string name)
+        {
+            return CreateNewChild(name, CertificateIdOfChilds);
+        }
+
+        /// <summary>
+        /// All values of one wizard parameter belong to the certificate of the first one.
+        /// </summary>
+        private int CertificateIdOfChilds
+        {
+            get { return Count > 0 ? this[0].CertificateId : -1; }
+        }
+
         #endregion
 
         #region OPERATIONS

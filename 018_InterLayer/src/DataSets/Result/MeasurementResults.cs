@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
-using InterLayer.Appconfiguration;
 using InterLayer.AppConfiguration;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
@@ -14,7 +13,6 @@ using InterLayer.Common;
 using InterLayer.Common.Errors;
 using InterLayer.LanguageSupport;
 using InterLayer.Measurements.DataSets.Result;
-using InterLayer.Object;
 
 using SmartHelpers;
 
@@ -196,7 +194,7 @@ namespace InterLayer.DataSets.Result
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
         {
             bool encoded = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-            var sqLite = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encoded, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.Language);
+            var sqLite = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encoded, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
             var dbGroups = sqLite.GetDataTable(String.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = '{2}'", "GeneralNamedGroups", language.Id, EntityType.MeasurementResult));
             foreach (DataRow rowGroup in dbGroups.Rows)
             {

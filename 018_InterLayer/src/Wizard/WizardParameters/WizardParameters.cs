@@ -9,7 +9,6 @@ using InterLayer.Common;
 using InterLayer.Common.Errors;
 using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.AppConfiguration;
-using InterLayer.ReportParameter;
 using InterLayer.Certificates;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using InterLayer.BaseClasses;
@@ -90,7 +89,7 @@ namespace InterLayer.Wizard.WizardParameters
     public override void LoadFromSqLite(string path)
     {
       bool integratedSecurity = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-      SqlLitePhyInterface.SqlLitePhyInterface sqlCommonHelper = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, integratedSecurity, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.MicrosoftSQLite);
+      SqlLitePhyInterface.SqlLitePhyInterface sqlCommonHelper = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, integratedSecurity, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.GeneralDataBase);
       DataTable dtReportCertificateNamedGroups = sqlCommonHelper.GetDataTable(string.Format("SELECT * FROM {0} WHERE CertificateId = {1}", "ReportCertificateNamedGroups", this.Certificate.Id));
       this.LoadHeaderAndGroupDataFromSqLite(dtReportCertificateNamedGroups);
 

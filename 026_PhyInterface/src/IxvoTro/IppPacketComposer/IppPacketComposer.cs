@@ -7,6 +7,7 @@ using System.Threading;
 using Ipp;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.CallBackObjects.GeneralCallBackObjects;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInterfaces;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.SerialPortData;
@@ -169,17 +170,17 @@ namespace PhyInterface.IppPacketComposer
         /// <summary>
         /// The download count reset.
         /// </summary>
-        public event GeneralCallBackObjects.CountReset DownloadCountReset;
+        public event CountReset DownloadCountReset;
 
         /// <summary>
         /// The download step executed.
         /// </summary>
-        public event GeneralCallBackObjects.DownloadStep DownloadStepExecuted;
+        public event DownloadStep DownloadStepExecuted;
 
         /// <summary>
         /// The progress step executed.
         /// </summary>
-        public event GeneralCallBackObjects.ProgressStep ProgressStepExecuted;
+        public event ProgressStep ProgressStepExecuted;
 
         /// <summary>
         ///     The receive file.

@@ -14,8 +14,8 @@ namespace PhyInterface.IppPacketComposer
             {
                 case IppConnection.SendResult.Ok: return IppPackageComposerStatus.Ok;
                 case IppConnection.SendResult.Timeout: return IppPackageComposerStatus.Timeout;
-                case IppConnection.SendResult.ChecksumErrorWhenReceivingResponse: return IppPackageComposerStatus.RetryBlock;
-                   case IppConnection.SendResult.UnknownError: return IppPackageComposerStatus.UnknownError;
+                case IppConnection.SendResult.Not_Ack: return IppPackageComposerStatus.RetryBlock;
+                   case IppConnection.SendResult.Connection_Closed: return IppPackageComposerStatus.ConnFail;
                 default:
                     throw new Exception("GetTranslatedIppStatus - IppConnection.SendResult not enumerated");
             }
@@ -26,8 +26,8 @@ namespace PhyInterface.IppPacketComposer
             switch (recResult)
             {
                 case IppConnection.ReceiveResult.Ok: return IppPackageComposerStatus.Ok;
-                case IppConnection.ReceiveResult.TimeOut: return IppPackageComposerStatus.Timeout;
-                case IppConnection.ReceiveResult.UnknownError: return IppPackageComposerStatus.UnknownError;
+                case IppConnection.ReceiveResult.Timeout: return IppPackageComposerStatus.Timeout;
+                case IppConnection.ReceiveResult.Connection_Closed: return IppPackageComposerStatus.ConnFail;
                 default:
                     throw new Exception("GetTranslatedIppStatus - IppConnection.ReceiveResult not enumerated");
             }

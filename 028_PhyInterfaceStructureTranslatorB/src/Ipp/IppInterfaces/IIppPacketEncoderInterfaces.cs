@@ -7,6 +7,7 @@ namespace PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp.IppInter
         Ascii = 1,
         Base64 = 2,
         Hex = 3,
+        A7Bit = Ascii,
     }
 
     public interface IIppPacketEncoderInterfaces

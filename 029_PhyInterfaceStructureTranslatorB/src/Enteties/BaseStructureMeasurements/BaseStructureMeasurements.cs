@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using InterLayer.DBParameters.MeasureUnits;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureCommon;
 
 namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureMeasurements

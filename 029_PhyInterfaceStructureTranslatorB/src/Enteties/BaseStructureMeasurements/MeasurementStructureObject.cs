@@ -8,7 +8,6 @@ using InterLayer.Measurements.DataSets.Measurement;
 using InterLayer.Measurements.DataSets.Parameter;
 using PhyInterface.BaseStructures;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureCommon;
-using PhyInterface.TraceAndConsoleHelper;
 
 namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureMeasurements
 {

@@ -9,6 +9,11 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
         StructureParameter = 4,
         Status = 5,
         //Translator dependant
-        GeneralStatus = 7
+        GeneralStatus = 7,
+        AutoTestName = 8,
+        // the same values under the names other callers read
+        GenStatus = GeneralStatus,
+        MeasurementResults = Result,
+        MeasurementParameters = MeasurementParameter
     }
 }

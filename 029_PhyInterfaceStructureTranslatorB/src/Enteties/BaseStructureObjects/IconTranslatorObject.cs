@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Logger.MessageLogingForCoreDll;
-using InterLayer.DataConstants;
 using PhyInterface.BaseStructures;
 
 namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
-using Logger.MessageLogingForCoreDll;
 using System.Runtime.Serialization;
 using static InterLayer.InterLayer;
 using System.Reflection;
-using InterLayer.DataConstants;
 using PhyInterface.BaseStructures;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureCommon;
-using InterLayer.DBBaseData.DataSets.BaseData;
-using InterLayer.DBBaseData.DataSets;
 
 namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects
 {

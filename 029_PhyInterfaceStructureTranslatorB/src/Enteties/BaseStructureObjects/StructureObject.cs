@@ -6,14 +6,10 @@ using System.Xml.Linq;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using static InterLayer.InterLayer;
-using Logger.MessageLogingForCoreDll;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureMeasurements;
-using InterLayer.DataConstants;
 using PhyInterface.BaseStructures;
 using System.Reflection;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureCommon;
-using InterLayer.DBBaseData.DataSets.BaseData;
-using InterLayer.DBBaseData.DataSets;
 
 namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects
 {

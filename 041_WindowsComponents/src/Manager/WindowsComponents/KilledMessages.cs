@@ -9,8 +9,8 @@ namespace Manager.WindowsComponents {
     public class KilledMessages {
         static XDocument savedMessages;
         const string _saveFilePath = "KilledMessages.bin";
-        static readonly string _saveFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppUtility.CurrentApplication.ProductNameNoSpaces,
-                                                        AppUtility.CurrentApplication.ApplicationName, _saveFilePath);
+        static readonly string _saveFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppUtility.ApplicationInfoMask.AppInfo.Company,
+                                                        AppUtility.ApplicationInfoMask.AppInfo.AppShortName, _saveFilePath);
 
         static List<string> _messages = null;
         public static List<string> Messages {
@@ -32,7 +32,7 @@ namespace Manager.WindowsComponents {
                     savedMessages.Save(_saveFile);
                 }
             } catch(Exception ex) {
-                ManagementExceptionHandler.HandleHardException(String.Format(AppStringDictionary.ShownDialog_SavingKilledMessagesDataFileWent, _saveFile), ex);
+                Util.MLogger.WriteError("Saving the killed messages data file " + _saveFile + " went wrong", ex);
                 Directory.CreateDirectory(Path.GetDirectoryName(_saveFile));
                 savedMessages = new XDocument();
                 savedMessages.Add(new XElement(KilledMessagesXmlStrings.ELEMENT_ALLKILLEDMESSAGES));
@@ -51,9 +51,12 @@ namespace Manager.WindowsComponents {
             }
         }
 
+        static class KilledMessagesXmlStrings {
+            internal const string ELEMENT_ALLKILLEDMESSAGES = "KilledMessages";
+            internal const string ELEMENT_KILLEDMESSAGE = "KilledMessage";
+        }
+
         internal static void AddMessage(string messageToKill) {
-            if(File.Exists(UpdaterUtility.CheckingUpdatesLockFile))
-                throw new Exception(AppStringDictionary.Exception_UpdaterHaveLockFile);
             if(_messages != null) {
                 if(!_messages.Contains(messageToKill))
                     _messages.Add(messageToKill);
@@ -68,8 +71,7 @@ namespace Manager.WindowsComponents {
                     }
                     savedMessages.Save(_saveFile);
                 } catch(Exception ex) {
-                    DialogResult saveResult = ManagementJOptionPane.ShowYesNoDialog(
-                        string.Format(AppStringDictionary.ShownDialog_SavingKilledMessagesDataFileWent_RestartDefaults, ex.Message));
+                    Util.MLogger.WriteError("Saving the killed messages data file " + _saveFile + " went wrong", ex);
                 }
             }
         }

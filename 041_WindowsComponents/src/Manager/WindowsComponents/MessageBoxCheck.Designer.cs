@@ -10,7 +10,7 @@ namespace Manager.WindowsComponents
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class MessageBoxCheck : XtraForm
+    public partial class MessageBoxCheck : XtraForm
     {
         private IContainer container = null;
         private MessageBoxCheck()

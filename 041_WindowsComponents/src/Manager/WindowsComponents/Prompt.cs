@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-using Manager.ResourceDealer;
+using ResourceDealer.Properties;
 using Manager.Util;
 
 namespace Manager.WindowsComponents
@@ -51,7 +51,7 @@ namespace Manager.WindowsComponents
             #endregion
 
             #region Buttons
-            SimpleButton buttonOk = new SimpleButton() { Text = ResourceManager.OK, Top = 80, Width = 60, Left = 300 };
+            SimpleButton buttonOk = new SimpleButton() { Text = Resources.OK, Top = 80, Width = 60, Left = 300 };
             #endregion
 
             #region Other Tasks
@@ -88,7 +88,7 @@ namespace Manager.WindowsComponents
                 Size = new System.Drawing.Size(70, 25),
                 TabIndex = 0,
                 Text =
-                    ResourceManager.OK
+                    Resources.OK
             };
             SimpleButton buttonCancel = new SimpleButton()
             {
@@ -97,7 +97,7 @@ namespace Manager.WindowsComponents
                 Size = new System.Drawing.Size(70, 25),
                 TabIndex = 1,
                 Text =
-                    ResourceManager.Cancel
+                    Resources.Cancel
             };
             
             #endregion
@@ -187,7 +187,7 @@ namespace Manager.WindowsComponents
             catch (Exception e)
             {
                 ret = DialogResult.No;
-                Logger.Append("ERROR ShowMessageBoxCheck " + e);
+                MLogger.WriteError("ERROR ShowMessageBoxCheck " + e);
             }
             if (ret == DialogResult.No || ret == DialogResult.Cancel) return false;
             return true;
@@ -197,7 +197,7 @@ namespace Manager.WindowsComponents
         {
             try
             {
-                return KilledMessages.getKilled().Contains(property);
+                return KilledMessages.Messages.Contains(property);
             }
             catch
             {
@@ -214,7 +214,7 @@ namespace Manager.WindowsComponents
             Form form = new Form();
             form.MinimizeBox = false;
             form.TopMost = false;
-            DialogResult dResult = MessageBox.Show(form,infoText, ResourceManager.INFORMATIONCAPTIONText, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            DialogResult dResult = MessageBox.Show(form,infoText, Resources.InfoCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace Manager.WindowsComponents
             Form form = new Form();
             form.MinimizeBox = false;
             form.TopMost = false;
-            DialogResult dResult = MessageBox.Show(form, errorText, ResourceManager.ERRORCAPTIONText, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            DialogResult dResult = MessageBox.Show(form, errorText, Resources.ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Manager.WindowsComponents
             Form form = new Form();
             form.MinimizeBox = false;
             form.TopMost = false;
-            return MessageBox.Show(form, questionText, ResourceManager.QUESTIONCAPTIONText, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+            return MessageBox.Show(form, questionText, Resources.QuestionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace Manager.WindowsComponents
             Form form = new Form();
             form.MinimizeBox = false;
             form.TopMost = false;
-            return MessageBox.Show(form, questionText, ResourceManager.QUESTIONCAPTIONText, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
+            return MessageBox.Show(form, questionText, Resources.QuestionCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Manager.WindowsComponents
             Form form = new Form();
             form.MinimizeBox = false;
             form.TopMost = false;
-            return MessageBox.Show(form, questionText, ResourceManager.QUESTIONCAPTIONText, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            return MessageBox.Show(form, questionText, Resources.QuestionCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
         }
         
 
@@ -277,7 +277,7 @@ namespace Manager.WindowsComponents
             Form form = new Form();
             form.MinimizeBox = false;
             form.TopMost = false;
-            DialogResult dResult = MessageBox.Show(form, warningText, ResourceManager.WARNINGCAPTIONText, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DialogResult dResult = MessageBox.Show(form, warningText, Resources.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         public static void AutoCloseMessageBox(String message, int timeout)

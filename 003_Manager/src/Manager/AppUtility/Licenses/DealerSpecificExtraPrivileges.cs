@@ -2,8 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using AppUtility.Licenses;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.PersianClasses.Regions;
-using Util;
 
 
 namespace Manager.AppUtility.Licenses
@@ -19,6 +17,11 @@ namespace Manager.AppUtility.Licenses
 
         }
 
+        public static DealerSpecificExtraPrivileges Instance
+        {
+            get { return new DealerSpecificExtraPrivileges(); }
+        }
+
         internal bool IsFeatureEnabled(FeatureName feat)
         {
             return false;
@@ -28,8 +31,8 @@ namespace Manager.AppUtility.Licenses
         {
             bool rs = false;
             if (
-                   Utility.isEqual(instProfilCode, Regex.Escape(@".")) ||
-                   Utility.isEqual(instProfilCode, Regex.Escape(@"|"))
+                   string.Equals(instProfilCode, Regex.Escape(@".")) ||
+                   string.Equals(instProfilCode, Regex.Escape(@"|"))
                )
             {
                 rs = true;
@@ -47,8 +50,7 @@ namespace Manager.AppUtility.Licenses
         {
             try
             {
-                return Regions.PersianRegions.home.RegionDataBaseList.GetByRegionDataBaseId(
-                    Regions.PersianRegions.home.RegionDataBaseList.RegionDataBaseId);
+                return DealerSpecificProperties.GetSupportedRegions()[0].ChildRegions[0];
             }
             catch
             {

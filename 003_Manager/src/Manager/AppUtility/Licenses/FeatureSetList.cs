@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using AppUtility.Licenses;
 
 namespace Manager.AppUtility.Licenses
@@ -20,34 +21,27 @@ namespace Manager.AppUtility.Licenses
 
         #endregion
 
+        private static FeatureSetList instance;
+
+        private readonly LicenseCollection licenses = new LicenseCollection();
+
+        public static FeatureSetList Instance { get { return instance ?? (instance = new FeatureSetList()); } }
+
+        public List<FeatureSet> FeatureSets { get { return featureSets; } }
+
+        public LicenseCollection Licenses { get { return licenses; } }
+
+        public static BindingList<LicenseKey> GetLKeys(string serial)
+        {
+            InstrumentLicense license = Instance.Licenses[serial];
+            return license != null ? license.LicenseKeys : null;
+        }
+
         public List<FeatureSet> ListFeatureSet { get { return featureSets; } set { featureSets = value; } }
 
         private void InitializeFeatureSets()
         {
             featureSets = new List<FeatureSet>();
-            featureSets.Add(BuildDefaultFeatureSet());
-            featureSets.Add(CreateFeatureSet3());
-            featureSets.Add(BuildFeatureSet3());
-            featureSets.Add(BuildFeatureSet11());
-            featureSets.Add(BuildFeatureSet6());
-            featureSets.Add(BuildFeatureSet5());
-            featureSets.Add(CreateDefaultFeatureSet());
-            featureSets.Add(BuildDefaultFeatureSet3());
-            featureSets.Add(CreateFeatureSet2());
-            featureSets.Add(BuildFeatureSet9());
-            featureSets.Add(BuildFeatureSet());
-            featureSets.Add(BuildDefaultFeatureSet2());
-            featureSets.Add(BuildFeatureSet4());
-            featureSets.Add(CreateFeatureSet4());
-            featureSets.Add(BuildFeatureSet7());
-            featureSets.Add(CreateDefaultFeatureSet3());
-            featureSets.Add(CreateFeatureSet());
-            featureSets.Add(BuildFeatureSet10());
-            featureSets.Add(CreateFeatureSet5());
-            featureSets.Add(CreateFeatureSet6());
-            featureSets.Add(BuildFeatureSet2());
-            featureSets.Add(CreateDefaultFeatureSet2());
-            featureSets.Add(BuildFeatureSet8());
         }
     }
 }

@@ -8,19 +8,11 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 
 using InterLayer.BaseClasses;
-using InterLayer.BaseClasses.Delegates;
-using InterLayer.BaseClasses.LightWeight;
-using InterLayer.BaseClasses.LightWeight.Errors;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common;
 using InterLayer.Common.Errors;
-using InterLayer.DataBase;
-using InterLayer.DataBase.Diff;
 using InterLayer.DataSets;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
-using InterLayer.Phy._1_1_x;
-using InterLayer.Phy._1_1_x.ExtendedModels.QP;
-using InterLayer.TraceAndConsoleHelper;
 
 using SmartHelpers;
 

@@ -74,12 +74,12 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 
         public GenericNamedGroup<DataBaseObjectParameterWithBaseObject> getParameterGroup(DataBaseBaseObjectParameter parameter)
         {
-            return DbBaseObjects.InternalDataBaseParameterGroups.SingleOrDefault(x => x.Any(y => (y.BaseObject.Id == _baseBaseObject.Id) && (y.ParameterList.Any(z => z.Id == parameter.Parameter.Id))));
+            return IntLayer.DbBaseObjects.InternalDataBaseParameterGroups.SingleOrDefault(x => x.Any(y => (y.BaseObject.Id == _baseBaseObject.Id) && (y.ParameterList.Any(z => z.Id == parameter.Parameter.Id))));
         }
 
         public GenericNamedGroup<DataBaseObjectParameterWithBaseObject> getParameterGroup(DataBaseParameter parameter)
         {
-            return DbBaseObjects.InternalDataBaseParameterGroups.SingleOrDefault(x => x.Any(y => (y.BaseObject.Id == _baseBaseObject.Id) && (y.ParameterList.Any(z => z.Id == parameter.Id))));
+            return IntLayer.DbBaseObjects.InternalDataBaseParameterGroups.SingleOrDefault(x => x.Any(y => (y.BaseObject.Id == _baseBaseObject.Id) && (y.ParameterList.Any(z => z.Id == parameter.Id))));
         }
 
 

@@ -10,12 +10,10 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
     using System.Windows.Forms;
     using System.Xml.Linq;
 
-    using global::InterLayer.AppConfigInstance;
     using global::InterLayer.AppConfiguration;
     using global::InterLayer.BaseClasses;
     using global::InterLayer.BaseClasses.Regions;
     using global::InterLayer.Common.Errors;
-    using global::InterLayer.DBParameters.DataSets.DataBaseAssembling;
     using global::InterLayer.LanguageSupport;
 
     using SmartHelpers;
@@ -516,7 +514,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
         {
             bool useGost = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-            var db = new SqlLitePhyInterface(path, false, useGost, SqlLitePhyInterface.DataBaseType.Language);
+            var db = new SqlLitePhyInterface(path, false, useGost, SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
 
             // load Group data
             DataTable groupDataTables =

@@ -17,7 +17,6 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
     using System.Linq;
     using System.Data;
 
-    using global::InterLayer.Interfaces.IParametrs;
     using global::InterLayer.BaseClasses;
     using global::InterLayer.Common.Errors;
     using global::InterLayer.BaseClasses.Regions;

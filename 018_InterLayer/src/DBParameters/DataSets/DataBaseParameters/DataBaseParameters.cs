@@ -140,7 +140,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
         {
             var dParameterList = new List<Tuple<long, int>>();
              
-            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, encrypt: AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated); // generador de contraseña requiere de la base normativa y por eso utilizamos el formato sqlLite normal (sin interfaz )
+            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, passwordProtected: AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated); // generador de contraseña requiere de la base normativa y por eso utilizamos el formato sqlLite normal (sin interfaz )
             string cmdText;
             // Loading Groups
             cmdText = string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}", "GeneralNamedGroups", 2);
@@ -356,7 +356,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
         }
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
         {
-            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.Language);
+            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
             // Loading Groups
             var cmdText = string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}", 
                 "GeneralNamedGroups", 

@@ -10,9 +10,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.Interfaces.IParametrs;
 using InterLayer.Common.Errors;
-using InterLayer.Interfaces;
 
 namespace InterLayer.DBParameters.DataSets.DataBaseParent
 {
@@ -66,7 +64,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParent
             throw new NotImplementedException();
         }
 
-        public override BaseClasses.CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
+        public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
         {
 
             // The root is tagged with a new DataBaseParent whose Id is -1. Each child is a plain

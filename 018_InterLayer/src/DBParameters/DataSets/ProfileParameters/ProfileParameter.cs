@@ -11,7 +11,6 @@ using InterLayer.BaseClasses.Regions;
 using InterLayer.Common;
 using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.Common.UnitsAndPrefixes;
-using InterLayer.DBParameters.DataSets.ParameterDataTypes;
 using static InterLayer.InterLayer;
 
 namespace InterLayer.DBParameters.DataSets.ProfileParameters

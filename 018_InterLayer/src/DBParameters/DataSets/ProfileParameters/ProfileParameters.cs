@@ -4,18 +4,11 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using DBConvertedXml2Sql.Common.Errors;
-using DBConvertedXml2Sql.InterLayer.GuiRelated.BaseCrossRelations;
 using InterLayer.AppConfiguration;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.BaseClasses.Regions.Refions;
-using InterLayer.BaseClasses.RelationsBetweenEntities;
 using InterLayer.Common.Errors;
-using InterLayer.DBParameters.Common;
-using InterLayer.Facades;
 using InterLayer.LanguageSupport;
-using InterLayer.ProfileRoutines;
 using SmartHelpers;
 using SqlLitePhyInterface;
 using static InterLayer.InterLayer;
@@ -78,7 +71,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
         public override void LoadFromSqLite(string path)
         {
             var passProtected = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.InLayerParametersDataBase);
+            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.GeneralDataBase);
             var tuplesDictionary = new List<Tuple<long, int>>();
             //GeneralNamedGroups
             var generalProfileGroupsTable = db.GetDataTable(string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}",
@@ -86,9 +79,9 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
             LoadHeaderAndGroupDataFromSqLite(generalProfileGroupsTable);
             
             var parametersTable = db.GetDataTable(string.Format("SELECT * FROM {0} WHERE ParameterFamily = {1}",
-                "Parameters", (int)ParameterFamily.ProfileParameter));
+                "Parameters", (int)ParameterFamilies.ProfileParameter));
             var parametersValuesTable = db.GetDataTable(string.Format("SELECT * FROM {0} WHERE ParameterFamilyId = {1}",
-                "ParametersValues", (int)ParameterFamily.ProfileParameter));
+                "ParametersValues", (int)ParameterFamilies.ProfileParameter));
 
             foreach (DataRow parmRow in parametersTable.Rows)
             {
@@ -316,7 +309,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
         {
             var passProtected = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.InLayerTranslationDataBase);
+            var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, passProtected, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
             //Data
             //GeneralNamedGroups
             var generalProfileGroupsTable = db.GetDataTable(string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}",

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using InterLayer.AppConfiguration;
-using InterLayer.AppDataBaseAccessConfig;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common;
@@ -132,7 +131,7 @@ namespace InterLayer.Measurements.DataSets.Graphs
             if (!xElement.Element("ValueDataType").IsObjNullOrEmpty())
             {
                 int valueDataTypeId = Convert.ToInt32(xElement.Element("ValueDataType").Value);
-                newGraphStream.ValueDataType = ParameterDataTypes.GetById(valueDataTypeId);
+                newGraphStream.ValueDataType = IntLayer.ParameterDataTypes.GetById(valueDataTypeId);
             }
 
             List<Tuple<int, MeasurementGraphStreamAxis>> tupleList = new List<Tuple<int, MeasurementGraphStreamAxis>>();
@@ -161,14 +160,14 @@ namespace InterLayer.Measurements.DataSets.Graphs
             var graphStream = new MeasurementGraphStream(sqlDataRow)
                                   {
                                       ValueDataType =
-                                          ParameterDataTypes.GetById(
+                                          IntLayer.ParameterDataTypes.GetById(
                                               Convert.ToInt32(sqlDataRow["ValueDataType"].ToString()))
                                   };
 
             foreach (var axisDataRow in axisDataRows.OrderBy(x => Convert.ToInt32(x["PossitionIndex"])))
             {
                 var axis = MeasurementGraphStreamAxis.FromDataRow(axisDataRow);
-                axis.ValueDataType = ParameterDataTypes.GetById(Convert.ToInt32(axisDataRow["ValueDataType"].ToString()));
+                axis.ValueDataType = IntLayer.ParameterDataTypes.GetById(Convert.ToInt32(axisDataRow["ValueDataType"].ToString()));
 
                 graphStream.StreamAxes.Add(axis);
             }

@@ -11,7 +11,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using global::InterLayer.BaseClasses;
     using global::InterLayer.BaseClasses.Regions;
     using global::InterLayer.Common;
-    using global::InterLayer.IntLayer;
+    using static global::InterLayer.InterLayer;
 
     using SmartHelpers;
 
@@ -39,7 +39,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
             inParrentPossitionIndex = null;
 
             if (!xElement.Element("ParameterValueType").IsObjNullOrEmpty()) {
-                visualTest.ParameterValueDataType = ParameterDataTypes.GetById(Convert.ToInt32(xElement.Element("ParameterValueType").Value));
+                visualTest.ParameterValueDataType = IntLayer.ParameterDataTypes.GetById(Convert.ToInt32(xElement.Element("ParameterValueType").Value));
                 if (!visualTest.ParameterValueDataType.BoolProperties.HasKeyString) {
                     visualTest.KeyString = null;
                 }
@@ -134,7 +134,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
 
         public static void SetFromDataRow(T dataIn, DataRow sqlDataRow) {
             dataIn.InspectionType = (InspectionTypes)Convert.ToInt32(sqlDataRow["InspectionType"]);
-            dataIn.ParameterValueDataType = ParameterDataTypes.GetById(Convert.ToInt32(sqlDataRow["DataType"]));
+            dataIn.ParameterValueDataType = IntLayer.ParameterDataTypes.GetById(Convert.ToInt32(sqlDataRow["DataType"]));
         }
 
         public void MoveChildUp(T item) {

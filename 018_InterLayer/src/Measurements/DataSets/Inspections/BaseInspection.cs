@@ -5,7 +5,6 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using System.Xml.Linq;
 
     using global::InterLayer.BaseClasses.Regions;
-    using global::InterLayer.Measurements.DataSets.Regions;
 
     using SmartHelpers;
 

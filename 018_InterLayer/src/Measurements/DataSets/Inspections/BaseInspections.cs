@@ -5,21 +5,13 @@ using System.Drawing;
 using System.Linq;
 using System.Xml.Linq;
 using InterLayer.AppConfiguration;
-using InterLayer.AppDataBaseAccessConfig;
-using InterLayer.AppDataBaseConfiguration;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
-using InterLayer.Classes;
 using InterLayer.Common.Errors;
-using InterLayer.Common.Errors.Classes;
-using InterLayer.DataBaseSchemasVersioning;
 using InterLayer.IBaseInterfaces;
 using static InterLayer.InterLayer;
 using InterLayer.LanguageSupport;
-using InterLayer.NetworkManagement;
-using InterLayer.Userlayer;
 using SmartHelpers;
-using SmartHelpers.XmlSerializingTools;
 
 namespace InterLayer.Measurements.DataSets.Inspections
 {
@@ -232,7 +224,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
         public override void LoadFromSqLite(string path)
         {
             bool desEncryptionNeeded = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-            var dataBase = new SqlLitePhyInterface.SqlLitePhyInterface(path, withEventNotify: false, desEncryptionNeeded: desEncryptionNeeded);            
+            var dataBase = new SqlLitePhyInterface.SqlLitePhyInterface(path, createFile: false, passwordProtected: desEncryptionNeeded);            
 
             List<Tuple<int, int>> parrentsIds = new List<Tuple<int, int>>();
 

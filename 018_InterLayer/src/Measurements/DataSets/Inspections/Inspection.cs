@@ -11,8 +11,6 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using global::InterLayer.BaseClasses;
     using global::InterLayer.BaseClasses.Regions;
     using global::InterLayer.Common;
-    using global::InterLayer.IntLayer;
-    using global::InterLayer.Measurements.DataSets.Regions;
 
     /// <summary>
     /// Master

@@ -14,7 +14,6 @@ namespace InterLayer.Measurements.DataSets.Inspections
     using global::InterLayer.Common;
     using global::InterLayer.Common.Errors;
     using global::InterLayer.LanguageSupport;
-    using global::InterLayer.ObjectDatabase;
 
     using SmartHelpers;
 

@@ -115,10 +115,10 @@ namespace InterLayer.Measurements.DataSets.Limits
         public override void LoadFromSqLite(string path)
         {
             var encryption = (AppConfigInstance.DataBaseAppConfig.PasswordManaging ==
-                                 InterLayer.AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging
+                                 global::InterLayer.AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging
                                      .Integrated);
             var sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encryption,
-                SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.PNDefinition);
+                SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.GeneralDataBase);
             var headerTable = sqLiteInterface.GetDataTable(
                 $"SELECT * FROM {"HeaderDatas"} WHERE HeaderType = '{EntityType.MeasurementLimit}'");
             
@@ -224,10 +224,10 @@ namespace InterLayer.Measurements.DataSets.Limits
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
         {
             var encryption = (AppConfigInstance.DataBaseAppConfig.PasswordManaging ==
-                          InterLayer.AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging
+                          global::InterLayer.AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging
                               .Integrated);
             var sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encryption,
-                SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.Resources);            
+                SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);            
 
             var groups = sqLiteInterface.GetDataTable(
                 $"SELECT * FROM {"GeneralNamedGroups"} WHERE LangId = {language.Id} AND GroupTypeId = {(int)EntityType.MeasurementLimit}");

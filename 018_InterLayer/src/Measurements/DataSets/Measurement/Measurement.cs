@@ -17,7 +17,6 @@ using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.Common.Errors;
 using SmartHelpers;
 using SqlLitePhyInterface;
-using ExceptionHanlder;
 using InterLayer.AreaGroups;
 
 using InterLayer.Measurements.DataSets.Graphs;
@@ -811,7 +810,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
             return null;
         }
 
-        public ResultLimitWithComparer AddResultLimitWithComparer(InterLayer.Measurements.DataSets.Result.MeasurementResult result, MeasurementResultLimit limit, string sign, List<ResultLimitWithComparer> list, bool visible = true, bool editable = false, bool addToList = true)
+        public ResultLimitWithComparer AddResultLimitWithComparer(global::InterLayer.Measurements.DataSets.Result.MeasurementResult result, MeasurementResultLimit limit, string sign, List<ResultLimitWithComparer> list, bool visible = true, bool editable = false, bool addToList = true)
         {
             var newLimit = new ResultLimitWithComparer(result, limit, sign, visible, editable);
 

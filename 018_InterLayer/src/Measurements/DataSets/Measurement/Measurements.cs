@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using InterLayer.BaseClasses;
-using InterLayer.Common.CommonEnums;
 using InterLayer.AppConfiguration;
 using System.Xml.Serialization;
 using System.IO;
@@ -15,10 +14,8 @@ using InterLayer.BaseClasses.Regions;
 using InterLayer.Common.Errors;
 using SqlLitePhyInterface;
 using TraceAndConsoleHelper;
-using InterLayer.Measurements.DataSets.Properties.Graph;
 using SmartHelpers;
 using InterLayer.LanguageSupport;
-using ExceptionHanlder;
 using static InterLayer.InterLayer;
 
 namespace InterLayer.Measurements.DataSets.Measurement
@@ -166,7 +163,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
         {
             var integratedSecurity = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
             var sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, integratedSecurity);
-            var hdData = sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0} WHERE HeaderType = '{1}'", "HeaderDatas", Common.CommonEnums.EntityType.Measurements));
+            var hdData = sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0} WHERE HeaderType = '{1}'", "HeaderDatas", EntityType.Measurements));
             LoadHeaderAndGroupDataFromSqLite(null, hdData);
             var measurementsDataBaseTable = sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0}", root));
             //Parameters
@@ -180,7 +177,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
 
             var graphsDataBaseTable =
                 sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0}", "MeasurementsGraphConnections"));
-            var formulaConnections = sqLiteInterface.GetDataTable(string.Format(("SELECT * FROM {0} WHERE FamilyId = {1}"), "CustomFormulasConnections", (int)FamilyNames.MeasurementParameterFamily));
+            var formulaConnections = sqLiteInterface.GetDataTable(string.Format(("SELECT * FROM {0} WHERE FamilyId = {1}"), "CustomFormulasConnections", (int)EntityType.Measurement));
 
             foreach (DataRow row in measurementsDataBaseTable.Rows)
             {
@@ -352,8 +349,8 @@ namespace InterLayer.Measurements.DataSets.Measurement
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
         {
             var integratedSecurity = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
-            var sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, integratedSecurity, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.UserData);
-            var dtGenericGrps = sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}", "GeneralNamedGroups", language.Id, (int)Common.CommonEnums.EntityType.Measurements));
+            var sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, integratedSecurity, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.GeneralDataBase);
+            var dtGenericGrps = sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}", "GeneralNamedGroups", language.Id, (int)EntityType.Measurements));
             foreach (DataRow dr in dtGenericGrps.Rows)
             {
                 var guid = dr["GroupGuId"].ToString();
@@ -364,7 +361,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
                     grp.SetTranslatedDescription(language, dr["Description"].ToString());
                 }
             }
-            var dtBaseObj = sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0} WHERE LangId = {1} AND Type = '{2}'", "BaseObjects", language.Id, Common.CommonEnums.EntityType.Measurements));
+            var dtBaseObj = sqLiteInterface.GetDataTable(string.Format("SELECT * FROM {0} WHERE LangId = {1} AND Type = '{2}'", "BaseObjects", language.Id, EntityType.Measurements));
             foreach (DataRow dr in dtBaseObj.Rows)
             {
                 int id = Convert.ToInt32(dr["Id"]);

@@ -16,7 +16,6 @@ using InterLayer.GuiRelated;
 using InterLayer.LanguageSupport;
 using SmartHelpers;
 using TraceAndConsoleHelper;
-using Version = InterLayer.BaseClasses.Revisions.Version;
 using static InterLayer.InterLayer;
 
 #endregion

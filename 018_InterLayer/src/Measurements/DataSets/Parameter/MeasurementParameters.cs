@@ -12,16 +12,11 @@ using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Common;
 using InterLayer.Common.Errors;
-using InterLayer.Common.Errors.SaveErrors;
-using InterLayer.Common.ICommon;
 using InterLayer.GuiRelated;
 using InterLayer.LanguageSupport;
-using InterLayer.Measurements.DataSets.Results;
-using InterLayer.ProjectFolders;
 using SmartHelpers;
 using SqlLitePhyInterface;
 using TraceAndConsoleHelper;
-using Version = InterLayer.BaseClasses.Revisions.Version;
 using static InterLayer.InterLayer;
 
 #endregion
@@ -158,7 +153,7 @@ namespace InterLayer.Measurements.DataSets.Parameter
 
         public void Add(MeasurementParameter parameter)
         {
-            if (Any(x => x.Id == parameter.Id))
+            if (this.Any(x => x.Id == parameter.Id))
             {
                 //Handle Duplicate adding
                 return;
@@ -169,7 +164,7 @@ namespace InterLayer.Measurements.DataSets.Parameter
 
         public void Add(MeasurementParameter parameter, string groupName)
         {
-            if (Any(x => x.Id == parameter.Id))
+            if (this.Any(x => x.Id == parameter.Id))
             {
                 return;
             }
@@ -182,7 +177,7 @@ namespace InterLayer.Measurements.DataSets.Parameter
         {
             bool usePassword = (AppConfigInstance.DataBaseAppConfig.PasswordManaging ==
                           DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated);
-            var sqLiteDataBaseFacade = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, usePassword, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.PrimaryCloneSchema);
+            var sqLiteDataBaseFacade = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, usePassword, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.GeneralDataBase);
             var tupleHolder = new List<Tuple<long, int>>();
             #region Header table
             DataTable headerTable = sqLiteDataBaseFacade.GetDataTable(
@@ -190,21 +185,21 @@ namespace InterLayer.Measurements.DataSets.Parameter
                         "HeaderDatas", EntityType.MeasurementParameter.ToString()));
             DataTable namedGroupDataTable = sqLiteDataBaseFacade.GetDataTable(
                    String.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}",
-                   "GeneralNamedGroups", (int)InterLayerEntityCodeDefines.GenericGroup.MeasurementParameter));
+                   "GeneralNamedGroups", (int)EntityType.MeasurementParameters));
 
             LoadHeaderAndGroupDataFromSqLite(namedGroupDataTable, headerTable);
             #endregion
 
             var parametersTable = sqLiteDataBaseFacade.GetDataTable(
                         String.Format("SELECT * FROM {0} WHERE ParameterFamily = {1}",
-                        "Parameters", (int)DefParFamily.FunctionParameter));
+                        "Parameters", (int)ParameterFamilies.MeasurementParameter));
 
             var parameterValuesTable = sqLiteDataBaseFacade.GetDataTable(
                 String.Format("SELECT * FROM {0} WHERE ParameterFamilyId = {1}",
-                "ParametersValues", (int)DefParFamily.FunctionParameter));
+                "ParametersValues", (int)ParameterFamilies.MeasurementParameter));
 
             var formulatableconnections = sqLiteDataBaseFacade.GetDataTable(String.Format("SELECT * FROM {0} WHERE FamilyId = {1}",
-                  "CustomFormulasConnections", (int)InterLayerEntityCodeDefines.EntityType.MeasurementParameter));
+                  "CustomFormulasConnections", (int)EntityType.MeasurementParameter));
 
             //Load Functions with parameters from SqLite database
             foreach (DataRow selectedParameterRow in parametersTable.Rows)
@@ -335,11 +330,11 @@ namespace InterLayer.Measurements.DataSets.Parameter
         {
 
             bool usePassword = (AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated);
-            var sqLiteDataBaseFacade = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, usePassword, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.TranslatedLanguage);
+            var sqLiteDataBaseFacade = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, usePassword, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
             #region Group table
             DataTable namedGroupDataTable = sqLiteDataBaseFacade.GetDataTable(
                   String.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}",
-                  "GeneralNamedGroups", language.Id, (int)InterLayerEntityCodeDefines.GenericGroup.MeasurementParameter));
+                  "GeneralNamedGroups", language.Id, (int)EntityType.MeasurementParameters));
             foreach (DataRow dr in namedGroupDataTable.Rows)
             {
                 var guid = dr["GroupGuId"].ToString();

@@ -12,7 +12,6 @@ using InterLayer.Common.UnitsAndPrefixes;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Formulas;
 using InterLayer.BaseClasses.Regions;
-using SmartHelpers.Exceptions;
 using System.Windows;
 using MessageBox = System.Windows.Forms.MessageBox;
 using SmartHelpers;

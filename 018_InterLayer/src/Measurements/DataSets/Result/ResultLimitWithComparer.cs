@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SmartHelpers.Exceptions;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Measurements.DataSets.Limits;
 

@@ -28,29 +28,17 @@ using Manager.AppUtility;
 using Manager.Database;
 using Manager.Database.Interfaces;
 using Manager.Database.Rules;
-using Manager.Database.TreeDataClass.Interfaces;
 using Manager.DevHelper;
-using Manager.Enums;
-using Manager.Interfaces;
 using Manager.Util;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using Reports;
-using Reports.NullP;
-using Manager.Enums.Misc;
 using WData;
-using Manager.Database.TreeDataClass;
-using Manager.Database.Enums;
-using Database.Classes;
 using WData.Interfaces;
-using Database;
 using Reports.NORDEVIA;
-using InterLayer.Systems;
-using Manager.Database.Enums.Logging;
 using InterLayer.Wizard.WizardParameters;
-using WIZARDPLUSINTERFACES;
 
 namespace Reports.NORDEVIA.NORDEVIA_HD_60364_6
 {
@@ -234,7 +222,7 @@ namespace Reports.NORDEVIA.NORDEVIA_HD_60364_6
             // A "Check" entry is created only when the list is non-empty and the comparison
             // against AboveLimitStatusRule reports Failure. Otherwise the storedData passed in is
             // returned unchanged.
-            if (list.Count > 0 && (WizardDataHelper.CompareResults(list, new Manager.Database.Rules.AboveLimitStatusRule()).Status == Manager.AppUtility.Status.Failure))
+            if (list.Count > 0 && (WizardDataHelper.CompareResults(list, new Manager.Database.Rules.AboveLimitStatusRule()).Status == Manager.AppUtility.Status.Fail))
             {
                 storedData = new StoredData(WizId, "Check");
                 objekt.WizardObjectData.WizardStoredData.Add(storedData);

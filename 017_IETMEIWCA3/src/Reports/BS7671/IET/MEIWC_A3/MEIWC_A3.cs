@@ -8,12 +8,10 @@ using Manager.Util;
 
 using WData;
 using Manager.DevHelper;
-using Manager.DevHelper.Interfaces;
 using Manager.Database;
 using Manager.Database.Interfaces;
 using Manager.Database.Rules;
 using Manager.Database.GUIDataHelper;
-using Manager.Settings;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid;

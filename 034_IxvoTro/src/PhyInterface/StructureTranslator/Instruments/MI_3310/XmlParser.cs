@@ -4,18 +4,24 @@ using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.Tran
 using System.Xml.Linq;
 using System.Linq;
 using PhyInterface.StructureTranslator.Helpers;
+using PhyInterface.StructureTranslator.Instruments.Base;
 
 
 namespace PhyInterface.StructureTranslator.Instruments.MI_3310
 {
 
-    public class XmlParser
+    public class XmlParser : XmlBaseParser
     {
        
 
-        public MeasurementData ParseFunctionData(XElement xElement)
+        public override MeasurementData ParseFunctionData(XElement xElement)
         {
            return ParseFunctionDataSigma(xElement);
+        }
+
+        public AutoTestTraslatedData ParseAutoTestTrasnatorData(XElement xElement)
+        {
+            return base.ParsAutoTestTraslatedData(xElement);
         }
 
         public PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects.Sigma.UnitElement ParseUnitTable(XElement xElement)

@@ -1,0 +1,35 @@
+/*
+ * One sheet of the paper form (GOST_2.pdf).
+ * The sheet itself, with no editors of its own.
+ */
+using System.Drawing;
+using InterLayer.Certificates;
+using WData;
+using WData.Interfaces;
+
+namespace Reports.GOST.GOST_R_50571
+{
+    public class RUS_GrA_2 : PageA4Portrait
+    {
+        public RUS_GrA_2()
+        {
+            InitializeComponent();
+            PdfPageFilePath = "GOST_2.pdf";
+        }
+
+        public RUS_GrA_2(WizardStructureObject wizardStructureObject)
+            : this()
+        {
+            WizardObject = wizardStructureObject;
+            Text = wizardStructureObject.Name;
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            Name = "RUS_GrA_2";
+            Size = new Size(796, 1124);
+            ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+/*
+ * One sheet of the paper form (GOST_16.pdf).
+ * Table 4, 5 rows a sheet, with the columns 186, 187, 188, 191; FillTable fills it and continues it on
+ * further pages of this type.
+ */
+using System.Drawing;
+using InterLayer.Certificates;
+using WData;
+using WData.Interfaces;
+
+namespace Reports.GOST.GOST_R_50571
+{
+    public class RUS_Prot3_16 : PageA4Landscape
+    {
+        public RUS_Prot3_16()
+        {
+            InitializeComponent();
+            PdfPageFilePath = "GOST_16.pdf";
+        }
+
+        public RUS_Prot3_16(WizardStructureObject wizardStructureObject, Certificate certificateDefinition)
+            : this()
+        {
+            WizardObject = wizardStructureObject;
+            Cert = certificateDefinition;
+            Text = wizardStructureObject.Name;
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            Name = "RUS_Prot3_16";
+            Size = new Size(1124, 796);
+            AddTable(4, 5, new Rectangle(40, 80, 1044, 636), 186, 187, 188, 191);
+            ResumeLayout(false);
+        }
+    }
+}

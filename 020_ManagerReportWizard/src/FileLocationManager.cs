@@ -1,0 +1,36 @@
+using System.IO;
+using Manager.AppUtility;
+
+namespace Manager.ReportWizard
+{
+    /// <summary>
+    /// Where report files are offered to be saved: the report template folder of the program's
+    /// settings, as the template editor opens it.
+    /// </summary>
+    internal static class FileLocationManager
+    {
+        /// <summary>
+        /// The folder a report was last saved to in this session; empty before the first save.
+        /// </summary>
+        internal static string LastReportDirectory { get; set; } = "";
+
+        internal static string GetLastReportDirectory()
+        {
+            return LastReportDirectory;
+        }
+
+        internal static string GetDefaultReportDirectory()
+        {
+            if (AppUtility.Settings.Default.UseDatabasePathFolder)
+            {
+                return Path.Combine(AppUtility.Settings.Default.DatabasePathFolder, ResourceDealer.Properties.Resources.Template);
+            }
+            return Path.Combine(CommonData.GetMyDocumentsFolder(), ResourceDealer.Properties.Resources.Template);
+        }
+
+        internal static string GetDefaultReportFileName()
+        {
+            return ResourceDealer.Properties.Resources.Template + Properties.Resources.ReportWizardForm_ReportExtension;
+        }
+    }
+}

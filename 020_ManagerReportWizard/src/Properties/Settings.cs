@@ -1,0 +1,60 @@
+namespace Manager.ReportWizard.Properties
+{
+    /// <summary>
+    /// The report wizard window's layout, kept between sessions.
+    /// </summary>
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+
+        public static Settings Default
+        {
+            get
+            {
+                return defaultInstance;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        public global::System.Drawing.Point WindowLocation
+        {
+            get
+            {
+                return ((global::System.Drawing.Point)(this["WindowLocation"]));
+            }
+            set
+            {
+                this["WindowLocation"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        public global::System.Drawing.Size WindowSize
+        {
+            get
+            {
+                return ((global::System.Drawing.Size)(this["WindowSize"]));
+            }
+            set
+            {
+                this["WindowSize"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Normal")]
+        public global::System.Windows.Forms.FormWindowState WindowState
+        {
+            get
+            {
+                return ((global::System.Windows.Forms.FormWindowState)(this["WindowState"]));
+            }
+            set
+            {
+                this["WindowState"] = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+namespace DevExpress.Utils { public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused } }
