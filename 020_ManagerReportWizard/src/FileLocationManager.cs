@@ -23,14 +23,14 @@ namespace Manager.ReportWizard
         {
             if (AppUtility.Settings.Default.UseDatabasePathFolder)
             {
-                return Path.Combine(AppUtility.Settings.Default.DatabasePathFolder, ResourceDealer.Properties.Resources.Template);
+                return Path.Combine(AppUtility.Settings.Default.DatabasePathFolder, global::ResourceDealer.Properties.Resources.Template);
             }
-            return Path.Combine(CommonData.GetMyDocumentsFolder(), ResourceDealer.Properties.Resources.Template);
+            return Path.Combine(CommonData.GetMyDocumentsFolder(), global::ResourceDealer.Properties.Resources.Template);
         }
 
         internal static string GetDefaultReportFileName()
         {
-            return ResourceDealer.Properties.Resources.Template + Properties.Resources.ReportWizardForm_ReportExtension;
+            return global::ResourceDealer.Properties.Resources.Template + Properties.Resources.ReportWizardForm_ReportExtension;
         }
     }
 }

@@ -316,6 +316,11 @@ namespace Manager.ReportWizard
         /// Shared by all instances: PDF text uses Unicode encoding and always embeds the font, so
         /// the Arial faces below render without needing that font on the reader's machine.
         /// </summary>
+        /// <summary>
+        /// Set first, so that PDFsharp finds its font files before the fonts below are made.
+        /// </summary>
+        private static bool pdfFontsReady = PdfFontResolver.Ensure();
+
         private static PdfSharp.Drawing.XPdfFontOptions pdfFontOptions =
             new PdfSharp.Drawing.XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always);
 

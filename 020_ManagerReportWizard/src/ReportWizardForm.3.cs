@@ -43,8 +43,8 @@ namespace Manager.ReportWizard
 
         /// <summary>
         /// Sets checkItem from the stored fixed-logo setting. A missing setting or a null value
-        /// counts as on. Only the exact strings TRUE and FALSE change the state, so any other value
-        /// leaves checkItem as it was.
+        /// counts as on. Only TRUE and FALSE, in any case (SaveLogoSetting stores "True" or
+        /// "False"), change the state, so any other value leaves checkItem as it was.
         /// </summary>
         private void LoadGuiSettings()
         {
@@ -56,7 +56,7 @@ namespace Manager.ReportWizard
                 {
                     if (guiSettingData.Value != null)
                     {
-                        string value = guiSettingData.Value;
+                        string value = guiSettingData.Value.ToUpper();
                         if (value == "TRUE")
                         {
                             checkItem.Checked = true;

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using Manager.Database.Interfaces;
 using PdfSharp.Pdf;
 using Manager.Util;
+using Manager.WindowsComponents;
 using System.Drawing.Printing;
 using PdfiumViewer;
 using Reports;
@@ -177,8 +178,8 @@ namespace Manager.ReportWizard
             catch (Exception ex)
             {
                 // The error message is shown through Invoke so it runs on the form's UI thread.
-                this.Invoke(new Action(() => previewControl.ShowErrorMessage(false)));
-                CustomTracer.AddTrace(@"<104>", ex);
+                this.Invoke(new Action(() => Prompt.ShowMessageBoxError(ex.Message)));
+                MLogger.WriteError(@"<104>", ex);
 
             }
         }

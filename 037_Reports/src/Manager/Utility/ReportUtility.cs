@@ -6,7 +6,7 @@ namespace Manager.Utility
 {
     public static class ReportUtility
     {
-        static Logger logger = LogManager.GetCurrentClassLogger();
+        static NLog.Logger logger = LogManager.GetCurrentClassLogger();
 
         private static ReportPluginManager reportPluginManager = null;
         public static ReportPluginManager ReportPluginManager
