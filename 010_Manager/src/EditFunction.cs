@@ -151,7 +151,7 @@ namespace Manager {
                 topPosition = startPosition;
                 groupSubResults.Top = groupResults.Top + groupResults.Height + 10;
 
-                foreach (var item in viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.SubResult)) {
+                foreach (var item in viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.SubResults)) {
                     var result = (item as MvvResult);
                     result.TempStatus = result.Status;
                     editorHeight = createEditor(result, groupSubResults, topPosition, editMode, "R" + result.ObjectDefinition.GetId());
@@ -161,11 +161,11 @@ namespace Manager {
                 topPosition = startPosition;
                 groupLimits.Top = groupSubResults.Top + groupSubResults.Height + 10;
 
-                createLabel(viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.Limit).Select(y => y as MvvResult));
+                createLabel(viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.Limits).Select(y => y as MvvResult));
 
                 topPosition = startPosition;
 
-                foreach (var item in viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.Parameter)) {
+                foreach (var item in viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.Parameters)) {
                     var result = (item as MvvResult);
                     editorHeight = createEditor(result, groupParameters, topPosition, editMode, "P" + result.ObjectDefinition.GetId());
                     topPosition += editorHeight;

@@ -17,9 +17,7 @@ using Manager.Database.Graphs;
 using Manager.WindowsComponents;
 using Manager.DevHelper;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraCharts.UI;
 using System.Drawing.Printing;
-using DevExpress.XtraScheduler.Drawing;
 
 namespace Manager
 {
@@ -53,7 +51,7 @@ namespace Manager
             : this()
         {
             this.mRowViewData = mRowViewData;
-            IEnumerable<ITableRowData> graphs = mRowViewData.RowDataSets.Where(x=> x.CategoryIndex == DataHelper.CategoryIndex.measurementGraphs);
+            IEnumerable<ITableRowData> graphs = mRowViewData.RowDataSets.Where(x=> x.CategoryIndex == DataHelper.CategoryIndex.Graphs);
             foreach (ITableRowData tableRowData in graphs)
             {
                 GraphForm mg = new GraphForm(tableRowData);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.Graphs;
-using InterLayer.Utils;
 using Manager.Util;
 using InterLayer.Common.UnitsAndPrefixes;
 

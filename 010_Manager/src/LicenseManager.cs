@@ -20,7 +20,6 @@ namespace Manager
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using DevExpress.Utils.Menu;
     using DevExpress.XtraBars;
 
     using ResourceDealer.Properties;
@@ -103,7 +102,6 @@ namespace Manager
 
         private void storeLicenses()
         {
-            PomocnikZaDovoljenja.StoreLicenses(licenses);
         }
 
         private void txtKey_Leave(object sender, EventArgs e)
@@ -131,7 +129,7 @@ namespace Manager
         {
             try
             {
-                licenses = PomocnikZaDovoljenja.GetLicenseCollection();
+                licenses = Manager.AppUtility.Licenses.FeatureSetList.Instance.Licenses;
             }
             catch
             {

@@ -28,7 +28,6 @@ using Manager.Util.UndoRedo;
 using Manager.WindowsComponents;
 using InterLayer.BaseClasses;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
-using Manager.IOUtils;
 using PhyInterface.Aggregator;
 using PhyInterface.BaseStructures;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
@@ -638,7 +637,7 @@ namespace Manager
 
                     if (!instrumentData.IsOldGenerationInstrument)
                     {
-                        LicenseCollection dovoljenjaProgram = PomocnikZaDovoljenja.GetLicenseCollection();
+                        LicenseCollection dovoljenjaProgram = Manager.AppUtility.Licenses.FeatureSetList.Instance.Licenses;
 
                         List<string> licencesDevice = (from x in dovoljenjaProgram
                                                        where x.SerialNumber.Equals(instrumentData.SerialNumber)
@@ -651,7 +650,6 @@ namespace Manager
                                 String formattedKey = Regex.Replace(key, ".{5}", "$0-");
                                 if (licencesDevice.Contains(formattedKey) == false)
                                 {
-                                    PomocnikZaDovoljenja.StoreLicenses(instrumentData.SerialNumber, formattedKey, dovoljenjaProgram, false);
                                 }
                             }
                     }
@@ -717,7 +715,7 @@ namespace Manager
                 {
 
                     communication.ShowDialog();
-                    if (step.SequenceState == StepState.FINISHED)
+                    if (step.SequenceState == StepState.FinishedOK)
                     {
                         using (InstrumentInfoForm instrumentInfoForm = new InstrumentInfoForm(step.InstrumentData))
                         {

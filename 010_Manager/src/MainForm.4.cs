@@ -21,7 +21,6 @@ using Manager.Util;
 using Manager.WindowsComponents;
 using PhyInterface.Aggregator;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
-using PhyInterface.TraceAndConsoleHelper;
 using Reports;
 using Reports.Interfaces;
 using ResourceDealer;
@@ -424,7 +423,7 @@ namespace Manager
             Icon = ResourceDealerClass.GetIcon();
             if (Constants.Nadstandard)
             {
-                TraceAndConsoleHelper.AllocateTraceConsole();
+                TraceAndConsoleHelper.TraceAndConsoleHelper.AllocateTraceConsole();
             }
             localizeToolTips();
             foreach (var region in DealerSpecificProperties.GetSupportedRegions())

@@ -12,7 +12,6 @@ using Manager.Main.Updating;
 using System.Windows.Forms.VisualStyles;
 using static InterLayer.InterLayer;
 using System.Xml.Linq;
-using Manager.Application;
 using Manager.Helpers;
 
 namespace Manager

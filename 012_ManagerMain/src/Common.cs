@@ -38,9 +38,9 @@ namespace Manager.Main
         public static ThreeStateStatus GetThreeStateStatus(Boolean success)
         {
             if(success)
-                return ThreeStateStatus.OK;
+                return ThreeStateStatus.Success;
             else
-                return ThreeStateStatus.Failed;
+                return ThreeStateStatus.Failure;
         }
     }
 

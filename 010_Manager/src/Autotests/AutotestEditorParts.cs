@@ -5,12 +5,6 @@ using System.Windows.Forms;
 
 namespace Manager.Autotests
 {
-    public enum UpDownBtn
-    {
-        Up,
-        Down
-    }
-
     /// <summary>
     /// Direction of an up or down move asked for on a tile.
     /// </summary>

@@ -81,6 +81,10 @@ namespace Manager.Autotests {
       AllowDrag = command.AllowDrag;
     }
 
+    public CommandControl(CommandControl data)
+      : this(data.Command.DeepCopy()) {
+    }
+
     #endregion
 
     #region Методы

@@ -89,7 +89,7 @@ namespace Manager.Controls
 			}
 			else
 			{
-				if (updateChecker.State == UpdateChecker.UpdateCheckerState.None)
+				if (updateChecker.State == UpdateChecker.UpdateCheckerState.Idle)
 				{
 					updateChecker.CheckForUpdate();
 				}
@@ -156,7 +156,7 @@ namespace Manager.Controls
 			}
 			else
 			{
-				if (updateChecker.State == UpdateChecker.UpdateCheckerState.None)
+				if (updateChecker.State == UpdateChecker.UpdateCheckerState.Idle)
 				{
 					labelControlUpdateStatus.Text = Messages.NoUpdatesAvailable;
 					hyperLinkEditUpdateAction.Text = Messages.CheckForNewUpdates;
@@ -298,7 +298,7 @@ namespace Manager.Controls
 					currentVersionNumber = new VersionNumber("0.0.0." + version);
 				}
 
-				updateChecker = new UpdateChecker(new List<string>() { "firmware", instrumentData.Instrument.KopaInfoData.KopaItemCode }, currentVersionNumber, Category.Beta, FirmwareUpdateHelper.GetReleaseNotesDownloadPath());
+				updateChecker = new UpdateChecker(new List<string>() { "firmware", instrumentData.Instrument.KopaInfoData.KopaItemCode }, currentVersionNumber, Category.Firmware, FirmwareUpdateHelper.GetReleaseNotesDownloadPath());
 				updateChecker.UpdateCheckCompleted += OnUpdateCheckerUpdateCheckCompleted;
 
 				if (!instrumentData.IsOldGenerationInstrument)

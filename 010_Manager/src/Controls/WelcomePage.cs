@@ -14,8 +14,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Manager.AppUtility;
 using System.Collections.Specialized;
-using Manager.LibraryAdapter;
-using Manager.Dialogs;
 
 namespace Manager.Controls
 {

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using basic.Interface;
-using InterLayer.Common.Enums;
 using InterLayer.Common.Statuses;
-using InterLayer.DBParameters.DataSets.RawData;
 using Manager.Controls.Editor;
 using Manager.DevHelper;
 using Manager.Util;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using InterLayer.Common.Enums;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
 using static InterLayer.InterLayer;
 using Manager.AppUtility;

@@ -1,5 +1,4 @@
 using System.Drawing;
-using Manager.ResourceDealer;
 using System;
 
 namespace Manager.Helpers

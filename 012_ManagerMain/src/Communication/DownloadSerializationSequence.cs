@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using PhyInterface.Aggregator;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.RawData;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
+using BaseStructureObjects = PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using ResourceDealer.Properties;
 
 namespace Manager.Main.Communication

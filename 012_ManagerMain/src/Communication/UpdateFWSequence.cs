@@ -20,7 +20,7 @@ namespace Manager.Main.Communication
     public class UpdateFWSequence : StepSequence
     {
         private IUpdateDownload currentDownload;
-        readonly string http_path = "http://www.vendor.example/updates/";
+        readonly string http_path = Properties.Settings.Default.BaseHttpUpdateRepositoryPath;
 
         AutoResetEvent autoResetEvent = new AutoResetEvent(false);
 

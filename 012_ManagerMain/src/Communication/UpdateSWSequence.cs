@@ -14,6 +14,7 @@ using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.Ipp;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.RawData;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
+using BaseStructureObjects = PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using ResourceDealer.Properties;
 using Settings = Manager.AppUtility.Settings;
 

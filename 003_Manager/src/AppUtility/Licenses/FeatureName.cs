@@ -12,7 +12,6 @@ namespace AppUtility.Licenses
         EXPORT = DataImport_Export,
         Instrument = DownloadStructure,
         Aggregator = UploadStructure,
-        V1_Avtomatski_Test = AutoSequenceEditor,
-        WizardSelected = Reporting
+        V1_Avtomatski_Test = AutoSequenceEditor
     }
 }

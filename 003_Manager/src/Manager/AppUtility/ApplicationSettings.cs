@@ -7,11 +7,8 @@ using System.Xml.Linq;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using InterLayer.DBParameters.DataSets.ProfileParameters;
-using InterLayer.DBParameters.DataSets.ScopeWorkParameters;
 using InterLayer.Measurements.DataSets.Parameter;
-using Util;
 using Manager.AppUtility.Licenses;
-using Constants = Util.Constants;
 
 namespace Manager.AppUtility
 {
@@ -21,6 +18,8 @@ namespace Manager.AppUtility
         public const string SerializationFileName = "UserAccesories.xml";
 
         private static readonly string LocationElementName = "Location";
+
+        private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
         public static string SerializationFilePath =
             Path.Combine(Constants.ApplicationDataFolder, SerializationFileName);
@@ -171,7 +170,7 @@ namespace Manager.AppUtility
                 var e1 = xElement.Element(XName.Get("Last_Used_Object_Parameter"));
                 var n1 = XName.Get("Parameter");
                 var p1 = new object[2];
-                p1[0] = new XAttribute(XName.Get("GlobalParameterId"), param.GlobalParameterId);
+                p1[0] = new XAttribute(XName.Get("GlobalParameterId"), param.Id);
                 p1[1] = param.Value;
                 e1.Add(new XElement(n1, p1));
             }
@@ -181,7 +180,7 @@ namespace Manager.AppUtility
                 var e1 = xElement.Element(XName.Get("Last_Used_Measurement_Parameter"));
                 var n1 = XName.Get("Parameter");
                 var p1 = new object[2];
-                p1[0] = new XAttribute(XName.Get("GlobalParameterId"), param.GlobalParameterId);
+                p1[0] = new XAttribute(XName.Get("GlobalParameterId"), param.Id);
                 p1[1] = param.Value;
                 e1.Add(new XElement(n1, p1));
             }
@@ -228,9 +227,9 @@ namespace Manager.AppUtility
                 var element = xElement.Element(XName.Get("GlobalParameters"));
                 var name = XName.Get("Parameter");
                 var content = new object[3];
-                content[0] = new XAttribute(XName.Get("GlobalParameterId"), globalParam.GlobalParameterId);
+                content[0] = new XAttribute(XName.Get("GlobalParameterId"), globalParam.Id);
                 content[1] = new XElement(XName.Get("GlobalParameterType"),
-                    globalParam.GlobalParameterType.ToString());
+                    globalParam.Type.ToString());
                 content[2] = new XElement(XName.Get("Value"), globalParam.Value);
                 element.Add(new XElement(name, content));
             }
@@ -352,11 +351,11 @@ namespace Manager.AppUtility
                 foreach (var dataBaseParameter in dataBaseParameters)
                 {
                     var existing = GlobalParameterColl.FirstOrDefault(parameter =>
-                        parameter.GlobalParameterId == dataBaseParameter.Id
-                        && parameter.GlobalParameterType == GlobalParameterType.DataBaseParameter);
+                        parameter.Id == dataBaseParameter.Id
+                        && parameter.Type == GlobalParameterType.StructureParameter);
                     if (existing == null)
                     {
-                        globalParameter = new GlobalParameter(GlobalParameterType.DataBaseParameter,
+                        globalParameter = new GlobalParameter(GlobalParameterType.StructureParameter,
                             dataBaseParameter.Id);
                         globalParameter.IsOffline = dataBaseParameter.IsOffline;
                         globalParameter.IsRequired = dataBaseParameter.IsRequired;
@@ -372,8 +371,8 @@ namespace Manager.AppUtility
                     foreach (var measurementParameter in measurementParameters)
                     {
                         var existing = GlobalParameterColl.FirstOrDefault(parameter =>
-                            parameter.GlobalParameterId == measurementParameter.Id
-                            && parameter.GlobalParameterType == GlobalParameterType.MeasurementParameter);
+                            parameter.Id == measurementParameter.Id
+                            && parameter.Type == GlobalParameterType.MeasurementParameter);
                         if (existing == null)
                         {
                             globalParameter = new GlobalParameter(GlobalParameterType.MeasurementParameter,
@@ -393,11 +392,11 @@ namespace Manager.AppUtility
                     foreach (var profileParameter in profileParameters)
                     {
                         var existing = GlobalParameterColl.FirstOrDefault(parameter =>
-                            parameter.GlobalParameterId == profileParameter.Id
-                            && parameter.GlobalParameterType == GlobalParameterType.ProfileParameter);
+                            parameter.Id == profileParameter.Id
+                            && parameter.Type == GlobalParameterType.ProfilGlobalParameter);
                         if (existing == null)
                         {
-                            globalParameter = new GlobalParameter(GlobalParameterType.ProfileParameter,
+                            globalParameter = new GlobalParameter(GlobalParameterType.ProfilGlobalParameter,
                                 profileParameter.Id);
                             globalParameter.IsOffline = profileParameter.IsOffline;
                             globalParameter.IsRequired = profileParameter.IsRequired;
@@ -441,7 +440,7 @@ namespace Manager.AppUtility
             try
             {
                 var scopeWork = ScopeWorkDictionary.First(d => d.Region == DefaultScope);
-                return DataBase.Current.Regions
+                return global::InterLayer.InterLayer.IntLayer.DbRegions
                     .GetById(scopeWork.Region)
                     .ChildRegions
                     .GetById(scopeWork.ChildRegion);

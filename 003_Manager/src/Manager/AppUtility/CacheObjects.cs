@@ -11,6 +11,16 @@ namespace Manager.AppUtility
         {
         }
 
+        /// <summary>
+        /// The child region the last used values belong to.
+        /// </summary>
+        public static global::InterLayer.BaseClasses.Regions.DataBaseRegion DependentRegion { get; private set; }
+
+        public static void SetDependentRegion(InterLayer.BaseClasses.Regions.DataBaseRegion region)
+        {
+            DependentRegion = region;
+        }
+
         public void AddOrModify(LastUsedParameter parameter)
         {
             var savedParameter = this.FirstOrDefault(c => c.Id == parameter.Id);

@@ -4,7 +4,6 @@ namespace Manager.AppUtility
     using global::InterLayer.DBParameters.DataSets.DataBaseParameters;
     using global::InterLayer.DBParameters.DataSets.ProfileParameters;
     using global::InterLayer.Measurements.DataSets.Parameter;
-    using Manager.InterLayer.Parameter;
     using Util;
     using global::InterLayer.BaseClasses.Regions;
     using System;
@@ -36,8 +35,8 @@ namespace Manager.AppUtility
         {
             this.m_VisibleRegion = DataBaseRegionManager.Instance.CurrentRegion.IsDefault;// Sets the value if parameter is visible or not in current data base region
             this.m_Values = new List<string>();
-            this.m_ID = int.Parse(x.Element(xsdGlobalParameter.eGlobalParameter_ID).Value);
-            this.m_type = (GlobalParameterType)Enum.Parse(typeof(GlobalParameterType), x.Element(xsdGlobalParameter.eType).Value);
+            this.m_ID = int.Parse(x.Attribute("GlobalParameterId").Value);
+            this.m_type = (GlobalParameterType)Enum.Parse(typeof(GlobalParameterType), x.Element("GlobalParameterType").Value);
             this.Value = x.Element("Value").Value;
             try
             {
@@ -45,7 +44,7 @@ namespace Manager.AppUtility
             }
             catch (Exception ex)
             {
-                Log.Error("Fehler beim dem initialisieren des globalen Parameters (ID = " + m_ID + "  ) aus der XElement : " + ex);
+                MLogger.WriteError("Fehler beim dem initialisieren des globalen Parameters (ID = " + m_ID + "  ) aus der XElement : " + ex);
                 x.RemoveReferences();
             }
         }
@@ -249,7 +248,7 @@ namespace Manager.AppUtility
             }
             catch
             {
-                Log.Error("Fehler in der Funktion GetGlobalParameterCaption in der Klasse GlobalParameter mit der globalParameterID: " + id);
+                MLogger.WriteError("Fehler in der Funktion GetGlobalParameterCaption in der Klasse GlobalParameter mit der globalParameterID: " + id);
             }
             return "";
         }

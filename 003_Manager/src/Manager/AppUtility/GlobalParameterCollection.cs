@@ -19,7 +19,7 @@ namespace Manager.AppUtility
 
         public GlobalParameter GetPropertyParameter(int id)
         {
-           return this.FirstOrDefault(c => c.ID == id);
+           return this.FirstOrDefault(c => c.Id == id);
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Manager.AppUtility
                         }
                     }
 
-                    switch (prop.TypeID)
+                    switch (prop.Type)
                     {
                         case GlobalParameterType.MeasurementParameter:
                             SimpleNodes MeasurementNodes = new ParameterConfig().SimpleNodesGet("parm_Measurement");

@@ -74,7 +74,7 @@ namespace Manager.AppUtility
         }
         public override string Category
         {
-            get { return m_Property.TypeID.ToString(); }
+            get { return m_Property.Type.ToString(); }
         }
         public override string DisplayName
         {

@@ -38,9 +38,9 @@ namespace Manager.AppUtility
                 Language lang = ParseLang(cInfo.ThreeLetterISOLanguageName, out result);
                 if (result)
                 {
-                    if (lang != ContextHolder.CurrentLanguage)
+                    if (lang != global::InterLayer.InterLayer.IntLayer.LockedLanguage)
                     {
-                        ContextHolder.RaiseLanguageChange(lang);
+                        global::InterLayer.InterLayer.IntLayer.LoadAndLockLanguage(lang);
                     }
                 }
             }
@@ -73,12 +73,12 @@ namespace Manager.AppUtility
             try
             {
                 parsed = true;
-                return (Language)Enum.ToObject(typeof(Language), dict[inpteLanguageName]);
+                return global::InterLayer.InterLayer.IntLayer.Languages.GetById(dict[inpteLanguageName]);
             }
             catch
             {
                 parsed = false;
-                return (Language)Enum.ToObject(typeof(Language), ResourceDealer.LanguagesIntegerCodes.code_en_us);
+                return global::InterLayer.InterLayer.IntLayer.Languages.GetById(ResourceDealer.LanguagesIntegerCodes.code_en_us);
             }
         }
 
@@ -86,7 +86,7 @@ namespace Manager.AppUtility
         {
             string[] names = new string[1];
             names[0] = "CheckedState";
-            var result = source.ToTypedBindingList(names, "Id");
+            var result = new TypedBindingList<SimpleNode>(source, names, "Id");
             return result;
         }
 

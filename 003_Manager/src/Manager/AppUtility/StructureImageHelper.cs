@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Common.Tools;
 using InterLayer.Common.Statuses;
-using InterLayer.DataAndBus.DataContainer.StructureObjects;
-using InterLayer.DataAndBus.DataContainer.StructureObjects.HangingMechanism;
-using InterLayer.DataAndBus.DataContainer.StructureObjects.Pipes;
+using Manager.Util;
 using ResourceDealer.Resources;
 
 namespace Manager.AppUtility
@@ -210,23 +207,23 @@ namespace Manager.AppUtility
 
                 if (typeName == "HST2")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.objectType == StructureObjectDataType.H_ST);
-                    if (imageInfo != null) return imageInfo.Image;
+                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST);
+                    if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST3")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.objectType == StructureObjectDataType.H_ST && c.StatusCode == objectId);
-                    if (imageInfo != null) return imageInfo.Image;
+                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == objectId);
+                    if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST4")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.objectType == StructureObjectDataType.H_ST);
-                    if (imageInfo != null) return imageInfo.Image;
+                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST);
+                    if (imageInfo != null) return imageInfo.Bitmap;
                 }
             }
             catch (Exception ex)
             {
-                Log.Error(ex.Message);
+                MLogger.WriteError(ex.Message);
             }
 
             return Resources.NoContent_BTN_3;
@@ -241,23 +238,23 @@ namespace Manager.AppUtility
 
                 if (typeName == "HST2")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.objectType == StructureObjectDataType.H_ST && c.StatusCode == (int)status);
-                    if (imageInfo != null) return imageInfo.Image;
+                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == (int)status);
+                    if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST3")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.objectType == StructureObjectDataType.H_ST && c.StatusCode == objectId);
-                    if (imageInfo != null) return imageInfo.Image;
+                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == objectId);
+                    if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST4")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.objectType == StructureObjectDataType.H_ST && c.StatusCode == (int)status);
-                    if (imageInfo != null) return imageInfo.Image;
+                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == (int)status);
+                    if (imageInfo != null) return imageInfo.Bitmap;
                 }
             }
             catch (Exception ex)
             {
-                Log.Error(ex.Message);
+                MLogger.WriteError(ex.Message);
             }
 
             return Resources.NoContent_BTN_3;
@@ -271,17 +268,17 @@ namespace Manager.AppUtility
 
                 if (type == StructureObjectDataType.H_ST)
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => c.objectType == type);
-                    if (imageInfo != null) return imageInfo.MinimapId;
+                    imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == type);
+                    if (imageInfo != null) return imageInfo.IndexId;
                 }
                 
-                imageInfo = ImageList.FirstOrDefault(c => c.objectType == type && c.StatusCode == objectId);
-                if (imageInfo != null) return imageInfo.MinimapId;
+                imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == type && c.ObjectId == objectId);
+                if (imageInfo != null) return imageInfo.IndexId;
 
             }
             catch (Exception ex)
             {
-                Log.Error(ex.Message);
+                MLogger.WriteError(ex.Message);
             }
 
             return -1;

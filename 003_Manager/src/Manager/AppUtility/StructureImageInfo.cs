@@ -1,5 +1,4 @@
 using System.Drawing;
-using Manager.Client.SmartCardData;
 
 
 namespace Manager.AppUtility

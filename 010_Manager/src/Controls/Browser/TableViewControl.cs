@@ -632,7 +632,7 @@ namespace Manager.Controls.Browser
                         break;
                     case "gridColumnName":
                         ITableRowData fvm = (sender as GridView).GetRow((sender as GridView).GetRowHandle(e.ListSourceRowIndex)) as ITableRowData;
-                        if ((fvm == null) || (fvm.CategoryIndex != DataHelper.CategoryIndex.TS_8000kV_SpSu_SpNe)) // 3
+                        if ((fvm == null) || (fvm.CategoryIndex != DataHelper.CategoryIndex.Limits)) // 3
                         {
                             break;
                         }
@@ -942,15 +942,15 @@ namespace Manager.Controls.Browser
                             ef.MdiParent = efc;
                             ef.HideEditButtons();
                             ef.Show();
-                            if (focusedFunctionViewValue.CategoryIndex != DataHelper.CategoryIndex.TS_8000kV_SpSu_SpNe_BasicGraphs)
+                            if (focusedFunctionViewValue.CategoryIndex != DataHelper.CategoryIndex.Graphs)
                             {
                                 selecectChildform = ef;
                             }
 
-                            if (mRowViewData.RowDataSets.Any(x => x.CategoryIndex == DataHelper.CategoryIndex.TS_8000kV_SpSu_SpNe_BasicGraphs &&
+                            if (mRowViewData.RowDataSets.Any(x => x.CategoryIndex == DataHelper.CategoryIndex.Graphs &&
                                 x.Xml != null))
                             {
-                                foreach (var rowDataGraph in mRowViewData.RowDataSets.Where(x => x.CategoryIndex == DataHelper.CategoryIndex.TS_8000kV_SpSu_SpNe_BasicGraphs))
+                                foreach (var rowDataGraph in mRowViewData.RowDataSets.Where(x => x.CategoryIndex == DataHelper.CategoryIndex.Graphs))
                                 {
                                     GraphRibbonForm graphFrom = new GraphRibbonForm(rowDataGraph);
                                     graphFrom.MdiParent = efc;

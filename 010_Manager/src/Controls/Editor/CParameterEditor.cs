@@ -2,6 +2,7 @@
  * One row of the measurement editor: the caption of a result, limit or parameter and an editor
  * chosen from its kind (value with unit, reference, list of values, free text). Edits go to the
  * result's temporary value, CommitValue makes it the value and ResetValue brings the value back.
+ * ObjectPresentation names the row for the measurement's rules that show and hide rows.
  */
 using System;
 using System.Collections.Generic;
@@ -58,11 +59,7 @@ namespace Manager.Controls.Editor
         public string ObjectPresentation
         {
             get { return objectPresentation; }
-            set
-            {
-                objectPresentation = value;
-                captionLabel.ToolTip = value;
-            }
+            set { objectPresentation = value; }
         }
 
         private Control CreateEditor(MvvResult result)
@@ -101,6 +98,40 @@ namespace Manager.Controls.Editor
             text.SetValue(current != null ? current.ToString() : null);
             text.EditValueChanged += (s, e) => result.SetTempValue(MvvResult.parseValueObject(Convert.ToString(text.EditValue), result));
             return text;
+        }
+
+        /// <summary>
+        /// Shows or hides the row as the measurement's rules ask.
+        /// </summary>
+        public void SetVisible(bool visible)
+        {
+            Visible = visible;
+            IBasicControl basic = Editor as IBasicControl;
+            if (basic != null)
+            {
+                basic.SetVisible(visible);
+            }
+        }
+
+        /// <summary>
+        /// Shows or hides one of the values offered in the editor's list.
+        /// </summary>
+        public void SetAttributeVisible(string attributeName, bool visible)
+        {
+            MvvValue.SetAttributeVisible(attributeName, visible);
+            IBasicControl basic = Editor as IBasicControl;
+            if (basic != null)
+            {
+                basic.SetAttributeVisible(attributeName, visible);
+            }
+        }
+
+        /// <summary>
+        /// Puts the focus on the editor.
+        /// </summary>
+        public void SelectEditor()
+        {
+            Editor.Focus();
         }
 
         /// <summary>

@@ -26,9 +26,7 @@ using InterLayer.Common.CommonSimpleNodes;
 using Manager.AppUtility;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 

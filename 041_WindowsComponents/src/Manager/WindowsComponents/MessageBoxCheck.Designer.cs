@@ -1,16 +1,14 @@
 namespace Manager.WindowsComponents
 {
-    using DevExpress.Utils.Win;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
-    using DevExpress.XtraEditors.Drawing;
     using DevExpress.XtraEditors.Repository;
     using System;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
 
-    public partial class MessageBoxCheck : XtraForm
+    public class MessageBoxCheck : XtraForm
     {
         private IContainer container = null;
         private MessageBoxCheck()
@@ -30,6 +28,11 @@ namespace Manager.WindowsComponents
         }
         private void btnOK_Click(object sender, EventArgs e)
         {
+        }
+
+        internal DialogResult ResultValue
+        {
+            get { return base.DialogResult; }
         }
 
         internal bool IsDontShowAgainChecked()
