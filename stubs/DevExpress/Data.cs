@@ -72,10 +72,27 @@ namespace DevExpress.Data
             return null;
         }
 
+        static readonly Dictionary<Tuple<Type, string>, PropertyDescriptor> cache = new Dictionary<Tuple<Type, string>, PropertyDescriptor>();
+
         public static PropertyDescriptor FindProperty(object item, string name)
         {
-            PropertyDescriptorCollection props = item is ICustomTypeDescriptor ctd ? ctd.GetProperties() : TypeDescriptor.GetProperties(item);
-            return props.Find(name, false) ?? props.Find(name, true);
+            if (item is ICustomTypeDescriptor ctd)
+            {
+                PropertyDescriptorCollection custom = ctd.GetProperties();
+                return custom.Find(name, false) ?? custom.Find(name, true);
+            }
+            var key = Tuple.Create(item.GetType(), name);
+            PropertyDescriptor pd;
+            lock (cache)
+            {
+                if (cache.TryGetValue(key, out pd))
+                    return pd;
+            }
+            PropertyDescriptorCollection props = TypeDescriptor.GetProperties(item);
+            pd = props.Find(name, false) ?? props.Find(name, true);
+            lock (cache)
+                cache[key] = pd;
+            return pd;
         }
 
         public static object ConvertTo(object value, Type type)

@@ -14,38 +14,38 @@ namespace DevExpress.LookAndFeel
     /// <summary>The style and skin chosen for a control, or for the whole program (Default).</summary>
     public class UserLookAndFeel
     {
-        private static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel(null);
+        private static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel();
         private string skinName = string.Empty;
         private LookAndFeelStyle style = LookAndFeelStyle.Skin;
 
+        public UserLookAndFeel()
+        {
+        }
+
+        /// <summary>The look and feel of the given control.</summary>
         public UserLookAndFeel(object owner)
         {
             Owner = owner;
         }
 
-        public static UserLookAndFeel Default => defaultLookAndFeel;
 
-        public event EventHandler StyleChanged;
+        public static UserLookAndFeel Default => defaultLookAndFeel;
 
         public object Owner { get; }
 
         public bool UseDefaultLookAndFeel { get; set; } = true;
 
-        public bool UseWindowsXPTheme { get; set; }
-
         public LookAndFeelStyle Style
         {
             get { return UseDefaultLookAndFeel && this != defaultLookAndFeel ? defaultLookAndFeel.Style : style; }
-            set { style = value; StyleChanged?.Invoke(this, EventArgs.Empty); }
+            set { style = value; }
         }
 
         public string SkinName
         {
             get { return UseDefaultLookAndFeel && this != defaultLookAndFeel ? defaultLookAndFeel.SkinName : skinName; }
-            set { skinName = value; StyleChanged?.Invoke(this, EventArgs.Empty); }
+            set { skinName = value; }
         }
-
-        public string ActiveSkinName => SkinName;
 
         public void SetSkinStyle(string skinName)
         {
@@ -64,7 +64,7 @@ namespace DevExpress.Skins
     {
         internal static readonly System.Collections.Generic.List<string> SkinNames = new System.Collections.Generic.List<string>();
 
-        public static bool FormSkinsEnabled { get; private set; }
+        internal static bool FormSkinsEnabled { get; private set; }
 
         public static void EnableFormSkins()
         {
@@ -78,7 +78,7 @@ namespace DevExpress.UserSkins
     /// <summary>Registers the extra skins; there is nothing extra to paint, so this only records it.</summary>
     public static class BonusSkins
     {
-        public static bool Registered { get; private set; }
+        internal static bool Registered { get; private set; }
 
         public static void Register()
         {

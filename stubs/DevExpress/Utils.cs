@@ -1,6 +1,6 @@
 /*
- * Stand-in for the utility part of the DevExpress WinForms suite (DevExpress.Utils and its
- * Drawing and Menu namespaces): alignment and format settings, appearances, image collections and
+ * Stand-in for the utility part of the DevExpress WinForms suite (DevExpress.Utils and
+ * DevExpress.Utils.Drawing): alignment and format settings, appearances, image collections and
  * tool tips, written over plain WinForms and System.Drawing.
  */
 using System;
@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
@@ -31,6 +32,9 @@ namespace DevExpress.Utils
 
     public enum Locations { Default, Top, Bottom, Left, Right }
 
+    /// <summary>When a grid cell's editor opens: on a click, a double click or a click on the focused cell.</summary>
+    public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused, DoubleClick }
+
     /// <summary>How a value is turned into display text.</summary>
     public class FormatInfo
     {
@@ -38,15 +42,13 @@ namespace DevExpress.Utils
 
         public string FormatString { get; set; } = string.Empty;
 
-        public IFormatProvider Format { get; set; }
-
         public virtual string GetDisplayText(object val)
         {
             if (val == null || val == DBNull.Value)
                 return string.Empty;
             if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString))
             {
-                IFormatProvider provider = Format ?? CultureInfo.CurrentCulture;
+                IFormatProvider provider = CultureInfo.CurrentCulture;
                 if (FormatString.Contains("{"))
                     return string.Format(provider, FormatString, val);
                 if (val is IFormattable f)
@@ -99,6 +101,9 @@ namespace DevExpress.Utils
             get { return defaultFont; }
             set { defaultFont = value ?? Control.DefaultFont; }
         }
+
+        /// <summary>The font of menus; tool strip menus take it when set.</summary>
+        public static Font DefaultMenuFont { get; set; }
 
         public AppearanceOptions Options { get; } = new AppearanceOptions();
 
@@ -219,6 +224,12 @@ namespace DevExpress.Utils
                 cache.Graphics.DrawString(text, Font, cache.GetSolidBrush(color), bounds, format);
         }
 
+        public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds, Font font, StringFormat format)
+        {
+            Color color = ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor;
+            cache.Graphics.DrawString(text, font ?? Font, cache.GetSolidBrush(color), bounds, format);
+        }
+
         public void FillRectangle(Drawing.GraphicsCache cache, Rectangle bounds)
         {
             if (BackColor.IsEmpty)
@@ -292,14 +303,6 @@ namespace DevExpress.Utils
                 return null;
             }
         }
-
-        public int IndexOfKey(string name)
-        {
-            foreach (KeyValuePair<int, string> pair in keys)
-                if (pair.Value == name)
-                    return pair.Key;
-            return -1;
-        }
     }
 
     /// <summary>A list of images reached by index, as image lists are.</summary>
@@ -317,10 +320,6 @@ namespace DevExpress.Utils
         }
 
         public ImageCollectionImages Images { get; } = new ImageCollectionImages();
-
-        public Size ImageSize { get; set; } = new Size(16, 16);
-
-        public Color TransparentColor { get; set; } = Color.Transparent;
 
         public ImageCollectionStreamer ImageStream
         {
@@ -352,18 +351,13 @@ namespace DevExpress.Utils
             imageList = null;
         }
 
-        public void Clear()
-        {
-            Images.Clear();
-            imageList = null;
-        }
-
         /// <summary>The images as a plain ImageList, for the WinForms controls that show them.</summary>
-        public ImageList ToImageList()
+        internal ImageList ToImageList()
         {
             if (imageList == null || imageList.Images.Count != Images.Count)
             {
-                imageList = new ImageList { ImageSize = ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+                Image first = Images.FirstOrDefault(i => i != null);
+                imageList = new ImageList { ImageSize = first != null ? first.Size : new Size(16, 16), ColorDepth = ColorDepth.Depth32Bit };
                 foreach (Image image in Images)
                     if (image != null)
                         imageList.Images.Add(image);
@@ -371,7 +365,7 @@ namespace DevExpress.Utils
             return imageList;
         }
 
-        public static Image GetImage(object images, int index)
+        internal static Image GetImage(object images, int index)
         {
             if (index < 0)
                 return null;
@@ -429,49 +423,31 @@ namespace DevExpress.Utils
     {
     }
 
-    public class ToolTipSeparatorItem : ToolTipItem
-    {
-    }
-
     public class SuperToolTipSetupArgs
     {
         public ToolTipTitleItem Title { get; } = new ToolTipTitleItem();
 
         public ToolTipItem Contents { get; } = new ToolTipItem();
-
-        public ToolTipTitleItem Footer { get; } = new ToolTipTitleItem();
-
-        public bool ShowFooterSeparator { get; set; }
     }
 
-    /// <summary>A tool tip made of a title, contents and footer.</summary>
+    /// <summary>A tool tip made of a title and contents.</summary>
     public class SuperToolTip
     {
-        public List<ToolTipItem> Items { get; } = new List<ToolTipItem>();
-
-        public bool AllowHtmlText { get; set; }
-
-        public int MaxWidth { get; set; }
+        private readonly List<ToolTipItem> items = new List<ToolTipItem>();
 
         public void Setup(SuperToolTipSetupArgs args)
         {
-            Items.Clear();
+            items.Clear();
             if (!string.IsNullOrEmpty(args.Title.Text))
-                Items.Add(args.Title);
+                items.Add(args.Title);
             if (!string.IsNullOrEmpty(args.Contents.Text) || args.Contents.Image != null)
-                Items.Add(args.Contents);
-            if (!string.IsNullOrEmpty(args.Footer.Text))
-            {
-                if (args.ShowFooterSeparator)
-                    Items.Add(new ToolTipSeparatorItem());
-                Items.Add(args.Footer);
-            }
+                items.Add(args.Contents);
         }
 
         public override string ToString()
         {
             List<string> lines = new List<string>();
-            foreach (ToolTipItem item in Items)
+            foreach (ToolTipItem item in items)
                 if (!string.IsNullOrEmpty(item.Text))
                     lines.Add(item.Text);
             return string.Join(Environment.NewLine, lines);
@@ -508,10 +484,6 @@ namespace DevExpress.Utils
         public SuperToolTip SuperTip { get; set; }
 
         public ToolTipType ToolTipType { get; set; }
-
-        public bool ImmediateToolTip { get; set; }
-
-        public Point ToolTipPosition { get; set; } = new Point(-10000, -10000);
     }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
@@ -556,8 +528,6 @@ namespace DevExpress.Utils
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        public bool AllowHtmlText { get; set; }
-
         public ToolTipType ToolTipType { get; set; }
 
         public int InitialDelay
@@ -578,6 +548,23 @@ namespace DevExpress.Utils
             set { toolTip.Active = value; }
         }
 
+        public int ReshowDelay
+        {
+            get { return toolTip.ReshowDelay; }
+            set { toolTip.ReshowDelay = value; }
+        }
+
+        public bool ShowBeak
+        {
+            get { return toolTip.IsBalloon; }
+            set { toolTip.IsBalloon = value; }
+        }
+
+        public bool Rounded { get; set; }
+
+        /// <summary>The control the mouse was last over.</summary>
+        public Control ActiveControlClient { get; private set; }
+
         /// <summary>Called by the controls whose ToolTipController is set to this one.</summary>
         public void AddClientControl(Control control)
         {
@@ -588,15 +575,10 @@ namespace DevExpress.Utils
             control.MouseLeave += (s, e) => { lastObject = null; toolTip.Hide(control); };
         }
 
-        public void RemoveClientControl(Control control)
-        {
-            if (control != null && controls.Remove(control))
-                control.MouseMove -= Control_MouseMove;
-        }
-
         private void Control_MouseMove(object sender, MouseEventArgs e)
         {
             Control control = (Control)sender;
+            ActiveControlClient = control;
             ToolTipControllerGetActiveObjectInfoEventArgs args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, null, null, e.Location);
             GetActiveObjectInfo?.Invoke(this, args);
             if (args.Info == null)
@@ -645,71 +627,30 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Drawing
 {
-    /// <summary>A Graphics with cached brushes and pens for custom drawing.</summary>
+    /// <summary>A Graphics with cached brushes for custom drawing.</summary>
     public class GraphicsCache : IDisposable
     {
         private readonly Dictionary<Color, SolidBrush> brushes = new Dictionary<Color, SolidBrush>();
-        private readonly Dictionary<Color, Pen> pens = new Dictionary<Color, Pen>();
 
         public GraphicsCache(Graphics graphics)
         {
             Graphics = graphics;
         }
 
-        public GraphicsCache(PaintEventArgs e)
-            : this(e.Graphics)
-        {
-        }
-
         public Graphics Graphics { get; }
 
-        public Brush GetSolidBrush(Color color)
+        internal Brush GetSolidBrush(Color color)
         {
             if (!brushes.TryGetValue(color, out SolidBrush brush))
                 brushes[color] = brush = new SolidBrush(color);
             return brush;
         }
 
-        public Pen GetPen(Color color)
-        {
-            if (!pens.TryGetValue(color, out Pen pen))
-                pens[color] = pen = new Pen(color);
-            return pen;
-        }
-
-        public void FillRectangle(Brush brush, Rectangle rect)
-        {
-            Graphics.FillRectangle(brush, rect);
-        }
-
-        public void FillRectangle(Color color, Rectangle rect)
-        {
-            Graphics.FillRectangle(GetSolidBrush(color), rect);
-        }
-
-        public void DrawRectangle(Pen pen, Rectangle rect)
-        {
-            Graphics.DrawRectangle(pen, rect);
-        }
-
-        public void DrawString(string text, Font font, Brush brush, Rectangle rect, StringFormat format)
-        {
-            Graphics.DrawString(text, font, brush, rect, format);
-        }
-
-        public void DrawImage(Image image, Rectangle rect)
-        {
-            Graphics.DrawImage(image, rect);
-        }
-
         public void Dispose()
         {
             foreach (SolidBrush brush in brushes.Values)
                 brush.Dispose();
-            foreach (Pen pen in pens.Values)
-                pen.Dispose();
             brushes.Clear();
-            pens.Clear();
         }
     }
 }

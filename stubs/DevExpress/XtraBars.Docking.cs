@@ -1,7 +1,7 @@
 /*
  * Stand-in for the docking, document manager, alert and gallery parts of the DevExpress WinForms
- * suite (DevExpress.XtraBars.Docking, .Docking2010, .Alerter, .Helpers and the ribbon gallery),
- * written over plain WinForms panels, tab controls and forms.
+ * suite (DevExpress.XtraBars.Docking, .Docking2010, .Alerter, .Helpers, the ribbon gallery and
+ * DevExpress.XtraTabbedMdi), written over plain WinForms panels, tab controls and forms.
  */
 using System;
 using System.Collections.Generic;
@@ -30,8 +30,6 @@ namespace DevExpress.XtraBars.Docking
         public bool ShowCloseButton { get; set; } = true;
 
         public bool ShowMaximizeButton { get; set; } = true;
-
-        public bool HideImmediatelyOnAutoHide { get; set; }
     }
 
     public class DockPanelOptions
@@ -45,6 +43,20 @@ namespace DevExpress.XtraBars.Docking
         public bool AllowFloating { get; set; } = true;
 
         public bool AllowDockFill { get; set; } = true;
+
+        public bool AllowDockTop { get; set; } = true;
+
+        public bool AllowDockBottom { get; set; } = true;
+
+        public bool AllowDockLeft { get; set; } = true;
+
+        public bool AllowDockRight { get; set; } = true;
+
+        public bool AllowDockAsTabbedDocument { get; set; } = true;
+
+        public bool FloatOnDblClick { get; set; } = true;
+
+        public Helpers.ResizeDirection ResizeDirection { get; set; }
     }
 
     /// <summary>A panel that the dock manager docks to a side of its form, shown or hidden by Visibility.</summary>
@@ -59,19 +71,15 @@ namespace DevExpress.XtraBars.Docking
             Width = 200;
         }
 
-        public event EventHandler VisibilityChanged;
-
         public Guid ID { get; set; } = Guid.NewGuid();
 
-        public DockManager DockManager { get; internal set; }
+        internal DockManager DockManager { get; set; }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public DockPanelOptions Options { get; } = new DockPanelOptions();
 
         public Size FloatSize { get; set; }
-
-        public Point FloatLocation { get; set; }
 
         public Size OriginalSize { get; set; }
 
@@ -81,7 +89,6 @@ namespace DevExpress.XtraBars.Docking
 
         public bool FloatVertical { get; set; }
 
-        public ControlContainer ControlContainer => Controls.OfType<ControlContainer>().FirstOrDefault();
 
         public new DockingStyle Dock
         {
@@ -110,7 +117,6 @@ namespace DevExpress.XtraBars.Docking
                     return;
                 visibility = value;
                 base.Visible = value != DockVisibility.Hidden;
-                VisibilityChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -119,16 +125,7 @@ namespace DevExpress.XtraBars.Docking
             Visibility = DockVisibility.Visible;
         }
 
-        public new void Hide()
-        {
-            Visibility = DockVisibility.Hidden;
-        }
 
-        public void Close()
-        {
-            Visibility = DockVisibility.Hidden;
-            DockManager?.RaiseClosedPanel(this);
-        }
 
         protected override void OnControlAdded(ControlEventArgs e)
         {
@@ -141,18 +138,6 @@ namespace DevExpress.XtraBars.Docking
     public class ControlContainer : Panel
     {
     }
-
-    public class DockPanelEventArgs : EventArgs
-    {
-        public DockPanelEventArgs(DockPanel panel)
-        {
-            Panel = panel;
-        }
-
-        public DockPanel Panel { get; }
-    }
-
-    public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
 
     public class DockPanelCollection : BarCollection<DockPanel>
     {
@@ -181,8 +166,6 @@ namespace DevExpress.XtraBars.Docking
             container?.Add(this);
         }
 
-        public event DockPanelEventHandler ClosedPanel;
-
         public ContainerControl Form
         {
             get { return form; }
@@ -205,21 +188,8 @@ namespace DevExpress.XtraBars.Docking
 
         public bool ValidateFloatFormChildrenOnDeactivate { get; set; } = true;
 
-        public DockPanel ActivePanel { get; set; }
+        public bool ValidateDockPanelOnDeactivate { get; set; } = true;
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
-
-        public DockPanel AddPanel(DockingStyle dock)
-        {
-            DockPanel panel = new DockPanel { Dock = dock };
-            Panels.Add(panel);
-            return panel;
-        }
-
-        internal void RaiseClosedPanel(DockPanel panel)
-        {
-            ClosedPanel?.Invoke(this, new DockPanelEventArgs(panel));
-        }
 
         private void AttachPanels()
         {
@@ -227,7 +197,7 @@ namespace DevExpress.XtraBars.Docking
             {
                 panel.DockManager = this;
                 if (form != null && panel.Parent == null)
-                    form.Controls.Add(panel);
+                    DockOrder.AddInside(form, panel);
             }
         }
 
@@ -285,7 +255,6 @@ namespace DevExpress.XtraBars.Docking2010
             }
         }
 
-        public ContainerControl ContainerControl { get; set; }
 
         public object MenuManager { get; set; }
 
@@ -319,16 +288,27 @@ namespace DevExpress.XtraBars.Docking2010
 
 namespace DevExpress.XtraBars.Docking2010.Views
 {
+    /// <summary>What is under the mouse in a view: a document's tab, or nothing.</summary>
+    public class BaseViewHitInfo
+    {
+        public BaseViewHitInfo(BaseDocument document)
+        {
+            Document = document;
+        }
+
+        public BaseDocument Document { get; }
+    }
+
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        public PopupMenuShowingEventArgs(object hitInfo)
+        public PopupMenuShowingEventArgs(BaseViewHitInfo hitInfo)
         {
             HitInfo = hitInfo;
         }
 
-        public object HitInfo { get; }
+        public BaseViewHitInfo HitInfo { get; }
 
-        public bool Allow { get; set; } = true;
+        public bool Cancel { get; set; }
     }
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
@@ -364,11 +344,11 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
 
-        public DocumentManager Manager { get; internal set; }
+        internal DocumentManager Manager { get; set; }
 
         public DocumentCollection Documents { get; } = new DocumentCollection();
 
-        public BaseDocument ActiveDocument { get; protected set; }
+        internal BaseDocument ActiveDocument { get; private set; }
 
         protected void RaisePopupMenuShowing(PopupMenuShowingEventArgs e)
         {
@@ -429,7 +409,14 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
 
         public bool AllowDockFill { get; set; } = true;
 
-        public bool AllowActivate { get; set; } = true;
+        public bool ShowPinButton { get; set; } = true;
+    }
+
+    public class ILoadingIndicatorProperties
+    {
+        public string Caption { get; set; }
+
+        public string Description { get; set; }
     }
 
     /// <summary>Shows the documents as tabs above the MDI area; a tab's close button closes its form.</summary>
@@ -451,6 +438,21 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
 
         public IDocumentProperties DocumentProperties { get; } = new IDocumentProperties();
 
+        public ILoadingIndicatorProperties LoadingIndicatorProperties { get; } = new ILoadingIndicatorProperties();
+
+        /// <summary>Offers closing the document, unless a PopupMenuShowing handler cancels the menu.</summary>
+        private void ShowDocumentMenu(BaseDocument document, Point screenPoint)
+        {
+            PopupMenuShowingEventArgs args = new PopupMenuShowingEventArgs(new BaseViewHitInfo(document));
+            RaisePopupMenuShowing(args);
+            if (args.Cancel || document?.Form == null || !DocumentProperties.AllowClose)
+                return;
+            ContextMenuStrip menu = new ContextMenuStrip();
+            menu.Items.Add("Close", null, (s, e) => document.Form.Close());
+            menu.Closed += (s, e) => menu.BeginInvoke((MethodInvoker)menu.Dispose);
+            menu.Show(screenPoint);
+        }
+
         internal override void OnMdiChildrenChanged(Form parent)
         {
             base.OnMdiChildrenChanged(parent);
@@ -465,12 +467,16 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
                 tabs.MouseUp += (s, e) =>
                 {
                     for (int i = 0; i < tabs.TabCount; i++)
-                        if (tabs.GetTabRect(i).Contains(e.Location) && tabs.TabPages[i].Tag is Form form
-                            && (e.Button == MouseButtons.Middle && DocumentGroupProperties.CloseTabOnMiddleClick != XtraTabbedMdi.CloseTabOnMiddleClick.Never
-                                || e.Button == MouseButtons.Right && DocumentProperties.AllowClose))
+                    {
+                        if (!tabs.GetTabRect(i).Contains(e.Location) || !(tabs.TabPages[i].Tag is Form form))
+                            continue;
+                        if (e.Button == MouseButtons.Middle && DocumentGroupProperties.CloseTabOnMiddleClick != XtraTabbedMdi.CloseTabOnMiddleClick.Never)
                             form.Close();
+                        else if (e.Button == MouseButtons.Right)
+                            ShowDocumentMenu(Documents.FirstOrDefault(d => d.Form == form), tabs.PointToScreen(e.Location));
+                    }
                 };
-                parent.Controls.Add(tabs);
+                DockOrder.AddInside(parent, tabs);
             }
             syncing = true;
             try
@@ -560,6 +566,8 @@ namespace DevExpress.XtraBars.Alerter
         public bool ShowPinButton { get; set; } = true;
 
         public bool ShowCloseButton { get; set; } = true;
+
+        public bool AllowHtmlText { get; set; }
 
         public void Show(Form owner, string caption, string text)
         {
@@ -651,8 +659,6 @@ namespace DevExpress.XtraBars.Ribbon
     public class GalleryAppearance
     {
         public BarItemAppearance ItemCaptionAppearance { get; } = new BarItemAppearance();
-
-        public BarItemAppearance ItemDescriptionAppearance { get; } = new BarItemAppearance();
     }
 
     public class InRibbonGallery
@@ -682,6 +688,11 @@ namespace DevExpress.XtraBars.Ribbon
             ItemClick?.Invoke(this, new GalleryItemClickEventArgs(item));
         }
     }
+}
+
+namespace DevExpress.XtraBars
+{
+    using DevExpress.XtraBars.Ribbon;
 
     /// <summary>A gallery in the ribbon, shown as a drop-down list of its items.</summary>
     public class RibbonGalleryBarItem : BarItem

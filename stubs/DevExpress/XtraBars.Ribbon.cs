@@ -1,8 +1,8 @@
 /*
- * Stand-in for the ribbon of the DevExpress WinForms suite (DevExpress.XtraBars.Ribbon and
- * DevExpress.XtraBars.Helpers), written over WinForms tool strips: the ribbon is a strip of page
- * headers (with the application menu first) above a tool strip holding the selected page's
- * groups; a click on an entry raises the item's ItemClick.
+ * Stand-in for the ribbon of the DevExpress WinForms suite (DevExpress.XtraBars.Ribbon), written
+ * over WinForms tool strips: the ribbon is a strip of page headers (with the application menu
+ * first) above a tool strip holding the selected page's groups; a click on an entry raises the
+ * item's ItemClick.
  */
 using System;
 using System.Collections.Generic;
@@ -42,9 +42,18 @@ namespace DevExpress.XtraBars.Ribbon
         private string text = string.Empty;
         private bool visible = true;
 
+        private bool enabled = true;
+
         public RibbonPageGroup()
         {
             ItemLinks.Changed += (s, e) => Page?.OnContentChanged();
+            ItemLinks.OwnerEnabled = () => enabled;
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; Page?.OnContentChanged(); }
         }
 
         public RibbonPageGroup(string text)
@@ -77,14 +86,10 @@ namespace DevExpress.XtraBars.Ribbon
 
         public int MergeOrder { get; set; }
 
-        public RibbonPage Page { get; internal set; }
+
+        internal RibbonPage Page { get; set; }
 
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
-
-        public BarItemLink AddItem(BarItem item)
-        {
-            return ItemLinks.Add(item);
-        }
     }
 
     public class RibbonPageGroupCollection : BarCollection<RibbonPageGroup>
@@ -97,8 +102,6 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         public RibbonPageGroup this[string name] => this.FirstOrDefault(g => g.Name == name);
-
-        public RibbonPageGroup GetGroupByName(string name) => this[name];
 
         protected override void InsertItem(int index, RibbonPageGroup item)
         {
@@ -141,7 +144,7 @@ namespace DevExpress.XtraBars.Ribbon
             set { visible = value; Ribbon?.OnPagesChanged(); }
         }
 
-        public int ImageIndex { get; set; } = -1;
+
 
         public int MergeOrder { get; set; }
 
@@ -199,12 +202,6 @@ namespace DevExpress.XtraBars.Ribbon
 
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 
-        public Control ParentControl { get; set; }
-    }
-
-    public class RibbonOptionsCustomization
-    {
-        public bool AllowCustomization { get; set; }
     }
 
     /// <summary>
@@ -227,7 +224,7 @@ namespace DevExpress.XtraBars.Ribbon
             Items.Changed += (s, e) =>
             {
                 foreach (BarItem item in Items)
-                    item.Owner = this;
+                    item.Ribbon = this;
             };
             Toolbar.ItemLinks.Changed += (s, e) => RebuildHeader();
             ExpandCollapseItem = new BarButtonItem { Visibility = BarItemVisibility.Never };
@@ -241,7 +238,6 @@ namespace DevExpress.XtraBars.Ribbon
             pageStrip.SizeChanged += (s, e) => FitHeight();
         }
 
-        public event ItemClickEventHandler ItemClick;
 
         public event EventHandler SelectedPageChanged;
 
@@ -255,9 +251,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         public List<RibbonMiniToolbar> MiniToolbars { get; } = new List<RibbonMiniToolbar>();
 
-        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
-        public RibbonOptionsCustomization OptionsCustomization { get; } = new RibbonOptionsCustomization();
+
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
         public BarButtonItem ExpandCollapseItem { get; }
 
@@ -282,11 +278,11 @@ namespace DevExpress.XtraBars.Ribbon
 
         public bool ShowToolbarCustomizeItem { get; set; } = true;
 
-        public bool ShowExpandCollapseButton { get; set; } = true;
+        public DefaultBoolean ShowExpandCollapseButton { get; set; } = DefaultBoolean.Default;
 
         public bool ShowCategoryInCaption { get; set; } = true;
 
-        public bool ShowFullScreenButton { get; set; }
+        public DefaultBoolean ShowFullScreenButton { get; set; } = DefaultBoolean.Default;
 
         public bool TransparentEditors { get; set; }
 
@@ -295,10 +291,6 @@ namespace DevExpress.XtraBars.Ribbon
         public int ItemAnimationLength { get; set; }
 
         public int PageAnimationLength { get; set; }
-
-        public Icon ApplicationIcon { get; set; }
-
-        public string ApplicationButtonText { get; set; }
 
         public DefaultBoolean ShowApplicationButton
         {
@@ -354,10 +346,6 @@ namespace DevExpress.XtraBars.Ribbon
 
         private bool minimized;
 
-        internal void RaiseItemClick(ItemClickEventArgs e)
-        {
-            ItemClick?.Invoke(this, e);
-        }
 
         internal void RaiseShowCustomizationMenu(RibbonCustomizationMenuEventArgs e)
         {
@@ -375,9 +363,23 @@ namespace DevExpress.XtraBars.Ribbon
                 OnPagesChanged();
         }
 
-        public void ForceInitialize()
+
+        /// <summary>Writes the pages, their groups and the items of the groups to an XML file.</summary>
+        public void SaveLayoutToXml(string xmlFile)
         {
-            OnPagesChanged();
+            System.Xml.Linq.XElement root = new System.Xml.Linq.XElement("Ribbon",
+                Pages.Select(p => new System.Xml.Linq.XElement("Page",
+                    new System.Xml.Linq.XAttribute("Name", p.Name ?? string.Empty),
+                    new System.Xml.Linq.XAttribute("Text", p.Text),
+                    new System.Xml.Linq.XAttribute("Visible", p.Visible),
+                    p.Groups.Select(g => new System.Xml.Linq.XElement("Group",
+                        new System.Xml.Linq.XAttribute("Name", g.Name ?? string.Empty),
+                        new System.Xml.Linq.XAttribute("Text", g.Text),
+                        new System.Xml.Linq.XAttribute("Visible", g.Visible),
+                        g.ItemLinks.Select(l => new System.Xml.Linq.XElement("Item",
+                            new System.Xml.Linq.XAttribute("Name", l.Item.Name ?? string.Empty),
+                            new System.Xml.Linq.XAttribute("BeginGroup", l.BeginGroup))))))));
+            root.Save(xmlFile);
         }
 
         internal void OnPagesChanged()
@@ -404,7 +406,7 @@ namespace DevExpress.XtraBars.Ribbon
             LinkViews.Clear(headerStrip.Items);
             if (applicationButtonDropDownControl != null && showApplicationButton != DefaultBoolean.False)
             {
-                ToolStripDropDownButton appButton = new ToolStripDropDownButton(string.IsNullOrEmpty(ApplicationButtonText) ? "File" : ApplicationButtonText) { ShowDropDownArrow = false, Font = new Font(headerStrip.Font, FontStyle.Bold) };
+                ToolStripDropDownButton appButton = new ToolStripDropDownButton("File") { ShowDropDownArrow = false, Font = new Font(headerStrip.Font, FontStyle.Bold) };
                 appButton.DropDownItems.Add(new ToolStripMenuItem());
                 appButton.DropDownOpening += (s, e) =>
                 {
@@ -452,7 +454,7 @@ namespace DevExpress.XtraBars.Ribbon
                     if (!firstGroup)
                         pageStrip.Items.Add(new ToolStripSeparator());
                     firstGroup = false;
-                    foreach (BarItemLink link in group.ItemLinks)
+                    foreach (BarItemLink link in LinkViews.Expand(group.ItemLinks))
                     {
                         if (!link.Item.IsShown || !link.Visible)
                             continue;
@@ -523,7 +525,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonStatusBar StatusBar { get; set; }
 
-        public bool AllowFormGlass { get; set; }
+        public DefaultBoolean AllowFormGlass { get; set; } = DefaultBoolean.Default;
+
+        public bool AllowMdiBar { get; set; }
     }
 
     /// <summary>The menu opened by the ribbon's application button.</summary>
@@ -539,11 +543,5 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         public bool ShowRightPane { get; set; }
-
-        public int RightPaneWidth { get; set; }
-
-        public PopupControlContainer RightPaneControlContainer { get; set; }
-
-        public PopupControlContainer BottomPaneControlContainer { get; set; }
     }
 }

@@ -31,8 +31,6 @@ namespace DevExpress.XtraBars
 
     public enum CheckBoxVisibility { None, BeforeText, AfterText }
 
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-
     /// <summary>A collection that tells its owner when it changes.</summary>
     public class BarCollection<T> : Collection<T>
     {
@@ -42,12 +40,6 @@ namespace DevExpress.XtraBars
         {
             foreach (T item in items.ToList())
                 Add(item);
-        }
-
-        public void RemoveAll(Predicate<T> match)
-        {
-            foreach (T item in this.Where(x => match(x)).ToList())
-                Remove(item);
         }
 
         protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
@@ -104,11 +96,6 @@ namespace DevExpress.XtraBars
     {
         public AppearanceObject Normal { get; } = new AppearanceObject();
 
-        public AppearanceObject Hovered { get; } = new AppearanceObject();
-
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
-
-        public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
     /// <summary>
@@ -126,9 +113,12 @@ namespace DevExpress.XtraBars
         private int largeImageIndex = -1;
         private string hint;
 
-        public event ItemClickEventHandler ItemClick;
+        public BarItem()
+        {
+            ItemAppearance.Normal.Changed += (s, e) => OnChanged();
+        }
 
-        public event ItemClickEventHandler ItemPress;
+        public event ItemClickEventHandler ItemClick;
 
         internal event EventHandler Changed;
 
@@ -140,8 +130,8 @@ namespace DevExpress.XtraBars
 
         public BarManager Manager { get; set; }
 
-        /// <summary>The ribbon or bar manager the item was added to.</summary>
-        internal object Owner { get; set; }
+        /// <summary>The ribbon the item was added to, whose images it shows.</summary>
+        internal RibbonControl Ribbon { get; set; }
 
         public string Caption
         {
@@ -199,19 +189,11 @@ namespace DevExpress.XtraBars
 
         public RibbonItemStyles RibbonStyle { get; set; } = RibbonItemStyles.All;
 
-        public BarItemPaintStyle PaintStyle { get; set; }
-
         public BarItemAppearance ItemAppearance { get; } = new BarItemAppearance();
-
-        public AppearanceObject Appearance => ItemAppearance.Normal;
-
-        public int MergeOrder { get; set; }
 
         public Guid CategoryGuid { get; set; }
 
         public int Width { get; set; }
-
-        public Size Size { get; set; }
 
         /// <summary>The links that show this item.</summary>
         public List<BarItemLink> Links { get; } = new List<BarItemLink>();
@@ -235,10 +217,8 @@ namespace DevExpress.XtraBars
                 return;
             OnClick(link);
             ItemClickEventArgs args = new ItemClickEventArgs(this, link);
-            ItemPress?.Invoke(this, args);
             ItemClick?.Invoke(this, args);
             Manager?.RaiseItemClick(args);
-            (Owner as RibbonControl)?.RaiseItemClick(args);
         }
 
         /// <summary>What the item itself does on a click, before the handlers run.</summary>
@@ -251,11 +231,22 @@ namespace DevExpress.XtraBars
             Image image = large ? largeGlyph ?? glyph : glyph ?? largeGlyph;
             if (image != null)
                 return image;
-            object small = Owner is RibbonControl r ? r.Images : Manager?.Images;
-            object big = Owner is RibbonControl r2 ? r2.LargeImages : Manager?.LargeImages;
+            object small = Ribbon != null ? Ribbon.Images : Manager?.Images;
+            object big = Ribbon != null ? Ribbon.LargeImages : Manager?.LargeImages;
             if (large)
                 image = ImageCollection.GetImage(big, largeImageIndex);
             return image ?? ImageCollection.GetImage(small, imageIndex);
+        }
+
+        internal virtual BarItemLink CreateLink()
+        {
+            return new BarItemLink(this);
+        }
+
+        /// <summary>Shows the item's current settings again on all its links.</summary>
+        public void Refresh()
+        {
+            OnChanged();
         }
 
         /// <summary>Makes the tool strip entry that shows a link of this item.</summary>
@@ -270,7 +261,7 @@ namespace DevExpress.XtraBars
         internal virtual void UpdateToolStripItem(ToolStripItem view, BarItemLink link, bool inMenu, bool large)
         {
             view.Text = link.Caption;
-            view.Enabled = enabled;
+            view.Enabled = enabled && (link.Links?.OwnerEnabled?.Invoke() ?? true);
             view.Visible = IsShown && link.Visible;
             view.ToolTipText = SuperTip != null ? SuperTip.ToString() : hint ?? string.Empty;
             view.Image = GetImage(large);
@@ -323,7 +314,24 @@ namespace DevExpress.XtraBars
 
         public string Caption => Item.Caption;
 
-        public object Data { get; set; }
+        /// <summary>The entry that shows the link now.</summary>
+        internal ToolStripItem View { get; set; }
+
+        /// <summary>Where the link is shown, in the client coordinates of its form.</summary>
+        public Rectangle Bounds
+        {
+            get
+            {
+                ToolStrip strip = View?.Owner;
+                if (View == null || View.IsDisposed || strip == null || !strip.IsHandleCreated)
+                    return Rectangle.Empty;
+                Form form = strip.FindForm();
+                Rectangle bounds = View.Bounds;
+                if (form == null)
+                    return bounds;
+                return new Rectangle(form.PointToClient(strip.PointToScreen(bounds.Location)), bounds.Size);
+            }
+        }
 
         public virtual void Focus()
         {
@@ -332,6 +340,9 @@ namespace DevExpress.XtraBars
 
     public class BarItemLinkCollection : BarCollection<BarItemLink>
     {
+        /// <summary>Whether the owner (a ribbon group) lets its links be used.</summary>
+        internal Func<bool> OwnerEnabled { get; set; }
+
         public BarItemLink Add(BarItem item)
         {
             return Add(item, false);
@@ -339,7 +350,8 @@ namespace DevExpress.XtraBars
 
         public BarItemLink Add(BarItem item, bool beginGroup)
         {
-            BarItemLink link = new BarItemLink(item) { Links = this };
+            BarItemLink link = item.CreateLink();
+            link.Links = this;
             link.BeginGroup = beginGroup;
             Add(link);
             return link;
@@ -349,19 +361,6 @@ namespace DevExpress.XtraBars
         {
             foreach (BarItem item in items)
                 Add(item);
-        }
-
-        public BarItemLink Insert(int index, BarItem item)
-        {
-            BarItemLink link = new BarItemLink(item) { Links = this };
-            Insert(index, link);
-            return link;
-        }
-
-        public void Remove(BarItem item)
-        {
-            foreach (BarItemLink link in this.Where(l => l.Item == item).ToList())
-                Remove(link);
         }
 
         internal void NotifyChanged() => OnChanged();
@@ -402,12 +401,7 @@ namespace DevExpress.XtraBars
             BeginGroup = beginGroup;
         }
 
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, bool beginGroup)
-            : this(item, beginGroup)
-        {
-        }
-
-        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, string userCaption, bool beginGroup, bool mostRecentlyUsed, bool userVisible, int userWidth, string keyTip, BarItemPaintStyle paintStyle)
+        public LinkPersistInfo(BarLinkUserDefines userDefines, bool userSetting, BarItem item, bool beginGroup)
             : this(item, beginGroup)
         {
         }
@@ -440,13 +434,48 @@ namespace DevExpress.XtraBars
         }
     }
 
+    /// <summary>Adds docked controls to a form after the ones already docked along its edges.</summary>
+    internal static class DockOrder
+    {
+        /// <summary>
+        /// Adds the control so that it docks inside the bars and ribbons already on the parent, with
+        /// the filling controls (and the MDI area) still filling what is left.
+        /// </summary>
+        public static void AddInside(Control parent, Control control)
+        {
+            if (control.Parent != parent)
+                parent.Controls.Add(control);
+            parent.Controls.SetChildIndex(control, 0);
+            foreach (Control fill in parent.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill || c is MdiClient).ToList())
+                parent.Controls.SetChildIndex(fill, 0);
+        }
+    }
+
     /// <summary>Fills tool strips from links and keeps the entries in step with the items' settings.</summary>
     internal static class LinkViews
     {
+        /// <summary>The links with each link container replaced by its own links.</summary>
+        public static IEnumerable<BarItemLink> Expand(IEnumerable<BarItemLink> links)
+        {
+            foreach (BarItemLink link in links)
+            {
+                if (link.Item is BarLinkContainerItem container)
+                {
+                    if (container.IsShown && link.Visible)
+                        foreach (BarItemLink inner in Expand(container.ItemLinks))
+                            yield return inner;
+                }
+                else
+                {
+                    yield return link;
+                }
+            }
+        }
+
         public static void Fill(ToolStripItemCollection target, IEnumerable<BarItemLink> links, bool inMenu, bool large)
         {
             bool first = true;
-            foreach (BarItemLink link in links)
+            foreach (BarItemLink link in Expand(links))
             {
                 if (!link.Item.IsShown || !link.Visible)
                     continue;
@@ -461,6 +490,7 @@ namespace DevExpress.XtraBars
         {
             BarItem item = link.Item;
             ToolStripItem view = item.CreateToolStripItem(link, inMenu);
+            link.View = view;
             item.UpdateToolStripItem(view, link, inMenu, large);
             EventHandler changed = (s, e) =>
             {
@@ -501,20 +531,23 @@ namespace DevExpress.XtraBars
             ImageIndex = imageIndex;
         }
 
-        public event ItemClickEventHandler DownChanged;
-
         public BarButtonStyle ButtonStyle { get; set; }
+
+        public bool AllowRightClickInMenu { get; set; } = true;
+
+        public int LargeImageIndexDisabled { get; set; } = -1;
+
+        public bool CloseSubMenuOnClick { get; set; } = true;
+
+        internal override BarItemLink CreateLink()
+        {
+            return new BarButtonItemLink(this);
+        }
 
         /// <summary>The PopupMenu or PopupControlContainer opened by the item's arrow.</summary>
         public object DropDownControl { get; set; }
 
         public bool ActAsDropDown { get; set; }
-
-        public bool DropDownEnabled { get; set; } = true;
-
-        public bool AllowAllUp { get; set; }
-
-        public int GroupIndex { get; set; }
 
         public bool Down
         {
@@ -525,19 +558,18 @@ namespace DevExpress.XtraBars
                     return;
                 down = value;
                 OnChanged();
-                DownChanged?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));
             }
         }
 
         protected override void OnClick(BarItemLink link)
         {
             if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown)
-                Down = AllowAllUp || GroupIndex == 0 ? !Down : true;
+                Down = !Down;
         }
 
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu)
         {
-            bool dropDown = DropDownControl != null && DropDownEnabled && (ButtonStyle == BarButtonStyle.DropDown || ButtonStyle == BarButtonStyle.CheckDropDown || ActAsDropDown);
+            bool dropDown = DropDownControl != null && (ButtonStyle == BarButtonStyle.DropDown || ButtonStyle == BarButtonStyle.CheckDropDown || ActAsDropDown);
             if (!dropDown)
                 return base.CreateToolStripItem(link, inMenu);
             if (inMenu)
@@ -589,6 +621,23 @@ namespace DevExpress.XtraBars
         }
     }
 
+    public class BarButtonItemLink : BarItemLink
+    {
+        public BarButtonItemLink(BarButtonItem item)
+            : base(item)
+        {
+        }
+    }
+
+    /// <summary>A button shown large, its image above its caption.</summary>
+    public class BarLargeButtonItem : BarButtonItem
+    {
+        internal override void UpdateToolStripItem(ToolStripItem view, BarItemLink link, bool inMenu, bool large)
+        {
+            base.UpdateToolStripItem(view, link, inMenu, true);
+        }
+    }
+
     public class BarCheckItem : BarItem
     {
         private bool isChecked;
@@ -596,8 +645,6 @@ namespace DevExpress.XtraBars
         public event ItemClickEventHandler CheckedChanged;
 
         public CheckBoxVisibility CheckBoxVisibility { get; set; }
-
-        public int GroupIndex { get; set; }
 
         public bool Checked
         {
@@ -620,7 +667,7 @@ namespace DevExpress.XtraBars
 
         protected override void OnClick(BarItemLink link)
         {
-            Checked = GroupIndex == 0 ? !Checked : true;
+            Checked = !Checked;
         }
 
         internal override void UpdateToolStripItem(ToolStripItem view, BarItemLink link, bool inMenu, bool large)
@@ -638,8 +685,6 @@ namespace DevExpress.XtraBars
     {
         public StringAlignment TextAlignment { get; set; } = StringAlignment.Near;
 
-        public BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
-
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu)
         {
             ToolStripItem view = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripStatusLabel();
@@ -652,10 +697,9 @@ namespace DevExpress.XtraBars
             base.UpdateToolStripItem(view, link, inMenu, false);
             if (view is ToolStripStatusLabel label)
             {
-                label.Spring = AutoSize == BarStaticItemSize.Spring;
                 label.TextAlign = TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter
                     : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
-                if (AutoSize == BarStaticItemSize.None && Width > 0)
+                if (Width > 0)
                 {
                     label.AutoSize = false;
                     label.Width = Width;
@@ -663,8 +707,6 @@ namespace DevExpress.XtraBars
             }
         }
     }
-
-    public enum BarStaticItemSize { None, Content, Spring }
 
     /// <summary>An item that opens a sub-menu of its own links.</summary>
     public class BarSubItem : BarItem
@@ -685,9 +727,10 @@ namespace DevExpress.XtraBars
             return ItemLinks.Add(item);
         }
 
-        public void AddItems(BarItem[] items)
+
+        internal override BarItemLink CreateLink()
         {
-            ItemLinks.AddRange(items);
+            return new BarSubItemLink(this);
         }
 
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu)
@@ -704,13 +747,19 @@ namespace DevExpress.XtraBars
         }
     }
 
+    public class BarSubItemLink : BarItemLink
+    {
+        public BarSubItemLink(BarSubItem item)
+            : base(item)
+        {
+        }
+
+        public new BarSubItem Item => (BarSubItem)base.Item;
+    }
+
     /// <summary>An item whose links stand in its place in the owning bar or menu.</summary>
     public class BarLinkContainerItem : BarSubItem
     {
-        internal override ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu)
-        {
-            return base.CreateToolStripItem(link, inMenu);
-        }
     }
 
     /// <summary>A group of buttons shown side by side.</summary>
@@ -724,17 +773,11 @@ namespace DevExpress.XtraBars
         private object editValue;
         private RepositoryItem edit;
 
-        public event EventHandler EditValueChanged;
-
-        public event EventHandler ShownEditor;
-
         public RepositoryItem Edit
         {
             get { return edit; }
             set { edit = value; OnChanged(); }
         }
-
-        public int EditWidth { get; set; } = 100;
 
         public object EditValue
         {
@@ -745,7 +788,6 @@ namespace DevExpress.XtraBars
                     return;
                 editValue = value;
                 OnChanged();
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -755,9 +797,8 @@ namespace DevExpress.XtraBars
                 return base.CreateToolStripItem(link, inMenu);
             XtraEditors.BaseEdit editor = edit.CreateEditor();
             editor.EditValue = editValue;
-            editor.Width = Width > 0 ? Width : EditWidth;
+            editor.Width = Width > 0 ? Width : 100;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
-            editor.GotFocus += (s, e) => ShownEditor?.Invoke(this, EventArgs.Empty);
             return new ToolStripControlHost(editor) { AutoSize = false, Width = editor.Width };
         }
 
@@ -782,18 +823,6 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; } = true;
 
         public bool AllowQuickCustomization { get; set; } = true;
-
-        public bool MultiLine { get; set; }
-
-        public bool DrawSizeGrip { get; set; }
-
-        public bool AllowDelete { get; set; }
-
-        public bool DisableClose { get; set; }
-
-        public bool DisableCustomization { get; set; }
-
-        public bool DrawBorder { get; set; } = true;
     }
 
     /// <summary>A toolbar, main menu or status bar of a bar manager, shown as a tool strip.</summary>
@@ -838,13 +867,9 @@ namespace DevExpress.XtraBars
 
         public int DockCol { get; set; }
 
-        public int DockRow { get; set; }
-
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
 
         public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
-
-        public Point FloatLocation { get; set; }
 
         public bool Visible { get; set; } = true;
 
@@ -861,10 +886,6 @@ namespace DevExpress.XtraBars
             return ItemLinks.Add(item);
         }
 
-        public void AddItems(BarItem[] items)
-        {
-            ItemLinks.AddRange(items);
-        }
 
         internal bool IsMainMenu => manager != null && manager.MainMenu == this;
 
@@ -877,9 +898,9 @@ namespace DevExpress.XtraBars
                 if (strip == null)
                 {
                     strip = IsStatusBar ? new StatusStrip() : IsMainMenu ? new MenuStrip() : new ToolStrip();
-                    strip.Dock = DockStyle.Fill;
+                    strip.Dock = System.Windows.Forms.DockStyle.Fill;
                     strip.GripStyle = ToolStripGripStyle.Hidden;
-                    strip.ShowItemToolTips = manager == null || manager.ShowScreenTipsInToolbars;
+                    strip.ShowItemToolTips = true;
                     Rebuild();
                 }
                 return strip;
@@ -906,19 +927,6 @@ namespace DevExpress.XtraBars
     public class BarManagerItems : BarCollection<BarItem>
     {
         public BarItem this[string name] => this.FirstOrDefault(i => i.Name == name);
-    }
-
-    public class BarManagerCategory
-    {
-        public BarManagerCategory(string name, Guid guid)
-        {
-            Name = name;
-            Guid = guid;
-        }
-
-        public string Name { get; }
-
-        public Guid Guid { get; }
     }
 
     /// <summary>
@@ -956,10 +964,6 @@ namespace DevExpress.XtraBars
 
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
 
-        public List<BarManagerCategory> Categories { get; } = new List<BarManagerCategory>();
-
-        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-
         public Control Form
         {
             get { return form; }
@@ -982,19 +986,28 @@ namespace DevExpress.XtraBars
 
         public bool AllowShowToolbarsPopup { get; set; } = true;
 
-        public bool ShowFullMenus { get; set; }
-
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
-
-        public ToolTipController ToolTipController { get; set; }
-
         public Docking.DockManager DockManager { get; set; }
 
-        public object Controller { get; set; }
+        public bool UseF10KeyForMenu { get; set; } = true;
 
-        public int GetNewItemId()
+        public bool UseAltKeyForMenu { get; set; } = true;
+
+        public bool ShowCloseButton { get; set; }
+
+        public bool DockingEnabled { get; set; } = true;
+
+        public bool AllowMoveBarOnToolbar { get; set; } = true;
+
+        /// <summary>Shows the popup menu where the control is right-clicked.</summary>
+        public void SetPopupContextMenu(Control control, PopupMenu menu)
         {
-            return MaxItemId++;
+            if (control == null)
+                return;
+            control.MouseUp += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right && menu != null)
+                    menu.ShowPopup(control.PointToScreen(e.Location));
+            };
         }
 
         internal void RaiseItemClick(ItemClickEventArgs e)
@@ -1007,30 +1020,15 @@ namespace DevExpress.XtraBars
             HighlightedLinkChanged?.Invoke(this, e);
         }
 
-        public void BeginUpdate()
+        public void BeginInit()
         {
             initLock++;
         }
 
-        public void EndUpdate()
+        public void EndInit()
         {
             if (initLock > 0 && --initLock == 0)
                 Arrange();
-        }
-
-        public void BeginInit()
-        {
-            BeginUpdate();
-        }
-
-        public void EndInit()
-        {
-            EndUpdate();
-        }
-
-        public void ForceInitialize()
-        {
-            Arrange();
         }
 
         /// <summary>Puts every visible bar's tool strip in the dock control of its side.</summary>
@@ -1114,7 +1112,6 @@ namespace DevExpress.XtraBars
 
     public class StandaloneBarDockControl : BarDockControl
     {
-        public bool AutoSizeInLayoutControl { get; set; }
     }
 
     /// <summary>A context menu made of item links, shown as a ContextMenuStrip.</summary>
@@ -1155,10 +1152,6 @@ namespace DevExpress.XtraBars
 
         public LinksInfo LinksPersistInfo { get; }
 
-        public string MenuCaption { get; set; }
-
-        public bool ShowCaption { get; set; }
-
         public bool Visible => menu != null && menu.Visible;
 
         public BarItemLink AddItem(BarItem item)
@@ -1166,15 +1159,6 @@ namespace DevExpress.XtraBars
             return ItemLinks.Add(item);
         }
 
-        public void AddItems(BarItem[] items)
-        {
-            ItemLinks.AddRange(items);
-        }
-
-        public void ClearLinks()
-        {
-            ItemLinks.Clear();
-        }
 
         internal bool RaiseBeforePopup()
         {
@@ -1189,11 +1173,8 @@ namespace DevExpress.XtraBars
                 return;
             HidePopup();
             menu = new ContextMenuStrip();
-            if (ShowCaption && !string.IsNullOrEmpty(MenuCaption))
-            {
-                menu.Items.Add(new ToolStripLabel(MenuCaption) { Font = new Font(menu.Font, FontStyle.Bold) });
-                menu.Items.Add(new ToolStripSeparator());
-            }
+            if (AppearanceObject.DefaultMenuFont != null)
+                menu.Font = AppearanceObject.DefaultMenuFont;
             LinkViews.Fill(menu.Items, ItemLinks, true, false);
             ContextMenuStrip shown = menu;
             shown.Closed += (s, e) =>
@@ -1231,10 +1212,22 @@ namespace DevExpress.XtraBars
     {
         private ToolStripDropDown dropDown;
 
+        private XtraEditors.Controls.BorderStyles borderStyle;
+
         public PopupControlContainer()
         {
             Visible = false;
-            BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+        }
+
+        public new XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get { return borderStyle; }
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
         }
 
         public PopupControlContainer(IContainer container)
@@ -1275,6 +1268,9 @@ namespace DevExpress.XtraBars
                 Visible = false;
                 if (oldParent != null && !oldParent.IsDisposed)
                     oldParent.Controls.Add(this);
+                else
+                    Parent = null;
+                shown.BeginInvoke((MethodInvoker)shown.Dispose);
                 CloseUp?.Invoke(this, EventArgs.Empty);
             };
             Popup?.Invoke(this, EventArgs.Empty);

@@ -60,7 +60,6 @@ namespace DevExpress.XtraEditors.Controls
             Width = width;
             this.enabled = enabled;
             this.visible = visible;
-            IsLeft = isLeft;
             ImageLocation = imageLocation;
             Image = image;
             Shortcut = shortcut;
@@ -72,7 +71,20 @@ namespace DevExpress.XtraEditors.Controls
 
         internal event EventHandler Changed;
 
-        public ButtonPredefines Kind { get; set; }
+        public event EventHandler Click;
+
+        internal void RaiseClick(object editor)
+        {
+            Click?.Invoke(editor, EventArgs.Empty);
+        }
+
+        public ButtonPredefines Kind
+        {
+            get { return kind; }
+            set { kind = value; Changed?.Invoke(this, EventArgs.Empty); }
+        }
+
+        private ButtonPredefines kind;
 
         public string Caption
         {
@@ -93,8 +105,6 @@ namespace DevExpress.XtraEditors.Controls
             get { return visible; }
             set { visible = value; Changed?.Invoke(this, EventArgs.Empty); }
         }
-
-        public bool IsLeft { get; set; }
 
         public ImageLocation ImageLocation { get; set; }
 
@@ -140,48 +150,49 @@ namespace DevExpress.XtraEditors.Controls
         }
     }
 
+    /// <summary>
+    /// The buttons of a button editor. It starts with the editor's default button, which gives way
+    /// when buttons are added to the untouched collection.
+    /// </summary>
     public class EditorButtonCollection : CollectionBase
     {
+        private bool holdsDefault;
+
         internal event EventHandler CollectionChanged;
+
+        internal void SetDefault(EditorButton button)
+        {
+            List.Add(button);
+            holdsDefault = true;
+        }
+
+        private void DropDefault()
+        {
+            if (holdsDefault)
+            {
+                holdsDefault = false;
+                List.Clear();
+            }
+        }
 
         public EditorButton this[int index] => (EditorButton)List[index];
 
         public int Add(EditorButton button)
         {
+            DropDefault();
             return List.Add(button);
         }
 
         public void AddRange(EditorButton[] buttons)
         {
+            DropDefault();
             foreach (EditorButton button in buttons)
                 List.Add(button);
-        }
-
-        public void Insert(int index, EditorButton button)
-        {
-            List.Insert(index, button);
-        }
-
-        public void Remove(EditorButton button)
-        {
-            List.Remove(button);
         }
 
         public int IndexOf(EditorButton button)
         {
             return List.IndexOf(button);
-        }
-
-        public int VisibleCount
-        {
-            get
-            {
-                int count = 0;
-                foreach (EditorButton button in List)
-                    if (button.Visible)
-                        count++;
-                return count;
-            }
         }
 
         protected override void OnInsertComplete(int index, object value)
@@ -201,8 +212,16 @@ namespace DevExpress.XtraEditors.Controls
             Reindex();
         }
 
+        protected override void OnClear()
+        {
+            holdsDefault = false;
+            foreach (EditorButton button in List)
+                button.Changed -= Button_Changed;
+        }
+
         private void Button_Changed(object sender, EventArgs e)
         {
+            holdsDefault = false;
             CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -217,7 +236,8 @@ namespace DevExpress.XtraEditors.Controls
         {
             Clear();
             foreach (EditorButton button in source)
-                Add(button);
+                List.Add(button);
+            holdsDefault = source.holdsDefault;
         }
     }
 
@@ -256,21 +276,6 @@ namespace DevExpress.XtraEditors.Controls
         public void AddRange(object[] items)
         {
             AddRange((ICollection)items);
-        }
-
-        public void Insert(int index, object item)
-        {
-            List.Insert(index, item);
-        }
-
-        public void Remove(object item)
-        {
-            List.Remove(item);
-        }
-
-        public bool Contains(object item)
-        {
-            return List.Contains(item);
         }
 
         public int IndexOf(object item)
@@ -439,11 +444,19 @@ namespace DevExpress.XtraEditors.Controls
             Caption = caption;
         }
 
+        public LookUpColumnInfo(string fieldName, int width)
+            : this(fieldName, fieldName)
+        {
+            Width = width;
+        }
+
         public LookUpColumnInfo(string fieldName, string caption, int width)
             : this(fieldName, caption)
         {
             Width = width;
         }
+
+        public HorzAlignment Alignment { get; set; }
 
         public string FieldName { get; set; }
 
@@ -453,9 +466,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public bool Visible { get; set; } = true;
 
-        public FormatType FormatType { get; set; }
-
-        public string FormatString { get; set; }
     }
 
     public class LookUpColumnInfoCollection : CollectionBase
@@ -554,7 +564,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public object EditValue { get; set; }
 
-        public bool Handled { get; set; }
     }
 
     public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
@@ -578,14 +587,6 @@ namespace DevExpress.XtraEditors.Mask
         public AutoCompleteType AutoComplete { get; set; }
 
         public bool ShowPlaceHolders { get; set; } = true;
-
-        public char PlaceHolder { get; set; } = '_';
-
-        public bool IgnoreMaskBlank { get; set; } = true;
-
-        public bool SaveLiteral { get; set; } = true;
-
-        public bool BeepOnError { get; set; }
 
         /// <summary>Whether the text fits the mask; an empty mask accepts everything.</summary>
         internal bool Accepts(string text)

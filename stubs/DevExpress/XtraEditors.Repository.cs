@@ -36,8 +36,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public string Name { get; set; }
 
-        public object Tag { get; set; }
-
         /// <summary>The editor these settings belong to (null for settings kept by a grid column or bar item).</summary>
         public BaseEdit OwnerEdit { get; private set; }
 
@@ -76,17 +74,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
 
         public FormatInfo EditFormat { get; } = new FormatInfo();
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         public event EventHandler EditValueChanged
         {
@@ -209,14 +201,11 @@ namespace DevExpress.XtraEditors.Repository
                 nullText = item.nullText;
                 borderStyle = item.borderStyle;
                 Name = item.Name;
-                Tag = item.Tag;
                 Appearance.Assign(item.Appearance);
                 DisplayFormat.FormatType = item.DisplayFormat.FormatType;
                 DisplayFormat.FormatString = item.DisplayFormat.FormatString;
-                DisplayFormat.Format = item.DisplayFormat.Format;
                 EditFormat.FormatType = item.EditFormat.FormatType;
                 EditFormat.FormatString = item.EditFormat.FormatString;
-                EditFormat.Format = item.EditFormat.Format;
                 foreach (KeyValuePair<string, Delegate> pair in item.handlers)
                     handlers[pair.Key] = pair.Value;
             }
@@ -257,7 +246,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTextEdit : RepositoryItem
     {
         private int maxLength;
-        private char passwordChar;
 
         public override string EditorTypeName => "TextEdit";
 
@@ -271,15 +259,10 @@ namespace DevExpress.XtraEditors.Repository
             set { maxLength = value; OnPropertiesChanged(); }
         }
 
-        public char PasswordChar
-        {
-            get { return passwordChar; }
-            set { passwordChar = value; OnPropertiesChanged(); }
-        }
+        /// <summary>Grey text shown in place of an empty value.</summary>
+        public string NullValuePrompt { get; set; }
 
-        public bool UseSystemPasswordChar { get; set; }
-
-        public CharacterCasing CharacterCasing { get; set; }
+        public bool NullValuePromptShowForEmptyValue { get; set; }
 
         public override void Assign(RepositoryItem item)
         {
@@ -287,8 +270,6 @@ namespace DevExpress.XtraEditors.Repository
             if (item is RepositoryItemTextEdit source)
             {
                 maxLength = source.maxLength;
-                passwordChar = source.passwordChar;
-                UseSystemPasswordChar = source.UseSystemPasswordChar;
                 Mask.MaskType = source.Mask.MaskType;
                 Mask.EditMask = source.Mask.EditMask;
                 Mask.UseMaskAsDisplayFormat = source.Mask.UseMaskAsDisplayFormat;
@@ -310,10 +291,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public int LinesCount { get; set; }
 
-        public bool AcceptsReturn { get; set; } = true;
-
-        public bool AcceptsTab { get; set; }
-
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -334,9 +311,15 @@ namespace DevExpress.XtraEditors.Repository
 
         protected override BaseEdit CreateEditorInstance() => new ButtonEdit();
 
+        public RepositoryItemButtonEdit()
+        {
+            Buttons.SetDefault(new EditorButton(DefaultButtonKind));
+        }
+
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 
-        internal EditorButton DefaultButton { get; set; }
+        /// <summary>The kind of the button a new editor of this kind shows.</summary>
+        protected virtual ButtonPredefines DefaultButtonKind => ButtonPredefines.Ellipsis;
 
         public BorderStyles ButtonsStyle { get; set; }
 
@@ -380,6 +363,9 @@ namespace DevExpress.XtraEditors.Repository
 
         protected override BaseEdit CreateEditorInstance() => new HyperLinkEdit();
 
+        /// <summary>The text shown instead of the link's value.</summary>
+        public string Caption { get; set; }
+
         public event OpenLinkEventHandler OpenLink
         {
             add { AddHandler(nameof(OpenLink), value); }
@@ -396,13 +382,13 @@ namespace DevExpress.XtraEditors.Repository
 
         protected override BaseEdit CreateEditorInstance() => new PopupBaseEdit();
 
+        protected override ButtonPredefines DefaultButtonKind => ButtonPredefines.Combo;
+
         public ShowDropDown ShowDropDown { get; set; } = ShowDropDown.SingleClick;
 
         public DefaultBoolean AllowDropDownWhenReadOnly { get; set; } = DefaultBoolean.Default;
 
         public Size PopupFormMinSize { get; set; }
-
-        public Size PopupFormSize { get; set; }
 
         public ResizeMode PopupResizeMode { get; set; }
 
@@ -463,8 +449,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public int DropDownRows { get; set; } = 7;
 
-        public bool Sorted { get; set; }
-
         public bool HotTrackItems { get; set; } = true;
 
         public bool CycleOnDblClick { get; set; } = true;
@@ -488,7 +472,7 @@ namespace DevExpress.XtraEditors.Repository
             {
                 Items.BeginUpdate();
                 Items.Clear();
-                Items.AddRange(source.Items.Cast());
+                Items.AddRange(source.Items.ToObjectArray());
                 Items.EndUpdate();
                 DropDownRows = source.DropDownRows;
                 HotTrackItems = source.HotTrackItems;
@@ -500,7 +484,7 @@ namespace DevExpress.XtraEditors.Repository
 
     internal static class CollectionExtensions
     {
-        public static object[] Cast(this ICollection collection)
+        public static object[] ToObjectArray(this ICollection collection)
         {
             object[] items = new object[collection.Count];
             collection.CopyTo(items, 0);
@@ -519,8 +503,6 @@ namespace DevExpress.XtraEditors.Repository
         public new ImageComboBoxItemCollection Items => (ImageComboBoxItemCollection)base.Items;
 
         public object SmallImages { get; set; }
-
-        public object LargeImages { get; set; }
 
         public override string GetDisplayText(object editValue)
         {
@@ -550,14 +532,14 @@ namespace DevExpress.XtraEditors.Repository
         public bool ImmediatePopup { get; set; }
 
         /// <summary>The rows of the data source as a list.</summary>
-        public IList GetRows()
+        internal IList GetRows()
         {
             if (DataSource == null)
                 return new object[0];
             if (DataSource is IListSource || DataSource is IList)
                 return ListBindingHelper.GetList(DataSource) as IList ?? new object[0];
             if (DataSource is IEnumerable enumerable)
-                return new ArrayList(enumerable.Cast());
+                return new ArrayList(System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<object>(enumerable)));
             return new object[0];
         }
 
@@ -569,11 +551,11 @@ namespace DevExpress.XtraEditors.Repository
             return property != null ? property.GetValue(row) : null;
         }
 
-        public object GetKeyValue(object row) => GetFieldValue(row, ValueMember);
+        internal object GetKeyValue(object row) => GetFieldValue(row, ValueMember);
 
-        public string GetDisplayValue(object row) => Convert.ToString(GetFieldValue(row, DisplayMember)) ?? string.Empty;
+        internal string GetDisplayValue(object row) => Convert.ToString(GetFieldValue(row, DisplayMember)) ?? string.Empty;
 
-        public int GetRowIndexByKeyValue(object keyValue)
+        private int GetRowIndexByKeyValue(object keyValue)
         {
             IList rows = GetRows();
             for (int i = 0; i < rows.Count; i++)
@@ -582,17 +564,11 @@ namespace DevExpress.XtraEditors.Repository
             return -1;
         }
 
-        public object GetDataSourceRowByKeyValue(object keyValue)
+        private object GetDataSourceRowByKeyValue(object keyValue)
         {
             IList rows = GetRows();
             int index = GetRowIndexByKeyValue(keyValue);
             return index >= 0 ? rows[index] : null;
-        }
-
-        public object GetDisplayValueByKeyValue(object keyValue)
-        {
-            object row = GetDataSourceRowByKeyValue(keyValue);
-            return row != null ? GetFieldValue(row, DisplayMember) : null;
         }
 
         public override string GetDisplayText(object editValue)
@@ -631,8 +607,6 @@ namespace DevExpress.XtraEditors.Repository
         public SearchMode SearchMode { get; set; }
 
         public BestFitMode BestFitMode { get; set; }
-
-        public int AutoSearchColumnIndex { get; set; }
 
         public override void Assign(RepositoryItem item)
         {
@@ -692,6 +666,13 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemBaseSpinEdit : RepositoryItemButtonEdit
     {
+        public RepositoryItemBaseSpinEdit()
+        {
+            Buttons.SetDefault(new EditorButton(ButtonPredefines.SpinDown));
+        }
+
+        protected override ButtonPredefines DefaultButtonKind => ButtonPredefines.SpinUp;
+
         protected override BaseEdit CreateEditorInstance() => new BaseSpinEdit();
     }
 
@@ -774,17 +755,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public Image PictureChecked { get; set; }
 
-        public Image PictureUnchecked { get; set; }
-
-        public Image PictureGrayed { get; set; }
-
-        public bool AllowGrayed { get; set; }
-
-        public object ValueChecked { get; set; } = true;
-
-        public object ValueUnchecked { get; set; } = false;
-
-        public object ValueGrayed { get; set; }
+        public bool AutoWidth { get; set; }
 
         public event EventHandler CheckedChanged
         {
@@ -796,8 +767,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public override string GetDisplayText(object editValue)
         {
-            if (Equals(editValue, ValueChecked)) return "Checked";
-            if (Equals(editValue, ValueUnchecked)) return "Unchecked";
+            if (Equals(editValue, true)) return "Checked";
+            if (Equals(editValue, false)) return "Unchecked";
             return base.GetDisplayText(editValue);
         }
 
@@ -810,10 +781,6 @@ namespace DevExpress.XtraEditors.Repository
                 glyphAlignment = source.glyphAlignment;
                 nullStyle = source.nullStyle;
                 CheckStyle = source.CheckStyle;
-                AllowGrayed = source.AllowGrayed;
-                ValueChecked = source.ValueChecked;
-                ValueUnchecked = source.ValueUnchecked;
-                ValueGrayed = source.ValueGrayed;
             }
         }
     }
@@ -832,13 +799,11 @@ namespace DevExpress.XtraEditors.Repository
             set { sizeMode = value; OnPropertiesChanged(); }
         }
 
-        public DefaultBoolean ShowMenu { get; set; } = DefaultBoolean.Default;
+        public bool ShowMenu { get; set; } = true;
 
         public DefaultBoolean ShowZoomSubMenu { get; set; } = DefaultBoolean.Default;
 
         public Image InitialImage { get; set; }
-
-        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
 
         public override void Assign(RepositoryItem item)
         {
@@ -860,6 +825,8 @@ namespace DevExpress.XtraEditors.Repository
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
 
         public int Columns { get; set; }
+
+        public HorzAlignment GlyphAlignment { get; set; }
 
         public event EventHandler SelectedIndexChanged
         {
@@ -883,8 +850,6 @@ namespace DevExpress.XtraEditors.Repository
         protected override BaseEdit CreateEditorInstance() => new PopupContainerEdit();
 
         public PopupContainerControl PopupControl { get; set; }
-
-        public bool PopupSizeable { get; set; } = true;
 
         public bool UsePopupControlMinSize { get; set; }
 
@@ -912,29 +877,5 @@ namespace DevExpress.XtraEditors.Repository
                 List.Add(item);
         }
 
-        public void Remove(RepositoryItem item)
-        {
-            List.Remove(item);
-        }
-
-        public bool Contains(RepositoryItem item)
-        {
-            return List.Contains(item);
-        }
-    }
-
-    /// <summary>A component holding repository items shared by several controls.</summary>
-    public class PersistentRepository : Component
-    {
-        public PersistentRepository()
-        {
-        }
-
-        public PersistentRepository(IContainer container)
-        {
-            container?.Add(this);
-        }
-
-        public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
     }
 }

@@ -29,34 +29,40 @@ namespace DevExpress.XtraEditors
 
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
+    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+
     /// <summary>Settings that apply to every editor of the program.</summary>
     public static class WindowsFormsSettings
     {
         public static TouchUIMode TouchUIMode { get; set; } = TouchUIMode.Default;
-
-        public static FormBorderEffect FormBorderEffect { get; set; }
-
-        public static DefaultBoolean AllowDpiScale { get; set; } = DefaultBoolean.Default;
-
-        public static void EnableFormSkins()
-        {
-        }
     }
 
     public class XtraForm : Form
     {
         public XtraForm()
         {
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public FormBorderEffect FormBorderEffect { get; set; }
+
+        public Color ActiveGlowColor { get; set; }
     }
 
     public class XtraUserControl : UserControl
     {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public XtraUserControl()
+        {
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class XtraScrollableControl : ScrollableControl
@@ -66,7 +72,19 @@ namespace DevExpress.XtraEditors
             AutoScroll = true;
         }
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public bool FireScrollEventOnMouseWheel { get; set; }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            int before = VerticalScroll.Value;
+            base.OnMouseWheel(e);
+            if (FireScrollEventOnMouseWheel && VerticalScroll.Value != before)
+                OnScroll(new ScrollEventArgs(e.Delta > 0 ? ScrollEventType.SmallDecrement : ScrollEventType.SmallIncrement, before, VerticalScroll.Value, ScrollOrientation.VerticalScroll));
+        }
     }
 
     /// <summary>A panel; BorderStyles.NoBorder hides its frame.</summary>
@@ -92,7 +110,9 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        public bool AutoSizeInLayoutControl { get; set; }
 
         public void BeginInit()
         {
@@ -115,8 +135,6 @@ namespace DevExpress.XtraEditors
             SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
-        public bool ShowCaption { get; set; } = true;
-
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 
         [Browsable(true)]
@@ -130,8 +148,6 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (!ShowCaption)
-                return;
             Rectangle band = new Rectangle(0, 0, Width, CaptionHeight);
             using (Brush brush = new SolidBrush(SystemColors.ControlLight))
                 e.Graphics.FillRectangle(brush, band);
@@ -159,6 +175,14 @@ namespace DevExpress.XtraEditors
 
         public bool AllowHtmlString { get; set; }
 
+        public string ToolTip
+        {
+            get { return BaseControl.ToolTips.GetToolTip(this); }
+            set { BaseControl.ToolTips.SetToolTip(this, value); }
+        }
+
+        public ImageAlignToText ImageAlignToText { get; set; }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             Appearance.ApplyTo(this);
@@ -172,7 +196,7 @@ namespace DevExpress.XtraEditors
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         public ImageLocation ImageLocation
         {
@@ -192,6 +216,21 @@ namespace DevExpress.XtraEditors
 
         private ImageLocation imageLocation;
 
+        public bool AutoSizeInLayoutControl { get; set; }
+
+        /// <summary>The images (an ImageList or ImageCollection) that ImageIndex picks from.</summary>
+        public new object ImageList
+        {
+            get { return imageList; }
+            set
+            {
+                imageList = value;
+                base.ImageList = value as System.Windows.Forms.ImageList ?? (value as ImageCollection)?.ToImageList();
+            }
+        }
+
+        private object imageList;
+
         public bool AllowFocus
         {
             get { return GetStyle(ControlStyles.Selectable); }
@@ -207,6 +246,8 @@ namespace DevExpress.XtraEditors
         }
 
         public object DropDownControl { get; set; }
+
+        public bool Allow { get; set; } = true;
     }
 
     public delegate void ShowDropDownControlEventHandler(object sender, ShowDropDownControlEventArgs e);
@@ -221,17 +262,11 @@ namespace DevExpress.XtraEditors
 
         public event ShowDropDownControlEventHandler ShowDropDownControl;
 
-        public event EventHandler ArrowButtonClick;
-
         public object DropDownControl { get; set; }
 
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
 
-        public bool ActAsDropDown { get; set; }
-
         public object MenuManager { get; set; }
-
-        public bool IsPopupOpen { get; private set; }
 
         protected override void OnPaint(PaintEventArgs pevent)
         {
@@ -249,9 +284,8 @@ namespace DevExpress.XtraEditors
         {
             Point p = PointToClient(Cursor.Position);
             bool onArrow = DropDownArrowStyle != DropDownArrowStyle.Hide && p.X >= Width - ArrowWidth;
-            if (ActAsDropDown || onArrow)
+            if (onArrow)
             {
-                ArrowButtonClick?.Invoke(this, EventArgs.Empty);
                 ShowDropDown();
                 return;
             }
@@ -262,16 +296,16 @@ namespace DevExpress.XtraEditors
         {
             ShowDropDownControlEventArgs args = new ShowDropDownControlEventArgs(DropDownControl);
             ShowDropDownControl?.Invoke(this, args);
+            if (!args.Allow)
+                return;
             object control = args.DropDownControl;
             Point below = PointToScreen(new Point(0, Height));
             if (control is XtraBars.PopupMenu menu)
             {
-                IsPopupOpen = true;
                 menu.ShowPopup(below);
             }
             else if (control is XtraBars.PopupControlContainer container)
             {
-                IsPopupOpen = true;
                 container.ShowPopup(below);
             }
         }
@@ -282,7 +316,6 @@ namespace DevExpress.XtraEditors
                 menu.HidePopup();
             else if (DropDownControl is XtraBars.PopupControlContainer container)
                 container.HidePopup();
-            IsPopupOpen = false;
         }
     }
 
@@ -296,11 +329,64 @@ namespace DevExpress.XtraEditors
         public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 
+    /// <summary>The base of the editor controls: tool tip and layout settings shared by them.</summary>
+    public class BaseControl : Control
+    {
+        private static ErrorProvider errorProvider;
+        private string errorText = string.Empty;
+        private string toolTip;
+        private bool showToolTips = true;
+
+        /// <summary>The tool tips shown over editors and labels.</summary>
+        internal static readonly System.Windows.Forms.ToolTip ToolTips = new System.Windows.Forms.ToolTip();
+
+        public bool AutoSizeInLayoutControl { get; set; }
+
+        public bool ShowToolTips
+        {
+            get { return showToolTips; }
+            set { showToolTips = value; ShowToolTip(); }
+        }
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set { toolTip = value; ShowToolTip(); }
+        }
+
+        private void ShowToolTip()
+        {
+            string text = showToolTips ? toolTip : null;
+            ToolTips.SetToolTip(this, text);
+            foreach (Control child in Controls)
+                ToolTips.SetToolTip(child, text);
+        }
+
+        /// <summary>An error shown by an error icon beside the control; empty hides it.</summary>
+        public string ErrorText
+        {
+            get { return errorText; }
+            set
+            {
+                errorText = value ?? string.Empty;
+                if (errorProvider == null)
+                    errorProvider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+                errorProvider.SetError(this, errorText);
+            }
+        }
+
+        /// <summary>The editor's type name, by which callers tell editors apart.</summary>
+        public override string ToString()
+        {
+            return GetType().ToString();
+        }
+    }
+
     /// <summary>
     /// The base of the value editors. It keeps EditValue and raises EditValueChanging (which may
     /// cancel or replace the new value) and EditValueChanged; its Properties hold the settings.
     /// </summary>
-    public class BaseEdit : Control, ISupportInitialize
+    public class BaseEdit : BaseControl, ISupportInitialize
     {
         private readonly RepositoryItem properties;
         private object editValue;
@@ -328,8 +414,6 @@ namespace DevExpress.XtraEditors
 
         public object MenuManager { get; set; }
 
-        public bool IsModified { get; set; }
-
         public bool EnterMoveNextControl { get; set; }
 
         public virtual object EditValue
@@ -339,6 +423,29 @@ namespace DevExpress.XtraEditors
         }
 
         public object OldEditValue { get; private set; }
+
+        public BorderStyles BorderStyle
+        {
+            get { return properties.BorderStyle; }
+            set { properties.BorderStyle = value; }
+        }
+
+        private bool loaded;
+
+        /// <summary>Called once, when the editor's window has been made.</summary>
+        protected virtual void OnLoaded()
+        {
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (!loaded)
+            {
+                loaded = true;
+                OnLoaded();
+            }
+        }
 
         public override string Text
         {
@@ -373,8 +480,6 @@ namespace DevExpress.XtraEditors
             }
             OldEditValue = editValue;
             editValue = args.NewValue;
-            if (byUser)
-                IsModified = true;
             UpdateDisplay();
             OnEditValueChanged();
         }
@@ -421,11 +526,6 @@ namespace DevExpress.XtraEditors
         {
             if (updateLock > 0 && --updateLock == 0)
                 UpdateDisplay();
-        }
-
-        public virtual void Reset()
-        {
-            EditValue = null;
         }
 
         public virtual bool DoValidate()
@@ -549,37 +649,10 @@ namespace DevExpress.XtraEditors
             set { TextBox.SelectionLength = value; }
         }
 
-        public string SelectedText
-        {
-            get { return TextBox.SelectedText; }
-            set { TextBox.SelectedText = value; }
-        }
-
-        public void SelectAll()
-        {
-            TextBox.SelectAll();
-        }
-
-        public void Select(int start, int length)
-        {
-            TextBox.Select(start, length);
-        }
-
         public void ScrollToCaret()
         {
             TextBox.ScrollToCaret();
         }
-
-        public void DeselectAll()
-        {
-            TextBox.DeselectAll();
-        }
-
-        public void Copy() => TextBox.Copy();
-
-        public void Cut() => TextBox.Cut();
-
-        public void Paste() => TextBox.Paste();
 
         protected override void OnGotFocus(EventArgs e)
         {
@@ -637,9 +710,6 @@ namespace DevExpress.XtraEditors
                     TextBox.Text = text;
                 TextBox.ReadOnly = Properties.ReadOnly;
                 TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
-                if (Properties.PasswordChar != '\0')
-                    TextBox.PasswordChar = Properties.PasswordChar;
-                TextBox.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
                 TextBox.BorderStyle = Properties.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
                 if (Properties.Appearance.Options.UseTextOptions)
                     TextBox.TextAlign = AppearanceObject.ToHorizontalAlignment(Properties.Appearance.TextOptions.HAlignment);
@@ -699,10 +769,6 @@ namespace DevExpress.XtraEditors
             Properties.Buttons.CollectionChanged += (s, e) => RebuildButtons();
         }
 
-        public event ButtonPressedEventHandler ButtonClick;
-
-        public event ButtonPressedEventHandler ButtonPressed;
-
         public override string EditorTypeName => "ButtonEdit";
 
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
@@ -712,16 +778,10 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemButtonEdit();
         }
 
-        /// <summary>The button kind shown when the collection is empty (none for a plain button editor).</summary>
-        protected virtual ButtonPredefines? DefaultButtonKind => null;
-
         private void RebuildButtons()
         {
             buttonPanel.Controls.Clear();
-            List<EditorButton> buttons = Properties.Buttons.Cast<EditorButton>().ToList();
-            if (buttons.Count == 0 && DefaultButtonKind.HasValue)
-                buttons.Add(Properties.DefaultButton ?? (Properties.DefaultButton = new EditorButton(DefaultButtonKind.Value)));
-            foreach (EditorButton editorButton in buttons)
+            foreach (EditorButton editorButton in Properties.Buttons)
             {
                 if (!editorButton.Visible)
                     continue;
@@ -748,15 +808,14 @@ namespace DevExpress.XtraEditors
             if (Properties.ReadOnly && !(this is PopupBaseEdit))
                 return;
             ButtonPressedEventArgs args = new ButtonPressedEventArgs(button);
+            button.RaiseClick(this);
             Properties.RaiseButtonPressed(this, args);
-            ButtonPressed?.Invoke(this, args);
             OnButtonClick(args);
         }
 
         protected virtual void OnButtonClick(ButtonPressedEventArgs e)
         {
             Properties.RaiseButtonClick(this, e);
-            ButtonClick?.Invoke(this, e);
         }
 
         protected override void OnHandleCreated(EventArgs e)
@@ -786,16 +845,12 @@ namespace DevExpress.XtraEditors
         {
             TextBox.MouseDown += (s, e) =>
             {
-                if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor || Properties.ShowDropDown == ShowDropDown.SingleClick)
+                if (Properties.TextEditStyle == TextEditStyles.DisableTextEditor && Properties.ShowDropDown != ShowDropDown.Never)
                     ShowPopup();
             };
         }
 
         public event CancelEventHandler QueryPopUp;
-
-        public event EventHandler Popup;
-
-        public event ClosedEventHandler Closed;
 
         public new RepositoryItemPopupBase Properties => (RepositoryItemPopupBase)base.Properties;
 
@@ -804,9 +859,7 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemPopupBase();
         }
 
-        protected override ButtonPredefines? DefaultButtonKind => ButtonPredefines.Combo;
-
-        public bool IsPopupOpen => dropDown != null && dropDown.Visible;
+        private bool IsPopupOpen => dropDown != null && dropDown.Visible;
 
         public virtual ToolStripDropDown PopupWindow => dropDown;
 
@@ -850,9 +903,9 @@ namespace DevExpress.XtraEditors
             ToolStripControlHost host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             dropDown.Items.Add(host);
             closeMode = PopupCloseMode.Normal;
-            dropDown.Closed += (s, e) => OnPopupClosed(content);
+            ToolStripDropDown shown = dropDown;
+            shown.Closed += (s, e) => OnPopupClosed(shown, content);
             Properties.RaisePopup(this);
-            Popup?.Invoke(this, EventArgs.Empty);
             dropDown.Show(this, new Point(0, Height));
             content.Focus();
         }
@@ -870,23 +923,22 @@ namespace DevExpress.XtraEditors
                 dropDown.Close();
         }
 
-        public virtual void CancelPopup()
+        protected void CancelPopup()
         {
             ClosePopup(PopupCloseMode.Cancel);
         }
 
-        protected virtual void OnPopupClosed(Control content)
+        /// <summary>Whether the drop-down's control was made for one opening (and goes with it).</summary>
+        protected virtual bool OwnsPopupControl => true;
+
+        private void OnPopupClosed(ToolStripDropDown shown, Control content)
         {
-            if (content is PopupContainerControl container)
-            {
-                ToolStripControlHost host = dropDown.Items.OfType<ToolStripControlHost>().FirstOrDefault();
-                dropDown.Items.Clear();
-                host?.Dispose();
-                container.Parent = null;
-            }
+            if (!OwnsPopupControl)
+                content.Parent = null;
+            if (IsHandleCreated)
+                BeginInvoke((MethodInvoker)shown.Dispose);
             ClosedEventArgs args = new ClosedEventArgs(closeMode);
             Properties.RaiseClosed(this, args);
-            Closed?.Invoke(this, args);
         }
     }
 
@@ -902,8 +954,6 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler SelectedIndexChanged;
-
-        public event EventHandler SelectedValueChanged;
 
         public override string EditorTypeName => "ComboBoxEdit";
 
@@ -957,7 +1007,6 @@ namespace DevExpress.XtraEditors
             selectedIndex = index;
             Properties.RaiseSelectedIndexChanged(this);
             SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
-            SelectedValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void TextBox_KeyDown(object sender, KeyEventArgs e)
@@ -1057,21 +1106,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemLookUpEdit();
-        }
-
-        public object GetSelectedDataRow()
-        {
-            return Properties.GetDataSourceRowByKeyValue(EditValue);
-        }
-
-        public int ItemIndex
-        {
-            get { return Properties.GetRowIndexByKeyValue(EditValue); }
-            set
-            {
-                IList rows = Properties.GetRows();
-                EditValue = value >= 0 && value < rows.Count ? Properties.GetKeyValue(rows[value]) : null;
-            }
         }
 
         protected override object ParseText(string text)
@@ -1202,8 +1236,6 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemBaseSpinEdit();
         }
 
-        protected override ButtonPredefines? DefaultButtonKind => ButtonPredefines.SpinUp;
-
         protected override void OnButtonClick(ButtonPressedEventArgs e)
         {
             base.OnButtonClick(e);
@@ -1332,16 +1364,11 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemHyperLinkEdit();
         }
 
-        public void ShowBrowser()
+        private void ShowBrowser()
         {
             OpenLinkEventArgs args = new OpenLinkEventArgs(EditValue);
             Properties.RaiseOpenLink(this, args);
             OpenLink?.Invoke(this, args);
-            if (!args.Handled && args.EditValue != null)
-            {
-                try { System.Diagnostics.Process.Start(args.EditValue.ToString()); }
-                catch (Exception) { }
-            }
         }
     }
 
@@ -1357,6 +1384,8 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemPopupContainerEdit();
         }
 
+        protected override bool OwnsPopupControl => false;
+
         protected override Control CreatePopupControl()
         {
             PopupContainerControl control = Properties.PopupControl;
@@ -1369,7 +1398,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A check box editor; EditValue is the checked state (or ValueChecked/ValueUnchecked).</summary>
+    /// <summary>A check box editor; EditValue is the checked state (true, false, or null for neither).</summary>
     public class CheckEdit : BaseEdit
     {
         private readonly CheckBox checkBox;
@@ -1387,8 +1416,6 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler CheckedChanged;
 
-        public event EventHandler CheckStateChanged;
-
         public override string EditorTypeName => "CheckEdit";
 
         public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)base.Properties;
@@ -1401,23 +1428,22 @@ namespace DevExpress.XtraEditors
         public bool Checked
         {
             get { return CheckState == CheckState.Checked; }
-            set { EditValue = value ? Properties.ValueChecked : Properties.ValueUnchecked; }
+            set { EditValue = value; }
         }
 
         public CheckState CheckState
         {
             get
             {
-                if (Equals(EditValue, Properties.ValueChecked) || Equals(EditValue, true))
+                if (Equals(EditValue, true))
                     return CheckState.Checked;
-                if (Equals(EditValue, Properties.ValueUnchecked) || Equals(EditValue, false))
+                if (Equals(EditValue, false))
                     return CheckState.Unchecked;
                 return Properties.NullStyle == StyleIndeterminate.Unchecked ? CheckState.Unchecked : CheckState.Indeterminate;
             }
             set
             {
-                EditValue = value == CheckState.Checked ? Properties.ValueChecked
-                    : value == CheckState.Unchecked ? Properties.ValueUnchecked : Properties.ValueGrayed;
+                EditValue = value == CheckState.Checked ? (object)true : value == CheckState.Unchecked ? (object)false : null;
             }
         }
 
@@ -1431,9 +1457,7 @@ namespace DevExpress.XtraEditors
         {
             if (showing)
                 return;
-            object value = checkBox.CheckState == CheckState.Checked ? Properties.ValueChecked
-                : checkBox.CheckState == CheckState.Unchecked ? Properties.ValueUnchecked : Properties.ValueGrayed;
-            SetEditValue(value, true);
+            SetEditValue(checkBox.CheckState == CheckState.Checked, true);
         }
 
         protected override void OnEditValueChanged()
@@ -1441,7 +1465,6 @@ namespace DevExpress.XtraEditors
             base.OnEditValueChanged();
             Properties.RaiseCheckedChanged(this);
             CheckedChanged?.Invoke(this, EventArgs.Empty);
-            CheckStateChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void UpdateDisplay()
@@ -1449,7 +1472,6 @@ namespace DevExpress.XtraEditors
             showing = true;
             try
             {
-                checkBox.ThreeState = Properties.AllowGrayed;
                 checkBox.CheckState = CheckState;
                 checkBox.Text = Properties.Caption;
                 checkBox.AutoCheck = !Properties.ReadOnly;
@@ -1492,6 +1514,17 @@ namespace DevExpress.XtraEditors
         {
             get { return pictureBox.Image; }
             set { EditValue = value; }
+        }
+
+        /// <summary>Lets the user pick an image file and shows it.</summary>
+        public void LoadImage()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Images|*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.ico;*.tif;*.tiff|All files|*.*" })
+            {
+                if (dialog.ShowDialog(FindForm()) != DialogResult.OK)
+                    return;
+                SetEditValue(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(dialog.FileName))), true);
+            }
         }
 
         protected override void UpdateDisplay()
@@ -1602,28 +1635,75 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        private BorderStyles borderStyle;
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public new BorderStyles BorderStyle
+        {
+            get { return borderStyle; }
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+
+        public object GetItem(int index)
+        {
+            return index >= 0 && index < Items.Count ? Items[index] : null;
+        }
 
         public HotTrackSelectMode HotTrackSelectMode { get; set; }
 
-        public bool HotTrackItems { get; set; }
     }
 
     public class ImageListBoxControl : ListBoxControl
     {
-        public object ImageList { get; set; }
     }
 
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public object GetItem(int index)
+        {
+            return index >= 0 && index < Items.Count ? Items[index] : null;
+        }
+
+        /// <summary>The size that shows every item without scrolling.</summary>
+        public Size CalcBestSize()
+        {
+            int width = 0;
+            foreach (object item in Items)
+                width = Math.Max(width, TextRenderer.MeasureText(GetItemText(item), Font).Width);
+            return new Size(width + 24 + SystemInformation.VerticalScrollBarWidth, Math.Max(1, Items.Count) * ItemHeight + 6);
+        }
     }
 
     /// <summary>Message boxes shown with the program's look.</summary>
     public static class XtraMessageBox
     {
+        public static bool AllowCustomLookAndFeel { get; set; }
+
         public static DialogResult Show(string text) => MessageBox.Show(text);
 
         public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);

@@ -14,6 +14,7 @@ using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Views.Grid.Handler;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
@@ -388,14 +389,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             return OptionsCustomization.AllowSort && base.AllowSortBy(col);
         }
 
-        protected virtual GridHandler CreateHandler()
+        protected override string ViewName
         {
-            return new GridHandler(this);
+            get { return "GridView"; }
         }
 
+        /// <summary>The key handler made by the registrator of this kind of view.</summary>
         internal GridHandler Handler
         {
-            get { return handler ?? (handler = CreateHandler()); }
+            get { return handler ?? (handler = GridControl?.CreateHandler(this) as GridHandler ?? new GridHandler(this)); }
         }
 
         protected internal override void OnKeyDown(KeyEventArgs e)
@@ -440,9 +442,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.CellBorderStyle = OptionsView.ShowHorzLines && OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.Single
                 : OptionsView.ShowHorzLines ? DataGridViewCellBorderStyle.SingleHorizontal
                 : OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
-            Grid.ScrollBars = HorzScrollVisibility == ScrollVisibility.Never && VertScrollVisibility == ScrollVisibility.Never ? ScrollBars.None
-                : HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.Vertical
-                : VertScrollVisibility == ScrollVisibility.Never ? ScrollBars.Horizontal : ScrollBars.Both;
+            // Columns that fill the width need no horizontal scroll bar (and one that comes and goes
+            // makes the DataGridView lay itself out without end).
+            bool horz = HorzScrollVisibility != ScrollVisibility.Never && !OptionsView.ColumnAutoWidth;
+            bool vert = VertScrollVisibility != ScrollVisibility.Never;
+            Grid.ScrollBars = horz && vert ? ScrollBars.Both : horz ? ScrollBars.Horizontal : vert ? ScrollBars.Vertical : ScrollBars.None;
             Grid.SelectionMode = FocusRectStyle == DrawFocusRectStyle.CellFocus && !OptionsSelection.MultiSelect
                 ? DataGridViewSelectionMode.RowHeaderSelect : DataGridViewSelectionMode.FullRowSelect;
             if (RowHeight > 0)
@@ -535,7 +539,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             base.OnFocusedRowChanged(e);
             if (GridControl != null && GridControl.MainView == this && GridControl.LevelTree.Nodes.Count > 0 && e.FocusedRowHandle >= 0 && !IsUpdateLocked)
+            {
+                GridControl.ShowDetail(this, e.FocusedRowHandle);
                 ExpandMasterRow(e.FocusedRowHandle);
+            }
         }
 
         internal void RaiseMasterRowGetRelationName(MasterRowGetRelationNameEventArgs e)
@@ -558,33 +565,36 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void ExpandMasterRow(int rowHandle, int relationIndex)
         {
-            if (GridControl == null || !IsValidRowHandle(rowHandle))
+            if (GridControl == null || GridControl.MainView != this || GridControl.LevelTree.Nodes.Count == 0 || !IsValidRowHandle(rowHandle))
                 return;
-            if (GridControl.ShowDetail(this, rowHandle) != null)
+            bool newlyExpanded = GridControl.MarkExpanded(rowHandle);
+            if (rowHandle == FocusedRowHandle || GridControl.GetDetail(rowHandle) == null)
+                GridControl.ShowDetail(this, rowHandle);
+            if (newlyExpanded)
                 MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
         }
 
         public void CollapseMasterRow(int rowHandle)
         {
-            if (GridControl?.GetDetail(rowHandle) == null)
+            if (GridControl == null || !GridControl.IsExpanded(rowHandle))
                 return;
-            GridControl.HideDetail();
+            GridControl.Collapse(rowHandle);
             MasterRowCollapsed?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, 0));
         }
 
         public void CollapseAllDetails()
         {
-            GridControl?.HideDetail();
+            GridControl?.CollapseAll();
         }
 
         public bool GetMasterRowExpanded(int rowHandle)
         {
-            return GridControl?.GetDetail(rowHandle) != null;
+            return GridControl != null && GridControl.IsExpanded(rowHandle);
         }
 
         public BaseView GetDetailView(int rowHandle, int relationIndex)
         {
-            return GridControl?.GetDetail(rowHandle);
+            return GridControl?.MainView == this ? GridControl.GetDetail(rowHandle) : null;
         }
 
         public void ExpandAllGroups()
@@ -695,14 +705,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 namespace DevExpress.XtraGrid.Views.Grid.Handler
 {
     /// <summary>Handles the keyboard of a grid view.</summary>
-    public class GridHandler
+    public class GridHandler : DevExpress.XtraGrid.Views.Base.Handler.BaseViewHandler
     {
-        public GridHandler(DevExpress.XtraGrid.Views.Grid.GridView gridView)
+        public GridHandler(DevExpress.XtraGrid.Views.Grid.GridView gridView) : base(gridView)
         {
             View = gridView;
         }
 
-        public DevExpress.XtraGrid.Views.Grid.GridView View { get; }
+        public new DevExpress.XtraGrid.Views.Grid.GridView View { get; }
 
         internal void DoKeyDown(KeyEventArgs e)
         {
@@ -716,6 +726,20 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler
     }
 }
 
+namespace DevExpress.XtraGrid.Views.Base.Handler
+{
+    /// <summary>Handles the mouse and keyboard of a view.</summary>
+    public abstract class BaseViewHandler
+    {
+        protected BaseViewHandler(BaseView view)
+        {
+            View = view;
+        }
+
+        public BaseView View { get; }
+    }
+}
+
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
     public class BandedGridColumn : GridColumn
@@ -726,6 +750,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public bool AutoFillDown { get; set; }
     }
 
+    /// <summary>The columns of a band; a column put in a band of a view becomes a column of that view.</summary>
     public class GridBandColumnCollection : List<BandedGridColumn>
     {
         readonly GridBand band;
@@ -739,6 +764,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         {
             base.Add(column);
             column.OwnerBand = band;
+            BandedGridView view = band.View;
+            if (view != null && !view.Columns.Contains(column))
+                view.Columns.Add(column);
         }
 
         public void AddRange(BandedGridColumn[] columns)
@@ -750,9 +778,25 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
     public class GridBandCollection : List<GridBand>
     {
+        readonly BandedGridView view;
+
+        public GridBandCollection() { }
+
+        internal GridBandCollection(BandedGridView view)
+        {
+            this.view = view;
+        }
+
+        public new void Add(GridBand band)
+        {
+            base.Add(band);
+            band.SetView(view);
+        }
+
         public void AddRange(GridBand[] bands)
         {
-            base.AddRange(bands);
+            foreach (GridBand b in bands)
+                Add(b);
         }
 
         public GridBand AddBand(string caption)
@@ -762,17 +806,27 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             return band;
         }
 
+        internal void SetView(BandedGridView owner)
+        {
+            foreach (GridBand b in this)
+                b.SetView(owner);
+        }
+
         public GridBand this[string name] { get { return this.FirstOrDefault(b => b.Name == name); } }
     }
 
     /// <summary>A band: a captioned group of columns (and child bands) above the column headers.</summary>
     public class GridBand : Component
     {
+        BandedGridView view;
+        GridBandCollection children;
+
         public GridBand()
         {
             Columns = new GridBandColumnCollection(this);
         }
 
+        public BandedGridView View { get { return view; } }
         public string Name { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; } = 75;
@@ -783,8 +837,27 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public object Tag { get; set; }
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public GridBandColumnCollection Columns { get; }
-        public GridBandCollection Children { get; } = new GridBandCollection();
+        public GridBandCollection Children { get { return children ?? (children = new GridBandCollection(view)); } }
         public GridBandOptions OptionsBand { get; } = new GridBandOptions();
+
+        internal void SetView(BandedGridView owner)
+        {
+            if (owner == null)
+                return;
+            view = owner;
+            if (children == null)
+                children = new GridBandCollection(owner);
+            else
+                children.SetView(owner);
+            foreach (BandedGridColumn c in Columns)
+                if (!owner.Columns.Contains(c))
+                    owner.Columns.Add(c);
+        }
+
+        public override string ToString()
+        {
+            return Caption ?? Name ?? base.ToString();
+        }
     }
 
     public class GridBandOptions
@@ -802,7 +875,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         public BandedGridView(GridControl ownerGrid) : base(ownerGrid) { }
 
-        public GridBandCollection Bands { get; } = new GridBandCollection();
+        protected override string ViewName
+        {
+            get { return "BandedGridView"; }
+        }
+
+        public GridBandCollection Bands { get { return bands ?? (bands = new GridBandCollection(this)); } }
+
+        GridBandCollection bands;
 
         public void SetColumnPosition(BandedGridColumn column, int rowIndex, int colIndex)
         {
@@ -817,5 +897,10 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public AdvBandedGridView() { }
 
         public AdvBandedGridView(GridControl ownerGrid) : base(ownerGrid) { }
+
+        protected override string ViewName
+        {
+            get { return "AdvBandedGridView"; }
+        }
     }
 }

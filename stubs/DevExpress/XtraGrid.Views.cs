@@ -14,6 +14,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -125,13 +126,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
-    /// <summary>Layout of a view on its control.</summary>
-    public class BaseViewInfo
-    {
-        public Rectangle Bounds { get; internal set; }
-        public Rectangle ClientBounds { get; internal set; }
-    }
-
     /// <summary>A way of showing data inside a GridControl.</summary>
     public abstract class BaseView : Component, ISupportInitialize
     {
@@ -140,6 +134,14 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridControl GridControl { get; set; }
         public string Name { get; set; }
+
+        /// <summary>The name under which this kind of view is registered with the grid control.</summary>
+        protected virtual string ViewName
+        {
+            get { return GetType().Name; }
+        }
+
+        internal string RegisteredViewName { get { return ViewName; } }
         public object Tag { get; set; }
         public string ViewCaption { get; set; }
         public BaseView ParentView { get; internal set; }
@@ -384,18 +386,50 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void SetDataSource(object source, string dataMember)
         {
+            if (list is IBindingList oldBinding)
+                oldBinding.ListChanged -= OnListChanged;
             dataSource = source;
             list = source == null ? null : ListBindingHelper.GetList(source, dataMember ?? string.Empty) as IList;
             if (list == null && source is IEnumerable en && !(source is string))
                 list = en.Cast<object>().ToList();
-            if (Columns.Count == 0 && AutoPopulate)
+            if (list is IBindingList binding)
+                binding.ListChanged += OnListChanged;
+            rows = new List<int>();
+            if ((Columns.Count == 0 || autoPopulated) && AutoPopulate)
+            {
                 PopulateColumns();
+                autoPopulated = true;
+            }
             focusedRowHandle = GridControl.InvalidRowHandle;
             RefreshData();
             DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
 
         internal abstract bool AutoPopulate { get; }
+
+        bool autoPopulated;
+
+        /// <summary>Follows the data source: rows added, removed or changed, and fields added.</summary>
+        void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            switch (e.ListChangedType)
+            {
+                case ListChangedType.ItemChanged:
+                    if (e.NewIndex >= 0)
+                        RefreshRow(GetRowHandle(e.NewIndex));
+                    break;
+                case ListChangedType.PropertyDescriptorAdded:
+                case ListChangedType.PropertyDescriptorDeleted:
+                case ListChangedType.PropertyDescriptorChanged:
+                    if (autoPopulated && AutoPopulate)
+                        PopulateColumns();
+                    RefreshData();
+                    break;
+                default:
+                    RefreshData();
+                    break;
+            }
+        }
 
         public override void PopulateColumns()
         {
@@ -404,13 +438,28 @@ namespace DevExpress.XtraGrid.Views.Base
             PropertyDescriptorCollection props = ListBindingHelper.GetListItemProperties(list);
             if (props.Count == 0 && list.Count > 0 && list[0] != null)
                 props = TypeDescriptor.GetProperties(list[0]);
+            syncLock++;
+            try
+            {
+                PopulateColumnsCore(props);
+            }
+            finally
+            {
+                syncLock--;
+            }
+            SyncGrid();
+        }
+
+        void PopulateColumnsCore(PropertyDescriptorCollection props)
+        {
             Columns.Clear();
             foreach (PropertyDescriptor pd in props)
             {
                 if (!pd.IsBrowsable || typeof(IList).IsAssignableFrom(pd.PropertyType) && pd.PropertyType != typeof(string))
                     continue;
                 GridColumn col = Columns.AddField(pd.Name);
-                col.Caption = pd.DisplayName;
+                System.Data.DataColumn dataColumn = (list as System.Data.DataView)?.Table?.Columns[pd.Name];
+                col.Caption = dataColumn != null ? dataColumn.Caption : pd.DisplayName;
                 col.Visible = true;
             }
         }
@@ -437,7 +486,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void ApplySort()
         {
-            List<GridColumnSortInfo> sorts = SortInfo.Where(s => s.Column != null && s.SortOrder != ColumnSortOrder.None).ToList();
+            // Grouped columns order the rows first, as their groups would.
+            List<GridColumnSortInfo> sorts = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex)
+                .Select(c => SortInfo.FirstOrDefault(s => s.Column == c) ?? new GridColumnSortInfo(c, ColumnSortOrder.Ascending))
+                .Concat(SortInfo.Where(s => s.Column != null && s.Column.GroupIndex < 0 && s.SortOrder != ColumnSortOrder.None)).ToList();
             if (sorts.Count == 0)
                 return;
             var keyed = rows.Select((r, i) => new { Row = r, Pos = i }).ToList();
@@ -463,15 +515,17 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Rebuilds the DataGridView's columns from the visible columns and sets its row count.</summary>
+        int syncLock;
+
         internal void SyncGrid()
         {
-            if (Grid == null)
+            if (Grid == null || syncLock > 0)
                 return;
             syncing = true;
             try
             {
                 List<GridColumn> visible = Columns.VisibleColumns.ToList();
-                bool same = Grid.Columns.Count == visible.Count && visible.Select((c, i) => Grid.Columns[i].Tag == c).All(x => x);
+                bool same = Grid.Columns.Count == visible.Count && visible.Select((c, i) => Grid.Columns[i].Tag == c && (Grid.Columns[i] is DataGridViewCheckBoxColumn) == IsBoolColumn(c)).All(x => x);
                 if (!same)
                 {
                     Grid.RowCount = 0;
@@ -489,7 +543,13 @@ namespace DevExpress.XtraGrid.Views.Base
                     }
                 }
                 ApplyGridOptions();
-                Grid.RowCount = rows.Count;
+                if (Grid.RowCount != rows.Count)
+                {
+                    // A DataGridView has no rows without columns.
+                    Grid.RowCount = 0;
+                    if (Grid.ColumnCount > 0)
+                        Grid.RowCount = rows.Count;
+                }
                 Grid.Invalidate();
             }
             finally
@@ -557,7 +617,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
-            if (e.RowIndex >= rows.Count || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col))
+            if (e.RowIndex >= rows.Count || e.ColumnIndex < 0 || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col))
                 return;
             object value = GetListSourceRowCellValue(rows[e.RowIndex], col);
             if (Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
@@ -568,7 +628,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
-            if (e.RowIndex < rows.Count && Grid.Columns[e.ColumnIndex].Tag is GridColumn col)
+            if (e.RowIndex < rows.Count && e.ColumnIndex >= 0 && Grid.Columns[e.ColumnIndex].Tag is GridColumn col)
                 SetRowCellValue(e.RowIndex, col, e.Value);
         }
 
@@ -588,7 +648,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Left || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col) || !AllowSortBy(col))
+            if (e.Button != MouseButtons.Left || e.ColumnIndex < 0 || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col) || !AllowSortBy(col))
                 return;
             ColumnSortOrder order = col.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
             SortInfo.ClearAndAddRange(new[] { new GridColumnSortInfo(col, order) });
@@ -603,7 +663,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.RowIndex < 0 || e.RowIndex >= rows.Count || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col))
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= rows.Count || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col))
                 return;
             AppearanceObject app = GetCellAppearance(e.RowIndex, col);
             if (!app.BackColor.IsEmpty) e.CellStyle.BackColor = app.BackColor;
@@ -625,7 +685,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.RowIndex < 0 || e.RowIndex >= rows.Count || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col))
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= rows.Count || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col))
                 return;
             e.Handled = RaiseCustomDrawCell(e, col);
         }
@@ -649,7 +709,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.RowIndex < rows.Count)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < rows.Count)
                 OnRowCellClick(e);
         }
 
@@ -953,6 +1013,16 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 }
 
+namespace DevExpress.XtraGrid.Views.Base.ViewInfo
+{
+    /// <summary>Layout of a view on its control.</summary>
+    public class BaseViewInfo
+    {
+        public Rectangle Bounds { get; internal set; }
+        public Rectangle ClientBounds { get; internal set; }
+    }
+}
+
 namespace DevExpress.XtraGrid
 {
     public partial class GridControl
@@ -1105,6 +1175,11 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public string GetTextCaption()
+        {
+            return GetCaption();
+        }
+
+        public override string ToString()
         {
             return GetCaption();
         }

@@ -37,6 +37,13 @@ namespace DevExpress.XtraGrid
             base.AddRange(nodes);
         }
 
+        public GridLevelNode Add(string relationName, BaseView levelTemplate)
+        {
+            var node = new GridLevelNode { RelationName = relationName, LevelTemplate = levelTemplate };
+            Add(node);
+            return node;
+        }
+
         public GridLevelNode this[string relationName]
         {
             get { return this.FirstOrDefault(n => n.RelationName == relationName); }
@@ -85,6 +92,7 @@ namespace DevExpress.XtraGrid
         object dataSource;
         BaseView mainView;
         ColumnView activeDetail;
+        readonly HashSet<int> expandedRows = new HashSet<int>();
         int updateCount;
 
         public GridControl()
@@ -155,6 +163,7 @@ namespace DevExpress.XtraGrid
                 if (MainView == null)
                     MainView = CreateDefaultView();
                 HideDetail();
+                expandedRows.Clear();
                 (MainView as ColumnView)?.SetDataSource(value, DataMember);
                 DataSourceChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -209,6 +218,11 @@ namespace DevExpress.XtraGrid
             BaseView view = reg.CreateView(this);
             view.GridControl = this;
             return view;
+        }
+
+        internal Views.Base.Handler.BaseViewHandler CreateHandler(BaseView view)
+        {
+            return registrators.FirstOrDefault(r => r.ViewName == view.RegisteredViewName)?.CreateHandler(view);
         }
 
         public void BeginUpdate()
@@ -276,9 +290,39 @@ namespace DevExpress.XtraGrid
             return detail;
         }
 
+        /// <summary>Marks a master row as expanded; true when it was not expanded before.</summary>
+        internal bool MarkExpanded(int rowHandle)
+        {
+            return expandedRows.Add(rowHandle);
+        }
+
+        internal bool IsExpanded(int rowHandle)
+        {
+            return expandedRows.Contains(rowHandle);
+        }
+
+        /// <summary>The detail view of an expanded master row; the detail area shows one master row's
+        /// detail at a time (the focused row's).</summary>
         internal ColumnView GetDetail(int rowHandle)
         {
-            return activeDetail != null && activeDetail.SourceRowHandle == rowHandle ? activeDetail : null;
+            if (!expandedRows.Contains(rowHandle))
+                return null;
+            if (activeDetail == null && MainView is GridView master)
+                ShowDetail(master, rowHandle);
+            return activeDetail;
+        }
+
+        internal void Collapse(int rowHandle)
+        {
+            expandedRows.Remove(rowHandle);
+            if (activeDetail != null && activeDetail.SourceRowHandle == rowHandle)
+                HideDetail();
+        }
+
+        internal void CollapseAll()
+        {
+            expandedRows.Clear();
+            HideDetail();
         }
 
         internal void HideDetail()
@@ -339,6 +383,11 @@ namespace DevExpress.XtraGrid.Registrator
         public abstract string ViewName { get; }
 
         public abstract BaseView CreateView(GridControl grid);
+
+        public virtual Views.Base.Handler.BaseViewHandler CreateHandler(BaseView view)
+        {
+            return null;
+        }
     }
 
     public class GridInfoRegistrator : BaseInfoRegistrator
@@ -348,6 +397,11 @@ namespace DevExpress.XtraGrid.Registrator
         public override BaseView CreateView(GridControl grid)
         {
             return new GridView(grid);
+        }
+
+        public override Views.Base.Handler.BaseViewHandler CreateHandler(BaseView view)
+        {
+            return new Views.Grid.Handler.GridHandler(view as GridView);
         }
     }
 

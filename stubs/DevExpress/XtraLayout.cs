@@ -116,9 +116,17 @@ namespace DevExpress.XtraLayout
         }
     }
 
-
-    public class LayoutControlGroup : BaseLayoutItem
+    public class LayoutControlGroup : BaseLayoutItem, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            Owner?.ArrangeItems();
+        }
+
         public LayoutControlGroup()
         {
             Items.Changed += (s, e) =>

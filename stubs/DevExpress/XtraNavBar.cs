@@ -79,12 +79,6 @@ namespace DevExpress.XtraNavBar
 
         public object Tag { get; set; }
 
-        public bool Enabled { get; set; } = true;
-
-        public bool Visible { get; set; } = true;
-
-        public Image SmallImage { get; set; }
-
         internal void RaiseLinkClicked(NavBarItemLink link)
         {
             LinkClicked?.Invoke(this, new NavBarLinkEventArgs(link));
@@ -103,8 +97,6 @@ namespace DevExpress.XtraNavBar
         public NavBarGroup Group { get; internal set; }
 
         public string Caption => Item.Caption;
-
-        public bool Visible => Item.Visible;
 
         /// <summary>Selects the link and raises its item's LinkClicked.</summary>
         public void PerformClick()
@@ -132,12 +124,6 @@ namespace DevExpress.XtraNavBar
             NavBarItemLink link = new NavBarItemLink(item);
             Add(link);
             return link;
-        }
-
-        public void AddRange(NavBarItem[] items)
-        {
-            foreach (NavBarItem item in items)
-                Add(item);
         }
 
         protected override void InsertItem(int index, NavBarItemLink item)
@@ -211,7 +197,7 @@ namespace DevExpress.XtraNavBar
             selectedLink = null;
         }
 
-        public NavBarControl NavBar { get; internal set; }
+        internal NavBarControl NavBar { get; set; }
     }
 
     public class NavBarGroupCollection : BarCollection<NavBarGroup>
@@ -251,10 +237,6 @@ namespace DevExpress.XtraNavBar
         public NavBarGroup Group { get; }
 
         public NavBarItemLink Link { get; }
-
-        public bool InGroupCaption => HitTest == NavBarHitTest.GroupCaption;
-
-        public bool InLink => HitTest == NavBarHitTest.Link;
     }
 
     public class OptionsNavPane
@@ -288,15 +270,9 @@ namespace DevExpress.XtraNavBar
 
         public event NavBarGroupCancelEventHandler GroupExpanding;
 
-        public event NavBarGroupEventHandler GroupExpanded;
-
         public event NavBarLinkEventHandler LinkClicked;
 
-        public event NavBarLinkEventHandler SelectedLinkChanged;
-
         public NavBarGroupCollection Groups { get; }
-
-        public List<NavBarItem> Items { get; } = new List<NavBarItem>();
 
         public OptionsNavPane OptionsNavPane { get; } = new OptionsNavPane();
 
@@ -307,8 +283,6 @@ namespace DevExpress.XtraNavBar
         public LinkSelectionModeType LinkSelectionMode { get; set; }
 
         public bool StoreDefaultPaintStyleName { get; set; }
-
-        public object SmallImages { get; set; }
 
         public NavBarGroup ActiveGroup
         {
@@ -332,7 +306,7 @@ namespace DevExpress.XtraNavBar
                 if (activeGroup != null)
                     groups = new[] { activeGroup }.Concat(groups);
                 return groups.Select(g => g.SelectedLink).FirstOrDefault(l => l != null)
-                    ?? groups.SelectMany(g => g.ItemLinks).FirstOrDefault(l => l.Visible);
+                    ?? groups.SelectMany(g => g.ItemLinks).FirstOrDefault();
             }
         }
 
@@ -342,8 +316,6 @@ namespace DevExpress.XtraNavBar
                 foreach (NavBarGroup other in Groups.Where(g => g != group))
                     other.ClearSelection();
             Rebuild();
-            if (link != null)
-                SelectedLinkChanged?.Invoke(this, new NavBarLinkEventArgs(link));
         }
 
         internal void OnLinkClicked(NavBarItemLink link)
@@ -360,7 +332,6 @@ namespace DevExpress.XtraNavBar
                 if (args.Cancel)
                     return;
                 group.Expanded = true;
-                GroupExpanded?.Invoke(this, new NavBarGroupEventArgs(group));
             }
             else if (PaintStyleKind == NavBarViewKind.ExplorerBar)
             {
@@ -402,10 +373,10 @@ namespace DevExpress.XtraNavBar
                 flow.Controls.Add(header);
                 if (!group.Expanded)
                     continue;
-                foreach (NavBarItemLink link in group.ItemLinks.Where(l => l.Visible))
+                foreach (NavBarItemLink link in group.ItemLinks)
                 {
                     NavBarItemLink currentLink = link;
-                    LinkLabel label = new LinkLabel { Text = link.Caption, Tag = link, AutoSize = false, Height = 20, Margin = new Padding(14, 1, 2, 1), Enabled = link.Item.Enabled };
+                    LinkLabel label = new LinkLabel { Text = link.Caption, Tag = link, AutoSize = false, Height = 20, Margin = new Padding(14, 1, 2, 1) };
                     if (group.SelectedLink == link && LinkSelectionMode != LinkSelectionModeType.None)
                         label.Font = new Font(label.Font, FontStyle.Bold);
                     label.LinkClicked += (s, e) => currentLink.PerformClick();

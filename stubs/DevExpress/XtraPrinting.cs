@@ -94,6 +94,7 @@ namespace DevExpress.XtraPrinting
         public readonly RectangleF Content;
         public float Y;
         public readonly List<PageItem> MarginalHeader = new List<PageItem>();
+        public readonly List<PageItem> PageFooter = new List<PageItem>();
 
         public PageBuilder(PaperKind paperKind, bool landscape, Margins margins)
         {
@@ -210,6 +211,8 @@ namespace DevExpress.XtraPrinting
             foreach (DocumentPage page in Pages)
                 foreach (PageItem item in MarginalHeader)
                     page.Items.Add(new PageItem { Bounds = new RectangleF(Content.Left + item.Bounds.X, Content.Top - 20f + item.Bounds.Y, item.Bounds.Width, item.Bounds.Height), PageInfo = item.PageInfo, FontSize = 8f });
+            foreach (DocumentPage page in Pages)
+                page.Items.AddRange(PageFooter);
         }
 
         internal static string PageText(PageInfoBrick brick, int number, int total)

@@ -14,8 +14,6 @@ namespace DevExpress.XtraSplashScreen
 
         public SplashScreenManager(Form parentForm, Type splashFormType, bool useFadeIn, bool useFadeOut)
         {
-            ParentForm = parentForm;
-            SplashFormType = splashFormType;
             if (splashFormType != null && typeof(Form).IsAssignableFrom(splashFormType))
             {
                 splashForm = (Form)Activator.CreateInstance(splashFormType);
@@ -26,13 +24,7 @@ namespace DevExpress.XtraSplashScreen
             }
         }
 
-        public Form ParentForm { get; }
-
-        public Type SplashFormType { get; }
-
-        public bool IsSplashFormVisible => splashForm != null && splashForm.Visible;
-
-        public void CloseWaitForm()
+        private void CloseWaitForm()
         {
             if (splashForm != null && !splashForm.IsDisposed)
                 splashForm.Close();

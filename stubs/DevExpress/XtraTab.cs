@@ -46,8 +46,6 @@ namespace DevExpress.XtraTab
         {
         }
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-
         public Image Image { get; set; }
 
         /// <summary>The tab control this page belongs to, also while it is hidden.</summary>
@@ -63,12 +61,6 @@ namespace DevExpress.XtraTab
                 pageVisible = value;
                 Owner?.UpdatePageVisibility(this);
             }
-        }
-
-        public bool PageEnabled
-        {
-            get { return Enabled; }
-            set { Enabled = value; }
         }
     }
 
@@ -127,11 +119,6 @@ namespace DevExpress.XtraTab
             page.Owner = null;
         }
 
-        public void RemoveAt(int index)
-        {
-            Remove(pages[index]);
-        }
-
         public void Clear()
         {
             foreach (XtraTabPage page in pages.ToList())
@@ -160,11 +147,7 @@ namespace DevExpress.XtraTab
 
         public new XtraTabPageCollection TabPages { get; }
 
-        public TabButtons HeaderButtons { get; set; }
-
         public TabButtonShowMode HeaderButtonsShowMode { get; set; }
-
-        public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }
 
         public object Images
         {
@@ -245,6 +228,16 @@ namespace DevExpress.XtraTab
                 page.Owner = this;
                 TabPages.Add(page);
             }
+        }
+
+        public void BeginUpdate()
+        {
+            SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            ResumeLayout();
         }
 
         public void BeginInit()

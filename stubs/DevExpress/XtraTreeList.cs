@@ -186,10 +186,12 @@ namespace DevExpress.XtraTreeList
         public bool InRowCell { get { return HitInfoType == HitInfoType.Cell; } }
     }
 
-    /// <summary>The selected nodes, in the order they were selected.</summary>
-    public class TreeListMultiSelection : IEnumerable
+    /// <summary>The selected nodes, in the order they were selected. Given to DoDragDrop it is the drag
+    /// data itself: it answers for its own type and for the type of its first node.</summary>
+    public class TreeListMultiSelection : IEnumerable, IDataObject
     {
         readonly List<TreeListNode> nodes = new List<TreeListNode>();
+        readonly Dictionary<string, object> extra = new Dictionary<string, object>();
 
         public int Count { get { return nodes.Count; } }
 
@@ -214,6 +216,50 @@ namespace DevExpress.XtraTreeList
         }
 
         public IEnumerator GetEnumerator() { return nodes.GetEnumerator(); }
+
+        object Find(string format)
+        {
+            if (format == GetType().FullName || format == GetType().Name)
+                return this;
+            if (nodes.Count > 0)
+                for (Type t = nodes[0].GetType(); t != null && t != typeof(object); t = t.BaseType)
+                    if (format == t.FullName || format == t.Name)
+                        return nodes[0];
+            object v;
+            return extra.TryGetValue(format, out v) ? v : null;
+        }
+
+        public object GetData(string format, bool autoConvert) { return Find(format); }
+
+        public object GetData(string format) { return Find(format); }
+
+        public object GetData(Type format) { return Find(format.FullName); }
+
+        public bool GetDataPresent(string format, bool autoConvert) { return Find(format) != null; }
+
+        public bool GetDataPresent(string format) { return Find(format) != null; }
+
+        public bool GetDataPresent(Type format) { return Find(format.FullName) != null; }
+
+        public string[] GetFormats(bool autoConvert) { return GetFormats(); }
+
+        public string[] GetFormats()
+        {
+            var formats = new List<string> { GetType().FullName };
+            if (nodes.Count > 0)
+                for (Type t = nodes[0].GetType(); t != null && t != typeof(object); t = t.BaseType)
+                    formats.Add(t.FullName);
+            formats.AddRange(extra.Keys);
+            return formats.ToArray();
+        }
+
+        public void SetData(string format, bool autoConvert, object data) { extra[format] = data; }
+
+        public void SetData(string format, object data) { extra[format] = data; }
+
+        public void SetData(Type format, object data) { extra[format.FullName] = data; }
+
+        public void SetData(object data) { if (data != null) extra[data.GetType().FullName] = data; }
     }
 
     public class TreeListOptionsBehavior
@@ -380,6 +426,15 @@ namespace DevExpress.XtraTreeList
 
     public delegate void TreeListOperationDelegate(TreeListNode node);
 
+    sealed class ReferenceComparer : IEqualityComparer<object>
+    {
+        public static readonly ReferenceComparer Instance = new ReferenceComparer();
+
+        public new bool Equals(object x, object y) { return ReferenceEquals(x, y); }
+
+        public int GetHashCode(object obj) { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj); }
+    }
+
     public class TreeList : ScrollableControl, ISupportInitialize, IPrintable, IPrintContent
     {
         object dataSource;
@@ -390,11 +445,13 @@ namespace DevExpress.XtraTreeList
         bool rebuildPending;
         List<TreeListNode> visibleRows = new List<TreeListNode>();
         int nextNodeId;
-        TextEdit activeEditor;
+        BaseEdit activeEditor;
         TreeListNode editingNode;
         TreeListColumn editingColumn;
         Point mouseDownPoint;
         string keyFieldName = "ID";
+        readonly Dictionary<object, TreeListNode> nodesByKey = new Dictionary<object, TreeListNode>();
+        readonly Dictionary<object, TreeListNode> nodesByRecord = new Dictionary<object, TreeListNode>(ReferenceComparer.Instance);
         string parentFieldName = "ParentID";
 
         public TreeList()
@@ -494,14 +551,64 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        /// <summary>Follows the data source: an added record gets its node at once, a record whose key or
+        /// parent changed moves, other changes rebuild the nodes.</summary>
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged)
+            if (updateCount > 0)
             {
-                Invalidate();
+                rebuildPending = true;
                 return;
             }
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < list.Count)
+            {
+                object rec = list[e.NewIndex];
+                TreeListNode node;
+                if (nodesByRecord.TryGetValue(rec, out node) && Equals(NodeKey(node), RecordKey(rec))
+                    && Equals(node.ParentNode == null ? null : NodeKey(node.ParentNode), ParentKeyOf(rec, node)))
+                {
+                    Invalidate();
+                    return;
+                }
+            }
+            else if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0 && e.NewIndex < list.Count && AppendRecord(list[e.NewIndex]))
+                return;
             RebuildNodes();
+        }
+
+        object RecordKey(object rec)
+        {
+            return NormalizeKey(FieldValueReader.GetValue(rec, keyFieldName));
+        }
+
+        /// <summary>The key of the record's parent node as the tree has it (null for a root).</summary>
+        object ParentKeyOf(object rec, TreeListNode node)
+        {
+            object parent = NormalizeKey(FieldValueReader.GetValue(rec, parentFieldName));
+            return parent != null && nodesByKey.ContainsKey(parent) ? parent : null;
+        }
+
+        /// <summary>Adds the node of a new record under its parent (or as a root), unless the record is
+        /// the parent of nodes already there, which needs a rebuild.</summary>
+        bool AppendRecord(object rec)
+        {
+            object key = RecordKey(rec);
+            if (key != null && (nodesByKey.ContainsKey(key) || Nodes.Any(n => Equals(NormalizeKey(FieldValueReader.GetValue(n.Record, parentFieldName)), key))))
+                return false;
+            TreeListNode node = CreateNode(nextNodeId++, null, rec);
+            node.Record = rec;
+            node.TreeList = this;
+            object parentKey = NormalizeKey(FieldValueReader.GetValue(rec, parentFieldName));
+            TreeListNode parent;
+            if (parentKey != null && nodesByKey.TryGetValue(parentKey, out parent))
+                parent.Nodes.AddInternal(node);
+            else
+                Nodes.AddInternal(node);
+            if (key != null)
+                nodesByKey[key] = node;
+            nodesByRecord[rec] = node;
+            LayoutRows();
+            return true;
         }
 
         public TreeListNode FocusedNode
@@ -567,6 +674,7 @@ namespace DevExpress.XtraTreeList
             var expanded = new HashSet<object>();
             var order = new Dictionary<object, int>();
             object focusedKey = focusedNode == null ? null : NodeKey(focusedNode);
+            int focusedRow = focusedNode == null ? -1 : visibleRows.IndexOf(focusedNode);
             foreach (TreeListNode n in AllNodes())
             {
                 object key = NodeKey(n);
@@ -627,16 +735,30 @@ namespace DevExpress.XtraTreeList
                         n.SetExpanded(true);
                 }
             }
+            nodesByKey.Clear();
+            nodesByRecord.Clear();
+            foreach (TreeListNode n in AllNodes())
+            {
+                object key = NodeKey(n);
+                if (key != null && !nodesByKey.ContainsKey(key))
+                    nodesByKey[key] = n;
+                if (n.Record != null)
+                    nodesByRecord[n.Record] = n;
+            }
             TreeListNode newFocus = focusedKey == null ? null : FindNodeByKeyID(focusedKey);
             foreach (object key in selectedKeys)
                 Selection.Add(FindNodeByKeyID(key));
             focusedNode = newFocus;
+            LayoutRows();
             if (newFocus == null && focusedKey != null)
             {
-                focusedNode = null;
-                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(null, null));
+                // The focused node went away: the focus goes to the row that took its place.
+                TreeListNode next = visibleRows.Count == 0 ? null : visibleRows[Math.Max(0, Math.Min(focusedRow, visibleRows.Count - 1))];
+                if (next != null)
+                    Selection.Set(next);
+                focusedNode = next;
+                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(null, next));
             }
-            LayoutRows();
         }
 
         static bool IsAncestorOf(TreeListNode node, TreeListNode candidateChild, Dictionary<object, TreeListNode> byKey, List<Tuple<TreeListNode, object>> created)
@@ -700,7 +822,12 @@ namespace DevExpress.XtraTreeList
         public TreeListNode FindNodeByKeyID(object keyID)
         {
             object key = NormalizeKey(keyID);
-            return key == null ? null : AllNodes().FirstOrDefault(n => Equals(NodeKey(n), key));
+            TreeListNode node;
+            if (key == null || !nodesByKey.TryGetValue(key, out node))
+                return null;
+            if (Equals(NodeKey(node), key))
+                return node;
+            return AllNodes().FirstOrDefault(n => Equals(NodeKey(n), key));
         }
 
         public TreeListNode FindNodeByFieldValue(string fieldName, object cellValue)
@@ -740,8 +867,10 @@ namespace DevExpress.XtraTreeList
             if (sourceNode == null || destinationNode == sourceNode || (destinationNode != null && destinationNode.HasAsParent(sourceNode)))
                 return false;
             object parentKey = destinationNode == null ? null : FieldValueReader.GetValue(destinationNode.Record, keyFieldName);
+            sourceNode.Owner.RemoveInternal(sourceNode);
+            (destinationNode == null ? Nodes : destinationNode.Nodes).AddInternal(sourceNode);
             FieldValueReader.SetValue(sourceNode.Record, parentFieldName, parentKey);
-            RebuildNodes();
+            LayoutRows();
             return true;
         }
 
@@ -1316,8 +1445,10 @@ namespace DevExpress.XtraTreeList
                 return;
             editingNode = node;
             editingColumn = col;
-            activeEditor = new TextEdit { Bounds = bounds };
-            activeEditor.Text = node.GetDisplayText(col);
+            DevExpress.XtraEditors.Repository.RepositoryItem item = custom.RepositoryItem ?? col.ColumnEdit;
+            activeEditor = item != null ? item.CreateEditor() : new TextEdit();
+            activeEditor.Bounds = bounds;
+            activeEditor.EditValue = node.GetValue(col);
             activeEditor.KeyDown += OnEditorKeyDown;
             activeEditor.KeyUp += (s, e) => EditorKeyUp?.Invoke(this, e);
             activeEditor.Leave += (s, e) => CloseEditor();
@@ -1355,16 +1486,16 @@ namespace DevExpress.XtraTreeList
         {
             if (activeEditor == null || editingNode == null || editingColumn == null)
                 return;
-            string text = activeEditor.Text;
-            if (text != editingNode.GetDisplayText(editingColumn))
-                editingNode.SetValue(editingColumn, text);
+            object value = activeEditor.EditValue;
+            if (!Equals(value, editingNode.GetValue(editingColumn)))
+                editingNode.SetValue(editingColumn, value);
         }
 
         public void HideEditor()
         {
             if (activeEditor == null)
                 return;
-            TextEdit editor = activeEditor;
+            BaseEdit editor = activeEditor;
             activeEditor = null;
             editingNode = null;
             editingColumn = null;

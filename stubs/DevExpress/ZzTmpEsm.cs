@@ -1,1 +1,0 @@
-namespace DevExpress.Utils { public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused } }
