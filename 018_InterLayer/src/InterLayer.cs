@@ -462,9 +462,9 @@ namespace InterLayer
                     DataContainerInfo.DataBaseSchemaLoadingFile.XmlFiles)
                 {
                     // do the loading here
-                    var fi = new FileInfo(string.Format("{0}\\{1}.xml",
+                    var fi = new FileInfo(Path.Combine(
                         AppConfigInstance.XmlAppConfig.Certificates.XMLCertificatesFolderPath,
-                        certificate.FileName));
+                        certificate.FileName + ".xml"));
                     if (!fi.Exists)
                         return null;
 
@@ -531,9 +531,9 @@ namespace InterLayer
                 if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.XmlFiles)
                 {
                     // do the loading here
-                    var fi = new FileInfo(string.Format("{0}\\{1}.xml",
+                    var fi = new FileInfo(Path.Combine(
                         AppConfigInstance.XmlAppConfig.Fuses.XMLFusesFolderPath,
-                        fuseType.FileName));
+                        fuseType.FileName + ".xml"));
                     if (!fi.Exists)
                         return null;
 

@@ -284,7 +284,7 @@ namespace PhyInterface.StructureTranslator.SqliteManipulator
         private static void WriteValueSigmaUnitTable(SqliteBaseInterface dbInterface, string tableName,
             SupportTableUnits tableContent)
         {
-            foreach (UnitElement unit in tableContent.Data)
+            foreach (UnitElement unit in (List<UnitElement>)tableContent.Data)
             {
                 var data = new Dictionary<string, string>();
                 data.Add("Id", unit.UnitId.ToString());
@@ -296,7 +296,7 @@ namespace PhyInterface.StructureTranslator.SqliteManipulator
         private static void WriteValueSigmaQuantityTable(SqliteBaseInterface dbInterface, string tableName,
             SupportTableQuantity tableContent)
         {
-            foreach (QuantityElement quantity in tableContent.Data)
+            foreach (QuantityElement quantity in (List<QuantityElement>)tableContent.Data)
             {
                 var data = new Dictionary<string, string>();
                 data.Add("Id", quantity.QuantityId.ToString());

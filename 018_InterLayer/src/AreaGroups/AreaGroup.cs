@@ -72,6 +72,14 @@ namespace InterLayer.AreaGroups
         }
 
         /// <summary>
+        /// Next free Id for an item created under this area group: one above the highest Id of its children.
+        /// </summary>
+        public int GetNewAttributeSavingId()
+        {
+            return Childs.Any() ? Childs.Max(x => x.Id) + 1 : 0;
+        }
+
+        /// <summary>
         /// Converts object into his tree view representation
         /// </summary>
         /// <param name="parrentNode">Trees parrent node</param>

@@ -118,13 +118,13 @@ namespace InterLayer.BaseClasses
         {
             var setSavableError = new SavableErrors();
             if (!ObjectHeaderDataValues.isComptabileVersion())
-                setSavableError.Add(new SavableError(TAG, "Null", dataSetBaseObjectId: -2, dataSetBasePropertyId: -2, errorEnum: SavableErrorEnum.InterLayerVersionMissmatch, description: "InterLayer saved with newer version than yours!"));
+                setSavableError.Add(new SavableError(TAG, "Null", nodeId: -2, parentId: -2, errorEnum: SavableErrorEnum.InterLayerVersionMissmatch, note: "InterLayer saved with newer version than yours!"));
             if (IntLayer.LockedLanguage != null && IntLayer.LockedLanguage.Id > -1)
-                setSavableError.Add(new SavableError(TAG, "Null", dataSetBaseObjectId: -2, dataSetBasePropertyId: -2, errorEnum: SavableErrorEnum.GeneralError, description: "Can only save when locked base language!"));
+                setSavableError.Add(new SavableError(TAG, "Null", nodeId: -2, parentId: -2, errorEnum: SavableErrorEnum.GeneralError, note: "Can only save when locked base language!"));
             foreach (var item in this)
             {
                 if (GetListByName(item.Name, ignoreCase: true).Count > 1)
-                    setSavableError.Add(new SavableError(TAG, "Null", dataSetBaseObjectId: item.Id, dataSetBasePropertyId: -1, errorEnum: SavableErrorEnum.Duplicates, description: $"More that one item with name:[ {item.Name} ]"));
+                    setSavableError.Add(new SavableError(TAG, "Null", nodeId: item.Id, parentId: -1, errorEnum: SavableErrorEnum.Duplicates, note: $"More that one item with name:[ {item.Name} ]"));
 
                 setSavableError.AddRange(item.IsSavable());
             }

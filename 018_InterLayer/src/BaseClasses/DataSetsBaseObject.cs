@@ -218,7 +218,7 @@ namespace InterLayer.BaseClasses
         /// The tree node of the object for the editor, with the given nodes as its children; kinds with their own
         /// view override it.
         /// </summary>
-        public virtual CTreeNode ToTreeViewNodes(CTreeNode parrentNode, List<CTreeNode> NodesToAttach, DataBaseRegions regions = null, bool coloring = false, System.Drawing.Color? overridedColor = null, string nodePrependix = null, System.Drawing.Font baseFont = null, bool removeNonMatchedInRegion = false, bool removeInDevelopmentRegion = false)
+        public virtual CTreeNode ToTreeViewNodes(CTreeNode parrentNode = null, List<CTreeNode> NodesToAttach = null, DataBaseRegions regions = null, bool coloring = false, System.Drawing.Color? overridedColor = null, string nodePrependix = null, System.Drawing.Font baseFont = null, bool removeNonMatchedInRegion = false, bool removeInDevelopmentRegion = false)
         {
             var node = new CTreeNode(string.Format("{0}{1}  [Id = {2}] ", nodePrependix, Name, Id)) { Name = TreeViewName, Tag = this };
             if (baseFont != null)

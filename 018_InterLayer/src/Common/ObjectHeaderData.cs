@@ -91,7 +91,7 @@ namespace InterLayer.Common
       retVal.Add(new XElement("MD5CheckSum", Md5CheckSum));
       retVal.Add(new XElement("LastCreatedParameterId", LastCreatedParameterId.ToString()));
       retVal.Add(new XElement("Version", Version));
-      var assembly = Assembly.LoadFrom("InterLayer.dll");
+      var assembly = CoreAssembly.Reference;
       retVal.Add(new XElement("InterLayerVersion", assembly.GetName().Version.ToString()));
       return retVal;
     }
@@ -111,7 +111,7 @@ namespace InterLayer.Common
         return true;
       }
       var isVersion = new Version(InterLayerVersion);
-      var assembly = Assembly.LoadFrom("InterLayer.dll");
+      var assembly = CoreAssembly.Reference;
       if (assembly.GetName().Version.CompareTo(isVersion) >= 0)
       {
         return true;

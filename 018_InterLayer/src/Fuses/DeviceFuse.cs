@@ -103,7 +103,7 @@ namespace InterLayer.Fuses
             if (result.Count == 0)
             {
                 XElement xRoot = ToXml();
-                string path = string.Format(@"{0}\{1}.xml", AppConfigInstance.XmlAppConfig.Fuses.XMLFusesFolderPath, FuseType.FileName);
+                string path = System.IO.Path.Combine(AppConfigInstance.XmlAppConfig.Fuses.XMLFusesFolderPath, FuseType.FileName + ".xml");
                 xRoot.Save(path);
             }
             return result;

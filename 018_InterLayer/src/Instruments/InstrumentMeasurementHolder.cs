@@ -38,7 +38,7 @@ namespace InterLayer.Instruments
         /// <returns>CTreeNode</returns>
         public CTreeNode ToTreeViewNodes(DataBaseRegions regions = null, System.Drawing.Color? overrideColor = null, string namePrependix = null, bool removeNonMatchedInRegion = false, bool removeInDevelopmentRegion = false)
         {
-            return ModifiedHolderObject.ToTreeViewNodes(isHolder: true, regions: regions, overrideColor: overrideColor, namePrependix: namePrependix, removeNonMatchedInRegion: removeNonMatchedInRegion, removeInDevelopmentRegion: removeInDevelopmentRegion);
+            return ModifiedHolderObject.ToTreeViewNodes(null, null, regions: regions, overridedColor: overrideColor, nodePrependix: namePrependix, removeNonMatchedInRegion: removeNonMatchedInRegion, removeInDevelopmentRegion: removeInDevelopmentRegion);
         }
 
         /// <summary>

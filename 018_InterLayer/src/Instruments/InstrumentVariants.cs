@@ -100,7 +100,7 @@ namespace InterLayer.Instruments
         {
             var rootElement = new InstrumentVariant(-1, root);
             var treeViewRoot = new CTreeNode(rootElement.Name) { Tag = rootElement, NodeKey = "-1" };
-            CreateGroupParameterTreeView(treeViewRoot, "InstrumentVariantsGroups", regions);
+            CreateGroupParameterTreeView(treeViewRoot, "InstrumentVariantsGroups", regions ?? IntLayer.DbRegions);
             return treeViewRoot;
         }
 

@@ -114,7 +114,7 @@ namespace InterLayer.Wizard
                 XElement xTreeStructure = this.ToXml();
                 // For example, a certificates folder F and a certificate file name "abc" give the
                 // path F\abc.xml. XElement.Save overwrites any existing file at that path.
-                var path = string.Format("{0}\\{1}.xml", AppConfigInstance.XmlAppConfig.Certificates.XMLCertificatesFolderPath, Certificate.FileName);
+                var path = System.IO.Path.Combine(AppConfigInstance.XmlAppConfig.Certificates.XMLCertificatesFolderPath, Certificate.FileName + ".xml");
                 xTreeStructure.Save(path);
             }
             return savableErrors;

@@ -34,6 +34,46 @@ namespace InterLayer.BaseClasses.Regions
 
 		public DataBaseRegions ChildRegions { get; set; }
 
+		/// <summary>
+		/// The region's Id under the name the application side uses.
+		/// </summary>
+		public int RegionId
+		{
+			get { return Id; }
+		}
+
+		/// <summary>
+		/// The master region of a child region; null for a master region.
+		/// </summary>
+		public DataBaseRegion ParentRegion
+		{
+			get { return Parrent; }
+		}
+
+		/// <summary>
+		/// The regions above this one, nearest first; null for a master region.
+		/// </summary>
+		public DataBaseRegions ParentRegions
+		{
+			get
+			{
+				if (Parrent == null)
+					return null;
+				var parents = new DataBaseRegions();
+				for (var region = Parrent; region != null; region = region.Parrent)
+					parents.Add(region);
+				return parents;
+			}
+		}
+
+		/// <summary>
+		/// The master region (scheme) the child region belongs to.
+		/// </summary>
+		public DataBaseRegion GetScheme()
+		{
+			return Parrent;
+		}
+
 		public override string ToString()
 		{
 			return Name + ": " + Id;
@@ -184,7 +224,7 @@ namespace InterLayer.BaseClasses.Regions
 
 		public DataBaseRegion CloneWithNewId(int Id, long mask)
 		{
-			DataBaseRegion cyloneRegion = this.Clone<DataBaseRegion>();
+			DataBaseRegion cyloneRegion = SmartHelpers.ObjectCopier.Clone(this);
 			cyloneRegion.ResetId(Id);
 			cyloneRegion.Name = cyloneRegion.Name + "_New";
 			cyloneRegion.Caption = cyloneRegion.Caption + "_New";

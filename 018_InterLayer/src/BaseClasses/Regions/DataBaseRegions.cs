@@ -43,6 +43,14 @@ namespace InterLayer.BaseClasses.Regions
             return errors;
         }
 
+        /// <summary>
+        /// All master regions of the loaded schema, each with its child regions.
+        /// </summary>
+        public static DataBaseRegions GetRegions()
+        {
+            return IntLayer.DbRegions;
+        }
+
         public DataBaseRegion GetFromChildsById(int baseId, int childId)
         {
             DataBaseRegion parrent = this.GetById(baseId);

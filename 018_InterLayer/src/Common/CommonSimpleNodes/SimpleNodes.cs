@@ -139,7 +139,10 @@ namespace InterLayer.Common.CommonSimpleNodes
         /// </summary>
         public override SavableErrors SaveList()
         {
-            return IsSavable();
+            var errors = new SavableErrors();
+            foreach (var node in this)
+                errors.AddRange(node.IsSavable());
+            return errors;
         }
 
         public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)

@@ -92,6 +92,42 @@ namespace InterLayer.Common.Statuses {
 			return !( a == b );
 		}
 
+		public static implicit operator GeneralStatus( GenStatus x ) {
+			return new GeneralStatus( x );
+		}
+
+		/// <summary>
+		/// Combines two statuses into the worse one: a failure outweighs a warning or doubt, which
+		/// outweighs any other status, which outweighs Qualified (the neutral start of a combination).
+		/// </summary>
+		public static GeneralStatus operator +( GeneralStatus a, GeneralStatus b ) {
+			if ( ( object )a == null ) return b;
+			if ( ( object )b == null ) return a;
+			return Severity( b.Value ) > Severity( a.Value ) ? b : a;
+		}
+
+		private static int Severity( GenStatus x ) {
+			switch ( x ) {
+				case GenStatus.Qualified:
+					return 0;
+				case GenStatus.Warning:
+				case GenStatus.WARN:
+				case GenStatus.UnSure:
+				case GenStatus.EvaluationIncorrect:
+				case GenStatus.EvaluationIncorrectDependent:
+					return 2;
+				case GenStatus.Fail:
+				case GenStatus.Failure:
+				case GenStatus.FAILED:
+				case GenStatus.CalculationError:
+				case GenStatus.BadMetrErr:
+				case GenStatus.DETAILED_ERROR:
+					return 3;
+				default:
+					return 1;
+			}
+		}
+
 
 	}
 }

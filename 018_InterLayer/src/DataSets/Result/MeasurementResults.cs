@@ -89,7 +89,7 @@ namespace InterLayer.DataSets.Result
             {
                 if (string.IsNullOrEmpty(funtObject.groupGuIdCode))
                 {
-                    xResultElements.Add(funtObject.ToXml(IndexOf(funtObject)));
+                    xResultElements.Add(funtObject.ToXml(IndexOf(funtObject), -1));
                 }
                 else
                 {

@@ -35,7 +35,7 @@ namespace InterLayer.Wizard.WizardParameters
         /// <param name="dbParam"></param>
         /// <param name="wizAttId"></param>
         /// <param name="dbAttId"></param>
-        public ReferenceWizardData(WizardParameter wizParam, DataBaseParameter dbParam, int? wizAttId, int? dbAttId)
+        public ReferenceWizardData(WizardParameter wizParam, DataBaseParameter dbParam, int? wizAttId = null, int? dbAttId = null)
         {
             DataBaseParameter = dbParam;
             WizardParameter = wizParam;

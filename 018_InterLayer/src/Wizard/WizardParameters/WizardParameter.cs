@@ -50,6 +50,14 @@ namespace InterLayer.Wizard.WizardParameters
     public bool IsObjectStandAlone { get; set; }
 
     /// <summary>
+    /// A parameter with values is filled by picking one of them.
+    /// </summary>
+    public bool IsObjectADropDown
+    {
+      get { return Values.Any(); }
+    }
+
+    /// <summary>
     /// The database parameter the wizard parameter takes its value from; kept as its Id and resolved through
     /// IntLayer.DbParameters on each read.
     /// </summary>

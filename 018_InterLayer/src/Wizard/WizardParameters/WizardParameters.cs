@@ -115,7 +115,7 @@ namespace InterLayer.Wizard.WizardParameters
       {
         int parameterId = Convert.ToInt32(dataRow4["Id"]);
         var associatedRows = from selectedRow in dtReportCertificatePointers.AsEnumerable()
-                             where selectedRow.Field<int>("ParameterId") == parameterId
+                             where selectedRow.Field<long>("ParameterId") == parameterId
                              select selectedRow;
 
         if (associatedRows.Any())
@@ -178,7 +178,7 @@ namespace InterLayer.Wizard.WizardParameters
       {
         XElement xml = ToXml();
 
-        string fileName = $"{AppConfigInstance.XmlAppConfig.Certificates.XMLCertificatesFolderPath}\\{Certificate.FileName}.xml";
+        string fileName = System.IO.Path.Combine(AppConfigInstance.XmlAppConfig.Certificates.XMLCertificatesFolderPath, Certificate.FileName + ".xml");
         xml.Save(fileName);
       }
       return savableErrors;

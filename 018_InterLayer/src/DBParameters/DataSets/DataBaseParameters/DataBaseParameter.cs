@@ -112,7 +112,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
 
         
 
-        public override CTreeNode ToTreeViewNodes(CTreeNode parrentNode, List<CTreeNode> NodesToAttach, DataBaseRegions regions = null,
+        public override CTreeNode ToTreeViewNodes(CTreeNode parrentNode = null, List<CTreeNode> NodesToAttach = null, DataBaseRegions regions = null,
             bool coloring = false,
             Color? overridedColor = null,
             string nodePrependix = null,

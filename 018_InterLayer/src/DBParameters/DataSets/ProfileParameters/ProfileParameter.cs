@@ -76,8 +76,8 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
         /// <param name="removeNonMatchedInRegion">Flag indicating if nodes that do not match to region filter should be removed.</param>
         /// <returns>TreeView ready node structure.</returns>
         public override CTreeNode ToTreeViewNodes(
-            CTreeNode parrentNode,
-            List<CTreeNode> NodesToAttach, DataBaseRegions regions = null,
+            CTreeNode parrentNode = null,
+            List<CTreeNode> NodesToAttach = null, DataBaseRegions regions = null,
             bool coloring = false, Color? overridedColor = null,
             string nodePrependix = null, Font baseFont = null,
             bool removeNonMatchedInRegion = false, bool removeInDevelopmentRegion = false)

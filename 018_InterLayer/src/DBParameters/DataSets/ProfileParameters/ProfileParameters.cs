@@ -116,7 +116,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
             {
                 if (string.IsNullOrEmpty(parameter.groupGuIdCode))
                 {
-                    xRoot.Add(parameter.ToXML(IndexOf(parameter)));
+                    xRoot.Add(parameter.ToXML(IndexOf(parameter), -1));
                 }
                 else
                 {

@@ -298,7 +298,7 @@ namespace InterLayer.Measurements.DataSets.Graphs
                 int tempPossition = Convert.ToInt32(tempStream.Attribute("pIndex").Value);
 
                 int staticGraphStreamId = Convert.ToInt32(tempStream.Attribute("Id").Value);
-                MeasurementGraphStream current = MeasurementGraphStreams.GetById(staticGraphStreamId);
+                MeasurementGraphStream current = IntLayer.MeasurementGraphStreams.GetById(staticGraphStreamId);
 
                 tupleList.Add(new Tuple<int, MeasurementGraphStream>(tempPossition, current));
             }

@@ -122,13 +122,13 @@ namespace InterLayer.Measurements.DataSets.Inspections
             {
                 if (string.IsNullOrEmpty(funtObject.groupGuIdCode))
                 {
-                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupGuId: -1));
+                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupPossitionIndex: -1));
                 }
                 else
                 {
                     var group = GenericNamedGroups.Single(x=> x.GroupGuId == funtObject.groupGuIdCode);
 
-                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupGuId: group.IndexOf(funtObject)));
+                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupPossitionIndex: group.IndexOf(funtObject)));
                 }
             }
 

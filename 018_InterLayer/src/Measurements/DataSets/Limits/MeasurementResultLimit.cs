@@ -77,7 +77,7 @@ namespace InterLayer.Measurements.DataSets.Limits
                 }
                 if (node.DataParameterChild != null)
                 {
-                    node.ToTreeViewNode(childNode, NodesToAttach, coloring, nodePrependix, null, false);
+                    SimpleNodeTypeSwitch.ToTreeViewNode(node, childNode, NodesToAttach, coloring, nodePrependix, null, false);
                 }
                 childNode.Tag = node;
                 resLimitAsTreeNode.Nodes.Add(childNode);
@@ -180,7 +180,7 @@ namespace InterLayer.Measurements.DataSets.Limits
                 if (node.Name.ToUpper() != "OFF" && 
                     node.Name.ToUpper().StartsWith("<@") == false &&
                     ValueDataType.Id == 7 &&
-                    !UnitsAndPrefixesHashHelpers.TryConvertToDataWithUnit(node.Name.Trim().TranslateLimitToName(), out var val, out var remUn))
+                    !UnitsAndPrefixesHashHelpers.TryConvertToDataWithUnit(Translators.TranslateLimitToName(node.Name.Trim()), out var val, out var remUn))
                 {
                     returnedErrors.Add(new SavableError(GetType().Name, "ResultLimit", Id, -1,
                         SavableErrorEnum.WrongType, $"Argument {node.Name} not value-with-unit!"));
