@@ -56,7 +56,7 @@ namespace Manager.Database
                     {
                         DirectoryInfo d = Directory.CreateDirectory(f.DirectoryName);
                     }
-                    _Doc = new XElement(MStructure.Root.ToString(), "");
+                    _Doc = new XElement(_keyParameters, "");
                     _Doc.Save(m_DataSourcePath);
                 }
                 else
@@ -90,7 +90,7 @@ namespace Manager.Database
                     BindingList<StringValue> values = datasource as BindingList<StringValue>;
                     foreach (StringValue value in values)
                     {
-                        xparameter.Add(new XElement(MStructure.Value.ToString(), value.Value));
+                        xparameter.Add(new XElement(MStructure.Value.ToString(), value.SValue));
                     }
                     CLists.XDoc.Save(m_DataSourcePath);
                 }

@@ -116,7 +116,8 @@ namespace Manager.Database
                 //Si el identificador no tiene nombre personalizado, devolvemos el nombre del tipo de estructura
                 if (String.IsNullOrEmpty(structureName))
                 {
-                    return StructureTypes.GetStructureTypeName(Database.CurrentType.StructureType.StructureTypeRecordset.Record(id));
+                    var baseObject = InterLayer.InterLayer.IntLayer.DbBaseObjects.GetById(id);
+                    return baseObject == null ? null : baseObject.ToString();
                 }
 
                 return structureName;

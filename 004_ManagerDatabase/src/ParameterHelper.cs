@@ -2,6 +2,7 @@ namespace Manager.Database
 {
     using Manager;
     using Manager.Database.StructureDefinition.Parameters;
+    using Manager.Database.GUIDataHelper;
     using Manager.Util;
     using NLog;
     using System;
@@ -16,119 +17,86 @@ namespace Manager.Database
 
     public static class ParameterHelper
     {
+        /// <summary>
+        /// The parameters of the shown object definition with the values stored in the node's
+        /// parameter elements (P, attributes Id and V); stored parameters that the definition
+        /// does not hold any more are added read-only.
+        /// </summary>
         public static PropertyParameterCollection getParameterCollection(SelectedObject parameterGroup)
         {
-            PropertyParameterCollection result = new PropertyParameterCollection(null);
-            PropertyParameter pp2 = null;
+            PropertyParameterCollection result = new PropertyParameterCollection();
             List<int> _checked = new List<int>();
             try
             {
-                if (parameterGroup.SelectedElement is DataBaseBaseObject)
+                DataBaseBaseObject definition = parameterGroup.ShownObjectDefinition as DataBaseBaseObject;
+                XElement storedParameters = (parameterGroup.TvData != null && parameterGroup.TvData.Element != null)
+                    ? parameterGroup.TvData.Element.Element(MStructure.Parameters.ToString()) : null;
+                if (definition != null && definition.Parameters != null)
                 {
-                    foreach (DataBaseBaseObjectParameter parameter in ((DataBaseBaseObject)parameterGroup.SelectedElement).getParametersForElement(Constants2.COMMON_NODE_TAG, parameterGroup.expandedNodeName))
+                    foreach (DataBaseBaseObjectParameter parameter in definition.Parameters)
                     {
-                        pp2 = new PropertyParameter(parameter);
-                        if (((DataBaseBaseObject)parameterGroup.SelectedElement).getParameterById(parameter.getParameterId()) != null)
-                        {
-                            pp2.Name = ((DataBaseBaseObject)parameterGroup.SelectedElement).getParameterById(parameter.getParameterId()).Name;
-                        }
-                        if (parameterGroup.getParameters<XElement>(MStructure.Parameters) != null)
-                        {
-                            setOverridenParameterValue(pp2, parameterGroup.getParameters<XElement>(MStructure.Parameters).Elements(MStructure.Parameter.ToString()).FirstOrDefault<XElement>(delegate(XElement i) {
-                                string str = i.getAttributeValueAsString(MStructure.Id);
-                                int num = parameter.getParameterId();
-                                return str.Equals(num.ToString());
-                            }));
-                        }
-                        _checked.Add(pp2.getId());
+                        PropertyParameter pp2 = new PropertyParameter { ParameterDefinition = parameter.Parameter };
+                        setOverridenParameterValue(pp2, FindStoredParameter(storedParameters, parameter.Parameter.Id));
+                        _checked.Add(parameter.Parameter.Id);
                         result.Add(pp2);
                     }
-                    if (parameterGroup.getParameters<XElement>(MStructure.Parameters) != null)
-                    {
-                        foreach (XElement parameter in from p in parameterGroup.getParameters<XElement>(MStructure.Parameters).Elements(MStructure.Parameter.ToString())
-                            where !(_checked.Contains(int.Parse(p.getAttributeValueAsString(MStructure.Id))) || !(((DataBaseBaseObject)parameterGroup.SelectedElement).getParameterById(int.Parse(p.getAttributeValueAsString(MStructure.Id))) is DataBaseParameter))
-                            select p)
-                        {
-                            pp2 = new PropertyParameter(((DataBaseBaseObject)parameterGroup.SelectedElement).getParameterById(int.Parse(parameter.getAttributeValueAsString(MStructure.Id))));
-                            setOverridenParameterValue(pp2, parameterGroup.getParameters<XElement>(MStructure.Parameters).Elements(MStructure.Parameter.ToString()).FirstOrDefault<XElement>(delegate(XElement i) {
-                                string str = i.getAttributeValueAsString(MStructure.Id);
-                                int num = int.Parse(pp2.Id.ToString());
-                                return str.Equals(num.ToString());
-                            }));
-                            _checked.Add(pp2.getId());
-                            pp2.Mutable = false;
-                            result.Add(pp2);
-                        }
-                    }
                 }
-                foreach (PropertyParameter parameter in result.Where<PropertyParameter>(delegate(PropertyParameter p)
+                if (storedParameters != null)
                 {
-                    if (((DataBaseBase) p.originalReference).ItemTypeId == 40)
+                    foreach (XElement stored in storedParameters.Elements(MStructure.Parameter.ToString()))
                     {
-                        return p.getNewValue() != null;
+                        int id;
+                        if (!Int32.TryParse(ReadStoredValue(stored, MStructure.Id), out id) || _checked.Contains(id))
+                            continue;
+                        DataBaseParameter definitionOfStored = global::InterLayer.InterLayer.IntLayer.DbParameters.GetById(id);
+                        if (definitionOfStored == null)
+                            continue;
+                        PropertyParameter pp2 = new PropertyParameter { ParameterDefinition = definitionOfStored, Mutable = false };
+                        setOverridenParameterValue(pp2, stored);
+                        _checked.Add(id);
+                        result.Add(pp2);
                     }
-                    return true;
-                }).ToList<PropertyParameter>())
-                {
-                    SelectionFromFileAttributesObject expression = new SelectionFromFileAttributesObject();
-                    expression.parseSelectionFromFileObjectSimpleNode<SimpleNode>(((DataBaseBase) parameter.originalReference).SimpleProperties, result);
-                    parameter.SelectionFromFile = expression;
                 }
             }
             catch (Exception exc)
             {
-                LogManager.GetCurrentClassLogger().Error(Utilities.BaseStructures.Label.Error1300, exc);
+                LogManager.GetCurrentClassLogger().Error(exc, "getParameterCollection");
             }
-            parameterGroup.setParameters<PropertyParameterCollection>(result);
+            parameterGroup.PropertyParameterCollection = result;
             return result;
+        }
+
+        private static XElement FindStoredParameter(XElement storedParameters, int id)
+        {
+            if (storedParameters == null)
+                return null;
+            return storedParameters.Elements(MStructure.Parameter.ToString()).FirstOrDefault(i => ReadStoredValue(i, MStructure.Id) == id.ToString());
+        }
+
+        /// <summary>
+        /// A value of a stored parameter: the attribute, or for older files the element.
+        /// </summary>
+        private static string ReadStoredValue(XElement element, MStructure name)
+        {
+            return (string)element.Attribute(name.ToString()) ?? (string)element.Element(name.ToString());
         }
 
         private static void setOverridenParameterValue(PropertyParameter parameter, XElement element)
         {
-            parameter.setCurrentValue(element);
-            parameter.setNewValue(getParameterValue(parameter.originalReference, element));
+            parameter.XMLElement = element;
+            parameter.Value = element == null ? null : ReadStoredValue(element, MStructure.Value);
         }
 
-        private static object getParameterValue(InterLayer.DBParameters.DataSets.DataBaseParameters.DataBaseParameter parameter, XElement element)
-        {
-            int valueType = parameter.ValueType;
-            if (valueType == 7)
-            {
-                if (element == null || element.Element(MStructure.GenericValue.ToString()) == null)
-                {
-                    return null;
-                }
-                Manager.Database.StructureDefinition.Parameters.GenericValueParameter genericValue = new Manager.Database.StructureDefinition.Parameters.GenericValueParameter(parameter);
-                genericValue.GenericType = (GenericValueParameterType) Enum.Parse(typeof(GenericValueParameterType), (string) element.Element(MStructure.GenericValue.ToString()).Attribute(MStructure.GenericValueType.ToString()));
-                foreach (XElement child in element.Element(MStructure.GenericValue.ToString()).Elements())
-                {
-                    genericValue.addValue(child.Value);
-                }
-                return genericValue;
-            }
-            return (string) element;
-        }
-
+        /// <summary>
+        /// Writes the parameter's value into its stored element.
+        /// </summary>
         internal static void RefreshParameterValue(PropertyParameter parameter)
         {
             try
             {
-                if (parameter.getNewValue() is Manager.Database.StructureDefinition.Parameters.GenericValueParameter && parameter.getSubelement<XElement>() != null)
+                if (parameter.XMLElement != null)
                 {
-                    parameter.setSubelement<XElement>(new XElement(MStructure.Parameter.ToString()));
-                    parameter.getSubelement<XElement>().setAttributeValueAsObject<int>(MStructure.Id, parameter.getNewValue<Manager.Database.StructureDefinition.Parameters.GenericValueParameter>(), false);
-                }
-                else if (parameter.getSubelement<XElement>() != null)
-                {
-                    parameter.getSubelement<XElement>().RemoveAll();
-                    if (parameter.getNewValue() != null)
-                    {
-                        parameter.getSubelement<XElement>().setElementValue(MStructure.Value, parameter.getNewValue(), false);
-                    }
-                    else
-                    {
-                        parameter.getSubelement<XElement>().RemoveAll();
-                    }
+                    parameter.XMLElement.SetAttributeValue(MStructure.Value.ToString(), parameter.Value == null ? null : parameter.Value.ValueToString());
                 }
             }
             catch (Exception exc)

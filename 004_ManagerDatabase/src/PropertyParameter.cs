@@ -13,8 +13,7 @@ namespace Manager.Database
     /// <summary>
     /// Klasa parametru wyswietlanego we wlasciwosciach
     /// </summary>
-    [TypeConverter(typeof(Manager.Database.StructureDefinition.ExpandablePropertyParameterConverter))]
-    public class PropertyParameter : INotifyPropertyChanged,IReferencedParameter
+        public class PropertyParameter : INotifyPropertyChanged,IReferencedParameter
     {
         
         #region Private fields
@@ -61,21 +60,50 @@ namespace Manager.Database
         {
             get
             {
-                return _ParameterXMLElement==null?
-                    null:_ParameterXMLElement.ToSimpleNode();
+                return _BaseParameterDef==null?
+                    null:_BaseParameterDef.Values;
             }
         }
 
+        /// <summary>
+        /// The parameter takes its value from another parameter.
+        /// </summary>
         public Boolean HasReference
         {
             get
             {
-                if (Values==null) return false;
-                foreach (SimpleNode node in Values)
-                    if (node.Type == InterLayer.Common.Model.NodeType.ReferenceNode)
-                    return true;
-                return false;
+                return _BaseParameterDef != null && _BaseParameterDef.ParameterPointer != null;
             }
+        }
+
+        public string Name
+        {
+            get { return _BaseParameterDef == null ? String.Empty : _BaseParameterDef.ToString(); }
+        }
+
+        public string Description
+        {
+            get { return _BaseParameterDef == null ? String.Empty : _BaseParameterDef.Name; }
+        }
+
+        /// <summary>
+        /// Name of the value data type (text, date, time...).
+        /// </summary>
+        public string Type
+        {
+            get { return _BaseParameterDef == null || _BaseParameterDef.ValueDataType == null ? String.Empty : _BaseParameterDef.ValueDataType.Name; }
+        }
+
+        public bool Mutable { get; set; } = true;
+
+        public bool IsReadOnly
+        {
+            get { return !Mutable; }
+        }
+
+        public bool IsBrowsable
+        {
+            get { return true; }
         }
 
         public SelectionFromFileAttributesObject SelectionFromFileObject
@@ -94,11 +122,10 @@ namespace Manager.Database
                     if (_PropertyAttributes==null)
                     {
                         _PropertyAttributes = new CaptionNamePairCollection();
-                            foreach(SimpleNode node in
-                                 _ParameterXMLElement.ToSimpleNode().Where(c=>c.Type==InterLayer.Common.Model.NodeType.AttributeNode))
+                            foreach(XAttribute attribute in _ParameterXMLElement.Attributes())
                             {
                                      _PropertyAttributes.Add(
-                                         new CaptionNamePair(node.Name.Last().ToString(), node.Value.ToString())
+                                         new CaptionNamePair(attribute.Name.LocalName, attribute.Value)
                                            );   
                             }
                     }

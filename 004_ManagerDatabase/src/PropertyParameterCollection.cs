@@ -77,25 +77,8 @@ namespace Manager.Database
                     if (this[i].Visible)
                     {
                         // Choosing the right descriptor of the parameter
-                        if (this[i].Values != null)
-                        {
-                            if (this[i].Values.Where(c => c.Type == InterLayer.Common.Model.NodeType.CollectionNode && String.IsNullOrEmpty(c.Name)).Any())
-                            {
-                                Manager.Database.StructureDefinition.PropertyParameterCollectionDescriptor property = new StructureDefinition.PropertyParameterCollectionDescriptor(this, i);
-
-                                col.Add(property);
-                            }
-                            else if (this[i].Values.Component.Type == InterLayer.Common.Model.NodeType.NameNode)
-                            {
-                                Manager.Database.StructureDefinition.Parameters.GenericValueParameterDescriptor cd = new StructureDefinition.Parameters.GenericValueParameterDescriptor(this[i], attributes);
-                                col.Add(cd);
-                            }
-                            else
-                            {
-                                Manager.Database.PropertyParameterDescriptor c = new Manager.Database.PropertyParameterDescriptor(this[i], attributes);
-                                col.Add(c);
-                            }
-                        }
+                        Manager.Database.PropertyParameterDescriptor c = new Manager.Database.PropertyParameterDescriptor(this[i], attributes);
+                        col.Add(c);
                     }
                 }
             }

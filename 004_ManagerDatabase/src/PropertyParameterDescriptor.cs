@@ -5,6 +5,12 @@ namespace Manager.Database
     public class PropertyParameterDescriptor : PropertyDescriptor
     {
         public PropertyParameter m_Property;
+
+        public PropertyParameterDescriptor(PropertyParameter property, Attribute[] attributes)
+            : base(property.ParameterDefinition == null ? property.ToString() : property.ParameterDefinition.Id.ToString(), attributes)
+        {
+            m_Property = property;
+        }
         public override bool CanResetValue(object component)
         {
             return true;

@@ -53,23 +53,23 @@ namespace Manager.Database
 		{
 			if(pid.HasValue)
 			{
-				if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)) == null)
+				if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())) == null)
 				{
-                    _selectedTreeViewData.Element.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                    _selectedTreeViewData.Element.Add(new XElement(XName.Get(Util.MStructure.Parameters.ToString())));
 				}
 				
-				XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == pid.ToString());
+				XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Elements(XName.Get(Util.MStructure.Parameter.ToString())).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id.ToString())).Value == pid.ToString());
 
 				if (xp != null)
 				{
-					xp.SetAttributeValue(Util.MStructure.Value, value.FormValueString());
+					xp.SetAttributeValue(Util.MStructure.Value.ToString(), value.ValueToString());
 				}
 				else
 				{
-					XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
-					xe.SetAttributeValue(Util.MStructure.Id, pid.ToString());
-					xe.SetAttributeValue(Util.MStructure.Value, value.FormValueString());
-					_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+					XElement xe = new XElement(XName.Get(Util.MStructure.Parameter.ToString()));
+					xe.SetAttributeValue(Util.MStructure.Id.ToString(), pid.ToString());
+					xe.SetAttributeValue(Util.MStructure.Value.ToString(), value.ValueToString());
+					_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Add(xe);
 				}
 
 				this.ChangeProperty("Node_Property");
@@ -80,24 +80,24 @@ namespace Manager.Database
 		{
             if (genericValueDescriptor != null)
             {
-                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)) == null)
+                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())) == null)
                 {
-                    _selectedTreeViewData.Element.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                    _selectedTreeViewData.Element.Add(new XElement(XName.Get(Util.MStructure.Parameters.ToString())));
                 }
 
-                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
+                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Elements(XName.Get(Util.MStructure.Parameter.ToString())).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id.ToString())).Value == (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
 
 				if (xp != null)
                 {
 
-					xp.SetAttributeValue(Util.MStructure.Value, (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
+					xp.SetAttributeValue(Util.MStructure.Value.ToString(), (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
 				}
 				else
 				{
-					XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
-                    xe.SetAttributeValue(Util.MStructure.Id, (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
-                    xe.SetAttributeValue(Util.MStructure.Value, (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
-					_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+					XElement xe = new XElement(XName.Get(Util.MStructure.Parameter.ToString()));
+                    xe.SetAttributeValue(Util.MStructure.Id.ToString(), (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
+                    xe.SetAttributeValue(Util.MStructure.Value.ToString(), (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
+					_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Add(xe);
                 }
 
 				this.ChangeProperty("Node_Property");
@@ -108,23 +108,23 @@ namespace Manager.Database
         {
             if (genericValueParameterDescriptor != null)
             {
-                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)) == null)
+                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())) == null)
                 {
-                    _selectedTreeViewData.Element.Add(XName.Get(Util.MStructure.Parameters).ToXElement());
+                    _selectedTreeViewData.Element.Add(new XElement(XName.Get(Util.MStructure.Parameters.ToString())));
                 }
 
-                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Elements(XName.Get(Util.MStructure.Parameter)).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id)).Value == (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
+                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Elements(XName.Get(Util.MStructure.Parameter.ToString())).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id.ToString())).Value == (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
 
                 if (xp != null)
                 {
-                    xp.SetAttributeValue(Util.MStructure.Value,(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
+                    xp.SetAttributeValue(Util.MStructure.Value.ToString(),(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
                 }
                 else
                 {
-                    XElement xe = XName.Get(Util.MStructure.Parameter).ToXElement();
-                    xe.SetAttributeValue(Util.MStructure.Id, (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
-                    xe.SetAttributeValue(Util.MStructure.Value,(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
-                    _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters)).Add(xe);
+                    XElement xe = new XElement(XName.Get(Util.MStructure.Parameter.ToString()));
+                    xe.SetAttributeValue(Util.MStructure.Id.ToString(), (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
+                    xe.SetAttributeValue(Util.MStructure.Value.ToString(),(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
+                    _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Add(xe);
                 }
 
                 this.ChangeProperty("Node_Property");

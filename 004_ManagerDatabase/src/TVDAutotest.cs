@@ -21,7 +21,7 @@ namespace Manager.Database {
 
         public TVDAutotest(TVDAutotest data) {
             IsExpand = (false);
-            Data = new XElement(MUtils.CloneXElement(data.Element));
+            Element = new XElement(data.Element);
             Date = (data.Date);
             Description = (data.Description);
             ExternalLOName = (data.ExternalLOName);
@@ -30,11 +30,27 @@ namespace Manager.Database {
             MeasOperator = (data.MeasOperator);
             MeasRecipe = (data.MeasRecipe);
             Name = (data.Name);
-            ParentId = (data.ParentID);
+            ParentID = (data.ParentID);
             StatusDescription = (data.StatusDescription);
-            Status = new GeneralStatus((Int16)data.Status);
+            Status = new GeneralStatus(data.Status.Value);
             IsSelected = (false);
         }
+
+        public bool IsExpand { get; set; }
+
+        public bool IsSelected { get; set; }
+
+        public DateTime? Date { get; set; }
+
+        public string Description { get; set; }
+
+        public string ExternalLOName { get; set; }
+
+        public string MeasOperator { get; set; }
+
+        public string MeasRecipe { get; set; }
+
+        public string StatusDescription { get; set; }
 
         public override int ObjectOrder {
             get {
@@ -52,36 +68,36 @@ namespace Manager.Database {
             if (_IsLoaded) { return; }
             base.OnPropertyChanged(propertyName);
             if (propertyName.Equals("Status")) {
-                if (Data != null) {
+                if (Element != null) {
                     try {
-                        Data.AddElement(MStructure.Status, (int)(Int16)Status);
+                        Element.SetElementValue(MStructure.Status.ToString(), (int)Status.Value);
                     } catch (Exception error) {
                         Logger.LogInfo(error.Message);
                     }
                 }
             }
             else if (propertyName.Equals("Comment")) {
-                if (Data != null) {
-                    Data.AddElement(MStructure.Comment, Comment);
+                if (Element != null) {
+                    Element.SetElementValue(MStructure.Comment.ToString(), Comment);
                 }
             }
             else if (propertyName.Equals("Id")) {
-                if(Data != null) {
-                    Data.SetElementValue(MStructure.Id, Id);
+                if(Element != null) {
+                    Element.SetAttributeValue(MStructure.Id.ToString(), Id);
                 }
             } else if (propertyName.Equals("Name")) {
-                if (Data != null) {
-                    if (Data.Parent != null) {
-                        Data.Remove();
+                if (Element != null) {
+                    if (Element.Parent != null) {
+                        Element.Remove();
                     }
 
                     try {
-                        if (Parent.Data.GetChildElement(MStructure.Measurements) == null) {
-                            Parent.Data.AddElement(MStructure.Measurements, "");
+                        if (Parent.Element.Element(MStructure.Measurements.ToString()) == null) {
+                            Parent.Element.SetElementValue(MStructure.Measurements.ToString(), "");
                         }
-                        Parent.Data.GetChildElement(MStructure.Measurements).Add(Data);
+                        Parent.Element.Element(MStructure.Measurements.ToString()).Add(Element);
                     } catch (Exception error) {
-                        NLog.LogManager.GetCurrentClassLogger().Debug(MStructure.ElementName, error); 
+                        NLog.LogManager.GetCurrentClassLogger().Debug(error, "TVDAutotest"); 
                     }
 
                 }
@@ -90,8 +106,8 @@ namespace Manager.Database {
 
         #region methods
         public override void CreateEmptyXMLElement() {
-            Data = new XElement(MStructure.Measurement);
-            Data.AddElement(MStructure.Parameters, "");
+            Element = new XElement(MStructure.Autotest.ToString());
+            Element.SetElementValue(MStructure.Parameters.ToString(), "");
         }
 
         public override void CreateXMLElement() {
@@ -110,13 +126,13 @@ namespace Manager.Database {
             try {
                 if (Instrument != null) {
                         StringBuilder sb = new StringBuilder();
-                        sb.Append(MToolTipTexts.Id + this.Instrument.Id);
-                        sb.Append(MToolTipTexts.Name + this.Instrument.Name);
+                        sb.Append("Id: " + this.Instrument.GuId);
+                        sb.Append("Name: " + this.Instrument.Name);
 
                         return sb.ToString();
                     }
             } catch (Exception error) {
-                NLog.LogManager.GetCurrentClassLogger().Debug(MStructure.ElementName, error); 
+                NLog.LogManager.GetCurrentClassLogger().Debug(error, "TVDAutotest"); 
             }
             return "";
         }
@@ -139,7 +155,7 @@ namespace Manager.Database {
 
         public override void Update(ITreeViewData data) {
             if (!(data is TVDAutotest)) {
-                throw new InvalidCastException(MStructure.ElementName);
+                throw new InvalidCastException("TVDAutotest");
             }
 
             IsExpand = (false);

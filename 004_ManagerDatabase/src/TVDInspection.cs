@@ -17,23 +17,14 @@ namespace Manager.Database
         public TVDInspection(TVDInspection data)
             : base()
         {
-            this.isMyOption = data.isMyOption;
-            this.Element = new XElement(data.Element);
-            this.suppParams = data.suppParams;
-            this.composedSensor = data.composedSensor;
-            this.measurementType = data.measurementType;
-            this.calibCurve = data.calibCurve;
-            this.calibGain = data.calibGain;
-            this.pathToXML = data.pathToXML;
-            this.Status = data.Status;
-            this.ProcedureApplicable = data.ProcedureApplicable;
+            this.Update(data);
         }
 
         public override int ObjectOrder
         {
             get
             {
-                return Manager.Util.Node.Inspection;
+                return 2;
             }
         }
 
@@ -41,55 +32,34 @@ namespace Manager.Database
         {
             get
             {
-                return GlobalVariables.isMeasurementType(this);
+                return true;
             }
         }
-        private Manager.Database.GUIDataHelper.Instrument instrument;
-
         private Manager.Database.GUIDataHelper.UserData user;
 
         protected override void OnPropertyChanged(string propertyName)
         {
-            if (!isInsideXmlUpdate)
+            base.OnPropertyChanged(propertyName);
+            if (this.Element == null || this.IsLoading)
+                return;
+            try
             {
-                updateMe(propertyName);
-                if (propertyName == Manager.Util.MStructure.GeneralSettings && this.Element != null)
-                {
-                    try
-                    {
-                        this.Element.SetAttributeValue(Manager.Util.MStructure.Status, (int)this.Status);
-                    }
-                    catch (Exception exc)
-                    {
-                        Logger.LogMessage(exc.Message);
-                    }
-                }
-                else if (propertyName == Manager.Util.MStructure.Status && this.Element != null)
-                    this.Element.SetAttributeValue(Manager.Util.MStructure.Comment, this.Comment);
-                else if (propertyName == Manager.Util.MStructure.Name && this.Element != null)
-                    this.Element.SetElementValue(Manager.Util.MStructure.Id, this.composedSensor);
-                else if (propertyName == Manager.Util.MStructure.ComposedSensor && this.Element != null)
-                {
-                    if (this.Element.Parent != null)
-                        this.Element.Remove();
-                    try
-                    {
-                        if (this.Parent.GeneralSettings.Element(Manager.Util.MStructure.Measurements) == null)
-                            this.Parent.GeneralSettings.SetElementValue(Manager.Util.MStructure.Measurements, "");
-                        this.Parent.GeneralSettings.Element(Manager.Util.MStructure.Measurements).Add(this.Element);
-                    }
-                    catch (Exception exc)
-                    {
-                        Logger.LogMessage("Error while getting Measurements.Value node: ", exc);
-                    }
-                }
+                if (propertyName == "Status" && this.Status != null)
+                    this.Element.SetElementValue(Manager.Util.MStructure.Status.ToString(), (int)this.Status.Value);
+                else if (propertyName == "Comment")
+                    this.Element.SetElementValue(Manager.Util.MStructure.Comment.ToString(), this.Comment);
+                else if (propertyName == "Id")
+                    this.Element.SetAttributeValue(Manager.Util.MStructure.Id.ToString(), this.Id);
+            }
+            catch (Exception exc)
+            {
+                Logger.LogMessage(exc.Message);
             }
         }
 
         public override void CreateEmptyXMLElement()
         {
-            this.Element = new XElement(Manager.Util.MStructure.Measurement);
-            this.Element.SetAttributeValue(Manager.Util.MStructure.Parameters, "");
+            this.Element = new XElement(Manager.Util.MStructure.InspectionTest.ToString());
         }
 
         public override void CreateXMLElement() { }
@@ -100,11 +70,11 @@ namespace Manager.Database
         {
             get
             {
-                return instrument;
+                return this.UsedInstrument;
             }
             set
             {
-                instrument = value;
+                this.UsedInstrument = value;
                 this.OnPropertyChanged("Instrument");
             }
         }
@@ -129,10 +99,7 @@ namespace Manager.Database
                 if (this.Instrument != null)
                 {
                     StringBuilder info = new StringBuilder();
-                    info.Append(GlobalVariables.getStringBasedOnCurrentLanguage(Manager.Util.TranslationConstants.Instrument, ": ",
-                                                                                this.Instrument.ToString()));
-                    info.Append(GlobalVariables.getStringBasedOnCurrentLanguage(Manager.Util.TranslationConstants.Type, ": ",
-                                                                                this.Instrument.Type));
+                    info.Append(this.Name).Append(" - ").Append(this.Instrument.ToString());
                     return info.ToString();
                 }
             }
@@ -154,39 +121,18 @@ namespace Manager.Database
         public override bool CheckIsVirtualInstument()
         {
             if (this.Instrument != null)
-                return GlobalVariables.isVirtualInstrument(this.Instrument);
+                return this.Instrument is VirtualInstrument;
             else
-                return this.isMyOption != 0;
+                return true;
         }
 
         public override void Update(ITreeViewData data)
         {
-            if (data is TVDAutotest)
-            {
-                this.isMyOption = data.IsMyOption;
-                this.Element = new XElement(((TVDAutotest)data).Element);
-                this.suppParams = ((TVDAutotest)data).SuppParams;
-                this.composedSensor = ((TVDAutotest)data).ComposedSensor;
-                this.measurementType = ((TVDAutotest)data).MeasurementType;
-                this.User = ((TVDAutotest)data).User;
-                this.calibCurve = ((TVDAutotest)data).CalibCurve;
-                this.calibGain = ((TVDAutotest)data).CalibGain;
-                this.pathToXML = ((TVDAutotest)data).PathToXML;
-                this.Status = ((TVDAutotest)data).Status;
-                this.ProcedureApplicable = ((TVDAutotest)data).ProcedureApplicable;
-            }
-            else
+            if (!(data is TVDInspection))
                 throw new Exception("Error while updating node: " + this.Name + " type: " + this.ObjectOrder);
-            this.isMyOption = data.IsMyOption;
-            this.Element = new XElement(data.Element);
-            this.suppParams = data.SuppParams;
-            this.composedSensor = data.ComposedSensor;
-            this.measurementType = data.MeasurementType;
-            this.calibCurve = data.CalibCurve;
-            this.calibGain = data.CalibGain;
-            this.pathToXML = data.PathToXML;
-            this.Status = data.Status;
-            this.ProcedureApplicable = data.ProcedureApplicable;
+            base.Update(data);
+            this.Instrument = ((TVDInspection)data).Instrument;
+            this.User = ((TVDInspection)data).User;
         }
     }
 }

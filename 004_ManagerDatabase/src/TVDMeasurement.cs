@@ -14,8 +14,6 @@ namespace Manager.Database
     /// </summary>
     public class TVDMeasurement : TreeViewData
     {
-        private Instrument _instrument;
-
         public TVDMeasurement(string id, string parentId)
           : base(id, parentId)
         {
@@ -70,10 +68,9 @@ namespace Manager.Database
 
         public Instrument Instrument
         {
-            get { return _instrument; }
+            get { return this.UsedInstrument; }
             set
             {
-                _instrument = value;
                 this.UsedInstrument = value;
                 this.OnPropertyChanged("Instrument");
             }

@@ -65,9 +65,16 @@ namespace Manager.Database
             set
             {
                 this._retestDate = value;
-                this.OnPropertyChanged(Manager.Util.MStructure.RetestDate.ToString());
+                this.OnPropertyChanged("RetestDate");
             }
         }
+
+        public bool IsProject { get; set; }
+
+        /// <summary>
+        /// The parameters shown in the property grid for this object.
+        /// </summary>
+        public PropertyParameterCollection ParameterCollection { get; set; }
 
         public override int ObjectOrder
         {
@@ -82,51 +89,46 @@ namespace Manager.Database
             if (!this.IsEditable)
             {
                 base.OnPropertyChanged(propertyName);
-                if (propertyName == Manager.Util.MStructure.Status.ToString())
+                if (propertyName == "Status")
                 {
                     if (this.Element == null)
                         return;
                     try
                     {
-                        this.Element.SetElementValue(Manager.Util.MStructure.Status.ToString(), Convert.ToInt32(this.Status));
+                        this.Element.SetElementValue(Manager.Util.MStructure.Status.ToString(), Convert.ToInt32(this.Status.Value));
                     }
                     catch (Exception ex)
                     {
                         Logger.LogTrace(ex.ToString());
                     }
                 }
-                else if (propertyName == Manager.Util.MStructure.Comment.ToString())
+                else if (propertyName == "Comment")
                 {
                     if (this.Element == null)
                         return;
                     this.Element.SetElementValue(Manager.Util.MStructure.Comment.ToString(), this.Comment);
                 }
-                else if (propertyName == Manager.Util.MStructure.ParentID.ToString())
+                else if (propertyName == "ParentID")
                 {
                     if (this.Element == null)
                         return;
                     this.Element.SetElementValue(Manager.Util.MStructure.ParentID.ToString(), this.ParentID);
                 }
-                else if (propertyName == Manager.Util.MStructure.Id.ToString())
+                else if (propertyName == "Id")
                 {
                     if (this.Element == null)
                         return;
-                    this.Element.SetElementValue(Manager.Util.MStructure.Id.ToString(), this.Id);
+                    this.Element.SetAttributeValue(Manager.Util.MStructure.Id.ToString(), this.Id);
                 }
-                else if (propertyName == Manager.Util.MStructure.Name.ToString())
+                else if (propertyName == "Name")
                 {
                     if (this.Element == null)
                         return;
                     this.Element.SetElementValue(Manager.Util.MStructure.Name.ToString(), this.Name);
-                    if (this.ColParameterObject == null)
+                    DataBaseBaseObject baseObject = InterLayer.InterLayer.IntLayer.DbBaseObjects.GetById(this.ObjectID);
+                    if (baseObject == null || (object)baseObject.ObjectNamingParameter == null)
                         return;
-                    DataBaseParameter dataBaseParameter = DataStore.Instance.ColDatabase.FindByColFormId(this.ObjectID).DataBaseParameter;
-                    if ((object)dataBaseParameter == null)
-                        return;
-                    PropertyParameter propertyParameter = Enumerable.FirstOrDefault<PropertyParameter>((IEnumerable<PropertyParameter>)this.ColParameterObject.PropertyParameters, item => item.DataBaseParameter.Id == dataBaseParameter.Id);
-                    if (propertyParameter == null)
-                        return;
-                    propertyParameter.Value = this.Name;
+                    GUIDataHelper.TreeViewDataMask.SetNamingParameterValue(this, baseObject.ObjectNamingParameter.Id);
                 }
             }
         }
@@ -136,28 +138,28 @@ namespace Manager.Database
             XElement eParameter = (XElement)null;
             if (this.Element.Element(Manager.Util.MStructure.Parameters.ToString()) != null)
             {
-                eParameter = Enumerable.FirstOrDefault<XElement>(this.Element.Element(Manager.Util.MStructure.Parameters.ToString()).Elements(Manager.Util.MStructure.Parameter.ToString()), item => item.Element(Manager.Util.MStructure.Id.ToString()).Value == parameterId);
+                eParameter = Enumerable.FirstOrDefault<XElement>(this.Element.Element(Manager.Util.MStructure.Parameters.ToString()).Elements(Manager.Util.MStructure.Parameter.ToString()), item => (string)item.Attribute(Manager.Util.MStructure.Id.ToString()) == parameterId);
                 if (eParameter != null)
                 {
-                    eParameter.SetElementValue(Manager.Util.MStructure.Value.ToString(), value);
+                    eParameter.SetAttributeValue(Manager.Util.MStructure.Value.ToString(), value);
                     return;
                 }
                 eParameter = new XElement(Manager.Util.MStructure.Parameter.ToString());
-                eParameter.SetElementValue(Manager.Util.MStructure.Id.ToString(), parameterId);
-                eParameter.SetElementValue(Manager.Util.MStructure.Value.ToString(), value);
+                eParameter.SetAttributeValue(Manager.Util.MStructure.Id.ToString(), parameterId);
+                eParameter.SetAttributeValue(Manager.Util.MStructure.Value.ToString(), value);
                 this.Element.Element(Manager.Util.MStructure.Parameters.ToString()).Add(eParameter);
             }
         }
 
         public override void CreateEmptyXMLElement()
         {
-            this.Element = new XElement(Manager.Util.MStructure.Element.ToString());
+            this.Element = new XElement(Manager.Util.MStructure.StructureObject.ToString());
             this.Element.SetElementValue(Manager.Util.MStructure.Parameters.ToString(), "");
         }
 
         public override void CreateXMLElement()
         {
-            this.Element = this.BuildXMLElement();
+            this.Element = GUIDataHelper.TreeViewDataMask.CreateXMLStructureObject(this);
         }
 
         public void CreateXMLElement(XElement parentXML)
@@ -170,7 +172,7 @@ namespace Manager.Database
             {
                 return string.Concat(new string[5]
                 {
-          Enumerable.FirstOrDefault<DataBaseBaseObject>((IEnumerable<DataBaseBaseObject>)DataStore.Instance.ColDatabase, item => item.Id == this.ObjectID).ColFormName,
+          InterLayer.InterLayer.IntLayer.DbBaseObjects.GetById(this.ObjectID).ToString(),
           "-",
           this.Name,
           "-",
@@ -186,16 +188,16 @@ namespace Manager.Database
 
         public override void Update(ITreeViewData data)
         {
-            this.IsEditable = data.IsEditable;
+            this.IsEditable = ((TreeViewData)data).IsEditable;
             this.Element = new XElement((XElement)data.Element);
             this.Name = data.Name;
             this.Id = data.Id;
             this.ParentID = data.ParentID;
             this.ObjectID = data.ObjectID;
             this.Comment = data.Comment;
-            this.RetestDate = data.RetestDate;
+            this.RetestDate = ((TVDStructureObject)data).RetestDate;
             this.Status = data.Status;
-            this.IsEditable = data.IsEditable;
+            this.IsEditable = ((TreeViewData)data).IsEditable;
         }
     }
 }

@@ -291,15 +291,78 @@ namespace Manager.Database
             set { usedInstrument = value; }
         }
 
-        public TreeViewData Parent
+        /// <summary>
+        /// The parent node; setting it also sets ParentID.
+        /// </summary>
+        public ITreeViewData Parent
         {
-            get { return dataOwner as TreeViewData; }
-            set { dataOwner = value; }
+            get { return dataOwner; }
+            set
+            {
+                dataOwner = value;
+                if (value != null)
+                    ParentID = value.Id;
+            }
         }
+
+        /// <summary>
+        /// Base id of the autotest the node belongs to.
+        /// </summary>
+        public string ATGuid { get; set; }
 
         protected bool _IsLoaded
         {
             get { return isLoading; }
+        }
+
+        public void SetObjectID(string id)
+        {
+            Id = id;
+        }
+
+        public void SetATGUID(string atGuid)
+        {
+            ATGuid = atGuid;
+        }
+
+        public void SetBaseID(string baseId)
+        {
+            BaseId = baseId;
+        }
+
+        public void SetItemName(string itemName)
+        {
+            Name = itemName;
+        }
+
+        public void SetComment(string text)
+        {
+            Comment = text;
+        }
+
+        public void SetXmlData(XElement xmlData)
+        {
+            Element = xmlData;
+        }
+
+        public void SetModified(bool modified)
+        {
+            IsModified = modified;
+        }
+
+        public void SetCurrentInstrument(Instrument instrument)
+        {
+            UsedInstrument = instrument;
+        }
+
+        /// <summary>
+        /// Takes the attachment names from the attachment elements of the node.
+        /// </summary>
+        public void SetGetAttachedFiles(IEnumerable<XElement> files)
+        {
+            foreach (XElement file in files)
+                Attachments.Add(file.Value);
+            HasAttachments = Attachments.Count > 0;
         }
 
         public void SetGenStatus(GenStatus genStatus)

@@ -33,6 +33,12 @@ namespace WData
 
         public string AdditionParameterValue { get; set; }
 
+        public string AditionalParameterValue
+        {
+            get { return AdditionParameterValue; }
+            set { AdditionParameterValue = value; }
+        }
+
         public string ResultValue { get; set; }
 
         public string AditionResultValue { get; set; }

@@ -66,6 +66,11 @@ namespace WData
             set { objectName = value; OnPropertyChanged("ObjectName"); }
         }
 
+        /// <summary>
+        /// The value was changed by the user.
+        /// </summary>
+        public bool IsModified { get; set; }
+
         public bool Editable
         {
             get { return editable; }

@@ -332,14 +332,56 @@ namespace WData
                     this.Header.Id = id;
             }
             this.Header.CertificateName = (string)headerElement.Element(Manager.Util.MStructure.Wizard_CertificateName.ToLower());
-            this.Header.CertificateDescription = (string)headerElement.Element(Manager.Util.MStructure.Wizard_CertificateCreatorId.ToLower());
+            this.Header.CertificateCreatorId = (string)headerElement.Element(Manager.Util.MStructure.Wizard_CertificateCreatorId.ToLower());
+            this.Header.CertificateDescription = (string)headerElement.Element(WizardXml.CertificateDescription);
+            this.Header.ReportName = (string)headerElement.Element(WizardXml.ReportName);
+            this.Header.QuestionTypeCode = (string)headerElement.Element(WizardXml.QuestionTypeCode);
+            this.Header.ReportTypeCode = (string)headerElement.Element(WizardXml.ReportTypeCode);
             string creationDate = (string)headerElement.Element(Manager.Util.MStructure.Wizard_ReportCreationDate.ToLower());
             DateTime issueDate;
             if (!String.IsNullOrEmpty(creationDate))
             {
                 if (DateTime.TryParse(creationDate, out issueDate))
+                {
                     this.header.CerificateIssueDate = issueDate;
+                    this.header.CreationDate = issueDate;
+                }
             }
+        }
+
+        /// <summary>
+        /// The wizard file as Init reads it.
+        /// </summary>
+        public XDocument ToXml()
+        {
+            XElement header = new XElement(Manager.Util.MStructure.Header.ToLower(),
+                new XElement(Manager.Util.MStructure.Wizard_CertificateId.ToLower(), this.header.CertificateId != 0 ? this.header.CertificateId : this.header.Id),
+                new XElement(Manager.Util.MStructure.Wizard_CertificateName.ToLower(), this.header.CertificateName),
+                new XElement(Manager.Util.MStructure.Wizard_CertificateCreatorId.ToLower(), this.header.CertificateCreatorId),
+                new XElement(WizardXml.CertificateDescription, this.header.CertificateDescription),
+                new XElement(WizardXml.ReportName, this.header.ReportName),
+                new XElement(WizardXml.QuestionTypeCode, this.header.QuestionTypeCode),
+                new XElement(WizardXml.ReportTypeCode, this.header.ReportTypeCode),
+                new XElement(Manager.Util.MStructure.Wizard_ReportCreationDate.ToLower(), this.header.CreationDate.ToString("o")));
+            XElement parameterData = new XElement(Manager.Util.MStructure.Wizard_ParameterData.ToLower(),
+                new XElement(Manager.Util.MStructure.Wizard_GuiSettings.ToLower(), this.wizardGuiSettings.Select(g => g.ToXml())),
+                new XElement(Manager.Util.MStructure.Wizard_GlobalParameters.ToLower(), this.globalParameterList.Select(d => d.ToXml())),
+                this.wizardStructureObjectList.OfType<WizardStructureObject>().Select(o => o.ToXml()));
+            XElement root = new XElement(Manager.Util.MStructure.Wizard_ROOTElement.ToLower(), header, parameterData);
+            if (this.treeStructureStream != null)
+                root.Add(new XElement(Manager.Util.MStructure.Wizard_TreeStructure, StreamFuncs.ToBase64String(this.treeStructureStream)));
+            if (this.resultTableStream != null)
+                root.Add(new XElement(Manager.Util.MStructure.Wizard_ResultTable, StreamFuncs.ToBase64String(this.resultTableStream)));
+            root.Add(this.structureXML != null ? new XElement(this.structureXML) : new XElement(Manager.Util.MStructure.Wizard_StructureDataSource.ToLower()));
+            return new XDocument(new XDeclaration("1.0", "utf-8", "yes"), root);
+        }
+
+        /// <summary>
+        /// The name the report is saved and shown under.
+        /// </summary>
+        public string Name
+        {
+            get { return !String.IsNullOrEmpty(this.header.ReportName) ? this.header.ReportName : this.header.CertificateName; }
         }
         public void CreateHeader(string certificateName)
         {

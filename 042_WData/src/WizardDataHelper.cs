@@ -98,6 +98,14 @@ namespace WData
         }
 
         /// <summary>
+        /// Gets the parameter values of the measurements of the given function.
+        /// </summary>
+        public static List<RowDataValueObject> GetRowDataValueObject(ITreeViewData tvData, Int32 functionID, Int32? parameterId)
+        {
+            return GetRowDataValueObject(tvData, functionID, parameterId, null);
+        }
+
+        /// <summary>
         /// Gets the row data value object.
         /// </summary>
         /// <param name="tvData">The tv data.</param>

@@ -51,6 +51,13 @@ namespace WData
                 wizardTables.AddRange(tables.Elements(WizardXml.Table).Select(t => new WizardTable(t)));
         }
 
+        public XElement ToXml()
+        {
+            return new XElement(MStructure.Wizard_ObjectData.ToLower(),
+                new XElement(MStructure.Wizard_StoredDataGroup.ToLower(), wizardStoredData.Select(d => d.ToXml())),
+                new XElement(WizardXml.Tables, wizardTables.Select(t => t.ToXml())));
+        }
+
         public BindingListStoredData WizardStoredData
         {
             get { return wizardStoredData; }
@@ -160,6 +167,22 @@ namespace WData
             get { return WizardObjectType.Structure; }
         }
 
+        /// <summary>
+        /// The object as read by the XElement constructor.
+        /// </summary>
+        public XElement ToXml()
+        {
+            XElement x = new XElement(MStructure.StructureObject.ToLower());
+            x.SetAttributeValue(MStructure.Id.ToLower(), Id);
+            x.SetAttributeValue(MStructure.ParentID.ToLower(), ParentId);
+            x.SetAttributeValue(MStructure.ObjectID.ToLower(), ObjectID);
+            x.SetAttributeValue(MStructure.MainWizardStructureObjectId.ToLower(), MainWizardStructureObjectId);
+            x.SetAttributeValue(MStructure.Name.ToLower(), Name);
+            WizardObjectDataClass data = wizardObjectData as WizardObjectDataClass ?? new WizardObjectDataClass(wizardObjectData);
+            x.Add(data.ToXml());
+            return x;
+        }
+
         public IWizardObjectDataClass WizardObjectData
         {
             get { return wizardObjectData; }
@@ -225,5 +248,9 @@ namespace WData
         public const string attrKey = "key";
         public const string Tables = "tables";
         public const string Table = "table";
+        public const string ReportName = "reportname";
+        public const string QuestionTypeCode = "questiontypecode";
+        public const string ReportTypeCode = "reporttypecode";
+        public const string CertificateDescription = "certificatedescription";
     }
 }

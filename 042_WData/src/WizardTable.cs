@@ -97,6 +97,28 @@ namespace WData
 
      #endregion
 
+    /// <summary>
+    /// The table as read by the constructor: its id and per column the name, type and the cell
+    /// of each row.
+    /// </summary>
+     public XElement ToXml()
+     {
+         XElement structure = new XElement(Strings.Table_structure);
+         foreach (DataColumn column in this.Table.Columns)
+         {
+             XElement definition = new XElement(Strings.Column_definition,
+                 new XElement(Strings.Column_name, column.ColumnName),
+                 new XElement(Strings.Column_type, column.DataType.FullName));
+             foreach (DataRow row in this.Table.Rows)
+             {
+                 object value = row.RowState == DataRowState.Deleted ? null : row[column];
+                 definition.Add(new XElement(Strings.Table_row, value == null || value == DBNull.Value ? String.Empty : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)));
+             }
+             structure.Add(definition);
+         }
+         return new XElement(WizardXml.Table, new XElement(Strings.Table_id, TableId), structure);
+     }
+
     #region Public Properties
     /// <summary>
     /// TableId from TBL_REF_TEMPLATE_TABLE_STRUCTURE

@@ -26,14 +26,14 @@ namespace Manager.Database.AffiliationFromFile
             try
             {
                 xEle = clientEntry;
-                Id = clientEntry.Attribute(XName.Get(MStructure.ID)).Value;
+                Id = clientEntry.Attribute(XName.Get(MStructure.Id)).Value;
                 foreach (var key in clientEntry.Elements())
                 {
-                    if (key.Name.ToString() == MStructure.PARAM_ID)
+                    if (key.Name.ToString() == MStructure.ParameterId)
                     {
-                        ParameterId = (Int32.Parse(clientEntry.Element(XName.Get(MStructure.PARAM_ID)).Value));
+                        ParameterId = (Int32.Parse(clientEntry.Element(XName.Get(MStructure.ParameterId)).Value));
                     }
-                    else if (int.TryParse((string)key.Attribute(XName.Get(MStructure.ID)), out attributekey))
+                    else if (int.TryParse((string)key.Attribute(XName.Get(MStructure.Id)), out attributekey))
                     {
                         Attributes.Add(attributekey, (key.Value));
                     }
@@ -81,12 +81,12 @@ namespace Manager.Database.AffiliationFromFile
 
         internal XElement BuildElement()
         {
-            xEle = new XElement(XName.Get(AFileObjectName.AffiliationObject), new XAttribute(XName.Get(MStructure.ID), Id));
+            xEle = new XElement(XName.Get("AffiliationObject"), new XAttribute(XName.Get(MStructure.Id), Id));
 
-            xEle.Add(new XElement(XName.Get(MStructure.PARAM_ID), ParameterId));
+            xEle.Add(new XElement(XName.Get(MStructure.ParameterId), ParameterId));
             foreach (var node in Attributes)
             {
-                xEle.Add(new XElement(XName.Get("Attribute"), node.Value, new XAttribute(XName.Get(MStructure.ID), node.Key)));
+                xEle.Add(new XElement(XName.Get("Attribute"), node.Value, new XAttribute(XName.Get(MStructure.Id), node.Key)));
             }
             return xEle;
         }

@@ -48,7 +48,22 @@ namespace Manager.Database.Autotests
 		MultiSelectCheckBoxWithTranslation = 12, // when out values do not equslt to In ones
 		String = 13,
 		CommunicationSettings = 14, //  for RS232 and other if necessary
-		StructureObjectType = 15
+		StructureObjectType = 15,
+		List = 16, // choice from the options
+		IntegerPosRange = 17, // integer within IntegerValueRange
+		Bool = 18,
+		TimeSpan = 19,
+		CheckEnum = 20, // one choice of an enum
+		CheckEnumComposite = 21, // several choices of an enum
+		DataSource_EnumOperationAfterTestMode = 22,
+		ATRecalcParameterState = 23,
+		Image = 24,
+		PauseType = 25,
+		MeasurementIndex = 26,
+		RepeatMode = 27,
+		SettingName = 28,
+		CommSettingType = 29,
+		Workplace = 30
 	}
 
 	
@@ -79,7 +94,11 @@ namespace Manager.Database.Autotests
 		[HumanReadable("ShowPicture")]
 		ShowPicture = 0,
 		[HumanReadable("ShowTextAndOrWarning")]
-		ShowTextAndOrWarning = 1
+		ShowTextAndOrWarning = 1,
+		[HumanReadable("Spinning")]
+		Spinning = 2,
+		[HumanReadable("PromptingQuestion")]
+		PromptingQuestion = 3
 	}
 
 	public enum CommSettings
@@ -98,7 +117,16 @@ namespace Manager.Database.Autotests
 
 		[DescriptionAttribute("manual")]
 		[HumanReadable("Manual")]
-		manual
+		manual,
+
+		[HumanReadable("None")]
+		None,
+
+		[HumanReadable("Open log file")]
+		OpenLogFile,
+
+		[HumanReadable("Copy history")]
+		CopyHistory
 	
 
 	}
@@ -123,6 +151,7 @@ namespace Manager.Database.Autotests
 
 		bool AllowDrag { get; set; }
 		IATStep ParentStep { get; set; }
+		CommandParameters Parameters { get; set; }
 
 		IEnumerable<Object> GetDetails();
 

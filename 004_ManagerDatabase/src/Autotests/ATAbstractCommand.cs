@@ -1,3 +1,4 @@
+using Manager.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -166,7 +167,7 @@ namespace Manager.Database.Autotests
                 if (par == null)
                 {
                     //из определения команды (потому что параметр не найден)
-                    par = ((IATCommand)this).CommandDefinition.Parameters.First(a => a.Id == parID).DeepCopy();
+                    par = this.CommandDefinition.Parameters.First(a => a.Id == parID).DeepCopy();
                 }
                 if (xDP.Element(Util.MStructure.Value.Str()) != null)
                     par.ParseXValue(xDP.Element(Util.MStructure.Value.Str()).Value);
@@ -182,7 +183,7 @@ namespace Manager.Database.Autotests
         public virtual XElement ToXML(int index)
         {
             XElement result = new XElement(Util.MStructure.AT_Command.Str());
-            result.SetAttributeValue(Util.MStructure.AT_CommandType.Str(),(int)CustomCommand.Default);
+            result.SetAttributeValue(Util.MStructure.AT_CommandType.Str(), CommandType.command.ToString());
 
             return result;
         }

@@ -13,6 +13,11 @@ namespace Manager.Database.Autotests
     [Serializable]
     public class ATCFlowCommand : ATAbstractCommand, INotifyPropertyChanged
     {
+        private List<Int32> flowPath;
+        private bool loop;
+        private bool repeat;
+        private IATCommand iATCommand;
+
         public ATCFlowCommand()
             : base()
         {
@@ -27,23 +32,23 @@ namespace Manager.Database.Autotests
             if (this.GetType().Equals(iATCommand.GetType()) == false) throw new InvalidCastException();
 
             this.iATCommand = iATCommand;
-            this.flowPath = iATCommand.Path;
-            this.repeat = iATCommand.Repeat;
-            this.loop = iATCommand.Loop;
-            this.parameters = iATCommand.Parameters;
-            this.id = iATCommand.Id;
+            this.flowPath = ((ATCFlowCommand)iATCommand).flowPath;
+            this.repeat = ((ATCFlowCommand)iATCommand).repeat;
+            this.loop = ((ATCFlowCommand)iATCommand).loop;
+            this.Parameters = iATCommand.Parameters;
+            this.Id = iATCommand.Id;
 
             this.Description = iATCommand.Description;
 
             this.Name = iATCommand.Name;
 
-            this.parameterList = new CommandParameters();
+            this.Parameters = new CommandParameters();
 
-            if (iATCommand.ParameterList != null)
+            if (iATCommand.Parameters != null)
             {
-                foreach (object item in iATCommand.ParameterList)
+                foreach (object item in iATCommand.Parameters)
                 {
-                    this.parameterList.Add(new CommandParameter(item as CommandParameter));
+                    this.Parameters.Add(new CommandParameter(item as CommandParameter));
                 }
             }
         }
@@ -60,14 +65,14 @@ namespace Manager.Database.Autotests
             copy.iATCommand = this.iATCommand;
             copy.Description = this.Description;
             copy.Name = this.Name;
-            copy.parameterList = new CommandParameters();
+            copy.Parameters = new CommandParameters();
             copy.Id = this.Id;
 
-            if (this.parameterList != null)
+            if (this.Parameters != null)
             {
-                foreach (CommandParameter item in this.parameterList)
+                foreach (CommandParameter item in this.Parameters)
                 {
-                    copy.parameterList.Add(item.Clone());
+                    copy.Parameters.Add(new CommandParameter(item));
                 }
             }
 
@@ -76,7 +81,7 @@ namespace Manager.Database.Autotests
 
         public override IEnumerable<object> GetDetails()
         {
-            return this.parameterList;
+            return this.Parameters;
         }
 
         public override XElement ToXML(int index)
@@ -88,7 +93,7 @@ namespace Manager.Database.Autotests
             xParent.Add(new XElement(MStructure.Id.ToString(), this.Id));
 
             XElement xParameters = new XElement(MStructure.AT_CommandParameters.ToString(), "");
-            foreach (CommandParameter item in this.parameterList)
+            foreach (CommandParameter item in this.Parameters)
             {
                 xParameters.Add(item.ToXML());
             }

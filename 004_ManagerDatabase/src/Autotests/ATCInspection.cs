@@ -38,12 +38,12 @@ namespace Manager.Database.Autotests
             this.MaxLower = thiscommand.MaxLower;
             this.MaxUpper = thiscommand.MaxUpper;
             //Param list
-            this.ParameterList = new CommandParameters();
-            if (thiscommand.ParameterList != null)
+            this.Parameters = new CommandParameters();
+            if (thiscommand.Parameters != null)
             {
-                foreach (var item in thiscommand.ParameterList)
+                foreach (var item in thiscommand.Parameters)
                 {
-                    this.ParameterList.Add(new CommandParameter(item as CommandParameter));
+                    this.Parameters.Add(new CommandParameter(item as CommandParameter));
                 }
 
             }
@@ -97,12 +97,12 @@ namespace Manager.Database.Autotests
             res.MaxLower = this.MaxLower;
             res.MaxUpper = this.MaxUpper;
             //Param list
-            res.ParameterList = new CommandParameters();
-            if (this.ParameterList != null)
+            res.Parameters = new CommandParameters();
+            if (this.Parameters != null)
             {
-                foreach (var item in this.ParameterList)
+                foreach (var item in this.Parameters)
                 {
-                    res.ParameterList.Add(new CommandParameter(item));
+                    res.Parameters.Add(new CommandParameter(item));
                 }
 
             }

@@ -1,3 +1,4 @@
+using Manager.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +13,15 @@ namespace Manager.Database.Autotests
     [Serializable]
     public class ATCommands : BindingList<IATCommand>
     {
+        private static readonly ATCommands instance = new ATCommands();
+
+        /// <summary>
+        /// The library of command definitions.
+        /// </summary>
+        public static ATCommands Instance
+        {
+            get { return instance; }
+        }
 
         /// <summary>
         /// Получить команду по ID
@@ -30,7 +40,7 @@ namespace Manager.Database.Autotests
             IATCommand command = null;
             foreach (var xcommand in xstruct.Elements(Util.MStructure.AT_Command.Str()))
             {
-                command = ATCommander.GetFromLib((int)xcommand);//Вытаскиваем команду из библиотеки
+                command = Instance.GetById((int)xcommand).DeepCopy();//Вытаскиваем команду из библиотеки
                 this.Add(command);
             }
         }

@@ -117,7 +117,7 @@ namespace Manager.Database.Autotests
                 {
                     var amh = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
                     if (amh != null)
-                        return amh.Image.Type;
+                        return amh.Image;
                 }
                 return null;
             }
@@ -189,7 +189,7 @@ namespace Manager.Database.Autotests
             different.Steps = new Steps();
             foreach (var el in Steps)
             {
-                different.Steps.Add(el.DeepClone());
+                different.Steps.Add(el.DeepCopy());
             }
             return different;
         }
@@ -230,10 +230,9 @@ namespace Manager.Database.Autotests
         public void CreateInitialSteps()
         {
             // Header Step is the first step 
-            Steps.Add(CreateHeaderStep(Lock));
+            Steps.Add(new HeaderStep(this));
 
-            var stepmeta = new FooterStep(Readonly);
-            stepmeta.Add(AbstractStep.CreateReferenceParameter(uBasicGenerator.CreateId(0)));
+            var stepmeta = new FooterStep(this);
             Steps.Add(stepmeta);
         }
     }

@@ -115,44 +115,44 @@ namespace Manager.Database.Autotests
                 CommandParameter paramFlowStateMode = new CommandParameter();
                 paramFlowStateMode.Name = CommandParameter.CommandPrefix + _GUI_RESOURCES.Resources.StepStateSettingDescription;
                 paramFlowStateMode.Description = _GUI_RESOURCES.Resources.StepStateSettingTooltip;
-                paramFlowStateMode.DefaultValue = AutotestParameterStateMode.Off.ToString();
+                paramFlowStateMode.DefaultValue = AutotestParameterStateMode.off.ToString();
                 paramFlowStateMode.ParameterType = CommandParameterType.List;
                 paramFlowStateMode.Options = new List<object>();
-                paramFlowStateMode.Options.Add(AutotestParameterStateMode.Off);
-                paramFlowStateMode.Options.Add(AutotestParameterStateMode.On);
+                paramFlowStateMode.Options.Add(AutotestParameterStateMode.off);
+                paramFlowStateMode.Options.Add(AutotestParameterStateMode.on);
                 paramFlowStateMode.IsMandatory = true;
                 commandParameters.Add(paramFlowStateMode);
 
                 CommandParameter paramManual = new CommandParameter();
                 paramManual.Name = CommandParameter.CommandPrefix + _GUI_RESOURCES.Resources.AutotestUserInputSettingDescription;
                 paramManual.Description = _GUI_RESOURCES.Resources.AutotestUserInputSettingTooltip;
-                paramManual.DefaultValue = AutotestParameterStateMode.Off.ToString();
+                paramManual.DefaultValue = AutotestParameterStateMode.off.ToString();
                 paramManual.ParameterType = CommandParameterType.List;
                 paramManual.Options = new List<object>();
-                paramManual.Options.Add(AutotestParameterStateMode.Off);
-                paramManual.Options.Add(AutotestParameterStateMode.On);
+                paramManual.Options.Add(AutotestParameterStateMode.off);
+                paramManual.Options.Add(AutotestParameterStateMode.on);
                 paramManual.IsMandatory = true;
                 commandParameters.Add(paramManual);
                 //never stop
                 CommandParameter paramNeverStopMode = new CommandParameter();
                 paramNeverStopMode.Name = CommandParameter.CommandPrefix + _GUI_RESOURCES.Resources.NeverStopSettingDescription;
                 paramNeverStopMode.Description = _GUI_RESOURCES.Resources.NeverStopSettingTooltip;
-                paramNeverStopMode.DefaultValue = AutotestParameterStateMode.Off.ToString();
+                paramNeverStopMode.DefaultValue = AutotestParameterStateMode.off.ToString();
                 paramNeverStopMode.ParameterType = CommandParameterType.List;
                 paramNeverStopMode.Options = new List<object>();
-                paramNeverStopMode.Options.Add(AutotestParameterStateMode.Off);
-                paramNeverStopMode.Options.Add(AutotestParameterStateMode.On);
+                paramNeverStopMode.Options.Add(AutotestParameterStateMode.off);
+                paramNeverStopMode.Options.Add(AutotestParameterStateMode.on);
                 paramNeverStopMode.IsMandatory = true;
                 commandParameters.Add(paramNeverStopMode);
                 //Continue on fail
                 CommandParameter paramContinueOnFail = new CommandParameter();
                 paramContinueOnFail.Name = CommandParameter.CommandPrefix + _GUI_RESOURCES.Resources.ContinueOnFailDescription;
                 paramContinueOnFail.Description = _GUI_RESOURCES.Resources.ContinueOnFailTooltip;
-                paramContinueOnFail.DefaultValue = AutotestParameterStateMode.Off.ToString();
+                paramContinueOnFail.DefaultValue = AutotestParameterStateMode.off.ToString();
                 paramContinueOnFail.ParameterType = CommandParameterType.List;
                 paramContinueOnFail.Options = new List<object>();
-                paramContinueOnFail.Options.Add(AutotestParameterStateMode.Off);
-                paramContinueOnFail.Options.Add(AutotestParameterStateMode.On);
+                paramContinueOnFail.Options.Add(AutotestParameterStateMode.off);
+                paramContinueOnFail.Options.Add(AutotestParameterStateMode.on);
                 paramContinueOnFail.IsMandatory = true;
                 commandParameters.Add(paramContinueOnFail);
                 //Pause Between Test(ms)
@@ -196,11 +196,11 @@ namespace Manager.Database.Autotests
                 CommandParameter paramLoginAfterOperation = new CommandParameter();
                 paramLoginAfterOperation.Name = CommandParameter.CommandPrefix + _GUI_RESOURCES.Resources.LogInAuto;
                 paramLoginAfterOperation.Description = _GUI_RESOURCES.Resources.LogInAutoTooltip;
-                paramLoginAfterOperation.DefaultValue = AutotestParameterStateMode.Off.ToString();
+                paramLoginAfterOperation.DefaultValue = AutotestParameterStateMode.off.ToString();
                 paramLoginAfterOperation.ParameterType = CommandParameterType.List;
                 paramLoginAfterOperation.Options = new List<object>();
-                paramLoginAfterOperation.Options.Add(AutotestParameterStateMode.Off);
-                paramLoginAfterOperation.Options.Add(AutotestParameterStateMode.On);
+                paramLoginAfterOperation.Options.Add(AutotestParameterStateMode.off);
+                paramLoginAfterOperation.Options.Add(AutotestParameterStateMode.on);
                 paramLoginAfterOperation.IsMandatory = true;
                 commandParameters.Add(paramLoginAfterOperation);
 
@@ -208,11 +208,11 @@ namespace Manager.Database.Autotests
                 CommandParameter paramDeleteHistoryAfterOperation = new CommandParameter();
                 paramDeleteHistoryAfterOperation.Name = CommandParameter.CommandPrefix + _GUI_RESOURCES.Resources.PassFailHistory;
                 paramDeleteHistoryAfterOperation.Description = _GUI_RESOURCES.Resources.DeleteHistoryTitle;
-                paramDeleteHistoryAfterOperation.DefaultValue = AutotestParameterStateMode.Off.ToString();
+                paramDeleteHistoryAfterOperation.DefaultValue = AutotestParameterStateMode.off.ToString();
                 paramDeleteHistoryAfterOperation.ParameterType = CommandParameterType.List;
                 paramDeleteHistoryAfterOperation.Options = new List<object>();
-                paramDeleteHistoryAfterOperation.Options.Add(AutotestParameterStateMode.Off);
-                paramDeleteHistoryAfterOperation.Options.Add(AutotestParameterStateMode.On);
+                paramDeleteHistoryAfterOperation.Options.Add(AutotestParameterStateMode.off);
+                paramDeleteHistoryAfterOperation.Options.Add(AutotestParameterStateMode.on);
                 paramDeleteHistoryAfterOperation.IsMandatory = true;
                 commandParameters.Add(paramDeleteHistoryAfterOperation);
 

@@ -28,18 +28,18 @@ namespace Manager.Database.Autotests
         /// <param name="xElement"></param>
         public HeaderStep(Autotest autotest, XElement xElement) : this(autotest, true)
         {
-            Name = Translation.SetValue(xElement.Element(MStructure.Name.ToDescription()));
+            Name = (string)xElement.Element(MStructure.Name.ToDescription());
             if (xElement.Element(MStructure.AT_Description.ToDescription()) != null)
             {
-                Description = Translation.SetValue(xElement.Element(MStructure.AT_Description.ToDescription()));
+                Description = (string)xElement.Element(MStructure.AT_Description.ToDescription());
             }
             if (xElement.Element(MStructure.AT_Image.ToDescription()) != null)
             {
                 try
-                { Image = new ImageName(); Image.rStream = new System.Drawing.Bitmap(Translation.GetValue(BaseAutotest.GetImage(this.AutotestItem.ImageFolder, Translation.SetValue(xElement.Element(MStructure.AT_Image.ToDescription()))))); Image.rName = Translation.SetValue(xElement.Element(MStructure.AT_Image.ToDescription())); }
+                { Image = new ImageName(); Image.rStream = new System.Drawing.Bitmap(autotest.AutotestTemplate.FileArchiveInfo.GetStream((string)xElement.Element(MStructure.AT_Image.ToDescription()))); Image.rName = (string)xElement.Element(MStructure.AT_Image.ToDescription()); }
                 catch { }
             }
-            this.StepCommands.FromXML(xElement.Element(MStructure.AT_Commands.ToDescription()));
+            this.Commands.LoadCommands(xElement.Element(MStructure.AT_Commands.ToDescription()));
         }
 
         #endregion CTOR
@@ -78,9 +78,9 @@ namespace Manager.Database.Autotests
                 mItem.SetElementValue(MStructure.AT_Image.ToDescription(), this.Image.rName);
             }
             var commands = new XElement(MStructure.AT_Commands.ToDescription(), "");
-            for (int i = 0; i < this.StepCommands.Count; i++)
+            for (int i = 0; i < this.Commands.Count; i++)
             {
-                commands.Add(this.StepCommands[i].ToXML(i));
+                commands.Add(this.Commands[i].ToXML(i));
             }
             mItem.Add(commands);
             return mItem;
@@ -94,9 +94,9 @@ namespace Manager.Database.Autotests
         {
             var strBuilder = new System.Text.StringBuilder();
             var mBuilder = strBuilder.Append("goto STEP_");
-            for (int i = 0; i < this.StepCommands.Count; i++)
+            for (int i = 0; i < this.Commands.Count; i++)
             {
-                strBuilder.Append(string.Format(StepCommands[i].GetStep(), i, stepIndex));
+                strBuilder.Append(string.Format(Commands[i].UBasicCode, i, stepIndex));
             }
             return mBuilder.ToString();
         }
@@ -142,9 +142,9 @@ namespace Manager.Database.Autotests
             XElement mItem = new XElement(MStructure.AT_Footer.ToDescription(), "");
             mItem.SetElementValue(MStructure.AT_Name.ToDescription(), this.Name);
             var commands = new XElement(MStructure.AT_Commands.ToDescription(), "");
-            for (int i = 0; i < this.StepCommands.Count; i++)
+            for (int i = 0; i < this.Commands.Count; i++)
             {
-                commands.Add(this.StepCommands[i].ToXML(i));
+                commands.Add(this.Commands[i].ToXML(i));
             }
             mItem.Add(commands);
             return mItem;
@@ -158,9 +158,9 @@ namespace Manager.Database.Autotests
         {
             var strBuilder = new System.Text.StringBuilder();
             var mBuilder = strBuilder.Append("goto STEP_");
-            for (int i = 0; i < this.StepCommands.Count; i++)
+            for (int i = 0; i < this.Commands.Count; i++)
             {
-                strBuilder.Append(string.Format(StepCommands[i].GetStep(), i, stepIndex));
+                strBuilder.Append(string.Format(Commands[i].UBasicCode, i, stepIndex));
             }
             return mBuilder.ToString();
         }

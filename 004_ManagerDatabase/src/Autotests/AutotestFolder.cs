@@ -1,3 +1,4 @@
+using Manager.Util;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;

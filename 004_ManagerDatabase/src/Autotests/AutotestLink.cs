@@ -96,7 +96,7 @@ namespace Manager.Database.Autotests
             get
             {
                 if (this.Autotest != null)
-                    return Autotest.ATName;
+                    return Autotest.Name;
                 else
                     return this.addedName;
             }
@@ -105,11 +105,11 @@ namespace Manager.Database.Autotests
                 this.addedName = value;
                 if (this.Autotest != null)
                 {
-                    this.Autotest.ATName = value;
+                    this.Autotest.Name = value;
                 }
                 else
                 {
-                    Log.Append("Unintended application flow: Name cannot be set because this instance has Autotest_mod=NULL.");
+                    Logger.LogMessage("Unintended application flow: Name cannot be set because this instance has Autotest_mod=NULL.");
                 }
             }
         }
@@ -161,8 +161,8 @@ namespace Manager.Database.Autotests
         {
             XElement xAT_Node = new XElement(Manager.Util.MStructure.AT_Node.ToString());
             xAT_Node.SetElementValue(Manager.Util.MStructure.Id.ToString(), this.Id);
-            xAT_Node.SetElementValue(Manager.Util.MStructure.AT_Type.ToString(), LinkNodeType.Node);
-            xAT_Node.SetElementValue(Manager.Util.MStructure.Name.ToString(), this.Autotest.ATName);
+            xAT_Node.SetElementValue(Manager.Util.MStructure.AT_Type.ToString(), LinkNodeType.Autotest);
+            xAT_Node.SetElementValue(Manager.Util.MStructure.Name.ToString(), this.Autotest.Name);
             xAT_Node.SetElementValue(Manager.Util.MStructure.AT_Link.ToString(), this.Autotest.Id);
             xAT_Node.SetElementValue(Manager.Util.MStructure.AT_ParentId.ToString(), this.ParentId);
             return xAT_Node;

@@ -39,7 +39,7 @@ namespace Manager.Database.Autotests
             this.AutotestItems = new AutotestCollection();
 
             this.Header = new Header();
-            this.Header.Guid = Guid.NewGuid().ToString().Replace("-", "");
+            this.Header.GUID = Guid.NewGuid().ToString().Replace("-", "");
 
             this.IsVirtual = true;
 
@@ -172,10 +172,10 @@ namespace Manager.Database.Autotests
         {
             get
             {
-                if (string.IsNullOrEmpty(this.Header.Guid))
+                if (string.IsNullOrEmpty(this.Header.GUID))
                     throw new Exception("還沒有實作");
 
-                return Path.Combine(AppUtility.Constants.AUTOTEST_IMAGE_FOLDER, this.Header.Guid);
+                return Path.Combine(AppUtility.Constants.AUTOTEST_IMAGE_FOLDER, this.Header.GUID);
             }
         }
 
@@ -269,16 +269,16 @@ namespace Manager.Database.Autotests
                 {
                     //header reference
                     if (step is HeaderStep)
-                        if (((HeaderStep)step).Header != null)
-                            if (!string.IsNullOrEmpty(((HeaderStep)step).Header.ImagePath_BackgroundImage))
-                                if (new FileInfo(((HeaderStep)step).Header.ImagePath_BackgroundImage).FullName == new FileInfo(imagePath).FullName)
+                        if (((HeaderStep)step).Image != null)
+                            if (!string.IsNullOrEmpty(((HeaderStep)step).Image.rName))
+                                if (new FileInfo(((HeaderStep)step).Image.rName).FullName == new FileInfo(imagePath).FullName)
                                     return true;
 
                     foreach (var command in step.Commands)
                     {
                         if (command is ATCFlowCommand)
                         {
-                            CommandParameter cp = (command as ATCFlowCommand).Parameters.FirstOrDefault((p) => { return p.Position == 0; });
+                            CommandParameter cp = (command as ATCFlowCommand).Parameters.FirstOrDefault();
                             if (cp != null)
                                 if (!string.IsNullOrEmpty(cp.Value))
                                     if (new FileInfo(cp.Value).FullName == new FileInfo(imagePath).FullName)
@@ -301,12 +301,12 @@ namespace Manager.Database.Autotests
 
             foreach (var autotest in defaultAutotests.AutotestItems)
             {
-                this.AutotestItems.Add(autotest.GetCopy(true) as Autotest);
+                this.AutotestItems.Add(autotest.DeepCopy(true) as Autotest);
             }
 
             foreach (var autotestTreeItem in defaultAutotests.links)
             {
-                this.links.Add(autotestTreeItem.GetCopy(true));
+                this.links.Add(autotestTreeItem.DeepCopy(true));
             }
         }
 
@@ -318,9 +318,9 @@ namespace Manager.Database.Autotests
             try
             {
                 this.Header = new Header(root.Element(Util.MStructure.Header.ToString()));
-                if (string.IsNullOrEmpty(this.Header.Guid))
+                if (string.IsNullOrEmpty(this.Header.GUID))
                 {
-                    this.Header.Guid = Guid.NewGuid().ToString().Replace("-", "");
+                    this.Header.GUID = Guid.NewGuid().ToString().Replace("-", "");
                 }
 
                 foreach (XElement autotests in root.Element(Util.MStructure.AT_DataTag.ToString())
@@ -360,12 +360,12 @@ namespace Manager.Database.Autotests
                         AutotestFolder f = new AutotestFolder(this, item);
                         this.links.Add(f);
                     }
-                    else if (LinkNodeType.Link == ltype)
+                    else if (LinkNodeType.Autotest == ltype)
                     {
                         AutotestLink l = new AutotestLink(this, item);
                         try
                         {
-                            l.RelatedAutotest = autotests.First((Autotest a) => { return a.Id == (string)item.Element(Util.MStructure.AT_Link.ToString()); });
+                            l.Autotest = autotests.First((Autotest a) => { return a.Id == (string)item.Element(Util.MStructure.AT_Link.ToString()); });
                         }
                         catch
                         {
@@ -380,7 +380,7 @@ namespace Manager.Database.Autotests
                 foreach (var autotest in autotests)
                 {
                     AutotestLink link = new AutotestLink(this, autotest.Name, "...DB...");
-                    link.RelatedAutotest = autotest;
+                    link.Autotest = autotest;
                     this.links.Add(link);
                 }
             }
@@ -417,8 +417,8 @@ namespace Manager.Database.Autotests
                         FooterStep footerStep = new FooterStep(newItem, root.Element(Util.MStructure.AT_Footer.ToString()));
                         if (footerStep.Commands.Any((IATCommand cm) => { return cm.CommandId == 2016; }) == false)
                         {
-                            newItem.Template.Modified = true;
-                            newItem.Template.MustSaveBeforeAction = true;
+                            newItem.AutotestTemplate.Modified = true;
+                            newItem.AutotestTemplate.MustSaveBeforeAction = true;
                             footerStep.Commands.Add(new ATCaseCommand(ATCommandInfo.Instance.GetCommand(2016)));
                         }
                         newItem.Steps.Add(footerStep);
@@ -453,7 +453,7 @@ namespace Manager.Database.Autotests
             {
                 if (bool.TryParse(prop.Value, out value))
                 {
-                    testItem.Locked = value;
+                    testItem.Lock = value;
                     return;
                 }
             }
@@ -461,7 +461,7 @@ namespace Manager.Database.Autotests
             {
                 if (bool.TryParse(prop.Value, out isChange))
                 {
-                    testItem.ReadOnly = isChange;
+                    testItem.Readonly = isChange;
                     return;
                 }
             }
@@ -495,11 +495,11 @@ namespace Manager.Database.Autotests
 
                 foreach (IAutotestTreeListItem node in list)
                 {
-                    treexml.Add(node.getXMLNode());
+                    treexml.Add(node.ToXML());
                     if (node is AutotestLink)
                     {
                         //if id duplicate in items, just use one.
-                        hidItems.Add((node as AutotestLink).RelatedAutotest.Id);
+                        hidItems.Add((node as AutotestLink).Autotest.Id);
                     }
                 }
                 gathering.Add(treexml);
@@ -511,7 +511,7 @@ namespace Manager.Database.Autotests
                 {
                     Autotest at = this.AutotestItems.FirstOrDefault((Autotest a) => { return a.Id == id; });
                     if (at != null)
-                        autotests.Add(at.getStreamNode());
+                        autotests.Add(at.ToXML());
                 }
 
                 datatag.Add(autotests);
@@ -537,9 +537,9 @@ namespace Manager.Database.Autotests
             region.SetElementValue(Util.MStructure.ChildRegionId.ToString(), this.Header.Name.GetHashCode().ToString());
 
             Assembly assembly = Assembly.GetExecutingAssembly();
-            if (!string.IsNullOrEmpty(this.Header.Guid))
+            if (!string.IsNullOrEmpty(this.Header.GUID))
             {
-                header.SetElementValue(Util.MStructure.Guid.ToString(), this.Header.Guid);
+                header.SetElementValue(Util.MStructure.Guid.ToString(), this.Header.GUID);
             }
 
             string version = assembly.GetName().Version.ToString();
@@ -586,6 +586,7 @@ namespace Manager.Database.Autotests
                         this.FileArchiveInfo.Zip.RemoveEntry(path);
                 }
 
+                this.FileArchiveInfo.Save(false);
                 this.FileArchiveInfo.RefreshVirtualFlag();
 
                 int key = this.Header.Name.GetHashCode() + this.Header.Name.ToLower().GetHashCode();

@@ -11,6 +11,14 @@ namespace Manager.Database.Autotests
     [Serializable]
     public class ATCSingleTest : ATAbstractCommand, INotifyPropertyChanged
     {
+        private List<int> dependence;
+        private bool parameterize;
+        private bool enabled;
+
+        public string Shortcut { get; set; }
+
+        public bool ParameterizeValue { get; set; }
+
         /// <summary>
         /// Single test
         /// </summary>
@@ -26,18 +34,18 @@ namespace Manager.Database.Autotests
         {
             if (iATCommand.GetType() != this.GetType())
                 throw new InvalidCastException();
-            _IATCommand = iATCommand;
-            this.objId = (iATCommand.Id);
-            this.Shortcut = (iATCommand.Shortcut);
-            this.ParameterizeValue = (iATCommand.ParameterizeValue);
+            this.CommandDefinition = iATCommand;
+            this.Id = (iATCommand.Id);
+            this.Shortcut = (((ATCSingleTest)iATCommand).Shortcut);
+            this.ParameterizeValue = (((ATCSingleTest)iATCommand).ParameterizeValue);
             parameterize = 0 != 0;
             this.Name = (iATCommand.Name);
-            this.parameterDefinition = new CommandParameters();
-            if (iATCommand.ParameterDefinitions != null)
+            this.Parameters = new CommandParameters();
+            if (iATCommand.Parameters != null)
             {
-                foreach (object item in iATCommand.ParameterDefinitions)
+                foreach (object item in iATCommand.Parameters)
                 {
-                    parameterDefinition.Add(new CommandParameter(item as CommandParameter));
+                    Parameters.Add(new CommandParameter(item as CommandParameter));
                 }
             }
         }
@@ -52,6 +60,16 @@ namespace Manager.Database.Autotests
         {
             throw new NotSupportedException();
         }
+    }
+
+    /// <summary>
+    /// Allowed range of an integer setting.
+    /// </summary>
+    [Serializable]
+    public class IntegerRange
+    {
+        public int Minimum { get; set; }
+        public int Maximum { get; set; }
     }
 
     public class CommandParameterDefinition
@@ -88,8 +106,21 @@ namespace Manager.Database.Autotests
             this.parameter = parameter;
         }
 
+        /// <summary>
+        /// Put before the names of the common settings.
+        /// </summary>
+        public const string CommandPrefix = "";
+
         private CommandParameter parameterDefinition;
         public int Id { get; set; }
+        public CommandParameterType ParameterType
+        {
+            get { return TypeId; }
+            set { TypeId = value; }
+        }
+        public List<object> Options { get; set; }
+        public bool IsMandatory { get; set; }
+        public IntegerRange IntegerValueRange { get; set; }
         public string Name { get; set; }
         public string Caption { get; set; }
         public string Description { get; set; }
@@ -107,6 +138,23 @@ namespace Manager.Database.Autotests
         }
 
         private XElement parameter;
+
+        public CommandParameter DeepCopy()
+        {
+            CommandParameter copy = new CommandParameter(this);
+            copy.Options = this.Options == null ? null : new List<object>(this.Options);
+            copy.IsMandatory = this.IsMandatory;
+            copy.IntegerValueRange = this.IntegerValueRange;
+            return copy;
+        }
+
+        /// <summary>
+        /// Takes the value as stored in the autotest file.
+        /// </summary>
+        public void ParseXValue(string value)
+        {
+            this.Value = value;
+        }
 
         public XElement ToXML()
         {
@@ -182,18 +230,18 @@ namespace Manager.Database.Autotests
         public string FindNextAvailableSchortcutNumber(ShortcutCodeType shortcutCodeType)
         {
             IEnumerable<Autotest> _Autotests = from a in this
-                                       where !String.IsNullOrEmpty(a.Shortcut) &&
-                                       a.Shortcut.StartsWith(shortcutCodeType.ToString())
+                                       where !String.IsNullOrEmpty(a.ShortcutCode) &&
+                                       a.ShortcutCode.StartsWith(shortcutCodeType.ToString())
                                        select a;
             if (_Autotests.Count() > 0)
             {
                     IEnumerable<Autotest> autotests = from a in _Autotests
-                                          where a.Shortcut.Length > 2
+                                          where a.ShortcutCode.Length > 2
                                           select a;
                 if (autotests.Count() > 0)
                 {
                     IEnumerable<string> enumerable = from m in autotests
-                                         select m.Shortcut.Substring(2);
+                                         select m.ShortcutCode.Substring(2);
                     if (enumerable.Count() > 0)
                     {
                         int number = Convert.ToInt32(enumerable.OrderBy(p => p).Last()) + 1;
@@ -211,7 +259,7 @@ namespace Manager.Database.Autotests
         public GeneralStep(Autotest item, bool allowdrag = true)
             : base((0 != 0))
         {
-            this.allowDrag = allowdrag;
+            this.AllowDrag = allowdrag;
             this.iAutotestItem = item;
         }
 

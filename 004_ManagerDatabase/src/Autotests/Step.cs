@@ -120,8 +120,8 @@ namespace Manager.Database.Autotests
 
         public IATStep DeepCopy()
         {
-            IATStep ret = (IATStep)MemberwiseClone();
-            ret.IAutotestItem = new TAutotest();
+            Step ret = (Step)MemberwiseClone();
+            ret.commands = new ATCommands();
             ret.Commands.AddRange(Commands.ToList());
             return ret;
         }
@@ -163,7 +163,7 @@ namespace Manager.Database.Autotests
                     continue;
                 }
 
-                ret.Append(string.Format(Commands[i].ToU(), i, stepIndex));
+                ret.Append(string.Format(Commands[i].UBasicCode, i, stepIndex));
             }
 
             return ret.ToString();

@@ -57,7 +57,7 @@ namespace Manager.Database.Collections
                 {
                     if (!File.Exists(file)) // Datei Neu anlegen, wenn sie nicht existiert
                     {
-                        file.CreateFolderIfNotExist();
+                        Directory.CreateDirectory(Path.GetDirectoryName(file));
 
                         XDocument document = new XDocument();
                         XElement elSequences = new XElement("Sequences");
@@ -112,7 +112,7 @@ namespace Manager.Database.Collections
         {
             if (string.IsNullOrEmpty(FilePathAutotestsTemp))
             {
-                FilePathAutotestsTemp = ManagerConstants.FilePathAutotests;
+                FilePathAutotestsTemp = Path.Combine(UserDataFolder, "AutotestsTemp.SManager");
             }
             Save(FilePathAutotestsTemp, autoSequences);
         }
@@ -182,6 +182,8 @@ namespace Manager.Database.Collections
                 writeFlowcommands(flowcommands, step.FlowCommands);
                 XElement flowactions = new XElement("Flowactions");
                 writeFlowactions(flowactions, step.Actions);
+                if (step.Actions.Count == 0 && step.FlowActionsXml != null)
+                    flowactions.Add(step.FlowActionsXml.Elements());
                 actual.Add(flowactions);
                 parent.Add(actual);
                 //ID mitzählen.
@@ -193,7 +195,7 @@ namespace Manager.Database.Collections
         /// </summary>
         /// <param name="parent">Das Eltern-XML-Element.</param>
         /// <param name="fas">Liste mit Flowaction</param>
-        private static void writeFlowactions(XElement parent, FlowActions fas)
+        private static void writeFlowactions(XElement parent, ObservableCollection<FlowAction> fas)
         {
             foreach (FlowAction fa in fas)
             {
@@ -201,7 +203,7 @@ namespace Manager.Database.Collections
                 if (typeName == "Manager.Database.StructureDefinition.Autotests.FlowCommand")
                 {
                     FlowCommand flowCommand = (FlowCommand)fa.Command;
-                    XElement actual = new XElement("Flowaction", new XAttribute("ID", flowCommand.ID));
+                    XElement actual = new XElement("Flowaction", new XAttribute("ID", flowCommand.Id));
                     if (flowCommand.Properties != null && flowCommand.Properties.Count != 0)
                     {
                         XElement propertiesValues = new XElement("Properties");
@@ -267,11 +269,11 @@ namespace Manager.Database.Collections
         {
             foreach (FlowCommand fc in fcs)
             {
-                if (fc.ActionTyp != ActionType.Unknown)
+                if (Enum.IsDefined(typeof(FlowCommandType), fc.CommandType))
                 {
                     XElement flowcommand = new XElement("FlowCommand",
-                        new XAttribute("ID", fc.ID),
-                        new XElement("ActionType", fc.ActionTyp.GetHashCode()));
+                        new XAttribute("ID", fc.Id),
+                        new XElement("ActionType", (int)fc.CommandType));
                     if (fc.Properties != null && fc.Properties.Count != 0)
                     {
                         XElement propertiesValues = new XElement("Properties");

@@ -17,6 +17,8 @@ namespace Manager.Database.GUIDataHelper
                 Parameters = 4,
                 [HumanReadable("Graphs")]
                 Graphs = 5,
+                [HumanReadable("Measurement")]
+                Measurement = 6,
                 [HumanReadable("Unknown")]
                 Unknown = 999
             }

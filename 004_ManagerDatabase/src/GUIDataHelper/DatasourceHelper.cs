@@ -21,12 +21,12 @@ namespace Manager.Database.GUIDataHelper
         /// <returns></returns>
         public static ZipFileInfo createNewDatasource(ZipFileInfo zipFI)
         {
-            ZipFile zipFile = new ZipFile(zipFI.getZipFile().Name); //open the ZipFile
+            ZipFile zipFile = new ZipFile(zipFI.FileInfo.FullName); //open the ZipFile
             zipFile.AlternateEncodingUsage = ZipOption.Always; //always use the alternate encoding
             zipFile.AlternateEncoding = Encoding.UTF8; //set the encoding for the zip file
 
             XDocument doc = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),
-                 new object[] { new XElement(MStructure.StructureObject.XStr(), new object[]{ 
+                 new object[] { new XElement(MStructure.Database.XStr(), new object[]{ 
                         DatasourceHelper.createNewHeader(),
                         new XElement(MStructure.Data.XStr(), null)
                     })
@@ -41,9 +41,8 @@ namespace Manager.Database.GUIDataHelper
             doc.Save(XMLContentWriter, SaveOptions.DisableFormatting); //save the content to the string writer
 
             //add to the zip file
-            ZipEntry zipEntry = zipFile.AddEntry(MStructure.ontology_, XMLContentWriter.ToString(), Encoding.UTF8);
-            zipFI.setIsSaved((zipFile.Count == 0) ? false : true);
-            zipFI.setZipFile(zipFile);
+            ZipEntry zipEntry = zipFile.AddEntry(Enum.GetName(typeof(Folder), Folder.FileStructure), XMLContentWriter.ToString(), Encoding.UTF8);
+                        zipFI.setZipFile(zipFile);
             zipFI.RefreshVirtualFlag();
             return zipFI;
         }
@@ -60,16 +59,16 @@ namespace Manager.Database.GUIDataHelper
         public static XElement createNewHeader()
         {
             XElement XHeader = new XElement(MStructure.Header.XStr());
-            int writtenInt = DataBaseRegion.CurrentRegion.ParentRegion.RegionId;
+            int writtenInt = AppUtility.Constants.CurrentChildRegion.Parrent.Id;
             XHeader.SetAttributeValue(MStructure.RegionId.XStr(), writtenInt.ToString());
-            writtenInt = DataBaseRegion.CurrentRegion.RegionId;
+            writtenInt = AppUtility.Constants.CurrentChildRegion.Id;
             XHeader.SetAttributeValue(MStructure.ChildRegionId.XStr(), writtenInt.ToString()); //add the child region ID
 
             string assemblyVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
             //body
             XHeader.SetAttributeValue(MStructure.FileCreator.XStr(), (String)"RalleLia"); //set the author
             XHeader.SetAttributeValue(MStructure.AssemblyVersion.XStr(), assemblyVersion); //set the program version
-            XHeader.SetAttributeValue(MStructure.FileOwner.XStr(), Environment.UserName); //set the owner
+            XHeader.SetAttributeValue(MStructure.FileOwner.XStr(), AppUtility.Constants.FileOwners[AppSettings.Default.FileOwner]); //set the owner
             XHeader.SetAttributeValue(MStructure.DatabaseVersion.XStr(), (String)"1.0"); //set the database version
 
             return XHeader;
@@ -82,12 +81,12 @@ namespace Manager.Database.GUIDataHelper
         /// <returns></returns>
         public static ZipFileInfo createNewDatasource(ZipFileInfo zipFI, DataBaseRegion instrumentRegion)
         {
-            ZipFile zipFile = new ZipFile(zipFI.getZipFile().Name); //open the ZipFile
+            ZipFile zipFile = new ZipFile(zipFI.FileInfo.FullName); //open the ZipFile
             zipFile.AlternateEncodingUsage = ZipOption.Always; //always use the alternate encoding
             zipFile.AlternateEncoding = Encoding.UTF8; //set the encoding for the zip file
             XDocument doc = new XDocument(new XDeclaration("1.0", "utf-8", "yes"),new object[] {
-                new XElement(MStructure.StructureObject.XStr(), new object[]{
-                    (XElement)instrumentRegion,
+                new XElement(MStructure.Database.XStr(), new object[]{
+                    DatasourceHelper.createNewHeader(instrumentRegion),
                     new XElement(MStructure.Data.XStr(), null)
                 })
             });
@@ -100,9 +99,8 @@ namespace Manager.Database.GUIDataHelper
             doc.Save(XMLContentWriter, SaveOptions.DisableFormatting); //save the content to the string writer
 
             //add to the zip file
-            ZipEntry zipEntry = zipFile.AddEntry(MStructure.ontology_, XMLContentWriter.ToString(), Encoding.UTF8);
-            zipFI.setIsSaved((zipFile.Count == 0) ? false : true);
-            zipFI.setZipFile(zipFile);
+            ZipEntry zipEntry = zipFile.AddEntry(Enum.GetName(typeof(Folder), Folder.FileStructure), XMLContentWriter.ToString(), Encoding.UTF8);
+                        zipFI.setZipFile(zipFile);
             zipFI.RefreshVirtualFlag();
             return zipFI;
         }
@@ -114,7 +112,7 @@ namespace Manager.Database.GUIDataHelper
         /// <returns></returns>
         public static ZipFileInfo createNewDatasource(ZipFileInfo zipFI, System.String xmlContent)
         {
-            ZipFile zipFile = new ZipFile(zipFI.getZipFile().Name); //open the ZipFile
+            ZipFile zipFile = new ZipFile(zipFI.FileInfo.FullName); //open the ZipFile
             zipFile.AlternateEncodingUsage = ZipOption.Always; //always use the alternate encoding
             zipFile.AlternateEncoding = Encoding.UTF8; //set the encoding for the zip file
             try
@@ -128,9 +126,8 @@ namespace Manager.Database.GUIDataHelper
                 doc.Save(XMLContentWriter, SaveOptions.DisableFormatting); //save the content to the string writer
 
                 //add to the zip file
-                ZipEntry zipEntry = zipFile.AddEntry(MStructure.ontology_, XMLContentWriter.ToString(), Encoding.UTF8);
-                zipFI.setIsSaved((zipFile.Count == 0) ? false : true);
-                zipFI.setZipFile(zipFile);
+                ZipEntry zipEntry = zipFile.AddEntry(Enum.GetName(typeof(Folder), Folder.FileStructure), XMLContentWriter.ToString(), Encoding.UTF8);
+                                zipFI.setZipFile(zipFile);
             }
             catch
             {
@@ -149,10 +146,10 @@ namespace Manager.Database.GUIDataHelper
         {
             XElement XHeader = DatasourceHelper.createNewHeader();
             XAttribute regionIdAttribute = XHeader.Attribute(MStructure.RegionId.XStr());
-            int writtenInt = region.ParentRegion.RegionId;
+            int writtenInt = region.Parrent.Id;
             regionIdAttribute.Value = writtenInt.ToString();
             XAttribute childRegionIdAttribute = XHeader.Attribute(MStructure.ChildRegionId.XStr());
-            writtenInt = region.RegionId;
+            writtenInt = region.Id;
             childRegionIdAttribute.Value = writtenInt.ToString();
             return XHeader;
         }
@@ -262,9 +259,8 @@ namespace Manager.Database.GUIDataHelper
         /// </summary>
         public static ListTreeViewData NewDatasource()
         {
-            ListTreeViewData zipInfo = new ListTreeViewData(DatasourceHelper.CreateNewToolStripMenuItem(true));
-            zipInfo.showAddNew = true; //need to show the new for add new
-            zipInfo.setTextLabel(TemporaryDatasourceHelper.NewDatasourcePath);
+            ListTreeViewData zipInfo = new ListTreeViewData(DatasourceHelper.createNewDatasource(new ZipFileInfo(AppUtility.CommonData.GetTempDatabaseFileInfo(), true)));
+            zipInfo.Header = new Header(AppUtility.Constants.CurrentChildRegion);
             return zipInfo;
         }
     }

@@ -13,7 +13,7 @@ namespace Manager.Database.GUIDataHelper
         {
             get
             {
-                return (int)DataHelper.CategoryIndex.ValueGraph;
+                return (int)DataHelper.CategoryIndex.Graphs;
             }
         }
     }

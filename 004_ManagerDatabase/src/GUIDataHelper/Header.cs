@@ -28,19 +28,19 @@ namespace Manager.Database.GUIDataHelper
          public Header(XElement xElement)
         {
             try{
-                if(((string)xElement.Element(MStructure.FileCreator.GetString())) == "Atomix3")
+                if (ReadValue(xElement, MStructure.AssemblyVersion) != null)
                 {
-                    this.LastSavedPCAssemblyVersion = new Version((string)xElement.Element(MStructure.AssemblyVersion.GetString()));
+                    this.LastSavedPCAssemblyVersion = new Version(ReadValue(xElement, MStructure.AssemblyVersion));
                 }
 
-                this.DatabaseRegion = RegionRegistry.Instance.Regions
-                    .GetRegionByGuid(new Guid((string)xElement.Element(MStructure.RegionId.GetString())))
+                this.DatabaseRegion = InterLayer.InterLayer.IntLayer.DbRegions
+                    .GetById(Int32.Parse(ReadValue(xElement, MStructure.RegionId)))
                     .ChildRegions
-                    .GetRegionByGuid(new Guid((string)xElement.Element(MStructure.ChildRegionId.GetString())));
+                    .GetById(Int32.Parse(ReadValue(xElement, MStructure.ChildRegionId)));
 
-                if ((xElement.Element(MStructure.Guid.GetString())) != null)
+                if (ReadValue(xElement, MStructure.Guid) != null)
                 {
-                    this.GUID = ((string)xElement.Element(MStructure.Guid.GetString()));
+                    this.GUID = ReadValue(xElement, MStructure.Guid);
                 }
                 this.XHeader = xElement;
             }
@@ -49,6 +49,14 @@ namespace Manager.Database.GUIDataHelper
                 throw new Exception("Could not construct Header from XML, b/c Header XML deviant from expected one!");
             }
 
+        }
+
+        /// <summary>
+        /// Header values are attributes; files written as elements are read too.
+        /// </summary>
+        private static string ReadValue(XElement xElement, MStructure name)
+        {
+            return (string)xElement.Attribute(name.GetString()) ?? (string)xElement.Element(name.GetString());
         }
 
         public DataBaseRegion DatabaseRegion
@@ -73,6 +81,16 @@ namespace Manager.Database.GUIDataHelper
             get;
             set;
         }
+
+        /// <summary>
+        /// Name of the file (autotest templates).
+        /// </summary>
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Program that made the file.
+        /// </summary>
+        public string FileCreator { get; set; }
 
         public string DataDisplayVersion
         {
@@ -105,25 +123,25 @@ namespace Manager.Database.GUIDataHelper
 
             //write database description
 
-            this.XHeader.SetElementValue(MStructure.RegionId.GetString(), this.DatabaseRegion.ParentRegion.GUID.ToString());
+            this.XHeader.SetAttributeValue(MStructure.RegionId.GetString(), this.DatabaseRegion.Parrent.Id.ToString());
 
-            this.XHeader.SetElementValue(MStructure.ChildRegionId.GetString(), this.DatabaseRegion.GUID.ToString());
+            this.XHeader.SetAttributeValue(MStructure.ChildRegionId.GetString(), this.DatabaseRegion.Id.ToString());
 
             //ensures that the database guid is set
 
             if (!String.IsNullOrEmpty(GUID))
             {
-                this.XHeader.SetElementValue(MStructure.Guid.GetString(), GUID);
+                this.XHeader.SetAttributeValue(MStructure.Guid.GetString(), GUID);
             }
 
             Version v = Assembly.GetExecutingAssembly().GetName().Version;
             string vs = v.Major.ToString() + "." + v.Minor.ToString() + "." + v.Build.ToString() + "." + v.Revision.ToString();
 
-            this.XHeader.SetElementValue(MStructure.FileCreator.GetString(), "Atomix3");
-            this.XHeader.SetElementValue(MStructure.FileOwner.GetString(), Environment.UserName);
-            this.XHeader.SetElementValue(MStructure.AssemblyVersion.GetString(), vs);
-            this.XHeader.SetElementValue(MStructure.LastUsedDatabaseVersion.GetString(), this.DataDisplayVersion);
-            this.XHeader.SetElementValue(MStructure.LastSavedDate.GetString(), DateTime.Now.ToString());
+            this.XHeader.SetAttributeValue(MStructure.FileCreator.GetString(), "Atomix3");
+            this.XHeader.SetAttributeValue(MStructure.FileOwner.GetString(), AppUtility.Constants.FileOwners[AppSettings.Default.FileOwner]);
+            this.XHeader.SetAttributeValue(MStructure.AssemblyVersion.GetString(), vs);
+            this.XHeader.SetAttributeValue(MStructure.LastUsedDatabaseVersion.GetString(), this.DataDisplayVersion);
+            this.XHeader.SetAttributeValue(MStructure.LastSavedDate.GetString(), DateTime.Now.ToString());
 
             return this.XHeader;
         }

@@ -14,7 +14,7 @@ namespace Manager.Database.GUIDataHelper
         {
             get
             {
-                return MStructure.StructureFactory.s_CategoryIndex(Value.UDStructure);
+                return (int)DataHelper.CategoryIndex.Unknown;
             }
         }
     }

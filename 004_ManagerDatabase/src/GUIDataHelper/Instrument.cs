@@ -37,17 +37,16 @@ namespace Manager.Database.GUIDataHelper
         public Instrument(StructureInstrument instrument)
         {
             this._CalibrationDate = new DateTime?(instrument.CalibrationDate);
-            this._GuId = instrument.GuidString != null ? instrument.GuidString : "{" + Profile.NullGuid + "}";
-            this._Code = instrument.CodeInstrument;
+            this._GuId = instrument.GuId != null ? instrument.GuId : "{" + Guid.Empty + "}";
+            this._Code = instrument.InstrumentCode;
             this._MIName = instrument.MiName;
-            this._FWVersion = instrument.SoftVersion;
-            this._HWVersion = instrument.HardVersion;
-            this._KopaCode = instrument.KopaCode;
+            this._FWVersion = instrument.SwVersion;
+            this._HWVersion = instrument.HwVersion;
             this._Name = instrument.Name;
             this._ProfilCode = instrument.ProfileCode;
-            this._Serial = instrument.Serial;
-            this._User = instrument.UserName;
-            this._Manufacturer = instrument.Manufacturer;
+            this._Serial = instrument.SerialNumber;
+            this._User = instrument.UserData;
+            this._Manufacturer = instrument.Producer;
         }
 
         private void FromXElement(XElement inXElt)
@@ -249,6 +248,43 @@ namespace Manager.Database.GUIDataHelper
             {
                 return (PhyICreationDescription.VIPDA == this._Serial);
             }
+        }
+    }
+}
+
+namespace Manager.Database.GUIDataHelper
+{
+    internal static class InstrumentAttributeExtensions
+    {
+        /// <summary>
+        /// The text of an attribute of an instrument element, or null when it is missing.
+        /// </summary>
+        public static string ToStringAttributeForInstruments(this System.Xml.Linq.XAttribute attribute)
+        {
+            return attribute == null ? null : attribute.Value;
+        }
+    }
+
+    /// <summary>
+    /// Name and serial number of the program's own (virtual) instrument.
+    /// </summary>
+    internal static class AppInfos
+    {
+        public const string kVIPDAName = "Virtual instrument";
+    }
+
+    internal static class PhyICreationDescription
+    {
+        public const string VIPDA = "VIPDA";
+    }
+
+    /// <summary>
+    /// The instrument of nodes made in the program rather than measured by an instrument.
+    /// </summary>
+    public class VirtualInstrument : Instrument
+    {
+        public VirtualInstrument()
+        {
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Manager.Database.GUIDataHelper
         {
             get
             {
-                return MStructure.StructureFactory.s_CategoryIndex(Value.UDStructure);
+                return (int)DataHelper.CategoryIndex.Limits;
             }
         }
 
@@ -23,7 +23,7 @@ namespace Manager.Database.GUIDataHelper
         {
             get
             {
-                return MStructure.StructureFactory.s_Nodes(Value);
+                return Definition.Values;
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Manager.Database.GUIDataHelper
             {
                 var type = xElement.Name.LocalName;
 
-                if (type == Example.ApiMeta.TestRun.Instance.ToLower())
+                if (type == MStructure.Autotest.ToString())
                 {
                     // create structure from test run
                     var run = new TVDAutotest();
@@ -39,7 +39,7 @@ namespace Manager.Database.GUIDataHelper
                     run.Parent = parentObject;
                     if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
                     {
-                        run.SetCurrentInstrument(Instruments.FirstOrDefault(i => i.Id.ToString() == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
+                        run.SetCurrentInstrument(Instruments.FirstOrDefault(i => i.GuId == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
                     }
                     run.Status = SupportFunctions.GetComponentStatus(xElement.Element(MStructure.Status.ToString()));
                     run.SetXmlData(new XElement(xElement));
@@ -50,12 +50,12 @@ namespace Manager.Database.GUIDataHelper
                     // if element contains old measurements, those should be added also in the structure
                     foreach (var item in xElement.Elements(MStructure.Measurement.ToString()))
                     {
-                        DoTraverseElements(item, run, removeResultsdTag).SetOwner(parentObject);
+                        this.Add(item, run, removeResultsdTag).ObjectOwner = parentObject;
                     }
 
                     return run;
                 }
-                else if (type == Example.ApiMeta.TimeSeries.Instance.ToLower())
+                else if (type == MStructure.Measurement.ToString())
                 {
                     // create structure from time series measurement
                     var measurement = new TVDMeasurement();
@@ -63,13 +63,13 @@ namespace Manager.Database.GUIDataHelper
                     measurement.SetATGUID(parentObject.BaseId);
                     measurement.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
                     measurement.Parent = parentObject;
-                    measurement.SetItemGUID(new Guid(xElement.Element(MStructure.MeasurementID.ToString()).Value));
-                    measurement.SetItemName(AllFixture.Fixture.Measurements.GetById(measurement.BaseId).Name);
+                    measurement.ObjectID = Convert.ToInt32(xElement.Element(MStructure.MeasurementID.ToString()).Value);
+                    measurement.SetItemName(InterLayer.InterLayer.IntLayer.Measurements.GetById(measurement.ObjectID).Name);
                     measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
                     measurement.SetXmlData(new XElement(xElement));
                     if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
                     {
-                        measurement.SetInstrument(Instruments.FirstOrDefault(i => i.Id.ToString() == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
+                        measurement.SetInstrument(Instruments.FirstOrDefault(i => i.GuId == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
                     }
                     SupportFunctions.SetElementValue(measurement.Element, MStructure.MeasurementParameter.ToString(), 0);
                     measurement.SetModified(false);
@@ -78,25 +78,26 @@ namespace Manager.Database.GUIDataHelper
                     {
                         SupportFunctions.RemoveResultedTag(measurement.Element);
                         measurement.Status = SupportFunctions.SetComponentStatus(GenStatus.Ready);
-                        measurement.SetInstrument(FindInstrument(null));
+                        measurement.SetInstrument(GetInstrumentData(null));
                     }
                     else
                     {
                         measurement.Status = SupportFunctions.GetComponentStatus(xElement.Element(MStructure.Status.ToString()));
-                        measurement.SetInstrument(FindInstrument(xElement.Element(MStructure.InstrumentGuid.ToString())));
+                        measurement.SetInstrument(GetInstrumentData(xElement));
                     }
 
                     Add(measurement);
                     return measurement;
                 }
-                else if (type == Example.ApiMeta.Folder.Instance.ToLower()) //Structure object
+                else if (type == MStructure.StructureObject.ToString()) //Structure object
                 {
                     var measurement = new TVDStructureObject();
                     measurement.SetXmlData(new XElement(xElement));
                     measurement.SetObjectID(xElement.Attribute(MStructure.Id.ToString()).Value);
                     measurement.SetItemName(xElement.Element(MStructure.Name.ToString()).Value);
-                    measurement.SetItemGUID(new Guid(xElement.Element(MStructure.ObjectID.ToString()).Value));
+                    measurement.ObjectID = Convert.ToInt32(xElement.Element(MStructure.ObjectID.ToString()).Value);
                     measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
+                    measurement.ParentID = parentObject != null ? parentObject.Id : (string)xElement.Element(MStructure.ParentID.ToString());
 
                     var childElement = measurement;
 
@@ -120,7 +121,7 @@ namespace Manager.Database.GUIDataHelper
                     Add(childElement);
                     return childElement;
                 }
-                else if (type == Example.ApiMeta.ITMethod.Instance.ToLower())
+                else if (type == MStructure.InspectionTest.ToString())
                 {
                     // create structure from it method
                     var it = new TVDInspection();
@@ -128,14 +129,14 @@ namespace Manager.Database.GUIDataHelper
                     it.SetATGUID(parentObject.BaseId);
                     it.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
                     it.Parent = parentObject;
-                    it.SetItemGUID(new Guid(xElement.Element(MStructure.IT_ObjectID.ToString()).Value));
-                    it.SetItemName(AllFixture.Fixture.Inspections.GetById(it.BaseId).Name);
+                    it.ObjectID = Convert.ToInt32(xElement.Element(MStructure.IT_ObjectID.ToString()).Value);
+                    it.SetItemName(InterLayer.InterLayer.IntLayer.Inspections.GetById(it.ObjectID).Name);
                     it.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
                     it.SetXmlData(new XElement(xElement));
 
                     if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
                     {
-                        it.SetCurrentInstrument(Instruments.FirstOrDefault(i => i.Id.ToString() == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
+                        it.SetCurrentInstrument(Instruments.FirstOrDefault(i => i.GuId == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));
                     }
 
                     it.SetModified(false);
@@ -164,17 +165,17 @@ namespace Manager.Database.GUIDataHelper
             try
             {
                 var type = xElement.Name.LocalName;
-                if (type == Example.ApiMeta.TestRun.Instance.ToLower())
+                if (type == MStructure.Autotest.ToString())
                 {
-                    return DoTraverseElements(xElement, parentObject, removeResultsdTag);
+                    return this.Add(xElement, parentObject, removeResultsdTag);
                 }
-                else if (type == Example.ApiMeta.TimeSeries.Instance.ToLower())
+                else if (type == MStructure.Measurement.ToString())
                 {
-                    return DoTraverseElements(xElement, parentObject, removeResultsdTag);
+                    return this.Add(xElement, parentObject, removeResultsdTag);
                 }
-                else if (type == Example.ApiMeta.Folder.Instance.ToLower())
+                else if (type == MStructure.StructureObject.ToString())
                 {
-                    return DoTraverseStructure(xElement, parentObject, removeResultsdTag);
+                    return this.Add(xElement, parentObject, removeResultsdTag);
                 }
 
                 throw new Exception("Unknown type");

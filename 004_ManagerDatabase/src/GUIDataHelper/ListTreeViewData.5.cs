@@ -1,6 +1,5 @@
 using Manager.Database.Interfaces;
 using Manager.Util;
-using MStructure = Manager.Util.MStructure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,105 +25,77 @@ namespace Manager.Database.GUIDataHelper
     {
       try
       {
-        switch (xElement.Name.LocalName)
+        string type = xElement.Name.LocalName;
+        XElement node = createNewXElement ? new XElement(xElement) : xElement;
+        if (type == MStructure.Autotest.ToString())
         {
-          case MAIN.AUTOTEST_HEADER:
-            {
               TVDAutotest
               autotest = new TVDAutotest();
 
-              autotest.setParent(parentObject);
-
-              autotest.setInstrumentGuid(new Guid(xElement.Element(MStructure.AT_Header).Element(MStructure.Name).Value));
-
-              autotest.setNode(xElement);
-              autotest.setNodeType(findNodeType(xElement.Name.LocalName));
-
-              autotest.setStatus((InterLayer.Common.Statuses.GenStatus)Convert.ToInt32((xElement.Element(MStructure.AT_Data).Element(MStructure.AT_Status).Value)));
-
-              autotest.setModeString(getModeString(autotest));
-
-              autotest.setParameter("");
-
+              autotest.Parent = parentObject;
+              autotest.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
+              autotest.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
+              if (xElement.Element(MStructure.AT_Header.ToString()) != null)
+                autotest.SetItemName((string)xElement.Element(MStructure.AT_Header.ToString()).Element(MStructure.Name.ToString()));
+              autotest.SetCurrentInstrument(this.GetInstrumentData(xElement));
+              autotest.SetXmlData(node);
+              autotest.Status = SupportFunctions.GetComponentStatus(xElement.Element(MStructure.Status.ToString()));
 
               list.Add(autotest);
 
-
-              foreach (var measurement in xElement.Element(MStructure.AT_Data).Elements(MStructure.Measurement))
+              foreach (var measurement in xElement.Elements(MStructure.Measurement.ToString()))
               {
-                FillListWithNewItems(list, measurement, autotest, removeResultsdTag, (Program.getConfigKeyValue(5) == (int)E_CONFIG_VALUES.ConfigValue_Set));
+                FillListWithNewItems(list, measurement, autotest, removeResultsdTag, createNewXElement);
               }
-
-
-              break;
-            }
-
-          case MAIN.MEASUREMENT_HEADER:
-            {
+        }
+        else if (type == MStructure.Measurement.ToString())
+        {
               TVDMeasurement
               measurement = new TVDMeasurement();
 
-              measurement.setParameter(System.Uri.UnescapeDataString(xElement.Element(MStructure.MT_Header).Element(MStructure.MeasurementID).Value));
-
-              measurement.setModeString(getModeString(measurement));
-
-              measurement.setComment(System.Uri.UnescapeDataString(xElement.Element(MStructure.MT_Header).Element(MStructure.Comment).Value));
-
-              if (createNewXElement)
-                measurement.setNode(new XElement(xElement));
+              measurement.Parent = parentObject;
+              measurement.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
+              measurement.SetBaseID((string)xElement.Element(MStructure.BaseID.ToString()));
+              measurement.ObjectID = Convert.ToInt32((string)xElement.Element(MStructure.MeasurementID.ToString()));
+              measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
+              measurement.SetXmlData(node);
+              measurement.SetItemName(InterLayer.InterLayer.IntLayer.Measurements.GetById(measurement.ObjectID).Name);
+              measurement.SetInstrument(this.GetInstrumentData(xElement));
+              if (removeResultsdTag)
+              {
+                SupportFunctions.RemoveResultedTag(node);
+                measurement.Status = SupportFunctions.SetComponentStatus(InterLayer.Common.Statuses.GenStatus.NotTested);
+              }
               else
-                measurement.setNode(xElement);
-
-
-              measurement.setParent(parentObject);
-
-              if (xElement.Element(MStructure.InstrumentGuid) != null)
-                measurement.setInstrumentGuid(this.FirstOrDefault(instrument => instrument.getNode().Element(MStructure.InstrumentData).Value == xElement.Element(MStructure.InstrumentGuid).Value));
-
-              measurement.setNodeType(findNodeType(xElement.Element(MStructure.MT_Header).Element(MStructure.MeasurementParameter).Value, MEASUREMENT_PARAMETER));
-
-
-              measurement.setStatus((InterLayer.Common.Statuses.GenStatus)Convert.ToInt32(xElement.Element(MStructure.MT_Status).Value));
-              measurement.setStatusString(this.Program.getStatusCode((int)measurement.getStatus()));
-
-
-              measurement.setInfo(getNodeInfo(measurement, null));
+                measurement.Status = SupportFunctions.GetComponentStatus(xElement.Element(MStructure.Status.ToString()));
 
               list.Add(measurement);
-
-              break;
-            }
-
-          case MAIN.STRUCTURE_OBJECT:
-            {
+        }
+        else if (type == MStructure.StructureObject.ToString())
+        {
               TVDStructureObject
                 structureObject = new TVDStructureObject();
 
-              structureObject.setNode(xElement);
-              structureObject.setParameter(Uri.UnescapeDataString(xElement.Element(MStructure.Name).Value));
-              structureObject.setModeString(getModeString(xElement.Element(MStructure.ObjectID).Value));
+              structureObject.SetXmlData(node);
+              structureObject.SetObjectID((string)xElement.Attribute(MStructure.Id.ToString()));
+              structureObject.SetItemName((string)xElement.Element(MStructure.Name.ToString()));
+              structureObject.ObjectID = Convert.ToInt32((string)xElement.Element(MStructure.ObjectID.ToString()));
+              structureObject.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
 
-              structureObject.setComment(System.Uri.UnescapeDataString(xElement.Element(MStructure.Comment).Value));
+              if (xElement.Element(MStructure.Attachments.ToString()) != null)
+                structureObject.SetGetAttachedFiles(xElement.Element(MStructure.Attachments.ToString()).Elements());
 
-              TVDStructureObject
-              obj = structureObject;
+              structureObject.Status = SupportFunctions.GetComponentStatus(xElement.Element(MStructure.Status.ToString()));
 
-              if (xElement.Element(MStructure.Attachments) != null)
-                obj.setAttachments(System.Uri.UnescapeDataString(xElement.Element(MStructure.Attachments).Value));
+              if (parentObject != null)
+                structureObject.Parent = parentObject;
+              else
+                structureObject.ParentID = (string)xElement.Element(MStructure.ParentID.ToString());
 
-              obj.setStatus((InterLayer.Common.Statuses.GenStatus)Convert.ToInt32(xElement.Element(MStructure.MT_Status).Value));
-
-              obj.setNodeType(this.Program.LanguageManager.findNodeType(xElement.Element(MStructure.ClsType).Value));
-
-              obj.setParent(parentObject);
-
-              list.Add(obj);
-
-              break;
-            }
-          default:
-            throw new Exception("No such node type");
+              list.Add(structureObject);
         }
+        else
+            throw new Exception("No such node type");
       }
       catch (Exception ex)
       {
@@ -140,7 +111,7 @@ namespace Manager.Database.GUIDataHelper
       if(e.ListChangedType == ListChangedType.ItemChanged)
       {
         ITreeViewData tvdata= this[e.NewIndex];
-        tvdata.Update();
+        tvdata.IsModified = true;
       }
 
 

@@ -22,14 +22,15 @@ namespace Manager.Database.GUIDataHelper
     {
         public void SetDataSource(ZipFileInfo zfile)
         {
-            this.DataSource = zfile;
+            this.FileArchiveInfo = zfile;
+            bool ignoreCrcMismatch = false;
             try
             {
-                if (this.DataSource.ZipFile == null)
+                if (this.FileArchiveInfo.ZipArchive == null)
                 {
-                    this.DataSource.ZipFile = ZipFile.Read(zfile.FileInfo.FullName);
-                    this.DataSource.ZipFile.AlternateEncodingUsage = ZipOption.Always;
-                    this.DataSource.ZipFile.AlternateEncoding = Encoding.UTF8;
+                    this.FileArchiveInfo.ZipArchive = ZipFile.Read(zfile.FileInfo.FullName);
+                    this.FileArchiveInfo.ZipArchive.AlternateEncodingUsage = ZipOption.Always;
+                    this.FileArchiveInfo.ZipArchive.AlternateEncoding = Encoding.UTF8;
                 }
             }
             catch
@@ -41,28 +42,30 @@ namespace Manager.Database.GUIDataHelper
 
             try
             {
-                foreach (ZipEntry ze in this.DataSource.ZipFile.Entries)
+                foreach (ZipEntry ze in this.FileArchiveInfo.ZipArchive.Entries)
                 {
                     if (ze.FileName.Equals(Enum.GetName(typeof(Folder), Folder.FileStructure)))
                     {
                         ze.AlternateEncoding = Encoding.UTF8;
-                        using (Ionic.Crc.CrcCalculatorStream readstream = ze.OpenReader())
+                        // an entry of a new, not yet saved archive is read from its source stream
+                        bool unsaved = ze.Source != ZipEntrySource.ZipFile;
+                        using (Stream readstream = unsaved ? (Stream)new MemoryStream(((MemoryStream)ze.InputStream).ToArray()) : ze.OpenReader())
                         {
                             using (System.IO.StreamReader sr = new StreamReader(readstream, Encoding.UTF8))
                             {
                                 string buffer = sr.ReadToEnd();
 
-                                this.XMLProperty.Document = XDocument.Parse(buffer);
+                                this.XDataSource.XDoc = XDocument.Parse(buffer);
 
                                 Manager.Util.CRCheck crc = new Manager.Util.CRCheck();
                                 string xmlcrcres = crc.OnlyCalc(buffer);
 
                                 if (!AppSettings.DebugMode)
                                 {
-                                    if (!crc.IsEqual(this.XMLProperty.Document.Root.Element(MStructure.Id.ToName()).Value, xmlcrcres))
+                                    if (!crc.IsEqual((string)this.XDataSource.XDoc.Root.Attribute(MStructure.Id.ToName()), xmlcrcres))
                                     {
                                         xmlcrcres = crc.CalcThisTree(buffer);
-                                        if (crc.IsEqual(this.XMLProperty.Document.Root.Element(MStructure.Id.ToName()).Value, xmlcrcres))
+                                        if (crc.IsEqual((string)this.XDataSource.XDoc.Root.Attribute(MStructure.Id.ToName()), xmlcrcres))
                                         {
                                             ignoreCrcMismatch = true;
                                             MTrace.Write(Resources.CrcOfOldFormat, MTraceLevel.Warning);
@@ -78,14 +81,13 @@ namespace Manager.Database.GUIDataHelper
 
                                 if (!AppSettings.DebugMode)
                                 {
-                                    string fileOwner = this.XMLProperty.Document.Root
-                                        .Element(MStructure.Header.ToName())
-                                        .Element(MStructure.FileOwner.ToName()).Value.Trim();
+                                    string fileOwner = ((string)this.XDataSource.XHeader
+                                        .Attribute(MStructure.FileOwner.ToName()) ?? string.Empty).Trim();
 
-                                    int ownerId = FileOwners.All
+                                    int ownerId = AppUtility.Constants.FileOwners
                                         .FirstOrDefault(entry => entry.Value == fileOwner).Key;
 
-                                    if (int.Parse(Convert.ToString(AppSettings.Default.FileOwner)) != ownerId
+                                    if (AppSettings.Default.FileOwner != ownerId
                                         && !ignoreCrcMismatch)
                                     {
                                         throw new DbDataAccessException(Resources.WrongFileOwner);
@@ -107,10 +109,10 @@ namespace Manager.Database.GUIDataHelper
 
             try
             {
-                this.MoveListToSQL(this.XMLProperty.Functions.ToList());
-                this.Structure.Load(this.GetStructure());
-                this.LastIndex = this.GetLastIndex();
-                this.FileName = zfile.FileInfo.Name;
+                this.Header = new Header(this.XDataSource.XHeader);
+                this.Instruments.AddRange(global::Manager.Database.Parser.StructureParser.ParseInstruments(this));
+                this.AddRange(global::Manager.Database.Parser.StructureParser.ParseStructureObjects(this));
+                this.Name = zfile.FileInfo.Name;
             }
             catch (System.Exception exc)
             {
@@ -176,7 +178,7 @@ namespace Manager.Database.GUIDataHelper
             XElement xe = new XElement(sourcetvd.Element);
             try
             {
-                xe.Element(MStructure.Id.ToName()).SetValue(Guid.NewGuid());
+                xe.SetAttributeValue(MStructure.Id.ToName(), Guid.NewGuid());
 
                 // Copy Measurements?
                 if (pasteMeasurements && sourcetvd.GetType() == typeof(TVDMeasurement))
@@ -186,7 +188,7 @@ namespace Manager.Database.GUIDataHelper
                     {
                         ResetResults(xe);
                     }
-                    xe.SetChildValue(MStructure.MeasurementParameter.ToName(), (int)CheckState.Unchecked);
+                    xe.SetElementValue(MStructure.MeasurementParameter.ToName(), (int)CheckState.Unchecked);
                 }
                 else if (sourcetvd.GetType() == typeof(TVDStructureObject))
                 {
@@ -203,7 +205,7 @@ namespace Manager.Database.GUIDataHelper
             }
 
             return
-                sourcetvd = this.AddItem(xe, parent, (int)LoadStatus.Saved != 0);
+                sourcetvd = this.Add(xe, parent, (int)LoadStatus.Saved != 0);
         }
 
         /// <summary>
@@ -216,7 +218,7 @@ namespace Manager.Database.GUIDataHelper
             try
             {
                 this.Remove(sourcetvd);
-                sourcetvd.Parent = parent;
+                sourcetvd.ParentID = parent.Id;
                 this.Add(sourcetvd);
             }
             catch (Exception exc)
@@ -226,6 +228,18 @@ namespace Manager.Database.GUIDataHelper
         }
 
 
+        /// <summary>
+        /// Clears the measured values and statuses of the results of a copied measurement.
+        /// </summary>
+        private static void ResetResults(XElement measurement)
+        {
+            foreach (XElement result in measurement.Descendants(MStructure.Result.ToName()))
+            {
+                result.SetElementValue(MStructure.Value.ToName(), null);
+                result.SetElementValue(MStructure.Status.ToName(), null);
+            }
+        }
+
         public void CopyFunction(ITreeViewData sourcetvd, ITreeViewData parent)
         {
             if (sourcetvd.Element == null)
@@ -233,14 +247,14 @@ namespace Manager.Database.GUIDataHelper
             try
             {
                 var xe = new XElement(sourcetvd.Element);
-                xe.Element(MStructure.Id.ToName()).SetValue(Guid.NewGuid());
+                xe.SetAttributeValue(MStructure.Id.ToName(), Guid.NewGuid());
                 xe.SetElementValue(MStructure.Status.ToName(), (object)(int)LoadStatus.Saved);
                 if (!AppSettings.DebugMode)
                 {
                     ResetResults(xe);
                 }
-                xe.SetChildValue(MStructure.MeasurementParameter.ToName(), (int)CheckState.Unchecked);
-                var xe2 = this.AddItem(xe, parent, (int)LoadStatus.Saved != 0);
+                xe.SetElementValue(MStructure.MeasurementParameter.ToName(), (int)CheckState.Unchecked);
+                var xe2 = this.Add(xe, parent, (int)LoadStatus.Saved != 0);
             }
             catch (Exception exc)
             {

@@ -19,9 +19,9 @@ namespace Manager.Database.GUIDataHelper
         {
             try
             {
-                foreach (ZipEntry entry in this.Store.FileStore.Entries)
+                foreach (ZipEntry entry in this.FileArchiveInfo.ZipArchive.Entries)
                 {
-                    if (entry.FileName.EndsWith(MStructure.ROOT_DIRECTORY))
+                    if (entry.FileName.Equals(Enum.GetName(typeof(Folder), Folder.FileStructure)))
                     {
                         StringWriter sw = new StringWriter();
                         XElement element = this.ToXML();
@@ -34,12 +34,13 @@ namespace Manager.Database.GUIDataHelper
                         element.SetAttributeValue(MStructure.Id.ToString(), crc);
 
                         element.Save(sw, SaveOptions.DisableFormatting);
-                        this.Store.FileStore.UpdateEntry(entry.FileName, sw.ToString(), Encoding.UTF8);
+                        this.FileArchiveInfo.ZipArchive.UpdateEntry(entry.FileName, sw.ToString(), Encoding.UTF8);
                         break;
                     }
                 }
 
-                this.Store.Save();
+                this.FileArchiveInfo.Save(true);
+                this.Modified = false;
             }
             catch (Exception ex)
             {
@@ -57,13 +58,11 @@ namespace Manager.Database.GUIDataHelper
 
             try
             {
-                this.InstrumentXml.Element.RemoveAll();
+                this.XDataSource.XInstruments.RemoveAll();
 
-                var instruments = Instruments.Where(IsInstrumentFlagged);
-
-                foreach (Instrument instrument in instruments)
+                foreach (Instrument instrument in Instruments)
                 {
-                    this.InstrumentXml.Element.Add(instrument.ToXml());
+                    this.XDataSource.XInstruments.Add(instrument.ToXML());
                 }
             }
             catch (Exception ex)
@@ -230,9 +229,29 @@ namespace Manager.Database.GUIDataHelper
             //Add XML header
             XElement dbXML = new XElement(MStructure.Database.ToString());
 
-            dbXML.Add(this.FilterController.ToXml());
-            dbXML.Add(this.InstrumentXml.GetXELementObject());
+            dbXML.Add(this.Header != null ? this.Header.ToXML() : new XElement(this.XDataSource.XHeader));
+
+            // structure objects in a flat list, each with its measurements, inspections and autotests
+            XElement data = new XElement(MStructure.Data.ToString());
+            foreach (ITreeViewData structure in this.Where(a => a is TVDStructureObject))
+            {
+                if (structure.Element == null)
+                    structure.CreateXMLElement();
+                XElement so = new XElement(structure.Element);
+                so.SetAttributeValue(MStructure.Id.ToString(), structure.Id);
+                so.SetElementValue(MStructure.Name.ToString(), structure.Name);
+                so.SetElementValue(MStructure.ParentID.ToString(), structure.ParentID);
+                so.SetElementValue(MStructure.ObjectID.ToString(), structure.ObjectID);
+                so.SetElementValue(MStructure.Comment.ToString(), structure.Comment);
+                so.Elements(MStructure.Measurements.ToString()).Remove();
+                var children = this.Where(a => !(a is TVDStructureObject) && a.ParentID == structure.Id && a.Element != null).ToList();
+                if (children.Count > 0)
+                    so.Add(new XElement(MStructure.Measurements.ToString(), children.Select(a => new XElement(a.Element))));
+                data.Add(so);
+            }
+            dbXML.Add(data);
             dbXML.Add(this.Instruments.BuildXml());
+            dbXML.Add(this.Users.ToXElement());
 
             return dbXML;
         }
@@ -267,7 +286,7 @@ namespace Manager.Database.GUIDataHelper
                 }
                 else
                 {
-                    tree = tvdObject.Name + MStructure.ROOT_DIRECTORY + tree;
+                    tree = tvdObject.Name + "//" + tree;
                 }
 
                 id = tvdObject.ParentID;

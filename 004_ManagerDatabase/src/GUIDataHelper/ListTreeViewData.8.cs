@@ -10,13 +10,11 @@ namespace Manager.Database.GUIDataHelper
     {
         public void CopyInstrumentDefinitionsFrom(ListTreeViewData list)
         {
-            foreach (ITreeViewData d in (from x in list
-                where x.InstrumentDefinition != null
-                select x))
+            foreach (Instrument d in list.Instruments)
             {
-                if (!this.OfType<Instrument>().Any<Instrument>(x => (x.InstrDef.Guid == ((InstrumentDefinitionObject) d).ObjectGUID)))
+                if (!this.Instruments.Any<Instrument>(x => x.GuId == d.GuId))
                 {
-                    base.Add(d.InstrumentDefinition);
+                    this.Instruments.Add(d);
                 }
             }
         }
@@ -25,7 +23,7 @@ namespace Manager.Database.GUIDataHelper
         {
             if (xElement != null)
             {
-                return this.OfType<Instrument>().FirstOrDefault<Instrument>(x => ((x.DropGuid != null) && (x.DropGuid == xElement.Element(Util.MStructure.InstrumentGuid).Value.ToGuid())));
+                return this.Instruments.FirstOrDefault<Instrument>(x => ((x.GuId != null) && (x.GuId == (string)xElement.Element(Util.MStructure.InstrumentGuid.ToString()))));
             }
             return null;
         }
@@ -34,7 +32,7 @@ namespace Manager.Database.GUIDataHelper
         {
             if (xElement != null)
             {
-                return this.OfType<UserData>().FirstOrDefault<UserData>(x => ((x.DropItem != null) && (x.DropItem.Guid == xElement.Element(Util.MStructure.UserInfoGuid).Value.ToGuid())));
+                return this.Users.FirstOrDefault<UserData>(x => ((x.GuId != null) && (x.GuId == (string)xElement.Element(Util.MStructure.UserGuid.ToString()))));
             }
             return null;
         }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Manager.Database.Interfaces;
 using System.ComponentModel;
+using System.Xml.Linq;
+using Manager.Util;
 
 namespace Manager.Database.GUIDataHelper
 {
@@ -24,7 +26,7 @@ namespace Manager.Database.GUIDataHelper
             mInstruments = new Instruments();
             mUsers = new Users();
             mModified = false;
-            this.FileArchiveInfo = zfi;
+            this.SetDataSource(zfi);
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -192,15 +194,15 @@ namespace Manager.Database.GUIDataHelper
         public ITreeViewData AddNewRange(ITreeViewData parent, ListTreeViewData list, HashSet<String> alreadyExistsResultIds, bool pasteMeasurements)
         {
             bool pasteUniqueIds = false;
-            HashSet<string> tagIds = new HashSet<string>(list.Select(item => item.TvdData.tagId));
+            HashSet<string> tagIds = new HashSet<string>(list.Select(item => item.Id));
 
-            tagIds.Add(parent.TvdData.tagId);
+            tagIds.Add(parent.Id);
 
             ITreeViewData retObj = null;
 
             foreach (var item in list)
             {
-                var itemData = item.TvdData;
+                var itemData = item;
                 if (!pasteMeasurements)
                 {
                     if (itemData.GetType() == typeof(TVDMeasurement))
@@ -210,28 +212,24 @@ namespace Manager.Database.GUIDataHelper
                 }
 
 
-                if (((TVData)itemData).UsedInstrument != null)
+                if (itemData.GetInstrumentInfo() != null)
                 {
-                    if (this.Instruments.Where(instr => instr.InstrumentGUID == ((TVData)itemData).UsedInstrument.InstrumentGUID).Count() == 0)
+                    if (this.Instruments.Where(instr => instr.GuId == itemData.GetInstrumentInfo().GuId).Count() == 0)
                     {
-                        this.Instruments.Add(((TVData)itemData).UsedInstrument);
+                        this.Instruments.Add(itemData.GetInstrumentInfo());
                     }
 
                 }
 
-                pasteUniqueIds = alreadyExistsResultIds.Contains(itemData.tagId);
-                ITreeViewData treeViewData = this.AddNewRangeHelper(itemData, this.Where(it => it.TvdData.Equals(parent.TvdData)).FirstOrDefault(), pasteUniqueIds);
+                pasteUniqueIds = alreadyExistsResultIds.Contains(itemData.Id);
+                ITreeViewData treeViewData = this.AddNewRangeHelper(itemData, this.Where(it => it.Equals(parent)).FirstOrDefault(), pasteUniqueIds);
 
                 if (retObj == null)
                 {
                     retObj = treeViewData;
                 }
 
-                if (pasteUniqueIds)
-                {
-                    treeViewData.TvdData.Unique_ID = Guid.NewGuid();
-                }
-                tagIds.Add(itemData.tagId);
+                tagIds.Add(itemData.Id);
             }
             return retObj;
 
@@ -241,15 +239,15 @@ namespace Manager.Database.GUIDataHelper
         {
             bool pasteUniqueIds = false;
 
-            HashSet<string> tagIds = new HashSet<string>(list.Select(item => item.TvdData.tagId));
+            HashSet<string> tagIds = new HashSet<string>(list.Select(item => item.Id));
 
-            tagIds.Add(parent.TvdData.tagId);
+            tagIds.Add(parent.Id);
 
             ITreeViewData retObj = null;
 
             foreach (var item in list)
             {
-                var itemData = item.TvdData;
+                var itemData = item;
                 if (!pasteMeasurements)
                 {
                     if (itemData.GetType() == typeof(TVDMeasurement))
@@ -259,30 +257,50 @@ namespace Manager.Database.GUIDataHelper
                 }
 
 
-                if (((TVData)itemData).UsedInstrument != null)
+                if (itemData.GetInstrumentInfo() != null)
                 {
-                    if (this.Instruments.Where(instr => instr.InstrumentGUID == ((TVData)itemData).UsedInstrument.InstrumentGUID).Count() == 0)
+                    if (this.Instruments.Where(instr => instr.GuId == itemData.GetInstrumentInfo().GuId).Count() == 0)
                     {
-                        this.Instruments.Add(((TVData)itemData).UsedInstrument);
+                        this.Instruments.Add(itemData.GetInstrumentInfo());
                     }
                 }
 
-                pasteUniqueIds = alreadyExistsResultIds.Contains(itemData.tagId);
-                ITreeViewData treeViewData = this.AddNewRangeRelocateHelper(itemData, this.Where(it => it.TvdData.Equals(parent.TvdData)).FirstOrDefault(), pasteUniqueIds);
+                pasteUniqueIds = alreadyExistsResultIds.Contains(itemData.Id);
+                ITreeViewData treeViewData = this.AddNewRangeRelocateHelper(itemData, this.Where(it => it.Equals(parent)).FirstOrDefault(), pasteUniqueIds);
 
                 if (retObj == null)
                 {
                     retObj = treeViewData;
                 }
 
-                if (pasteUniqueIds)
-                {
-                    treeViewData.TvdData.Unique_ID = Guid.NewGuid();
-                }
-                tagIds.Add(itemData.tagId);
+                tagIds.Add(itemData.Id);
             }
             return retObj;
         }
+
+        /// <summary>
+        /// Adds a copy of a pasted node: under the copy of its own parent when that was pasted in
+        /// the same run, else under the given parent; with a new id when its id is taken.
+        /// </summary>
+        private ITreeViewData AddNewRangeHelper(ITreeViewData item, ITreeViewData parent, bool newId)
+        {
+            string ownerId;
+            ITreeViewData owner = item.ParentID != null && pastedIds.TryGetValue(item.ParentID, out ownerId)
+                ? this.FirstOrDefault(x => x.Id == ownerId) : null;
+            XElement copy = new XElement(item.Element);
+            if (newId)
+                copy.SetAttributeValue(MStructure.Id.ToString(), Guid.NewGuid().ToString());
+            ITreeViewData added = this.Add(copy, owner ?? parent, false);
+            pastedIds[item.Id] = added.Id;
+            return added;
+        }
+
+        private ITreeViewData AddNewRangeRelocateHelper(ITreeViewData item, ITreeViewData parent, bool newId)
+        {
+            return AddNewRangeHelper(item, parent, newId);
+        }
+
+        private readonly Dictionary<string, string> pastedIds = new Dictionary<string, string>();
 
         #endregion
     }

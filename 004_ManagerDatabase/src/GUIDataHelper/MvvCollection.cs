@@ -84,8 +84,7 @@ public class MvvCollection : BindingList<IMeasurementViewValue> {
 	/// </summary>
 	public IEnumerable<MvvResult> GetParameters()
 	{
-		return this.Where(x => x.ParameterType 
-		                       == ParameterKind.Parameter).Select(x => x as MvvResult);
+		return this.Where(x => x.CategoryIndex == DataHelper.CategoryIndex.Parameters).Select(x => x as MvvResult);
 	}
 
 	/// <summary>
@@ -93,31 +92,28 @@ public class MvvCollection : BindingList<IMeasurementViewValue> {
 	/// </summary>
 	public IEnumerable<MvvResult> GetLimits()
 	{
-		return this.Where(x => x.ParameterType 
-		                       == ParameterKind.Limit).Select(x => x as MvvResult);
+		return this.Where(x => x.CategoryIndex == DataHelper.CategoryIndex.Limits).Select(x => x as MvvResult);
 	}
 	/// <summary>
 	/// Diese Methode liefert alle Werte (Ergebnisse) zurück.
 	/// </summary>
 	public IEnumerable<MvvResult> GetResults()
 	{
-		return this.Where(x => x.ParameterType 
-		                       == ParameterKind.Result).Select(x => x as MvvResult);
+		return this.Where(x => x.CategoryIndex == DataHelper.CategoryIndex.Results).Select(x => x as MvvResult);
 	}
 	/// <summary>
 	/// Diese Methode liefert alle Unterergebnisse zurück.
 	/// </summary>
 	public IEnumerable<MvvResult> GetSubResults()
 	{
-		return this.Where(x => x.ParameterType 
-		                       == ParameterKind.SubResult).Select(x => x as MvvResult);
+		return this.Where(x => x.CategoryIndex == DataHelper.CategoryIndex.SubResults).Select(x => x as MvvResult);
 	}
 	/// <summary>
 	/// Hole Wert des übergebenen Parameters.
 	/// </summary>
 	public object GetValue(MvvResult parameter)
 	{
-		return (parameter != null) ? parameter.GetWrappedValue() : null;
+		return (parameter != null) ? parameter.Value : null;
 	}
 	
 	#endregion

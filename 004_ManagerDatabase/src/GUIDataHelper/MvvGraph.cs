@@ -14,7 +14,7 @@ namespace Manager.Database.GUIDataHelper
         private string _name;
         private string _category;
         private bool _visible;
-        private CategoryIndex _categoryIndex;
+        private DataHelper.CategoryIndex _categoryIndex;
         private GeneralStatus _status = new GeneralStatus(GenStatus.WARN);
 
         public MvvGraph()
@@ -27,7 +27,7 @@ namespace Manager.Database.GUIDataHelper
         public string Name { get { return _name; } set { _name = value; } }
         public string Category { get { return _category; } set { _category = value; } }
         public bool Visible { get { return _visible; } set { _visible = value; } }
-        public CategoryIndex CategoryIndex { get { return _categoryIndex; } set { _categoryIndex = value; } }
+        public DataHelper.CategoryIndex CategoryIndex { get { return _categoryIndex; } set { _categoryIndex = value; } }
         public string ObjectPresenter { get { return ObjectDefinition.GetTypeName(); } }
 
 

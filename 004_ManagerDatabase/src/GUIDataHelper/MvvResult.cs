@@ -209,7 +209,7 @@ namespace Manager.Database.GUIDataHelper
         }
 
         public GlobalParameterDataType ValueType { get; set; }
-        private DataHelper.CategoryIndex categoryIndex = DataHelper.CategoryIndex.NotCategorized;
+        private DataHelper.CategoryIndex categoryIndex = DataHelper.CategoryIndex.Unknown;
         public DataHelper.CategoryIndex CategoryIndex
         {
             get { return categoryIndex; }
@@ -376,7 +376,7 @@ namespace Manager.Database.GUIDataHelper
             {
                 if (this.Value is SimpleNode)
                 {
-                    return Manager.Util.MStructInfo.createStringValue(this.Value as SimpleNode);
+                    return (this.Value as SimpleNode).Name;
                 }
                 return this.Value.ToString();
             }
@@ -385,13 +385,12 @@ namespace Manager.Database.GUIDataHelper
 
         public static Object parseValueObject(string value, MvvResult fvv)
         {
-            // ValueType is cast to int and back, so any numeric value outside the listed date
-            // kinds takes the default branch.
-            switch ((GlobalParameterDataType)(int)fvv.ValueType)
+            // Any data type other than the listed date kinds takes the default branch.
+            switch (fvv.ValueType == null ? 0 : fvv.ValueType.Id)
             {
-                case GlobalParameterDataType.DATE:
-                case GlobalParameterDataType.TIME:
-                case GlobalParameterDataType.DATETIME:
+                case (int)Manager.AppUtility.WellKnownDataType.DateTimeFormat:
+                case (int)Manager.AppUtility.WellKnownDataType.NetTimeAndFormat:
+                case (int)Manager.AppUtility.WellKnownDataType.DateTimeAndFormat:
                     DateTime temp;
                     // DateTime.TryParse uses the current culture. Text that does not parse is
                     // returned unchanged as a string instead of failing.

@@ -154,6 +154,17 @@ namespace Manager.Database.GUIDataHelper
             return element;
         }
 
+        /// <summary>
+        /// The element of a new measurement node with the given id.
+        /// </summary>
+        public XElement createXMLElement(string id)
+        {
+            XElement element = ToXML(ObjectFunctionViewDataType.Measurement);
+            element.SetAttributeValue(MStructure.Id.ToString(), id);
+            element.SetElementValue(MStructure.MeasurementParameters.ToString(), "");
+            return element;
+        }
+
         public static ObjectFunctionViewData FromXML(XElement element)
         {
             ObjectFunctionViewData data = new ObjectFunctionViewData(Convert.ToInt32((string)element.Element(MStructure.MeasurementID.ToString())));

@@ -23,7 +23,7 @@ namespace Manager.Database.GUIDataHelper
         {
             get
             {
-                return MStructure.StructureFactory.s_CategoryIndex(Value.UDStructure);
+                return Definition.ValueDataType == null ? 0 : Definition.ValueDataType.Id;
             }
         }
 
@@ -32,15 +32,15 @@ namespace Manager.Database.GUIDataHelper
             DateTime dt;
             switch (rowData.ValueType)
             {
-                case (int)CategoryIndex.ValueDateTime:
+                case (int)Manager.AppUtility.WellKnownDataType.DateTimeAndFormat:
                     if (DateTime.TryParse(name, out dt))
                         return new CaptionObjectPair(dt.ToString(DateTimeFormat), dt);
                     return new CaptionObjectPair(name, name);
-                case (int)CategoryIndex.ValueDate:
+                case (int)Manager.AppUtility.WellKnownDataType.DateTimeFormat:
                     if (DateTime.TryParse(name, out dt))
                         return new CaptionObjectPair(dt.ToString(DateFormat), dt);
                     return new CaptionObjectPair(name, name);
-                case (int)CategoryIndex.ValueTime:
+                case (int)Manager.AppUtility.WellKnownDataType.NetTimeAndFormat:
                     if (DateTime.TryParse(name, out dt))
                         return new CaptionObjectPair(dt.ToString(TimeFormat), dt);
                     return new CaptionObjectPair(name, name);
@@ -51,11 +51,11 @@ namespace Manager.Database.GUIDataHelper
                     {
                         SimpleNode enumerationValue = rowData.Values.FirstOrDefault((node) =>
                             {
-                                return MStructure.StructureFactory.s_Value(node) == name;
+                                return node.Id.ToString() == name;
                             });
                         if (enumerationValue != null)
                         {
-                            return new CaptionObjectPair(MStructure.StructureFactory.s_Name(enumerationValue), enumerationValue);
+                            return new CaptionObjectPair(enumerationValue.Name, enumerationValue);
                         }
                     }
                     return new CaptionObjectPair(name, name);
@@ -66,7 +66,7 @@ namespace Manager.Database.GUIDataHelper
         {
             get
             {
-                return MStructure.StructureFactory.s_Nodes(Value);
+                return Definition.Values;
             }
         }
 

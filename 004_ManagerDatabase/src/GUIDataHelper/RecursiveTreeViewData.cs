@@ -35,7 +35,7 @@ namespace Manager.Database.GUIDataHelper
 
         public IEnumerable<RecursiveTreeViewData> Children
         {
-            get { return children ?? Manager.Util.EmptyEnumerable<RecursiveTreeViewData>.Default; }
+            get { return children ?? System.Linq.Enumerable.Empty<RecursiveTreeViewData>(); }
         }
         
         public void AddChildren(IEnumerable<RecursiveTreeViewData> children)

@@ -35,7 +35,7 @@ namespace Manager.Database.GUIDataHelper
 
         public int ObjectId
         {
-            get { return Definition.ObjectId; }
+            get { return Definition.Id; }
         }
 
         public string ObjectPresenter { get; set; }
@@ -63,17 +63,17 @@ namespace Manager.Database.GUIDataHelper
 
         public virtual int ValueType
         {
-            get { throw new InterLayer.Common.Exceptions.NotImplementedException("ValueType"); }
+            get { throw new System.NotImplementedException("ValueType"); }
         }
 
         public virtual void SetChildViewValue(IEnumerable<XElement> enumerable)
         {
-            throw new InterLayer.Common.Exceptions.NotImplementedException("SetChildViewValue");
+            throw new System.NotImplementedException("SetChildViewValue");
         }
 
         public virtual SimpleNodes Values
         {
-            get { throw new InterLayer.Common.Exceptions.NotImplementedException("Values"); }
+            get { throw new System.NotImplementedException("Values"); }
         }
 
         public List<string> Formulas

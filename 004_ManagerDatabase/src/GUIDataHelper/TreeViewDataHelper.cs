@@ -29,12 +29,13 @@ namespace Manager.Database.GUIDataHelper
                 element.SetElementValue(MStructure.ParentID.ToString(), ((TreeViewData) data).ParentID);
                 element.SetElementValue(MStructure.ObjectID.ToString(), ((TreeViewData) data).ObjectID);
                 element.SetElementValue(MStructure.Parameters.ToString(), "");
-                if (((TreeViewData) data).ObjectID.GetNamingId() != null)
+                var baseObject = InterLayer.InterLayer.IntLayer.DbBaseObjects.GetById(((TreeViewData) data).ObjectID);
+                if (baseObject != null && baseObject.ObjectNamingParameter != null)
                 {
-                    int parameterId = Convert.ToInt32(((TreeViewData) data).ObjectID.GetNamingId());
+                    int parameterId = baseObject.ObjectNamingParameter.Id;
                     var parameter = new XElement(MStructure.Parameter.ToString());
                     parameter.SetAttributeValue(MStructure.Id.ToString(), parameterId);
-                    parameter.SetElementValue(MStructure.Value.ToString(), workOrder);
+                    parameter.SetAttributeValue(MStructure.Value.ToString(), workOrder);
                     element.Element(MStructure.Parameters.ToString()).Add(parameter);
                 }
                 ((TreeViewData) data).Element = element;
@@ -61,14 +62,14 @@ namespace Manager.Database.GUIDataHelper
                 XElement p =
                     data.Element.Element(MStructure.Parameters.ToString())
                         .Elements(MStructure.Parameter.ToString())
-                        .FirstOrDefault(e => e.Attribute(MStructure.Id.ToString()).Value == parameterId.ToString());
+                        .FirstOrDefault(e => (string)e.Attribute(MStructure.Id.ToString()) == parameterId.ToString());
                 if (p == null)
                 {
                     p = new XElement(MStructure.Parameter.ToString(), "");
                     p.SetAttributeValue(MStructure.Id.ToString(), parameterId);
                     data.Element.Element(MStructure.Parameters.ToString()).Add(p);
                 }
-                p.SetElementValue(MStructure.Value.ToString(), data.GetName());
+                p.SetAttributeValue(MStructure.Value.ToString(), data.Name);
             }
         }
 

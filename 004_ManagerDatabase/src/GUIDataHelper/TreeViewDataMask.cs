@@ -25,11 +25,9 @@ namespace Manager.Database.GUIDataHelper
 
         public PropertyParameterCollection GetParameterCollection()
         {
-            SelectedObject selObj = new SelectedObject();
-            selObj.ObjectXmlAttributes = Xml.GetAttibutesList(Xml.GetXmlAttributes(Xml.DictEntryTypeName.GetTypeNameDict(Xml.ExcludedAttributes.Get(), _tvData)));
-            Data.SetValuesToObjectAttributes(selObj, _tvData);
+            SelectedObject selObj = new SelectedObject { TvData = _tvData, ShownObjectDefinition = InterLayer.InterLayer.IntLayer.DbBaseObjects.GetById(_tvData.ObjectID) };
 
-            return Translator.ObjectXMLToPPCollection(selObj);
+            return ParameterHelper.getParameterCollection(selObj);
         }
 
         public static void AddElementToXML(ITreeViewData tvdata,
@@ -40,7 +38,7 @@ namespace Manager.Database.GUIDataHelper
                 tvdata.Element.SetElementValue(elementGroup, "");
             XElement lookup = null;
             lookup = tvdata.Element.Element(elementGroup)
-                .Elements().FirstOrDefault<XElement>(c => ((string)c.Element(MStructure.Id.ToString())).Equals(searchId.ToString()));
+                .Elements().FirstOrDefault<XElement>(c => searchId.ToString().Equals((string)c.Attribute(MStructure.Id.ToString())));
             if (lookup == null)
                 tvdata.Element.Element(elementGroup).Add(parameterXml);
             else
@@ -50,18 +48,19 @@ namespace Manager.Database.GUIDataHelper
         public static XElement CreateXMLStructureObject(TVDStructureObject tvdata)
         {
             XElement retVal = new XElement(MStructure.StructureObject.ToString());
-            retVal.SetElementValue(MStructure.Id.ToString(), tvdata.Id);
+            retVal.SetAttributeValue(MStructure.Id.ToString(), tvdata.Id);
             retVal.SetElementValue(MStructure.Name.ToString(), tvdata.Name);
-            retVal.SetElementValue(MStructure.ParentID.ToString(), tvdata.SuperiorID);
+            retVal.SetElementValue(MStructure.ParentID.ToString(), tvdata.ParentID);
             retVal.SetElementValue(MStructure.ObjectID.ToString(), (int)tvdata.ObjectID);
             retVal.SetElementValue(MStructure.Measurements.ToString(), "");
             retVal.SetElementValue(MStructure.Parameters.ToString(), "");
-            if (LayerFactory.GetElementGroupLayer().GetId((int)tvdata.ObjectID) != null)
+            var baseObject = InterLayer.InterLayer.IntLayer.DbBaseObjects.GetById((int)tvdata.ObjectID);
+            if (baseObject != null && baseObject.ObjectNamingParameter != null)
             {
-                int paramId = (int)LayerFactory.GetElementGroupLayer().GetId((int)tvdata.ObjectID);
+                int paramId = baseObject.ObjectNamingParameter.Id;
                 XElement structureParam = new XElement(MStructure.Parameter.ToString());
-                structureParam.SetElementValue(MStructure.Id.ToString(), paramId);
-                structureParam.SetElementValue(MStructure.Value.ToString(), tvdata.Name);
+                structureParam.SetAttributeValue(MStructure.Id.ToString(), paramId);
+                structureParam.SetAttributeValue(MStructure.Value.ToString(), tvdata.Name);
                 retVal.Element(MStructure.Parameters.ToString()).Add(structureParam);
             }
             return retVal;
@@ -70,34 +69,34 @@ namespace Manager.Database.GUIDataHelper
         public static XElement CreateXMLMeasurement(TVDMeasurement tvdata)
         {
             XElement retVal = new XElement(MStructure.Measurement.ToString());
-            retVal.SetElementValue(MStructure.Id.ToString(), tvdata.Id);
-            retVal.SetElementValue(MStructure.BaseId.ToString(), tvdata.BaseId);
+            retVal.SetAttributeValue(MStructure.Id.ToString(), tvdata.Id);
+            retVal.SetElementValue(MStructure.BaseID.ToString(), tvdata.BaseId);
             retVal.SetElementValue(MStructure.MeasurementID.ToString(), (int)tvdata.ObjectID);
-            retVal.SetElementValue(MStructure.Status.ToString(), (int)tvdata.Status);
+            retVal.SetElementValue(MStructure.Status.ToString(), (int)tvdata.Status.Value);
             retVal.SetElementValue(MStructure.MeasurementParameters.ToString(), "");
 
-            if (tvdata.TriggerInfo != null)
+            if (tvdata.Instrument != null)
             {
-                retVal.SetElementValue(MStructure.InstrumentGuid.ToString(), tvdata.TriggerInfo.InstrumentGuid);
+                retVal.SetElementValue(MStructure.InstrumentGuid.ToString(), tvdata.Instrument.GuId);
             }
             return retVal;
         }
 
         public static void SetNamingParameterValue(TVDStructureObject data, int parameterId)
         {
-            if (data.Parameters != null)
+            if (data.Element != null)
             {
-                if (data.Parameters.Element(MStructure.Parameters.ToString()) == null)
-                    data.Parameters.SetElementValue(MStructure.Parameters.ToString(), "");
-                XElement namingParam = data.Parameters.Element(MStructure.Parameters.ToString()).Elements(MStructure.Parameter.ToString())
-                    .Where<XElement>(c => c.Element(MStructure.Id.ToString()).Value.Equals(parameterId.ToString())).FirstOrDefault<XElement>();
+                if (data.Element.Element(MStructure.Parameters.ToString()) == null)
+                    data.Element.SetElementValue(MStructure.Parameters.ToString(), "");
+                XElement namingParam = data.Element.Element(MStructure.Parameters.ToString()).Elements(MStructure.Parameter.ToString())
+                    .Where<XElement>(c => parameterId.ToString().Equals((string)c.Attribute(MStructure.Id.ToString()))).FirstOrDefault<XElement>();
                 if (namingParam == null)
                 {
                     namingParam = new XElement(MStructure.Parameter.ToString(), "");
-                    namingParam.SetElementValue(MStructure.Id.ToString(), parameterId);
-                    data.Parameters.Element(MStructure.Parameters.ToString()).Add(namingParam);
+                    namingParam.SetAttributeValue(MStructure.Id.ToString(), parameterId);
+                    data.Element.Element(MStructure.Parameters.ToString()).Add(namingParam);
                 }
-                namingParam.SetElementValue(MStructure.Value.ToString(), data.Name);
+                namingParam.SetAttributeValue(MStructure.Value.ToString(), data.Name);
             }
         }
 
@@ -108,9 +107,8 @@ namespace Manager.Database.GUIDataHelper
         /// <returns>ITreeViewData instance</returns>
         public static ITreeViewData CreateRootElement(string caption)
         {
-            TVDStructureObject retVal = TreeViewDataFactory.CreateNewRoot(Guid.NewGuid(), ElementGroup.GetElementGroupId((int)ElementGroupEnum.Root));
+            TVDStructureObject retVal = new TVDStructureObject(Guid.NewGuid().ToString(), "-1");
             retVal.Name = (caption);
-            retVal.ElementName = (ElementGroup.GetElementGroupCaption((int)ElementGroupEnum.Root));
             retVal.IsProject = (true);
             return retVal;
         }

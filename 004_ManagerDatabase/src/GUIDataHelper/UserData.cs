@@ -25,8 +25,8 @@ namespace Manager.Database.GUIDataHelper
 
         public UserData(StructureInstrument instrument)
         {
-            this.Name = instrument.IsNullOrVoid() ? Resources.WORKSTATION : instrument.Name;
-            this.GuId = instrument.Id;
+            this.Name = instrument == null ? Properties.Resources.WORKSTATION : instrument.Name;
+            this.GuId = instrument == null ? null : instrument.GuId;
         }
 
         private void Fill(XElement elt)

@@ -20,7 +20,7 @@ namespace Manager.Database.GUIDataHelper
             {
                 if (_dataValue is SimpleNode)
                 {
-                    return DataConveying.DataUtility.SimpleTextNodetoText(_dataValue as SimpleNode);
+                    return (_dataValue as SimpleNode).Name;
                 }
                 return _dataValue.ToString();
             }

@@ -42,6 +42,29 @@ namespace Manager.Database.GUIDataHelper
         	get { return _fileInfo; }
             set { _fileInfo = value; }
         }
+        public ZipFile Zip
+        {
+            get { return ZipArchive; }
+            set { ZipArchive = value; }
+        }
+        public ZipFile ZipFile
+        {
+            get { return ZipArchive; }
+            set { ZipArchive = value; }
+        }
+        public FileInfo file
+        {
+            get { return FileInfo; }
+            set { FileInfo = value; }
+        }
+        public ZipFile getZipFile()
+        {
+            return ZipArchive;
+        }
+        public void setZipFile(ZipFile zipFile)
+        {
+            ZipArchive = zipFile;
+        }
         public bool IsVirtual
         {
             get { return _isVirtual; }
@@ -200,7 +223,7 @@ namespace Manager.Database.GUIDataHelper
                             string strAuthor = StructureHelper.XHelper.GetAuthor(xReportHeader);
                             int iID = StructureHelper.XHelper.GetId(xReportHeader);
 
-                            reportInfoList.Add(new StructureHelper.ReportInfo(zipItem.FileName, testDate, strName, strAuthor, iID));
+                            reportInfoList.Add(new StructureHelper.ReportHeaderInformation(zipItem.FileName, testDate, strName, strAuthor, iID) { CertificateName = StructureHelper.XHelper.GetCertificateName(xReportHeader), StructureObjectId = StructureHelper.XHelper.GetStructureObjectId(xReportHeader) });
                         }
                         catch (Exception ex)
                         {

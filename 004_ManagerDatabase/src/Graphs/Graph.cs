@@ -23,7 +23,7 @@ namespace Manager.Database.Graphs
                 int graphId = Convert.ToInt32(graphXML.Element(MStructure.GraphID.Value()).Value);
 
                 //Adjust ID
-                _measurementGraph = new MeasurementGraph(graphId);
+                _measurementGraph = InterLayer.InterLayer.IntLayer.MeasurementGraphs.GetById(graphId);
 
                 if (parseStreams == true)
                 {

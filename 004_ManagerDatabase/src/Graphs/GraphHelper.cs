@@ -10,9 +10,9 @@ namespace Manager.Database.Graphs
     {
         public static UnitAndPrefixes GetAsociatedDefaultUnitAndPrefix(this MeasurementGraphStreamAxis axis)
         {
-            if (axis.MeasurementResult is MeasurementResult)
+            if (axis.AssosiatedObject is MeasurementResult)
             {
-                return Derived.GetDefaultUnitAndPrefix(axis.MeasurementResult as MeasurementResult);
+                return (axis.AssosiatedObject as MeasurementResult).UnitAndPrefixes;
             }
             else throw new Exception("Error on grah data stream result");
         }

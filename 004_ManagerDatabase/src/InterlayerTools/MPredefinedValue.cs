@@ -22,6 +22,6 @@ namespace Manager.Database.InterlayerTools
         [Browsable(true)]
         public string Caption { get { return _definition.ToString().Trim(); } }
         [Browsable(false)]
-        public int Value { get { return _definition.InternalValue; } set { _value = value; } }
+        public int Value { get { return _definition.EnumValue; } set { _value = value; } }
     }
 }

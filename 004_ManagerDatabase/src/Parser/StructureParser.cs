@@ -10,6 +10,17 @@ using NLog;
 
 namespace Manager.Database.Parser
 {
+    internal static class XElementValueExtensions
+    {
+        /// <summary>
+        /// The text of the element, or null when there is no element.
+        /// </summary>
+        public static string TryParseString(this System.Xml.Linq.XElement element)
+        {
+            return element == null ? null : element.Value;
+        }
+    }
+
     public static class StructureParser
     {
         private static bool DebugMode = true;
@@ -23,7 +34,7 @@ namespace Manager.Database.Parser
         public static IEnumerable<ITreeViewData> LightStructureParser(ListTreeViewData dataSourceTV)
         {
             // All structures are simple node type - first we get only the structures
-            IEnumerable<System.Xml.Linq.XElement> tempStructures = dataSourceTV.GetXChildren().GetXChildren().Elements(MStructure.StructureObject.ToString()).Select(e => e);
+            IEnumerable<System.Xml.Linq.XElement> tempStructures = dataSourceTV.XDataSource.XData.Elements(MStructure.StructureObject.ToString()).Select(e => e);
 
             var listReturn = new List<ITreeViewData>();
 
@@ -63,16 +74,16 @@ namespace Manager.Database.Parser
         /// <returns></returns>
         public static IEnumerable<ITreeViewData> ParseStructureObjects(ListTreeViewData dataSourceTV)
         {
-            if (dataSourceTV.GetHeader().GetMeasurements() != null)
+            if (dataSourceTV.XDataSource.XData.Descendants(MStructure.Measurement.ToString()).ToList() != null)
             {
-                if (dataSourceTV.GetHeader().GetMeasurements().Count < 600)
+                if (dataSourceTV.XDataSource.XData.Descendants(MStructure.Measurement.ToString()).ToList().Count < 600)
                 {
                     DebugMode = true;
-                    MeasurementList.AddRange(ForDatabase.GetInstance().GetMeasurementParameters().Where(e => !string.IsNullOrEmpty(e.Name)));
+                    MeasurementList.AddRange(InterLayer.InterLayer.IntLayer.MeasurementParameters.Where(e => !string.IsNullOrEmpty(e.Name)));
                 }
             }
             // All structures are simple node type - first we get only the structures
-            IEnumerable<System.Xml.Linq.XElement> tempStructures = dataSourceTV.GetXChildren().GetXChildren().Elements(MStructure.StructureObject.ToString()).Select(e => e);
+            IEnumerable<System.Xml.Linq.XElement> tempStructures = dataSourceTV.XDataSource.XData.Elements(MStructure.StructureObject.ToString()).Select(e => e);
 
             var listReturn = new List<ITreeViewData>();
             try
@@ -95,7 +106,7 @@ namespace Manager.Database.Parser
                         tstructureOnject.Comment = node.Element(MStructure.Comment.ToString()).TryParseString();
                         if (DebugMode)
                         {
-                            ParseMeasurementParameters(node, MStructure.Parameter.ToString(), dataSourceTV.GetHeader());
+                            ParseMeasurementParameters(node, MStructure.Parameter.ToString(), dataSourceTV.Header);
                         }
                         tstructureOnject.Element = node;
                     }
@@ -218,11 +229,11 @@ namespace Manager.Database.Parser
                 retInspection.Parent = structureObject; 
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retInspection.BaseId = node.Element(MStructure.BaseId.ToString()).Value;
+                    retInspection.BaseId = node.Element(MStructure.BaseID.ToString()).Value;
                 }
                 retInspection.ObjectID = int.Parse(node.Element(MStructure.IT_ObjectID.ToString()).Value);
-                retInspection.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
-                retInspection.User = dataSourceTV.GetUserFromNode(node.Element(MStructure.UserGuid.ToString()));
+                retInspection.SetCurrentInstrument(dataSourceTV.GetInstrumentData(node));
+                retInspection.User = dataSourceTV.GetUserData(node);
             }
             catch
             {
@@ -231,7 +242,7 @@ namespace Manager.Database.Parser
             GenStatus tempG;
             try
             {
-                retInspection.Name = ForDatabase.GetInstance().Inspections.GetByID(retInspection.ObjectID).Name;
+                retInspection.Name = InterLayer.InterLayer.IntLayer.Inspections.GetById(retInspection.ObjectID).Name;
             }
             catch (System.Exception e)
             {
@@ -269,9 +280,9 @@ namespace Manager.Database.Parser
                 retAutotest.Parent = structureObject;
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retAutotest.BaseId = node.Element(MStructure.BaseId.ToString()).Value;
+                    retAutotest.BaseId = node.Element(MStructure.BaseID.ToString()).Value;
                 }
-                retAutotest.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
+                retAutotest.SetCurrentInstrument(dataSourceTV.GetInstrumentData(node));
             }
             catch
             {
@@ -315,11 +326,11 @@ namespace Manager.Database.Parser
                 retMeasurement.Parent = parentNode;
                 if (node.Element(MStructure.BaseID.ToString()) != null)
                 {
-                    retMeasurement.BaseId = node.Element(MStructure.BaseId.ToString()).Value;
+                    retMeasurement.BaseId = node.Element(MStructure.BaseID.ToString()).Value;
                 }
                 
                 retMeasurement.ObjectID = int.Parse(node.Element(MStructure.MeasurementID.ToString()).Value);
-                retMeasurement.SpecInfo = dataSourceTV.GetSpecificationFromNode(node.Element(MStructure.InstrumentGuid.ToString()));
+                retMeasurement.SetCurrentInstrument(dataSourceTV.GetInstrumentData(node));
             }
             catch
             {
@@ -330,13 +341,13 @@ namespace Manager.Database.Parser
                 if (DebugMode)
                 {
                     ParseMeasurementParameters(node, MStructure.MeasurementParameter.ToString(),
-                        dataSourceTV.GetHeader());
+                        dataSourceTV.Header);
                 }
             }
             retMeasurement.Element = node;
             try
             {
-                retMeasurement.Name = ForDatabase.GetInstance().Measurements.GetByID(retMeasurement.ObjectID).Name;
+                retMeasurement.Name = InterLayer.InterLayer.IntLayer.Measurements.GetById(retMeasurement.ObjectID).Name;
             }
             catch (System.Exception e)
             {
@@ -382,17 +393,16 @@ namespace Manager.Database.Parser
             {
                 tempIDInt = int.Parse(headerParameter.Attribute(MStructure.Id.ToString()).Value);
 
-                currentHeader = MeasurementList.FirstOrDefault(e => e.HeaderID == tempIDInt);
+                currentHeader = MeasurementList.FirstOrDefault(e => e.Id == tempIDInt);
                 if (currentHeader != null)
                 {
 
                     var tempParam =
-                        currentHeader.GetParameters()
-                            .GetChildrenSimpleNodes(dataSourceTV.GetID(), true)
-                            .FirstOrDefault(e => e.GetID() == headerParameter.Element(MStructure.Value.ToString()).Value);
+                        currentHeader.Values
+                            .FirstOrDefault(e => e.Id.ToString() == headerParameter.Element(MStructure.Value.ToString()).Value);
                     if (tempParam != null)
                     {
-                        headerParameter.Element(MStructure.Value.ToString()).SetValue(tempParam.GetValue());
+                        headerParameter.Element(MStructure.Value.ToString()).SetValue(tempParam.Name);
                     }
                 }
             }
@@ -413,7 +423,7 @@ namespace Manager.Database.Parser
             if (attrib == null)
             {
                 NLog.LogManager.GetCurrentClassLogger().Error("Attribute is null");
-                return IdHelperClass.TreeViewObjectIDPlaceHolder();
+                return System.Guid.NewGuid().ToString();
             }
             return attrib.Value;
         }
@@ -426,7 +436,7 @@ namespace Manager.Database.Parser
         /// <returns></returns>
         public static IEnumerable<Instrument> ParseInstruments(ListTreeViewData dataSourceTV)
         {
-            return ParseInstruments(dataSourceTV.GetXChildren().GetXChild());
+            return ParseInstruments(dataSourceTV.XDataSource.XInstruments);
         }
 
         /// <summary>
@@ -441,7 +451,7 @@ namespace Manager.Database.Parser
 
             foreach (System.Xml.Linq.XElement xinstrument in xinstruments)
             {
-                Instrument tinstrument = xinstrument.TryParseInstrument();
+                Instrument tinstrument = new Instrument(xinstrument);
                 retInstruments.Add(tinstrument);
             }
             return retInstruments;

@@ -51,7 +51,7 @@ namespace Manager.Database.StructureDefinition {
       get {
         PropertyParameter p = _collection[_index];
         if (p == null) throw new InvalidOperationException();
-        return p.PropertyDefinition.DisplayName;
+        return p.Name;
       }
     }
 
@@ -60,7 +60,7 @@ namespace Manager.Database.StructureDefinition {
       get {
         PropertyParameter p = _collection[_index];
         if (p == null) throw new InvalidOperationException();
-        return p.PropertyDefinition.Description;
+        return p.Description;
       }
     }
 
@@ -69,21 +69,10 @@ namespace Manager.Database.StructureDefinition {
     //返回属注意：返回的值不一定等于属性定义中的默认值
     public override object GetValue(object component) {
       try {
-        PropertyParameter p1 = null; //当前属性参数的默认属性参数
         PropertyParameter p2 = _collection[_index]; //当前属性参数
-        //如果当前属性参数存在属性值
-        if (p2.BaseProperty != null) {
-          //按属性值查找对应的节点
-          InterLayer.Common.CommonSimpleNodes.SimpleNode node = p2.PropertyDefinition.ReferenceNodes.FindNode(p2.BaseProperty.ToString());
-          if (node != null && (InterLayerSimpleNodeReferences)node.Type == InterLayerSimpleNodeReferences.ObeStructureProperty)//如果节点对应于管中属性
-            p1 = _collection.FirstOrDefault((p) => p.PropertyDefinition.Code == node.PropertyCode);   //获取其默认属性参数
-          if (p1 != null)   //如果存在默认属性参数
-            if (p1.BaseProperty != null)  //如果存在基本属性值
-              return p2.BaseProperty.ToString() + " " + p1.BaseProperty.ToString();
-        }
-        return p2.BaseProperty;   //一切可取值分支判断完成之后，返回其自身的属性值
+        return p2.Value;
       } catch (Exception ex) {
-        Utility.Error("PropertyParameterCollectionDescriptor.GetValue", ex);
+        Logger.Error("PropertyParameterCollectionDescriptor.GetValue", ex);
         return null;
       }
     }
@@ -115,7 +104,7 @@ namespace Manager.Database.StructureDefinition {
 
     //设置组件的属性值
     public override void SetValue(object component, object value) {
-      _collection[_index].SetValue(value);
+      _collection[_index].Value = value;
     }
 
     //获取属性所属的类的名称
@@ -129,7 +118,7 @@ namespace Manager.Database.StructureDefinition {
 
 
     public override string ToString() {
-      if (_collection[_index].BaseProperty != null) return _collection[_index].BaseProperty.ToString();
+      if (_collection[_index].Value != null) return _collection[_index].Value.ToString();
       return "";
     }
 

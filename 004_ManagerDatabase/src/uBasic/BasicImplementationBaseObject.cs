@@ -14,13 +14,10 @@ namespace Manager.Database.uBasic
         IBaseObject mBaseObject;
 
 		
-		Dictionary<string, object> mMapDirektBaseObjects = new Dictionary<string, object>();
 
         public BasicImplementationBaseObject(IBaseObject rows)
         {
             this.mBaseObject = rows;
-			for (int j = (int)BaseObjectURI.BO_INSTRUMENTS; j < (int)BaseObjectURI.BO_QUOTES; j+=(int)BaseObjectURI.BO_TRADES)
-			    mMapDirektBaseObjects.Add(((BaseObjectURI)j).ToString(), null);
        }
 
 		public IBaseObject BaseObject 
@@ -31,12 +28,12 @@ namespace Manager.Database.uBasic
 
         public virtual int GetFieldId()
         {
-            return BaseObject.RowSet.Schema.TableURI;
+            return BaseObject.TreeVieeDataInfo == null ? 0 : BaseObject.TreeVieeDataInfo.ObjectID;
         }
 
         public virtual int instrument()
         {
-            return (int)BaseObjectURI.BO_INSTRUMENTS;
+            return 0;
         }
 
 		public virtual int? compare(string member1, string @operator, string member2)
@@ -191,16 +188,16 @@ namespace Manager.Database.uBasic
 
 		public virtual void set_avaliable(string member)
 		{
-			var md = BaseObject.RowSet.Rows.FirstOrDefault(c => c.Column.ContainsString(member));
+			var md = BaseObject.RowDataSets.FirstOrDefault(c => c.Name == member);
 			if (md != null)
-				md.SetAvaliableState(true);
+				md.Visible = true;
 		}
 
 		public virtual void set_not_avaliable(string member)
 		{
-			var md = BaseObject.RowSet.Rows.FirstOrDefault(c => c.Column.ContainsString(member));
+			var md = BaseObject.RowDataSets.FirstOrDefault(c => c.Name == member);
 			if (md != null)
-				md.SetAvaliableState(false);
+				md.Visible = false;
 		}   
 
 		public virtual void member_set(string member1, string member2)
@@ -257,10 +254,10 @@ namespace Manager.Database.uBasic
             switch (fc)
             {
                 case '@':
-                    var row = BaseObject.RowSet.Rows.FirstOrDefault(c => string.Equals(c.ColumnDataMember, member1));
+                    var row = BaseObject.RowDataSets.FirstOrDefault(c => string.Equals(c.Name, member1));
                     if (row != null)
                     {
-						object val = row.GetValue();
+						object val = row.Value == null ? null : row.Value.Object;
 						if (val != null)
 							return val.ToString();
 					}

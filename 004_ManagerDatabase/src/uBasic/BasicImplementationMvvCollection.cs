@@ -326,15 +326,15 @@ namespace Manager.Database.uBasic
 
 
         /// <summary>
-        /// Sets the named field's ClientIsMarkedForDeletion to whether INFO.not_available_setting
-        /// is nonzero. A name that matches no field is silently ignored.
+        /// Shows the named field (set_not_avaliable hides it). A name that matches no field is
+        /// silently ignored.
         /// </summary>
         public virtual void set_avaliable(String member)
         {
             IMeasurementViewValue m1 = _mvvColl.FirstOrDefault(f => f.Name.Equals(member));
             if (m1 != null)
             {
-                m1.ClientIsMarkedForDeletion = (INFO.not_available_setting != 0);
+                m1.Visible = true;
             }
         }
 
@@ -343,7 +343,7 @@ namespace Manager.Database.uBasic
             IMeasurementViewValue m1 = _mvvColl.FirstOrDefault(f => f.Name.Equals(member));
             if (m1 != null)
             {
-                m1.ClientIsMarkedForDeletion = (INFO.not_available_setting != 0);
+                m1.Visible = false;
             }
         }
 
@@ -595,15 +595,15 @@ namespace Manager.Database.uBasic
         }
 
         /// <summary>
-        /// Sets the named attribute on the field to whether INFO.true_setting is nonzero. An
-        /// unknown member is only logged, never thrown.
+        /// Shows the named attribute of the field (member_attribute_set_not_avaliable hides it).
+        /// An unknown member is only logged, never thrown.
         /// </summary>
         public virtual void member_attribute_set_avaliable(String member, String attribute)
         {
             IMeasurementViewValue m1 = _mvvColl.FirstOrDefault(f => f.Name.Equals(member));
             if (m1 != null)
             {
-                m1.setParameter(attribute, INFO.true_setting != 0);
+                m1.SetAttributeVisible(attribute, true);
             }
             else
             {
@@ -611,14 +611,14 @@ namespace Manager.Database.uBasic
             }
         }
         /// <summary>
-        /// Uses the same lookup, flag value and logging as member_attribute_set_avaliable.
+        /// Uses the same lookup and logging as member_attribute_set_avaliable.
         /// </summary>
         public virtual void member_attribute_set_not_avaliable(String member, String attribute)
         {
             IMeasurementViewValue m1 = _mvvColl.FirstOrDefault(f => f.Name.Equals(member));
             if (m1 != null)
             {
-                m1.setParameter(attribute, INFO.true_setting != 0);
+                m1.SetAttributeVisible(attribute, false);
             }
             else
             {

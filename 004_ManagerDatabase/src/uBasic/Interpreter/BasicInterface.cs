@@ -59,7 +59,7 @@ namespace basic
     }
 
     /// <summary>
-    /// Further return codes of the check functions and the values of the availability settings.
+    /// Further return codes of the check functions.
     /// </summary>
     public static class INFO
     {
@@ -67,8 +67,6 @@ namespace basic
         public const int UNDEFINED = -1;
         public const int PERCENT_FAILURE = 3;
         public const int PERCENT_FAILURE_NOT_SPECIFIED = 4;
-        public const int not_available_setting = 1;
-        public const int true_setting = 1;
     }
 
     /// <summary>

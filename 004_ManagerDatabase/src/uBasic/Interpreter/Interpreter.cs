@@ -106,22 +106,48 @@ namespace basic
             string[] lines = text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n');
             for (int i = 0; i < lines.Length; i++)
             {
-                string line = lines[i].Trim();
-                if (line.Length == 0)
-                    continue;
-                if (line[0] == ':')
+                // ':' outside text separates statements; a part that is a bare name is a label
+                string[] pieces = SplitOutsideText(lines[i], ':');
+                for (int p = 0; p < pieces.Length; p++)
                 {
-                    labels[line.Substring(1).Trim()] = program.Count;
-                    continue;
-                }
-                foreach (string part in SplitStatements(line))
-                {
-                    List<Token> tokens = Tokenize(part, i + 1 + lineOffset);
-                    if (tokens.Count == 0 || tokens[0].Is("rem"))
+                    string line = pieces[p].Trim();
+                    if (line.Length == 0)
                         continue;
-                    program.Add(new Statement { Line = i + 1 + lineOffset, Tokens = tokens });
+                    if (p > 0 && System.Text.RegularExpressions.Regex.IsMatch(line, @"^\w+$"))
+                    {
+                        labels[line] = program.Count;
+                        continue;
+                    }
+                    foreach (string part in SplitStatements(line))
+                    {
+                        List<Token> tokens = Tokenize(part, i + 1 + lineOffset);
+                        if (tokens.Count == 0 || tokens[0].Is("rem"))
+                            continue;
+                        program.Add(new Statement { Line = i + 1 + lineOffset, Tokens = tokens });
+                    }
                 }
             }
+        }
+
+        private static string[] SplitOutsideText(string line, char separator)
+        {
+            List<string> parts = new List<string>();
+            StringBuilder current = new StringBuilder();
+            bool inText = false;
+            foreach (char c in line)
+            {
+                if (c == '"')
+                    inText = !inText;
+                if (c == separator && !inText)
+                {
+                    parts.Add(current.ToString());
+                    current.Clear();
+                }
+                else
+                    current.Append(c);
+            }
+            parts.Add(current.ToString());
+            return parts.ToArray();
         }
 
         private static IEnumerable<string> SplitStatements(string line)
