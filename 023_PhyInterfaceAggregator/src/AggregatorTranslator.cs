@@ -191,7 +191,7 @@ namespace PhyInterface.Aggregator
                     }
                     else
                     {
-                        downloadedRawData.DownloadedDataStrings.AppendLine(outStrData);
+                        downloadedRawData.DownloadedDataStrings.Append(outStrData).Append("\r\n");
 
                         if (DownloadStepExecuted != null)
                             DownloadStepExecuted();
@@ -219,7 +219,7 @@ namespace PhyInterface.Aggregator
                     }
                     else
                     {
-                        downloadedRawData.DownloadedDataStrings.AppendLine(outStrData);
+                        downloadedRawData.DownloadedDataStrings.Append(outStrData).Append("\r\n");
 
                         if (DownloadStepExecuted != null)
                             DownloadStepExecuted();

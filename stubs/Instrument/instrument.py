@@ -5,7 +5,8 @@
 # frames (handshake, acknowledges, file-system commands on a __MOS__ memory) that the program sends.
 # It holds a few measurements to download and keeps what is uploaded for the next download.
 #
-#   instrument.py --port PATH [--generation old|new] [--state FILE] [--profile CODE] [--serial NO]
+#   instrument.py --port PATH [--generation old|new] [--state FILE] [--profile CODE] [--serial NO] [--project-zip FILE]
+#   instrument.py --write-eul FILE      (writes a sample .EUL file of the older PC software)
 #
 # PATH is the instrument's end of a pseudo-terminal pair, e.g. made with
 #   socat pty,raw,echo=0,link=/dev/ttyUSB9 pty,raw,echo=0,link=/tmp/instrument-old
@@ -22,6 +23,7 @@ import sys
 import termios
 import time
 import tty
+import zipfile
 
 
 def crc16(data):
@@ -75,10 +77,11 @@ def norm(path):
 # Memory of the instrument
 
 OLD_RECORDS = [
-    # a record: location (4 levels: index;type), date and id, functions (F;function;subfunction;values)
-    "P;1;1;1;2;2;0;0;0;0\rD;12;03;2026;10;15;00;A0000001\rF;1;1;0.45;1;0.30\r",
-    "P;1;1;1;2;2;0;0;0;0\rD;12;03;2026;10;17;30;A0000002\rF;2;1;230;0;1.2\r",
-    "P;1;1;1;2;3;0;0;0;0\rD;12;03;2026;10;20;05;A0000003\rF;1;1;0.38;1;0.30\r",
+    # a record: location (4 levels: index;type), date and id, functions (F;function;subfunction;values;):
+    # function 1 loop impedance (Z;status;Z limit), function 2 insulation resistance (R;status;R limit)
+    "P;1;1;1;2;2;0;0;0;0\rD;12;03;2026;10;15;00;A0000001\rF;1;1;0.25;1;0.30;\r",
+    "P;1;1;1;2;2;0;0;0;0\rD;12;03;2026;10;17;30;A0000002\rF;2;1;230;1;1.0;\r",
+    "P;1;1;1;3;2;0;0;0;0\rD;12;03;2026;10;20;05;A0000003\rF;1;1;0.38;0;0.30;\r",
 ]
 OLD_NAMES = [
     # a name: S;<n>;levels;type;name;hex of the object's original id
@@ -90,7 +93,7 @@ NEW_PROJECT = '.\\__MOS__\\PROJECTS\\Demo.mtp'
 
 
 class Memory:
-    def __init__(self, state_file):
+    def __init__(self, state_file, project_zip=None):
         self.state_file = state_file
         self.records = list(OLD_RECORDS)
         self.names = list(OLD_NAMES)
@@ -101,6 +104,9 @@ class Memory:
         self.keys = []
         self.autotests = {}
         self.clock = None
+        if project_zip:
+            with zipfile.ZipFile(project_zip) as z:
+                self.projects[NEW_PROJECT] = {n.replace('/', '\\'): z.read(n) for n in z.namelist() if not n.endswith('/')}
         if state_file and os.path.exists(state_file):
             self.load()
 
@@ -142,6 +148,17 @@ class Memory:
             self.dirs.discard(d)
 
 
+# A structure as the older PC software stores it in an .EUL file (written with --write-eul): the
+# instrument (model, serial number, region, profile code), then one object a line
+# (O;id;parent id;position under the parent;object type;name).
+SAMPLE_EUL = ('EUL;MI 3105;05120001;EU;STD\r\n'
+              'O;1;0;1;1;Office building\r\n'
+              'O;2;1;1;2;Main board\r\n'
+              'O;3;2;1;3;Lighting circuit\r\n'
+              'O;4;2;2;3;Socket circuit\r\n'
+              'O;5;4;1;4;Socket 1\r\n'
+              'O;6;2;3;5;Meter unit\r\n')
+
 DEMO_PADF = b'<?xml version="1.0" encoding="utf-8"?>\r\n<Data><Header><Version>1</Version></Header><Database /></Data>\r\n'
 
 
@@ -151,7 +168,7 @@ class Instrument:
     def __init__(self, fd, args):
         self.fd = fd
         self.args = args
-        self.mem = Memory(args.state)
+        self.mem = Memory(args.state, args.project_zip)
         self.new_generation = args.generation == 'new'
         self.buf = b''
         # IPP state
@@ -213,6 +230,22 @@ class Instrument:
         self.log('<<', repr(text))
         self.write(text.encode('cp1252', 'replace'))
 
+    def with_line_crc(self, record):
+        """With --line-crc every line of a record ends ';!' and the CRC of the line (as the IPP frames count it,
+        four hex digits); with --bad-crc-once the first record read gets a wrong one, so the PC reads it again."""
+        if not self.args.line_crc:
+            return record
+        lines = []
+        for line in record.split('\r'):
+            if line:
+                crc = crc16(line.encode('cp1252'))
+                if self.fail_next_crc:
+                    self.fail_next_crc = False
+                    crc ^= 0x0101
+                line += ';!%04X' % crc
+            lines.append(line)
+        return '\r'.join(lines)
+
     def who(self):
         lines = ['01:%s' % ('MI3102BT' if not self.new_generation else 'MI3152'),
                  '02:%s' % ('Eurotest XE' if not self.new_generation else 'Eurotest XC'),
@@ -242,7 +275,7 @@ class Instrument:
             self.reply('%d\rSER\r' % len(self.mem.records))
         elif cmd == 'MR1':
             i = int(line.split(';')[1])
-            self.reply((self.mem.records[i - 1] if 0 < i <= len(self.mem.records) else '') + 'SER\r')
+            self.reply((self.with_line_crc(self.mem.records[i - 1]) if 0 < i <= len(self.mem.records) else '') + 'SER\r')
         elif cmd == 'MNN':
             self.reply('%d\rSER\r' % len(self.mem.names))
         elif cmd == 'MN1':
@@ -496,20 +529,33 @@ class Instrument:
 
 def main():
     ap = argparse.ArgumentParser(description='Instrument stand-in on a pseudo terminal')
-    ap.add_argument('--port', required=True, help="the instrument's end of the pty pair")
+    ap.add_argument('--port', help="the instrument's end of the pty pair")
+    ap.add_argument('--write-eul', metavar='FILE', help='write a sample .EUL file of the older PC software and exit')
     ap.add_argument('--generation', choices=['old', 'new'], default='old')
     ap.add_argument('--state', help='file that keeps the memory between runs')
     ap.add_argument('--mi-name', help='model name (MWH line 03)')
-    ap.add_argument('--profile', default='MI3102BT_EU', help='profile code (MWH line 14); an instrument variant of the schema')
-    ap.add_argument('--serial', default='26030001')
+    ap.add_argument('--profile', help='profile code (MWH line 14); an instrument variant of the schema')
+    ap.add_argument('--serial')
     ap.add_argument('--structure-guid', default='9f0ed5c891a8fab41e094a374796')
     ap.add_argument('--db-id', type=int, default=1, help='new generation: instrument database index (MWH line 20)')
+    ap.add_argument('--project-zip', help='new generation: a data file of the program (zip) whose entries make the open project')
     ap.add_argument('--buffer', type=int, default=512, help='new generation: COM_BUF_SIZE')
-    ap.add_argument('--bad-crc-once', action='store_true', help='spoil the CRC of the first reply frame (the PC must ask again)')
+    ap.add_argument('--line-crc', action='store_true', help='old generation: end the record lines with ;! and their CRC')
+    ap.add_argument('--bad-crc-once', action='store_true', help='spoil the CRC of the first reply frame, or with --line-crc of the first record (the PC must ask again)')
     ap.add_argument('-v', '--verbose', action='store_true')
     args = ap.parse_args()
+    if args.write_eul:
+        with open(args.write_eul, 'w', newline='') as f:
+            f.write(SAMPLE_EUL)
+        return
+    if not args.port:
+        ap.error('--port is required')
     if not args.mi_name:
         args.mi_name = 'MI 3102BT' if args.generation == 'old' else 'MI 3152'
+    if not args.serial:
+        args.serial = '26030001' if args.generation == 'old' else '26030002'
+    if not args.profile:
+        args.profile = 'STD'
 
     fd = os.open(args.port, os.O_RDWR | os.O_NOCTTY)
     tty.setraw(fd)

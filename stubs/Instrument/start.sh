@@ -4,9 +4,10 @@
 #   old generation (MI 3102BT, text commands):  the program opens /dev/ttyUSB9
 #   new generation (MI 3152, text + IPP):       the program opens /dev/ttyUSB8
 # (Mono's SerialPort.GetPortNames lists /dev/ttyUSB*, so the ports appear in the program's port list.)
-# It also writes mono-pty.config, Mono's configuration with one line added: set_signal of
+# It also writes mono-pty.config, Mono's configuration with two lines added: set_signal of
 # MonoPosixHelper is mapped to libc's getpid, so SerialPort.Open skips the DTR/RTS ioctls that a pty
-# refuses. Start the program with MONO_CONFIG pointing at that file.
+# refuses (the call then reports success), and user32's SetForegroundWindow (called before the
+# firmware flasher starts) likewise. Start the program with MONO_CONFIG pointing at that file.
 #   usage: start.sh [STATE_DIR]     (STATE_DIR keeps the instruments' memory; default /tmp/instrument-standin)
 #   stop:  kill the process ids written to STATE_DIR/*.pid
 here=$(cd "$(dirname "$0")" && pwd)
@@ -15,7 +16,8 @@ old_link=${OLD_PORT:-/dev/ttyUSB9}
 new_link=${NEW_PORT:-/dev/ttyUSB8}
 mkdir -p "$state"
 
-sed 's#<dllmap dll="MonoPosixHelper" target="$mono_libdir/libMonoPosixHelper.so" os="!windows" />#<dllmap dll="MonoPosixHelper" os="!windows"><dllentry dll="libc.so.6" name="set_signal" target="getpid"/></dllmap>\n\t&#' \
+sed -e 's#<dllmap dll="MonoPosixHelper" target="$mono_libdir/libMonoPosixHelper.so" os="!windows" />#<dllmap dll="MonoPosixHelper" os="!windows"><dllentry dll="libc.so.6" name="set_signal" target="getpid"/></dllmap>\n\t&#' \
+    -e 's#</configuration>#\t<dllmap dll="user32.dll" os="!windows"><dllentry dll="libc.so.6" name="SetForegroundWindow" target="getpid"/></dllmap>\n&#' \
     /etc/mono/config > "$state/mono-pty.config"
 
 start_pair() { # name pc-link

@@ -50,9 +50,10 @@ namespace PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.RawData
 {
     /// <summary>
     /// Program object types the import of older structures treats apart: a build-up hangs under the structure's first object.
+    /// The shipped schema has no build-up type.
     /// </summary>
     public enum Dsr
     {
-        BuildUp = 2
+        BuildUp = -1
     }
 }

@@ -11,7 +11,7 @@ namespace PhyInterface.StructureTranslator.Instruments.EuroLinkEul
 {
     /// <summary>
     /// Reads the structure of an .EUL text file. The first line names the instrument,
-    /// "EUL;&lt;model&gt;;&lt;serial number&gt;;&lt;region EU or UK&gt;", each further line one object,
+    /// "EUL;&lt;model&gt;;&lt;serial number&gt;;&lt;region EU or UK&gt;;&lt;profile code&gt;", each further line one object,
     /// "O;&lt;id&gt;;&lt;parent id&gt;;&lt;position under the parent&gt;;&lt;object type&gt;;&lt;name&gt;".
     /// </summary>
     public class EuroLinkRawDataParser : IObsoleteSoftwareRawDataParser
@@ -42,7 +42,7 @@ namespace PhyInterface.StructureTranslator.Instruments.EuroLinkEul
                     return rawData;
                 }
 
-                rawData.StructureInstrument = new StructureInstrument { MiName = header[1].Trim(), SerialNumber = header[2].Trim() };
+                rawData.StructureInstrument = new StructureInstrument { MiName = header[1].Trim(), SerialNumber = header[2].Trim(), ProfileCode = header.Length > 4 ? header[4].Trim() : null };
                 rawData.Region = header.Length > 3 && string.Equals(header[3].Trim(), "UK", StringComparison.OrdinalIgnoreCase) ? EuroLinkRawDataRegion.Uk : EuroLinkRawDataRegion.Eu;
 
                 for (var i = 1; i < lines.Count; i++)

@@ -23,10 +23,11 @@ namespace PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.
         INFOParameter,
         MeasuredValue,
         MeasuredValueLimit,
-        MesParameter,
-        MesLimit,
-        MesResult,
-        MesGraph,
+        // the names the measurement builder reads for the links the schema parser makes
+        MesParameter = Parameter,
+        MesLimit = Limit,
+        MesResult = Result,
+        MesGraph = Graph,
         SubFunctionResult,
         EnumResult_Int_Value
     }

@@ -353,6 +353,7 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                     StructureObjects.Add(myStructureObject);                                             
                 }
                 else {
+                    myStructureObject.Parrent = parrentStructureObject;
                     parrentStructureObject.ChildList.Add(myStructureObject);
                 }
             }
@@ -379,6 +380,7 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
 
                     if (parentElement == null)
                     {
+                        myStructureObject.Parrent = parrentStructureObject;
                         parrentStructureObject.ChildList.Add(myStructureObject);
                     }
                     else {
@@ -473,6 +475,7 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                 }
                 else
                 {
+                    myStructureObject.Parrent = parrentStructureObject;
                     parrentStructureObject.ChildList.Add(myStructureObject);
                 }
             }
