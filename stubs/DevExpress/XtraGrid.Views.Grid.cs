@@ -379,6 +379,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler SelectionChanged;
 
         internal override bool IsEditable { get { return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly; } }
+        internal override bool EditOnFirstClick
+        {
+            get { return OptionsBehavior.EditorShowMode == EditorShowMode.Click || OptionsBehavior.EditorShowMode == EditorShowMode.MouseDown || OptionsBehavior.EditorShowMode == EditorShowMode.MouseUp; }
+        }
+
+        internal override bool ShowsNewItemRow { get { return OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False; } }
         internal override bool IsMultiSelect { get { return OptionsSelection.MultiSelect; } }
         internal override bool AutoPopulate { get { return OptionsBehavior.AutoPopulateColumns; } }
         internal override bool PrintSelectedOnly { get { return OptionsPrint.PrintSelectedRowsOnly; } }

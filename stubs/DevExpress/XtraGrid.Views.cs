@@ -377,9 +377,15 @@ namespace DevExpress.XtraGrid.Views.Base
             set { if (Grid != null && value >= 0 && value < Grid.RowCount) Grid.FirstDisplayedScrollingRowIndex = value; }
         }
 
-        public BaseEdit ActiveEditor { get { return null; } }
+        BaseEdit activeEditor;
+        int editingRow = -1;
+        GridColumn editingColumn;
 
-        public bool IsEditing { get { return Grid != null && Grid.IsCurrentCellInEditMode; } }
+        /// <summary>The editor open over a cell: the column's repository item editor, or none while the
+        /// DataGridView edits a plain cell itself.</summary>
+        public BaseEdit ActiveEditor { get { return activeEditor; } }
+
+        public bool IsEditing { get { return activeEditor != null || (Grid != null && Grid.IsCurrentCellInEditMode); } }
 
         internal abstract bool IsEditable { get; }
         internal abstract bool IsMultiSelect { get; }
@@ -423,6 +429,16 @@ namespace DevExpress.XtraGrid.Views.Base
                 case ListChangedType.PropertyDescriptorChanged:
                     if (autoPopulated && AutoPopulate)
                         PopulateColumns();
+                    RefreshData();
+                    break;
+                case ListChangedType.ItemAdded:
+                    if (addingRow)
+                    {
+                        // The DataGridView already shows this row: it was its new item row.
+                        addingListIndex = e.NewIndex;
+                        rows.Add(e.NewIndex);
+                        return;
+                    }
                     RefreshData();
                     break;
                 default:
@@ -543,12 +559,14 @@ namespace DevExpress.XtraGrid.Views.Base
                     }
                 }
                 ApplyGridOptions();
-                if (Grid.RowCount != rows.Count)
+                // The new item row, when shown, is the DataGridView's last row.
+                int rowCount = rows.Count + (Grid.AllowUserToAddRows ? 1 : 0);
+                if (Grid.RowCount != rowCount)
                 {
                     // A DataGridView has no rows without columns.
-                    Grid.RowCount = 0;
+                    Grid.RowCount = Grid.AllowUserToAddRows ? 1 : 0;
                     if (Grid.ColumnCount > 0)
-                        Grid.RowCount = rows.Count;
+                        Grid.RowCount = rowCount;
                 }
                 Grid.Invalidate();
             }
@@ -558,10 +576,19 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>True when the view shows a new item row that adds an item to the list.</summary>
+        internal virtual bool ShowsNewItemRow { get { return false; } }
+
+        bool CanAddRows
+        {
+            get { return ShowsNewItemRow && IsEditable && list is IBindingList bl && bl.AllowNew; }
+        }
+
         internal virtual void ApplyGridOptions()
         {
             Grid.ReadOnly = !IsEditable;
             Grid.MultiSelect = IsMultiSelect;
+            Grid.AllowUserToAddRows = CanAddRows;
         }
 
         bool IsBoolColumn(GridColumn col)
@@ -578,6 +605,9 @@ namespace DevExpress.XtraGrid.Views.Base
             base.Attach(grid);
             if (!changed)
                 return;
+            grid.NewRowNeeded += OnNewRowNeeded;
+            grid.CancelRowEdit += OnCancelRowEdit;
+            grid.RowValidated += OnRowValidated;
             grid.CellValueNeeded += OnCellValueNeeded;
             grid.CellValuePushed += OnCellValuePushed;
             grid.CurrentCellChanged += OnCurrentCellChanged;
@@ -586,6 +616,7 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellPainting += OnCellPainting;
             grid.CellBeginEdit += OnCellBeginEdit;
             grid.RowHeightInfoNeeded += OnRowHeightInfoNeeded;
+            grid.CellMouseDown += OnCellMouseDown;
             grid.CellMouseClick += OnCellMouseClick;
             grid.ColumnWidthChanged += OnColumnWidthChanged;
             SyncGrid();
@@ -595,6 +626,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (Grid != null)
             {
+                Grid.NewRowNeeded -= OnNewRowNeeded;
+                Grid.CancelRowEdit -= OnCancelRowEdit;
+                Grid.RowValidated -= OnRowValidated;
                 Grid.CellValueNeeded -= OnCellValueNeeded;
                 Grid.CellValuePushed -= OnCellValuePushed;
                 Grid.CurrentCellChanged -= OnCurrentCellChanged;
@@ -603,10 +637,52 @@ namespace DevExpress.XtraGrid.Views.Base
                 Grid.CellPainting -= OnCellPainting;
                 Grid.CellBeginEdit -= OnCellBeginEdit;
                 Grid.RowHeightInfoNeeded -= OnRowHeightInfoNeeded;
+                Grid.CellMouseDown -= OnCellMouseDown;
                 Grid.CellMouseClick -= OnCellMouseClick;
                 Grid.ColumnWidthChanged -= OnColumnWidthChanged;
             }
             base.Detach();
+        }
+
+        int addingListIndex = -1;
+        bool addingRow;
+
+        /// <summary>The user started typing in the new item row: a new item is added to the list.</summary>
+        void OnNewRowNeeded(object sender, DataGridViewRowEventArgs e)
+        {
+            if (!(list is IBindingList bl) || !bl.AllowNew || addingListIndex >= 0)
+                return;
+            addingRow = true;
+            try
+            {
+                bl.AddNew();
+            }
+            finally
+            {
+                addingRow = false;
+            }
+        }
+
+        void OnCancelRowEdit(object sender, QuestionEventArgs e)
+        {
+            if (addingListIndex < 0)
+                return;
+            int index = addingListIndex;
+            addingListIndex = -1;
+            if (list is ICancelAddNew cancel)
+                cancel.CancelNew(index);
+            else
+                list.RemoveAt(index);
+            RefreshData();
+        }
+
+        void OnRowValidated(object sender, DataGridViewCellEventArgs e)
+        {
+            if (addingListIndex < 0 || e.RowIndex != GetRowHandle(addingListIndex))
+                return;
+            int index = addingListIndex;
+            addingListIndex = -1;
+            (list as ICancelAddNew)?.EndNew(index);
         }
 
         void OnColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
@@ -628,6 +704,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
+            if (e.RowIndex == rows.Count && Grid.AllowUserToAddRows && addingListIndex < 0)
+                OnNewRowNeeded(sender, null);
             if (e.RowIndex < rows.Count && e.ColumnIndex >= 0 && Grid.Columns[e.ColumnIndex].Tag is GridColumn col)
                 SetRowCellValue(e.RowIndex, col, e.Value);
         }
@@ -637,12 +715,47 @@ namespace DevExpress.XtraGrid.Views.Base
             var args = new CancelEventArgs();
             ShowingEditor?.Invoke(this, args);
             e.Cancel = args.Cancel;
+            if (e.Cancel || e.RowIndex < 0 || e.RowIndex >= rows.Count || e.ColumnIndex < 0 || !(Grid.Columns[e.ColumnIndex].Tag is GridColumn col) || col.ColumnEdit == null)
+                return;
+            // A column with a repository item is edited in that item's editor, over the cell.
+            e.Cancel = true;
+            OpenEditor(e.RowIndex, col, e.ColumnIndex);
+        }
+
+        void OpenEditor(int rowHandle, GridColumn col, int gridColumnIndex)
+        {
+            CloseEditor();
+            Rectangle bounds = Grid.GetCellDisplayRectangle(gridColumnIndex, rowHandle, false);
+            if (bounds.IsEmpty)
+                return;
+            BaseEdit editor = col.ColumnEdit.CreateEditor();
+            editor.Bounds = bounds;
+            editor.EditValue = GetRowCellValue(rowHandle, col);
+            editor.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter) { e.Handled = true; CloseEditor(); Grid?.Focus(); }
+                else if (e.KeyCode == Keys.Escape) { e.Handled = true; HideEditor(); Grid?.Focus(); }
+            };
+            editor.Leave += (s, e) => CloseEditor();
+            activeEditor = editor;
+            editingRow = rowHandle;
+            editingColumn = col;
+            Grid.Controls.Add(editor);
+            Grid.Scroll += OnGridScrollWhileEditing;
+            editor.Focus();
+        }
+
+        void OnGridScrollWhileEditing(object sender, ScrollEventArgs e)
+        {
+            CloseEditor();
         }
 
         void OnCurrentCellChanged(object sender, EventArgs e)
         {
             if (syncing || Grid.CurrentCell == null)
                 return;
+            if (addingListIndex >= 0 && Grid.CurrentCell.RowIndex != GetRowHandle(addingListIndex))
+                OnRowValidated(sender, new DataGridViewCellEventArgs(0, GetRowHandle(addingListIndex)));
             SetFocusedRow(Grid.CurrentCell.RowIndex, false);
         }
 
@@ -707,11 +820,26 @@ namespace DevExpress.XtraGrid.Views.Base
             return height;
         }
 
+        bool clickedCurrentCell;
+
+        void OnCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            DataGridViewCell current = Grid.CurrentCell;
+            clickedCurrentCell = current != null && current.RowIndex == e.RowIndex && current.ColumnIndex == e.ColumnIndex;
+        }
+
+        /// <summary>A click raises the row and cell click events; a click on the focused cell (or any cell,
+        /// when the editor opens on the first click) opens its editor.</summary>
         void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.RowIndex < rows.Count)
-                OnRowCellClick(e);
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= rows.Count)
+                return;
+            OnRowCellClick(e);
+            if (e.Button == MouseButtons.Left && (clickedCurrentCell || EditOnFirstClick) && IsEditable && Grid != null && !Grid.IsCurrentCellInEditMode && activeEditor == null)
+                ShowEditor();
         }
+
+        internal virtual bool EditOnFirstClick { get { return false; } }
 
         internal virtual void OnRowCellClick(DataGridViewCellMouseEventArgs e)
         {
@@ -975,23 +1103,43 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void ShowEditor()
         {
-            if (Grid != null && Grid.CurrentCell != null && !Grid.ReadOnly)
+            if (Grid != null && Grid.CurrentCell != null && !Grid.ReadOnly && !Grid.CurrentCell.ReadOnly)
                 Grid.BeginEdit(true);
         }
 
+        /// <summary>Writes the open editor's value to its cell and closes the editor.</summary>
         public override void CloseEditor()
         {
-            Grid?.EndEdit();
+            PostEditor();
+            HideEditor();
         }
 
         public void HideEditor()
         {
-            Grid?.CancelEdit();
+            if (activeEditor == null)
+            {
+                Grid?.CancelEdit();
+                return;
+            }
+            BaseEdit editor = activeEditor;
+            activeEditor = null;
+            editingRow = -1;
+            editingColumn = null;
+            if (Grid != null)
+            {
+                Grid.Scroll -= OnGridScrollWhileEditing;
+                Grid.Controls.Remove(editor);
+            }
+            editor.Dispose();
         }
 
         public override bool PostEditor()
         {
-            return Grid == null || Grid.EndEdit();
+            if (activeEditor == null)
+                return Grid == null || Grid.EndEdit();
+            if (IsValidRowHandle(editingRow) && editingColumn != null && !Equals(activeEditor.EditValue, GetRowCellValue(editingRow, editingColumn)))
+                SetRowCellValue(editingRow, editingColumn, activeEditor.EditValue);
+            return true;
         }
 
         /// <summary>Lays out the rows (selected ones only when asked) as a table with the visible columns.</summary>

@@ -106,9 +106,23 @@ namespace DevExpress.XtraGrid
             Controls.Add(MainGrid);
             Controls.Add(splitter);
             Controls.Add(DetailGrid);
+            foreach (DataGridView grid in new[] { MainGrid, DetailGrid })
+            {
+                // The grid control's own mouse events (and a tool tip controller's hints) follow the grids.
+                DataGridView g = grid;
+                g.MouseMove += (s, e) => OnMouseMove(Translate(g, e));
+                g.MouseDown += (s, e) => OnMouseDown(Translate(g, e));
+                g.MouseUp += (s, e) => OnMouseUp(Translate(g, e));
+                g.MouseLeave += (s, e) => OnMouseLeave(e);
+            }
             ViewCollection = new ViewCollection(this);
             LevelTree = new GridLevelTree();
             RegisterAvailableViewsCore(registrators);
+        }
+
+        static MouseEventArgs Translate(Control child, MouseEventArgs e)
+        {
+            return new MouseEventArgs(e.Button, e.Clicks, e.X + child.Left, e.Y + child.Top, e.Delta);
         }
 
         static DataGridView NewGrid()
@@ -144,7 +158,17 @@ namespace DevExpress.XtraGrid
 
         public object MenuManager { get; set; }
 
-        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+        DevExpress.Utils.ToolTipController toolTipController;
+
+        public DevExpress.Utils.ToolTipController ToolTipController
+        {
+            get { return toolTipController; }
+            set
+            {
+                toolTipController = value;
+                value?.AddClientControl(this);
+            }
+        }
 
         public bool ShowOnlyPredefinedDetails { get; set; }
 

@@ -226,10 +226,11 @@ namespace DevExpress.XtraPrinting
             }
         }
 
-        /// <summary>Draws one page with GDI+ (print preview and printer), at 1/100 inch page units.</summary>
-        public void Draw(Graphics g, int index)
+        /// <summary>Draws one page with GDI+ (print preview and printer); scale turns points into the
+        /// graphics' units.</summary>
+        public void Draw(Graphics g, int index, float scale)
         {
-            g.PageUnit = GraphicsUnit.Point;
+            g.ScaleTransform(scale, scale);
             DocumentPage page = Pages[index];
             foreach (PageItem item in page.Items)
             {
@@ -250,7 +251,7 @@ namespace DevExpress.XtraPrinting
                 if (item.Border)
                     g.DrawRectangle(Pens.Gray, item.Bounds.X, item.Bounds.Y, item.Bounds.Width, item.Bounds.Height);
                 string text = item.PageInfo != null ? PageText(item.PageInfo, index + 1, Pages.Count) : item.Text;
-                using (var font = new Font("Arial", item.FontSize, item.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Point))
+                using (var font = new Font("Arial", item.FontSize, item.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.World))
                 using (var brush = new SolidBrush(item.ForeColor))
                 using (var sf = new StringFormat { Alignment = item.Alignment, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
                 {
@@ -311,7 +312,11 @@ namespace DevExpress.XtraPrinting
                     }
                 }
             }
+            long start = stream.CanSeek ? stream.Position : 0;
             doc.Save(stream, false);
+            // The stream is left at the document's start, ready to be read or copied.
+            if (stream.CanSeek)
+                stream.Position = start;
         }
 
         static string Fit(XGraphics gfx, XFont font, string text, double width)
@@ -558,15 +563,14 @@ namespace DevExpress.XtraPrinting
             Text = "Print Preview";
             Size = new Size(900, 750);
             StartPosition = FormStartPosition.CenterParent;
-            var preview = new PrintPreviewControl { Dock = DockStyle.Fill, Document = CreatePrintDocument(document), Zoom = 1.0, UseAntiAlias = true };
+            var preview = new PagePreview { Dock = DockStyle.Fill, Document = document };
             var tools = new ToolStrip();
             tools.Items.Add(new ToolStripButton("Print...", null, (s, e) => Print(document, this)));
             tools.Items.Add(new ToolStripButton("Export to PDF...", null, (s, e) => ExportPdf()));
             tools.Items.Add(new ToolStripSeparator());
-            tools.Items.Add(new ToolStripButton("Previous page", null, (s, e) => preview.StartPage = Math.Max(0, preview.StartPage - 1)));
-            tools.Items.Add(new ToolStripButton("Next page", null, (s, e) => preview.StartPage = Math.Min(document.Pages.Count - 1, preview.StartPage + 1)));
-            tools.Items.Add(new ToolStripButton("Zoom in", null, (s, e) => preview.Zoom *= 1.25));
-            tools.Items.Add(new ToolStripButton("Zoom out", null, (s, e) => preview.Zoom /= 1.25));
+            tools.Items.Add(new ToolStripButton("Zoom in", null, (s, e) => preview.Zoom *= 1.25f));
+            tools.Items.Add(new ToolStripButton("Zoom out", null, (s, e) => preview.Zoom /= 1.25f));
+            tools.Items.Add(new ToolStripLabel(document.Pages.Count + " page(s)"));
             tools.Items.Add(new ToolStripButton("Close", null, (s, e) => Close()));
             Controls.Add(preview);
             Controls.Add(tools);
@@ -580,7 +584,8 @@ namespace DevExpress.XtraPrinting
             pd.BeginPrint += (s, e) => page = 0;
             pd.PrintPage += (s, e) =>
             {
-                document.Draw(e.Graphics, page);
+                // The printer's graphics count in hundredths of an inch.
+                document.Draw(e.Graphics, page, 100f / 72f);
                 page++;
                 e.HasMorePages = page < document.Pages.Count;
             };
@@ -621,12 +626,66 @@ namespace DevExpress.XtraPrinting
     }
 }
 
+namespace DevExpress.XtraPrinting
+{
+    /// <summary>Shows the pages of a document one below another, drawn at the zoom factor.</summary>
+    internal class PagePreview : Panel
+    {
+        PageBuilder document;
+        float zoom = 1f;
+
+        public PagePreview()
+        {
+            AutoScroll = true;
+            BackColor = SystemColors.AppWorkspace;
+        }
+
+        public PageBuilder Document
+        {
+            get { return document; }
+            set { document = value; Rebuild(); }
+        }
+
+        public float Zoom
+        {
+            get { return zoom; }
+            set { zoom = Math.Max(0.1f, Math.Min(5f, value)); Rebuild(); }
+        }
+
+        void Rebuild()
+        {
+            foreach (Control c in Controls.Cast<Control>().ToList())
+            {
+                Controls.Remove(c);
+                (c as PictureBox)?.Image?.Dispose();
+                c.Dispose();
+            }
+            if (document == null)
+                return;
+            float scale = zoom * 96f / 72f;
+            int y = 10;
+            for (int i = 0; i < document.Pages.Count; i++)
+            {
+                var bmp = new Bitmap(Math.Max(1, (int)(document.PageSize.Width * scale)), Math.Max(1, (int)(document.PageSize.Height * scale)));
+                bmp.SetResolution(96f, 96f);
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    document.Draw(g, i, scale);
+                }
+                Controls.Add(new PictureBox { Image = bmp, Size = bmp.Size, Location = new Point(10, y + AutoScrollPosition.Y), BorderStyle = BorderStyle.FixedSingle });
+                y += bmp.Height + 10;
+            }
+        }
+    }
+}
+
 namespace DevExpress.XtraPrinting.Preview
 {
     /// <summary>Shows the document of a printing system, page by page.</summary>
     public class DocumentViewer : UserControl
     {
-        readonly PrintPreviewControl preview = new PrintPreviewControl { Dock = DockStyle.Fill };
+        readonly PagePreview preview = new PagePreview { Dock = DockStyle.Fill };
         PrintingSystemBase printingSystem;
 
         public DocumentViewer()
@@ -641,7 +700,7 @@ namespace DevExpress.XtraPrinting.Preview
             {
                 printingSystem = value;
                 if (value != null && value.Source != null)
-                    preview.Document = PrintPreviewForm.CreatePrintDocument(value.Source());
+                    preview.Document = value.Source();
             }
         }
     }

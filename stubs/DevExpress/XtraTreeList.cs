@@ -503,7 +503,17 @@ namespace DevExpress.XtraTreeList
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
-        public ToolTipController ToolTipController { get; set; }
+        ToolTipController toolTipController;
+
+        public ToolTipController ToolTipController
+        {
+            get { return toolTipController; }
+            set
+            {
+                toolTipController = value;
+                value?.AddClientControl(this);
+            }
+        }
         public object SelectImageList { get; set; }
         public object StateImageList { get; set; }
         public object MenuManager { get; set; }
@@ -722,7 +732,7 @@ namespace DevExpress.XtraTreeList
                 {
                     TreeListNode parent;
                     object parentKey = c.Item2;
-                    if (parentKey != null && byKey.TryGetValue(parentKey, out parent) && parent != c.Item1 && !IsAncestorOf(c.Item1, parent, byKey, created))
+                    if (parentKey != null && byKey.TryGetValue(parentKey, out parent) && parent != c.Item1 && !IsAncestorOf(c.Item1, parent))
                         parent.Nodes.AddInternal(c.Item1);
                     else
                         Nodes.AddInternal(c.Item1);
@@ -761,9 +771,9 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        static bool IsAncestorOf(TreeListNode node, TreeListNode candidateChild, Dictionary<object, TreeListNode> byKey, List<Tuple<TreeListNode, object>> created)
+        /// <summary>True when node is already an ancestor of candidateChild (parent fields that go round in a circle).</summary>
+        static bool IsAncestorOf(TreeListNode node, TreeListNode candidateChild)
         {
-            // Guards against cycles in the parent fields: true when node is already an ancestor of candidateChild.
             for (TreeListNode p = candidateChild.ParentNode; p != null; p = p.ParentNode)
                 if (p == node)
                     return true;
@@ -1047,7 +1057,7 @@ namespace DevExpress.XtraTreeList
                 return;
             visibleRows = new List<TreeListNode>();
             AddVisible(Nodes);
-            AutoScrollMinSize = new Size(OptionsView.AutoWidth ? 0 : IndicatorWidth + VisibleColumns.Sum(c => c.Width), HeaderHeight + visibleRows.Count * RowHeight);
+            MeasureRows();
             Invalidate();
         }
 
@@ -1064,6 +1074,63 @@ namespace DevExpress.XtraTreeList
         }
 
         internal List<TreeListNode> VisibleRows { get { return visibleRows; } }
+
+        List<int> rowTops = new List<int>();
+        int rowsHeight;
+
+        /// <summary>The preview line shown under a node: the value of PreviewFieldName.</summary>
+        string PreviewText(TreeListNode node)
+        {
+            if (!OptionsView.ShowPreview || string.IsNullOrEmpty(PreviewFieldName))
+                return string.Empty;
+            return Convert.ToString(FieldValueReader.GetValue(node.Record, PreviewFieldName)) ?? string.Empty;
+        }
+
+        int RowHeightOf(TreeListNode node)
+        {
+            return RowHeight + (PreviewText(node).Length > 0 ? RowHeight - 4 : 0);
+        }
+
+        /// <summary>Works out each shown row's top (rows with a preview line are taller) and the scroll size.</summary>
+        void MeasureRows()
+        {
+            var tops = new List<int>(visibleRows.Count);
+            int y = 0;
+            foreach (TreeListNode n in visibleRows)
+            {
+                tops.Add(y);
+                y += RowHeightOf(n);
+            }
+            rowTops = tops;
+            rowsHeight = y;
+            var size = new Size(OptionsView.AutoWidth ? 0 : IndicatorWidth + VisibleColumns.Sum(c => c.Width), HeaderHeight + rowsHeight);
+            if (AutoScrollMinSize != size)
+                AutoScrollMinSize = size;
+        }
+
+        int RowTop(int index)
+        {
+            return index < rowTops.Count ? rowTops[index] : index * RowHeight;
+        }
+
+        int RowHeightAt(int index)
+        {
+            return (index + 1 < rowTops.Count ? rowTops[index + 1] : rowsHeight) - RowTop(index);
+        }
+
+        /// <summary>The index of the shown row at a distance below the header, or -1.</summary>
+        int RowIndexAt(int y)
+        {
+            if (y < 0 || y >= rowsHeight)
+                return -1;
+            int lo = 0, hi = rowTops.Count - 1;
+            while (lo < hi)
+            {
+                int mid = (lo + hi + 1) / 2;
+                if (rowTops[mid] <= y) lo = mid; else hi = mid - 1;
+            }
+            return lo;
+        }
 
         /// <summary>Column positions (left and width) in client coordinates, before scrolling.</summary>
         internal List<Tuple<TreeListColumn, int, int>> ColumnLayout()
@@ -1100,7 +1167,7 @@ namespace DevExpress.XtraTreeList
             int index = visibleRows.IndexOf(node);
             if (index < 0)
                 return Rectangle.Empty;
-            return new Rectangle(AutoScrollPosition.X, HeaderHeight + index * RowHeight + AutoScrollPosition.Y, Math.Max(ClientSize.Width, AutoScrollMinSize.Width), RowHeight);
+            return new Rectangle(AutoScrollPosition.X, HeaderHeight + RowTop(index) + AutoScrollPosition.Y, Math.Max(ClientSize.Width, AutoScrollMinSize.Width), RowHeightAt(index));
         }
 
         internal int TextOffset(TreeListNode node)
@@ -1125,7 +1192,7 @@ namespace DevExpress.XtraTreeList
                     left += off;
                     width -= off;
                 }
-                return new Rectangle(left, row.Top, Math.Max(0, width), row.Height);
+                return new Rectangle(left, row.Top, Math.Max(0, width), RowHeight);
             }
             return Rectangle.Empty;
         }
@@ -1137,12 +1204,13 @@ namespace DevExpress.XtraTreeList
             int index = visibleRows.IndexOf(node);
             if (index < 0)
                 return;
-            int top = HeaderHeight + index * RowHeight;
+            int top = HeaderHeight + RowTop(index);
+            int height = RowHeightAt(index);
             int viewTop = -AutoScrollPosition.Y;
             if (top - HeaderHeight < viewTop)
                 AutoScrollPosition = new Point(-AutoScrollPosition.X, top - HeaderHeight);
-            else if (top + RowHeight > viewTop + ClientSize.Height)
-                AutoScrollPosition = new Point(-AutoScrollPosition.X, top + RowHeight - ClientSize.Height);
+            else if (top + height > viewTop + ClientSize.Height)
+                AutoScrollPosition = new Point(-AutoScrollPosition.X, top + height - ClientSize.Height);
         }
 
         protected override void OnResize(EventArgs e)
@@ -1157,14 +1225,17 @@ namespace DevExpress.XtraTreeList
             Graphics g = e.Graphics;
             var layout = ColumnLayout();
             int rh = RowHeight;
-            int first = Math.Max(0, (-AutoScrollPosition.Y) / rh);
-            int last = Math.Min(visibleRows.Count - 1, first + ClientSize.Height / rh + 1);
+            if (OptionsView.ShowPreview)
+                MeasureRows();
+            int first = Math.Max(0, RowIndexAt(-AutoScrollPosition.Y));
+            int lastShown = RowIndexAt(-AutoScrollPosition.Y + ClientSize.Height);
+            int last = lastShown < 0 ? visibleRows.Count - 1 : lastShown;
             using (var linePen = new Pen(Color.FromArgb(225, 225, 225)))
             {
                 for (int i = first; i <= last; i++)
                 {
                     TreeListNode node = visibleRows[i];
-                    Rectangle row = new Rectangle(0, HeaderHeight + i * rh + AutoScrollPosition.Y, ClientSize.Width, rh);
+                    Rectangle row = new Rectangle(0, HeaderHeight + RowTop(i) + AutoScrollPosition.Y, ClientSize.Width, RowHeightAt(i));
                     bool focused = node == focusedNode;
                     bool selected = focused || Selection.Contains(node);
                     Color back = selected ? (Focused || ContainsFocus ? SystemColors.Highlight : SystemColors.ControlLight) : BackColor;
@@ -1196,7 +1267,16 @@ namespace DevExpress.XtraTreeList
                                 (app.TextOptions.HAlignment == HorzAlignment.Far ? TextFormatFlags.Right : app.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left));
                         }
                         if (OptionsView.ShowVertLines)
-                            g.DrawLine(linePen, cell.Right - 1, row.Top, cell.Right - 1, row.Bottom);
+                            g.DrawLine(linePen, cell.Right - 1, row.Top, cell.Right - 1, row.Top + rh);
+                    }
+                    string preview = PreviewText(node);
+                    if (preview.Length > 0 && layout.Count > 0)
+                    {
+                        int left = layout[0].Item2 + AutoScrollPosition.X + TextOffset(node);
+                        var previewBounds = new Rectangle(left, row.Top + rh - 2, ClientSize.Width - left - 2, row.Height - rh);
+                        TextRenderer.DrawText(g, preview.Replace("\r", " ").Replace("\n", " "), Font, previewBounds,
+                            selected && (Focused || ContainsFocus) ? SystemColors.HighlightText : SystemColors.GrayText,
+                            TextFormatFlags.Top | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.Left);
                     }
                     if (OptionsView.ShowHorzLines)
                         g.DrawLine(linePen, 0, row.Bottom - 1, ClientSize.Width, row.Bottom - 1);
@@ -1271,7 +1351,7 @@ namespace DevExpress.XtraTreeList
                 info.Column = ColumnAt(pt.X);
                 return info;
             }
-            int index = (pt.Y - HeaderHeight - AutoScrollPosition.Y) / RowHeight;
+            int index = RowIndexAt(pt.Y - HeaderHeight - AutoScrollPosition.Y);
             if (pt.Y < HeaderHeight || index < 0 || index >= visibleRows.Count)
             {
                 info.HitInfoType = HitInfoType.Empty;
