@@ -4,7 +4,8 @@
  * confirms that the library file's MD5 and SHA-1 digests match the expected strings for that
  * bitness. It then adds the folder to the DLL search path, so the DllImport entries resolve to
  * that file. Only after both checks pass is the key stripped of dashes, validated, and checked
- * against the serial.
+ * against the serial. ComputeHashToString makes the same library check before it hashes a serial
+ * with a licence profile code.
  */
 using System;
 using System.ComponentModel;
@@ -128,11 +129,11 @@ namespace Manager.Util
         }
 
         /// <summary>
-        /// Returns the native result of the serial-and-key check, or 0 when the key itself fails
-        /// IsUnlockingKeyValid. Any failure while locating, hashing or registering the library,
-        /// including a digest mismatch, is logged and rethrown as a plain IOException.
+        /// Finds the library for this bitness, registers its folder and compares its MD5 and SHA-1
+        /// digests with the expected ones. Any failure, including a digest mismatch, is logged and
+        /// thrown as a plain IOException, so no call reaches a library that is missing or altered.
         /// </summary>
-        public int AliJeKljucPravilen(string serial, string kljuc)
+        private void CheckInterface()
         {
             FileInfo dllFileInfo = null;
             try
@@ -179,6 +180,16 @@ namespace Manager.Util
                 MLogger.WriteError("Can not store license");
                 throw new IOException();
             }
+        }
+
+        /// <summary>
+        /// Returns the native result of the serial-and-key check, or 0 when the key itself fails
+        /// IsUnlockingKeyValid. Any failure while locating, hashing or registering the library,
+        /// including a digest mismatch, is logged and rethrown as a plain IOException.
+        /// </summary>
+        public int AliJeKljucPravilen(string serial, string kljuc)
+        {
+            CheckInterface();
 
             StringBuilder info = new StringBuilder(128);
             // A failure while reading the compiled info is swallowed, so the key check still runs.
@@ -201,6 +212,26 @@ namespace Manager.Util
                 return IsUnlockingSwKeyCorrect(Convert.ToUInt64(serial), kljuc1);
             }
             return 0;
+        }
+
+        public static SysHashRoot Create()
+        {
+            return new SysHashRoot();
+        }
+
+        /// <summary>
+        /// SHA-256 of the serial followed by the licence profile code, as upper-case hex. The
+        /// library is checked first as in AliJeKljucPravilen: without the genuine library this
+        /// throws an IOException and no licence is granted.
+        /// </summary>
+        public string ComputeHashToString(string serial, string profilCode)
+        {
+            CheckInterface();
+
+            using (SHA256 sha256 = SHA256.Create())
+            {
+                return ByteArrayToString(sha256.ComputeHash(Encoding.UTF8.GetBytes(serial + profilCode))).ToUpper();
+            }
         }
 
 

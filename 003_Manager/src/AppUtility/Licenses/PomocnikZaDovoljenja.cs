@@ -199,7 +199,7 @@ namespace AppUtility.Licenses
             {
                 try
                 {
-                    if (root.CheckHash(serial, key) == 0)
+                    if (root.AliJeKljucPravilen(serial, key) == 0)
                     {
                         throw new Exception();
                     }

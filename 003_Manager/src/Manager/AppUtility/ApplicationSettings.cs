@@ -9,6 +9,7 @@ using InterLayer.DBParameters.DataSets.DataBaseParameters;
 using InterLayer.DBParameters.DataSets.ProfileParameters;
 using InterLayer.Measurements.DataSets.Parameter;
 using Manager.AppUtility.Licenses;
+using static InterLayer.InterLayer;
 
 namespace Manager.AppUtility
 {
@@ -48,7 +49,7 @@ namespace Manager.AppUtility
                 else
                     ScopeWorkDictionary.Add(new ScopeWork(childRegion.Parrent.Id, childRegion.Id));
 
-                DataBaseRegion.SetScopeAgain(childRegion);
+                Constants.SetCurrentRegion(childRegion);
 
                 Serialize();
             }
@@ -346,8 +347,8 @@ namespace Manager.AppUtility
 
                 GlobalParameter globalParameter = null;
 
-                var dataBaseParameters = DataBase.Current.DataBaseParameters
-                    .Where(parameter => parameter.IsGlobal && parameter.IsOffline);
+                var dataBaseParameters = IntLayer.DbParameters
+                    .Where(parameter => parameter.IsGlobal && parameter.PcVisibleInSettings);
                 foreach (var dataBaseParameter in dataBaseParameters)
                 {
                     var existing = GlobalParameterColl.FirstOrDefault(parameter =>
@@ -357,15 +358,13 @@ namespace Manager.AppUtility
                     {
                         globalParameter = new GlobalParameter(GlobalParameterType.StructureParameter,
                             dataBaseParameter.Id);
-                        globalParameter.IsOffline = dataBaseParameter.IsOffline;
-                        globalParameter.IsRequired = dataBaseParameter.IsRequired;
-                        globalParameter.Regions = dataBaseParameter.Regions;
+                        globalParameter.InRegions = dataBaseParameter.InRegions;
                         GlobalParameterColl.Add(globalParameter);
                     }
                 }
 
-                var measurementParameters = DataBase.Current.MeasurementParameters
-                    .Where(parameter => parameter.IsGlobal && parameter.IsOffline);
+                var measurementParameters = IntLayer.MeasurementParameters
+                    .Where(parameter => parameter.IsGlobal && parameter.PcVisibleInSettings);
                 if (measurementParameters.Count() != 0)
                 {
                     foreach (var measurementParameter in measurementParameters)
@@ -377,16 +376,14 @@ namespace Manager.AppUtility
                         {
                             globalParameter = new GlobalParameter(GlobalParameterType.MeasurementParameter,
                                 measurementParameter.Id);
-                            globalParameter.IsOffline = measurementParameter.IsOffline;
-                            globalParameter.IsRequired = measurementParameter.IsRequired;
-                            globalParameter.Regions = measurementParameter.Regions;
+                            globalParameter.InRegions = measurementParameter.InRegions;
                             GlobalParameterColl.Add(globalParameter);
                         }
                     }
                 }
 
-                var profileParameters = DataBase.Current.ProfileParameters
-                    .Where(parameter => parameter.IsGlobal && parameter.IsOffline);
+                var profileParameters = IntLayer.ProfileParameters
+                    .Where(parameter => parameter.IsGlobal && parameter.PcVisibleInSettings);
                 if (profileParameters.Count() != 0)
                 {
                     foreach (var profileParameter in profileParameters)
@@ -398,9 +395,7 @@ namespace Manager.AppUtility
                         {
                             globalParameter = new GlobalParameter(GlobalParameterType.ProfilGlobalParameter,
                                 profileParameter.Id);
-                            globalParameter.IsOffline = profileParameter.IsOffline;
-                            globalParameter.IsRequired = profileParameter.IsRequired;
-                            globalParameter.Regions = profileParameter.Regions;
+                            globalParameter.InRegions = profileParameter.InRegions;
                             GlobalParameterColl.Add(globalParameter);
                         }
                     }

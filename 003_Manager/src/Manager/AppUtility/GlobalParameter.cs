@@ -6,6 +6,7 @@ namespace Manager.AppUtility
     using global::InterLayer.Measurements.DataSets.Parameter;
     using Util;
     using global::InterLayer.BaseClasses.Regions;
+    using static global::InterLayer.InterLayer;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -33,7 +34,7 @@ namespace Manager.AppUtility
 
         public GlobalParameter(XElement x)
         {
-            this.m_VisibleRegion = DataBaseRegionManager.Instance.CurrentRegion.IsDefault;// Sets the value if parameter is visible or not in current data base region
+            this.m_VisibleRegion = Constants.CurrentChildRegion == null;// Sets the value if parameter is visible or not in current data base region
             this.m_Values = new List<string>();
             this.m_ID = int.Parse(x.Attribute("GlobalParameterId").Value);
             this.m_type = (GlobalParameterType)Enum.Parse(typeof(GlobalParameterType), x.Element("GlobalParameterType").Value);
@@ -45,19 +46,19 @@ namespace Manager.AppUtility
             catch (Exception ex)
             {
                 MLogger.WriteError("Fehler beim dem initialisieren des globalen Parameters (ID = " + m_ID + "  ) aus der XElement : " + ex);
-                x.RemoveReferences();
+                x.Remove();
             }
         }
         public GlobalParameter()
         {
-            this.m_VisibleRegion = DataBaseRegionManager.Instance.CurrentRegion.IsDefault;// Sets the value if parameter is visible or not in current data base region
+            this.m_VisibleRegion = Constants.CurrentChildRegion == null;// Sets the value if parameter is visible or not in current data base region
             this.m_Values = new List<string>();
 
         }
 
         public GlobalParameter(GlobalParameterType globalParameterType, int ID)
         {
-            this.m_VisibleRegion = DataBaseRegionManager.Instance.CurrentRegion.IsDefault;// Sets the value if parameter is visible or not in current data base region
+            this.m_VisibleRegion = Constants.CurrentChildRegion == null;// Sets the value if parameter is visible or not in current data base region
             this.m_Values = new List<string>();
             this.m_type = globalParameterType;
             this.m_ID = ID;
@@ -166,59 +167,59 @@ namespace Manager.AppUtility
                 switch (type)
                 {
                     case GlobalParameterType.MeasurementParameter:
-                        MeasurementParameter measurementParameter = MeasurementParameterDataSetManager.Instance.GetMeasurementParameter(ID);
+                        MeasurementParameter measurementParameter = IntLayer.MeasurementParameters.GetById(ID);
                         if (measurementParameter != null)
                         {
-                            this.m_Visible = measurementParameter.Visible;
-                            this.m_Editable = measurementParameter.Editable;
-                            this.m_DisplayTitle = measurementParameter.DisplayTitle;
-                            this.m_Values.AddRange(measurementParameter.Nodes.Select(n => n.ToString()));
+                            this.m_Visible = measurementParameter.PcVisibleInSettings;
+                            this.m_Editable = measurementParameter.PcEditableInSettings;
+                            this.m_DisplayTitle = measurementParameter.Caption;
+                            this.m_Values.AddRange(measurementParameter.Values.Select(n => n.Name));
                             this.m_type = GlobalParameterType.MeasurementParameter;
-                            this.m_ValueTypeID = measurementParameter.ValueType_ID;
-                            this.InRegions = DataBaseRegionManager.Instance.GetRegionFromString(measurementParameter.InRegions);
+                            this.m_ValueTypeID = measurementParameter.ValueDataType.Id;
+                            this.InRegions = measurementParameter.InRegions;
                             if (this.Value == null || (string)this.Value == "")
                             {
-                                SimpleNode nodeOfParameter = measurementParameter.Nodes.FirstOrDefault(x => x.IsDefault );
+                                SimpleNode nodeOfParameter = measurementParameter.DefaultValues.FirstOrDefault();
                                 if (nodeOfParameter != null)
-                                    this.Value = nodeOfParameter.Value;
+                                    this.Value = nodeOfParameter.Name;
                             }
                         }
                         break;
                     case GlobalParameterType.StructureParameter:
-                        DataBaseParameter dataBaseParameter = DataBaseParameterDataSetManager.Instance.GetDataBaseParameter(ID);
+                        DataBaseParameter dataBaseParameter = IntLayer.DbParameters.GetById(ID);
                         if (dataBaseParameter != null)
                         {
-                            this.m_Visible = dataBaseParameter.Visible;
-                            this.m_Editable = dataBaseParameter.Editable;
-                            this.m_DisplayTitle = dataBaseParameter.DisplayTitle;
-                            this.m_Values.AddRange(dataBaseParameter.Nodes.Select(n => n.ToString()));
-                            this.m_ValueTypeID = dataBaseParameter.ValueType_ID;
-                            this.InRegions = DataBaseRegionManager.Instance.GetRegionFromString(dataBaseParameter.InRegions);
-                            if (DataBaseRegionManager.Instance.IsDataBaseRegionVisible(InRegions) == true)
+                            this.m_Visible = dataBaseParameter.PcVisibleInSettings;
+                            this.m_Editable = dataBaseParameter.PcEditableInSettings;
+                            this.m_DisplayTitle = dataBaseParameter.Caption;
+                            this.m_Values.AddRange(dataBaseParameter.Values.Select(n => n.Name));
+                            this.m_ValueTypeID = dataBaseParameter.ValueDataType.Id;
+                            this.InRegions = dataBaseParameter.InRegions;
+                            if (InRegions.IsVisibleInCurrentRegion() == true)
                             {
-                                SimpleNode nodeOfParameter = dataBaseParameter.Nodes.FirstOrDefault(x => x.IsDefault && x.Region.IsDefault ==false);// Getting the node which is in the cuttent regions
+                                SimpleNode nodeOfParameter = dataBaseParameter.DefaultValues.FirstOrDefault(x => x.InRegions.IsVisibleInCurrentRegion());// Getting the node which is in the cuttent regions
                                 if (nodeOfParameter != null)
-                                    this.Value = nodeOfParameter.Value;
+                                    this.Value = nodeOfParameter.Name;
                             }
 
                         }
                         break;
                     case GlobalParameterType.ProfilGlobalParameter:
-                        ProfileParameter profileParameter = ProfileParameterDataSetManager.Instance.GetProfileParameter(ID);
+                        ProfileParameter profileParameter = IntLayer.ProfileParameters.GetById(ID);
 
                         if (profileParameter != null)
                         {
-                            this.m_Visible = profileParameter.Visible;
-                            this.m_Editable = profileParameter.Editable;
-                            this.m_DisplayTitle = profileParameter.DisplayTitle;
-                            this.m_Values.AddRange(profileParameter.Nodes.Select(n => n.ToString()));
-                            this.m_ValueTypeID = profileParameter.ValueType_ID;
-                            this.InRegions = DataBaseRegionManager.Instance.GetRegionFromString(profileParameter.InRegions);
-                            if (DataBaseRegionManager.Instance.IsDataBaseRegionVisible(InRegions) == true)
+                            this.m_Visible = profileParameter.PcVisibleInSettings;
+                            this.m_Editable = profileParameter.PcEditableInSettings;
+                            this.m_DisplayTitle = profileParameter.Caption;
+                            this.m_Values.AddRange(profileParameter.Values.Select(n => n.Name));
+                            this.m_ValueTypeID = profileParameter.ValueDataType.Id;
+                            this.InRegions = profileParameter.InRegions;
+                            if (InRegions.IsVisibleInCurrentRegion() == true)
                             {
-                                SimpleNode nodeOfParameter = profileParameter.Nodes.FirstOrDefault(x =>x.IsDefault && x.Region.IsDefault == false);
+                                SimpleNode nodeOfParameter = profileParameter.DefaultValues.FirstOrDefault(x => x.InRegions.IsVisibleInCurrentRegion());
                                 if (nodeOfParameter != null)
-                                    this.Value = nodeOfParameter.Value;
+                                    this.Value = nodeOfParameter.Name;
                             }
                         }
                         break;
@@ -237,11 +238,11 @@ namespace Manager.AppUtility
                 switch (type)
                 {
                     case GlobalParameterType.MeasurementParameter:
-                        return MeasurementParameterDataSetManager.Instance.GetMeasurementParameter(id).DisplayTitle;
+                        return IntLayer.MeasurementParameters.GetById(id).Caption;
                     case GlobalParameterType.StructureParameter:
-                        return DataBaseParameterDataSetManager.Instance.GetDataBaseParameter(id).DisplayTitle;
+                        return IntLayer.DbParameters.GetById(id).Caption;
                     case GlobalParameterType.ProfilGlobalParameter:
-                        return ProfileParameterDataSetManager.Instance.GetProfileParameter(id).DisplayTitle;
+                        return IntLayer.ProfileParameters.GetById(id).Caption;
                     default:
                         break;
                 }

@@ -6,6 +6,7 @@ using InterLayer.Common.CommonSimpleNodes;
 using Manager.Util;
 using ResourceDealer;
 using InterLayer.BaseClasses.Regions;
+using static InterLayer.InterLayer;
 
 namespace Manager.AppUtility
 {
@@ -128,7 +129,7 @@ namespace Manager.AppUtility
                 {
                     if (this[i].Visible)
                     {
-                        if (this[i].Browsable)
+                        if (this[i].VisibleInCurrentRegion)
                         {
                             GlobalParameterDescriptor transport_parameter_descripor = new GlobalParameterDescriptor(this[i], attributes);
                             pdc.Add(transport_parameter_descripor);
@@ -157,20 +158,20 @@ namespace Manager.AppUtility
         {
             foreach (var p in this)
             {
-                if (null != p.Pages)
+                if (null != p.InRegions)
                 {
-                    if (p.Pages.Any(c => c.ParentID == dataBaseRegion.ID))
+                    if (p.InRegions.ContainsRegion(dataBaseRegion))
                     {
-                        p.Visible = true;
+                        p.VisibleInCurrentRegion = true;
                     }
                     else
                     {
-                        p.Visible = false ;
+                        p.VisibleInCurrentRegion = false ;
                     }
                 }
                 else
                 {
-                    p.Visible = false ;
+                    p.VisibleInCurrentRegion = false ;
                 }
             }
         }
@@ -192,50 +193,35 @@ namespace Manager.AppUtility
                     switch (prop.Type)
                     {
                         case GlobalParameterType.MeasurementParameter:
-                            SimpleNodes MeasurementNodes = new ParameterConfig().SimpleNodesGet("parm_Measurement");
-
-                            MeasurementNodes = new SimpleNodes(MeasurementNodes.Where(c => c.Str2ID ==
-                                        prop.Str2ID));
+                            SimpleNodes MeasurementNodes = IntLayer.MeasurementParameters.GetById(prop.Id).DefaultValues;
 
                             if (MeasurementNodes.Count() != 0)
                             {
-                                if (MeasurementNodes.Where(c => c.Str1ID ==
-                                        new ParameterConfig().UseMeasureNodeID).Count() == 1)
+                                if (MeasurementNodes.Count() == 1)
                                 {
-                                    prop.Value = MeasurementNodes.Where(c => c.Str1ID ==
-                                        new ParameterConfig().UseMeasureNodeID).FirstOrDefault().StrValue;
+                                    prop.Value = MeasurementNodes.FirstOrDefault().Name;
                                 }
                             }
                             break;
                         case GlobalParameterType.ProfilGlobalParameter:
-                            SimpleNodes ProfilNodes = new ParameterConfig().SimpleNodesGet("parm_Profil");
-
-                            ProfilNodes = new SimpleNodes(ProfilNodes.Where(c => c.Str2ID ==
-                                        prop.Str2ID));
+                            SimpleNodes ProfilNodes = IntLayer.ProfileParameters.GetById(prop.Id).DefaultValues;
 
                             if (ProfilNodes.Count() != 0)
                             {
-                                if (ProfilNodes.Where(c => c.Str1ID ==
-                                        new ParameterConfig().UseMeasureNodeID).Count() == 1)
+                                if (ProfilNodes.Count() == 1)
                                 {
-                                    prop.Value = ProfilNodes.Where(c => c.Str1ID ==
-                                        new ParameterConfig().UseMeasureNodeID).FirstOrDefault().StrValue;
+                                    prop.Value = ProfilNodes.FirstOrDefault().Name;
                                 }
                             }
                             break;
                         case GlobalParameterType.StructureParameter:
-                            SimpleNodes StructureNodes = new ParameterConfig().SimpleNodesGet("parm_Structure");
-
-                            StructureNodes = new SimpleNodes( StructureNodes.Where(c => c.Str2ID ==
-                                        prop.Str2ID));
+                            SimpleNodes StructureNodes = IntLayer.DbParameters.GetById(prop.Id).DefaultValues;
 
                             if (StructureNodes.Count() != 0)
                             {
-                                if (StructureNodes.Where(c => c.Str1ID ==
-                                        new ParameterConfig().UseMeasureNodeID).Count() == 1)
+                                if (StructureNodes.Count() == 1)
                                 {
-                                    prop.Value = StructureNodes.Where(c => c.Str1ID ==
-                                        new ParameterConfig().UseMeasureNodeID).FirstOrDefault().StrValue;
+                                    prop.Value = StructureNodes.FirstOrDefault().Name;
                                 }
                             }
                             break;

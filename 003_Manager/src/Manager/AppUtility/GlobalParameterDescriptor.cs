@@ -13,6 +13,14 @@ namespace Manager.AppUtility
         public RawDataSetsBaseObject parameter;
 
         private int parameterType;
+
+        public GlobalParameterDescriptor(GlobalParameter property, System.Attribute[] attrs)
+            : base(property.Type.ToString() + property.Id, attrs)
+        {
+            m_Property = property;
+            parameterType = property.ValueType;
+        }
+
         public override bool CanResetValue(object component)
         {
             return true;
@@ -31,9 +39,9 @@ namespace Manager.AppUtility
                 {
                     switch (parameterType)
                     {
-                        case (int)DataTypeEnum.DataType04:
-                        case (int)DataTypeEnum.DataType05:
-                        case (int)DataTypeEnum.DataType06:
+                        case (int)WellKnownDataType.DateTimeFormat:
+                        case (int)WellKnownDataType.DateTimeAndFormat:
+                        case (int)WellKnownDataType.NetTimeAndFormat:
 
                             System.DateTime result_time;
 
@@ -43,7 +51,7 @@ namespace Manager.AppUtility
                                 value = result_time;
                             }
                             break;
-                        case (int)DataTypeEnum.DataType09:
+                        case (int)WellKnownDataType.Address:
                             double result_double = 1;
                             if (double.TryParse(m_Property.Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.NumberFormatInfo.InvariantInfo, out result_double))
                             {
@@ -84,7 +92,7 @@ namespace Manager.AppUtility
         {
             get
             {
-                return (m_Property.Selectable ? false : true);
+                return (m_Property.Editable ? false : true);
             }
 
         }
@@ -94,7 +102,7 @@ namespace Manager.AppUtility
             {
                 if (m_Property.Visible)
                 {
-                    return m_Property.Browsable;
+                    return m_Property.VisibleInCurrentRegion;
                 }
                 return false;
             }

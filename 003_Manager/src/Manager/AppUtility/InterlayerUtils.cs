@@ -13,7 +13,7 @@ namespace Manager.AppUtility
     {
         public static bool IsDateType(int typeId)
         {
-            return (typeId == DataTypeId.DATE_TIME || typeId == DataTypeId.DATE_TIME_INTERVAL || typeId == DataTypeId.DEFERODE);
+            return (typeId == (int)WellKnownDataType.DateTimeFormat || typeId == (int)WellKnownDataType.DateTimeAndFormat || typeId == (int)WellKnownDataType.NetTimeAndFormat);
         }
 
         public static GeneralStatus GetGeneralStatus(XElement status)

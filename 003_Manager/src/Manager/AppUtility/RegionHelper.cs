@@ -13,7 +13,7 @@ namespace Manager.AppUtility
         /// <returns>True if acceptable and False if it not</returns>
         public static bool CheckValueRegionIsAcceptable(DataBaseRegions inRegions, long maskValue)
         {
-            return inRegions.Any(c => c.RegionMask == maskValue);
+            return inRegions.Any(c => c.MaskValue == maskValue);
         }
 
         /// <summary>
@@ -46,6 +46,16 @@ namespace Manager.AppUtility
                     ? currentRegion.RegionId == thisRegion.RegionId
                     : false
                 : false;
+        }
+
+        /// <summary>
+        /// Determines whether the regions hold the region the user works in
+        /// </summary>
+        /// <param name="inRegions">The in regions.</param>
+        /// <returns>False while no region is chosen or when the regions do not hold it</returns>
+        public static bool IsVisibleInCurrentRegion(this DataBaseRegions inRegions)
+        {
+            return Constants.CurrentChildRegion != null && inRegions != null && inRegions.ContainsRegion(Constants.CurrentChildRegion);
         }
     }
 }

@@ -1,8 +1,11 @@
 using System;
+using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using InterLayer.BaseClasses;
+using InterLayer.BaseClasses.Regions;
+using InterLayer.Common.Errors;
 using InterLayer.Certificates;
 using InterLayer.DBParameters.DataSets.DataBaseBase;
 using static InterLayer.InterLayer;
@@ -142,6 +145,39 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
         }
 
         /// <summary>
+        /// Writes the childs of a node under a "Nodes" element, in the form ItterateFromXMLChilds reads.
+        /// </summary>
+        private static void ItterateToXMLChilds(ReportNode nodeParent, ref XElement xElParent)
+        {
+            XElement nodes = new XElement("Nodes");
+            foreach (ReportNode child in nodeParent.Childs)
+            {
+                XElement xEl = new XElement("Node");
+                if (child.IsDBElement)
+                    xEl.Add(new XAttribute("dbElementID", child.DBParameterReference.Value));
+                xEl.Add(new XElement("Id", child.Id));
+                xEl.Add(new XElement("Name", child.Name));
+                xEl.Add(new XElement("IsDBElement", child.IsDBElement));
+                ItterateToXMLChilds(child, ref xEl);
+                nodes.Add(xEl);
+            }
+            xElParent.Add(nodes);
+        }
+
+        /// <summary>
+        /// Writes the childs of a node under a "Nodes" element, each in the form of ToXML_A.
+        /// </summary>
+        private static void ItterateToXMLChilds_A(ReportNode nodeParent, ref XElement xElParent, string carier)
+        {
+            if (nodeParent.Childs.Count == 0)
+                return;
+            XElement nodes = new XElement("Nodes");
+            foreach (ReportNode child in nodeParent.Childs)
+                nodes.Add(child.ToXML_A(carier));
+            xElParent.Add(nodes);
+        }
+
+        /// <summary>
         /// Static fucntion loading structure of nodes from provided XML.
         /// </summary>
         /// <param name="xElParameter">XML root element containing structure to be loaded.</param>
@@ -201,6 +237,30 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
                 tmpSize.Parrent = null;
                 Add(tmpSize);
             }
+        }
+
+        public override XElement ToXml()
+        {
+            XElement xEl = new XElement("ReportNodes");
+            foreach (ReportNode node in this)
+                xEl.Add(new XElement("DataType", new XAttribute("dataTypeID", node.Id), new XElement("Name", node.Name)));
+            return xEl;
+        }
+
+        public override SavableErrors SaveList()
+        {
+            throw new NotImplementedException();
+        }
+
+        public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
+        {
+            var retNode = new ReportNode(-1, "ReportNodes");
+            var letNode = new CTreeNode(retNode.Name) { Tag = retNode };
+
+            foreach (ReportNode node in this)
+                letNode.Nodes.Add(node.ToTreeViewNodes(letNode));
+
+            return letNode;
         }
     }
 
