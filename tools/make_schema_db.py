@@ -230,10 +230,16 @@ table('ConnectionsProfilesInstruments', ['instrumentId INTEGER', 'ProfileId INTE
 table('InstrumentAndProfilesKopaData', ['InstrumentId INTEGER', 'ProfileId INTEGER', 'KopaItemCode TEXT', 'KopaItemName TEXT', 'KopaShortItemName TEXT'])
 for v in load('InstrumentVariants.xml').find('InstrumentVariants'):
     insert('InstrumentProfiles', dict(Id=int(v.get('Id')), Name=text(v, 'Name'), Caption=text(v, 'Caption'), Description=text(v, 'Description'), Code=text(v, 'Code'), InRegionMask=region_mask(v)))
+    if v.find('KopaData') is not None:
+        k = v.find('KopaData')
+        insert('InstrumentAndProfilesKopaData', dict(InstrumentId=None, ProfileId=int(v.get('Id')), KopaItemCode=text(k, 'KopaItemCode'), KopaItemName=text(k, 'KopaItemName'), KopaShortItemName=text(k, 'KopaShortItemName')))
 for i in load('Instruments.xml').find('Instruments'):
     insert('Instruments', dict(Id=int(i.get('Id')), Name=text(i, 'Name'), Caption=text(i, 'Caption'), Description=text(i, 'Description'), InRegionMask=region_mask(i)))
     for v in i.find('Variants'):
         insert('ConnectionsProfilesInstruments', dict(instrumentId=int(i.get('Id')), ProfileId=int(v.text)))
+    if i.find('KopaData') is not None:
+        k = i.find('KopaData')
+        insert('InstrumentAndProfilesKopaData', dict(InstrumentId=int(i.get('Id')), ProfileId=None, KopaItemCode=text(k, 'KopaItemCode'), KopaItemName=text(k, 'KopaItemName'), KopaShortItemName=text(k, 'KopaShortItemName')))
 
 # formulas with their script text
 table('CustomFormulas', ['Id INTEGER', 'Name TEXT', 'Caption TEXT', 'Description TEXT', 'FileName TEXT'])

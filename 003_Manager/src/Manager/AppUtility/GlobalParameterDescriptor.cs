@@ -51,7 +51,7 @@ namespace Manager.AppUtility
                                 value = result_time;
                             }
                             break;
-                        case (int)WellKnownDataType.Address:
+                        case (int)WellKnownDataType.VarDouble:
                             double result_double = 1;
                             if (double.TryParse(m_Property.Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.NumberFormatInfo.InvariantInfo, out result_double))
                             {

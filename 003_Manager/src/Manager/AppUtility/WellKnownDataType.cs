@@ -5,16 +5,17 @@ namespace Manager.AppUtility
     /// </summary>
     public enum WellKnownDataType
     {
-        ListOrString = 1,
-        ListFromFile = 2,
-        CultureList = 3,
-        DateTimeFormat = 4,
-        DateTimeAndFormat = 5,
-        NetTimeAndFormat = 6,
+        DateTimeFormat = 1,
+        DateTimeAndFormat = 2,
+        NetTimeAndFormat = 3,
+        ListOrString = 4,
+        ListFromFile = 5,
+        VarDouble = 6,
         ValueAndUnit = 7,
         Binary = 8,
-        Address = 9,
-        SelectionFromFile = 10,
-        CList = 11
+        SelectionFromFile = 9,
+        Address = 10,
+        CList = 11,
+        CultureList = 12
     }
 }

@@ -28,6 +28,8 @@ namespace InterLayer.Common.CommonSimpleNodes
 
         public int PossitionIndex { get; private set; }
 
+        public override string ToString() { return Name; }
+
         public string MultilineStringData { get; set; }
         public object GenericParent { get; set; }
 
