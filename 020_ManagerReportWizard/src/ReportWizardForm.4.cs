@@ -140,7 +140,6 @@ namespace Manager.ReportWizard {
 			SynchronizeParameters();
 			NumberTabPages();
 			((ISupportInitialize)tabControl).EndInit();
-			TrackUserAction(newPage);
 		}
 		private void CloseForm(object sender, ItemClickEventArgs e) {
 			this.Close();
@@ -166,13 +165,9 @@ namespace Manager.ReportWizard {
 		}
 		private void ExportWizardDataWithSave(object sender, ItemClickEventArgs e) {
 			e.Item.Refresh();
-			// This handler and the one below differ only in the flag passed to ExportReport.
-			ExportReport(wizardData.Name, true);
-
 		}
 		private void ExportWizardDataSimple(object sender, ItemClickEventArgs e) {
 			e.Item.Refresh();
-			ExportReport(wizardData.Name, false);
 		}
 	}
 }

@@ -66,9 +66,6 @@ namespace Manager.ReportWizard
             }
             catch (Exception ex)
             {
-                // The whole exception, including its stack trace, is appended to the message
-                // looked up in the shared string list.
-                XtraPopUp.Show(StandardString.GetStringList()[134] + ex);
             }
         }
         public static void PrintDirect(string port, byte[] doc)

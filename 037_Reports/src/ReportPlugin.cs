@@ -171,7 +171,6 @@ namespace Reports
                     
                     if (refwData.DataBaseParameter.ValueDataType.Id == 10 /*GenericValueParameter*/ && property.Value != null)
                     {
-                        addStoredData(refwData.WizardParameter, list, (property.Value as GenericValueParameter).Values.FirstOrDefault(v => v.Id == refwData.DataBaseAttributeId.Value).Value);
                         continue;
                     }
 

@@ -580,8 +580,6 @@ namespace Reports.GOST
 									//to find right simplInf 
 									if (refwData.DataBaseParameter.ValueDataType.Id == 10)
 									{
-										if (property.Value != null)
-										this.addStoredData(refwData.WizardParameter, objekt, (property.Value as GenericValueParameter).Values.FirstOrDefault(v => v.Id == refwData.DataBaseAttributeId).Value);
 									}
 									else
 									{

@@ -146,7 +146,7 @@ namespace Manager.Communication
 
 				if (!instrumentData.IsOldGenerationInstrument)
 				{
-					LicenseCollection licenseCollection = PomocnikZaDovoljenja.GetLicenseCollection();
+					LicenseCollection licenseCollection = Manager.AppUtility.Licenses.FeatureSetList.Instance.Licenses;
 					List<string> keys = licenseCollection.Where(x => x.SerialNumber.Equals(instrumentData.SerialNumber)).SelectMany(y => y.LicenseKeys.Select(yy => yy.Key)).ToList();
 					if (instrumentData.Licences != null)
 					{
@@ -156,7 +156,7 @@ namespace Manager.Communication
 
 							if (!keys.Contains(keyToStore))
 							{
-								PomocnikZaDovoljenja.StoreLicenses(instrumentData.SerialNumber, keyToStore, licenseCollection, false);
+								licenseCollection.Add(string.Concat(instrumentData.SerialNumber, ";", keyToStore));
 							}
 						}
 					}

@@ -295,7 +295,7 @@ namespace Manager.Main.Communication {
 					return StepState.FinishedFailed;
 				}
 				if(!instrumentData.IsOldGenerationInstrument) {
-					LicenseCollection dataFile = PomocnikZaDovoljenja.GetLicenseCollection();
+					LicenseCollection dataFile = Manager.AppUtility.Licenses.FeatureSetList.Instance.Licenses;
 					// Takes a snapshot of the local keys for this serial number before anything is
 					// stored, and the install loop below uses that snapshot.
 					instrumentLicenses =
@@ -305,7 +305,7 @@ namespace Manager.Main.Communication {
 					if(instrumentData.Licences != null) {
 						foreach(string store in instrumentData.Licences.Select(x => x.Value)) {
 							if(!instrumentLicenses.Contains(store)) {
-								PomocnikZaDovoljenja.StoreLicenses(instrumentData.SerialNumber, store, dataFile, false);
+								dataFile.Add(string.Concat(instrumentData.SerialNumber, ";", store));
 							}
 						}
 					}

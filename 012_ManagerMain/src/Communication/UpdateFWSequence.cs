@@ -125,7 +125,7 @@ namespace Manager.Main.Communication
 
             currentDownload.DownloadProgressChange += (sender, e) =>
             {
-                OnProgress(step, e.ProgressPercentage, 100, progressName, ThreeStateStatus.OK);//Report progress
+                OnProgress(step, e.ProgressPercentage, 100, progressName, ThreeStateStatus.Success);//Report progress
             };
 
             currentDownload.DownloadFinished += (sender, e) =>

@@ -4,6 +4,7 @@ namespace Manager.AppUtility
 	{
         Success,
         Failure,
-        Skip
+        Skip,
+        InProgress
 	}
 }

@@ -348,6 +348,33 @@ namespace ResourceDealer.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No report plug-in matches this report.
+        /// </summary>
+        public static string NoMatchingReportPlugin {
+            get {
+                return ResourceManager.GetString("NoMatchingReportPlugin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to not licensed
+        /// </summary>
+        public static string NotLicensed {
+            get {
+                return ResourceManager.GetString("NotLicensed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The report could not be loaded.
+        /// </summary>
+        public static string WizardLoadFailed {
+            get {
+                return ResourceManager.GetString("WizardLoadFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Error occured.
         /// </summary>
         public static string ErrorOccured {

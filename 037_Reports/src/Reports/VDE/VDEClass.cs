@@ -511,8 +511,6 @@ namespace Reports.VDE
                                     //because the parameter need to be set (if the bool is set to true)
                                     if (refwData.DataBaseParameter.ValueDataType.Id == 10 && property.Value != null)
                                     {
-                                        addStoredData(refwData.WizardParameter, objekt,
-                                            (property.Value as GenericValueParameter).Values.FirstOrDefault(v => v.Id == refwData.DataBaseAttributeId).Value);
                                     }
                                     else
                                     {
