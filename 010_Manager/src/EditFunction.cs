@@ -96,14 +96,6 @@ namespace Manager {
 		    functionViewData.IsLoading = true;
 			try {
 				if (focusedFunctionViewValue != null) {
-				    var controlParam =
-				        this.editControls.FirstOrDefault(
-				            x =>
-				                x.MvvValue.CategoryIndex == focusedFunctionViewValue.CategoryIndex &&
-				                x.MvvValue.ObjectDefinition.GetId() == focusedFunctionViewValue.ObjectId);
-				    if (controlParam != null) {
-                        controlParam.SelectEditor();
-					}
 				}
 			} catch (Exception ex) {
 				throw ex;
@@ -144,7 +136,6 @@ namespace Manager {
                 foreach (var item in viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.Results)) {
                     var result = (item as MvvResult);
                     result.TempStatus = result.Status;
-                    editorHeight = createEditor(result, groupResults, topPosition, editMode, "R" + result.ObjectDefinition.GetId());
                     topPosition += editorHeight;
                 }
 
@@ -154,7 +145,6 @@ namespace Manager {
                 foreach (var item in viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.SubResults)) {
                     var result = (item as MvvResult);
                     result.TempStatus = result.Status;
-                    editorHeight = createEditor(result, groupSubResults, topPosition, editMode, "R" + result.ObjectDefinition.GetId());
                     topPosition += editorHeight;
                 }
 
@@ -167,7 +157,6 @@ namespace Manager {
 
                 foreach (var item in viewData.Values.Where(v => v.CategoryIndex == DataHelper.CategoryIndex.Parameters)) {
                     var result = (item as MvvResult);
-                    editorHeight = createEditor(result, groupParameters, topPosition, editMode, "P" + result.ObjectDefinition.GetId());
                     topPosition += editorHeight;
                 }
 
@@ -197,29 +186,11 @@ namespace Manager {
 
         private void createLabel(IEnumerable<MvvResult> limits) {
             try {
-                var groups = limits.GroupBy(x => (x.ObjectDefinition.ObjectDefinition as ResultLimitWithComparer).Result.Id);
 
                 int topPosition = startPosition;
                 LabelControl label = null;
 
                 int editorHeight = 0;
-                foreach (var group in groups) {
-                    label = new LabelControl();
-                    label.Font = new Font(new FontFamily("Helvetica"), 8, System.Drawing.FontStyle.Bold);
-                    label.Location = new Point(15, topPosition);
-
-                    topPosition += label.Height;
-
-                    label.Text = getLabelText(group.First().ObjectDefinition.ObjectDefinition as ResultLimitWithComparer);
-
-                    foreach (var item in group) {
-                        editorHeight = createEditor(item, groupLimits, topPosition, editMode, "L" + item.ObjectDefinition.GetId());
-                        topPosition += editorHeight;
-                    }
-
-                    groupLimits.Controls.Add(label);
-                    topPosition += label.Height;
-                }
             } catch (Exception ex) {
                 throw ex;
             }
@@ -236,39 +207,6 @@ namespace Manager {
             }
             return text;
         }
-
-		private int createLabel(MvvResult limit, GroupControl groupLimits, int topPosition) {
-		    try {
-		        var group =
-		            viewData.FunctionDefinition.ResultLimits.Where(x => x.ResultLimitId == limit.ObjectDefinition.GetId())
-		                .GroupBy(x => x.Result.Id);
-                var label = new LabelControl();
-
-                label.Font = new Font(new FontFamily("Helvetica"), 8, System.Drawing.FontStyle.Bold);
-                label.Location = new Point(15, topPosition);
-
-                int editorHeight = 0;
-
-                foreach (var item in group) {
-                    foreach (var lim in item) {
-                        if (label.Text.Length == 0) {
-                            label.Text = lim.Result.Caption;
-                        } else {
-                            label.Text = label.Text + ", " + lim.Result.Caption;
-                        }
-                    }
-                    groupLimits.Controls.Add(label);
-                    topPosition += label.Height;
-                }
-
-		        editorHeight = createEditor(limit, groupLimits, topPosition, editMode, "L" + limit.ObjectDefinition.GetId());
-		        topPosition += editorHeight;
-
-		        return label.Height;
-		    } catch (Exception ex) {
-		        throw ex;
-		    }
-		}
 
 		private void editControls_ListChanged(object sender, ListChangedEventArgs e) {
             try {

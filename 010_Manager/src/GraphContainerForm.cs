@@ -23,8 +23,6 @@ namespace Manager
 {
     public class GraphContainerForm : DevExpress.XtraBars.Ribbon.RibbonForm
     {
-        MeasurementInterlayerObject mRowViewData=null;
-
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraBars.Ribbon.RibbonControl ribbon;
         private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage1;
@@ -45,19 +43,6 @@ namespace Manager
         private GraphContainerForm()
         {
             InitializeComponent();
-        }
-
-        public GraphContainerForm(MeasurementInterlayerObject mRowViewData)
-            : this()
-        {
-            this.mRowViewData = mRowViewData;
-            IEnumerable<ITableRowData> graphs = mRowViewData.RowDataSets.Where(x=> x.CategoryIndex == DataHelper.CategoryIndex.Graphs);
-            foreach (ITableRowData tableRowData in graphs)
-            {
-                GraphForm mg = new GraphForm(tableRowData);
-                mg.MdiParent = this;
-                mg.Show();
-            }
         }
 
         protected override void Dispose(bool disposing)

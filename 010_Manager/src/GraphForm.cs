@@ -64,36 +64,6 @@ namespace Manager
       
         #region Render
 
-        private void setAxisTitles(GStream stream,int i)
-        {
-            if (i == 0)
-            {   
-                ((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisX as DevExpress.XtraCharts.Axis2D).Title.Visibility = DevExpress.Utils.DefaultBoolean.True;
-
-                ((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisX as DevExpress.XtraCharts.Axis2D).VisibleInPanesSerializable = "-1";
-
-
-                (((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisX as DevExpress.XtraCharts.Axis2D).Title as DevExpress.XtraCharts.AxisTitle).Text =
-                    getAxisTitle(stream.StreamDefinition.StreamAxes.FirstOrDefault(x => x.Id == 0));
-            }
- 
-            (((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY as DevExpress.XtraCharts.Axis2D).Title as DevExpress.XtraCharts.AxisTitle).Visibility = DevExpress.Utils.DefaultBoolean.True;
-            (((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY as DevExpress.XtraCharts.Axis2D)).VisibleInPanesSerializable = "-1";
-            (((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY as DevExpress.XtraCharts.XYDiagramAxisY)).WholeRange.AlwaysShowZeroLevel = false;
-            if (i == 0)
-            {
-                (((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY as DevExpress.XtraCharts.Axis2D).Title as DevExpress.XtraCharts.AxisTitle).Text =
-                    "";
-            }
-            else
-            {
-                (((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY as DevExpress.XtraCharts.Axis2D).Title as DevExpress.XtraCharts.AxisTitle).Text += ", ";
-            }
-            (((this.chartControl2.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY as DevExpress.XtraCharts.Axis2D).Title as DevExpress.XtraCharts.AxisTitle).Text +=
-                    getAxisTitle(stream.StreamDefinition.StreamAxes.FirstOrDefault(x => x.Id == 1));
-
-        }
-
         private string getAxisTitle(InterLayer.Measurements.DataSets.Graphs.MeasurementGraphStreamAxis axis)
         {
             if (axis.AssosiatedObject is InterLayer.Measurements.DataSets.Result.MeasurementResult)
@@ -110,61 +80,8 @@ namespace Manager
         {
             if (graph != null)
             {
-                for (int i = 0; i < graph.GraphStreams.Count; i++)
-                {
-                    DevExpress.XtraCharts.Series s = createNewSeries(graph.GraphStreams[i]);
-                    loadPoints(s, graph.GraphStreams[i]);
-                    setAxisTitles(graph.GraphStreams[i],i);
-                    
-                }
             }
         }
-        private DevExpress.XtraCharts.Series createNewSeries(GStream stream)
-        {
-
-            DevExpress.XtraCharts.Series series = new DevExpress.XtraCharts.Series(stream.StreamDefinition.Caption, DevExpress.XtraCharts.ViewType.Line);
-            
-            DevExpress.XtraCharts.LineSeriesView lineSeriesView1 =
-                new DevExpress.XtraCharts.LineSeriesView();
-            series.View = lineSeriesView1;
-            series.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
-
-            series.CrosshairLabelPattern = "{A} : {V}";
-            series.ArgumentScaleType = DevExpress.XtraCharts.ScaleType.Auto;
-            
-            chartControl2.Series.Add(series);
-            return series;
-        }
-
-        private void loadPoints(DevExpress.XtraCharts.Series series,GStream stream)
-        {
-            if (stream != null)
-            {
-                series.Points.BeginUpdate();
-                series.Points.Clear();
-             
-                if (stream.Values!=null)
-                {
-                    if (stream.Values.Columns.Count == 2)
-                    {
-                        for (int i = 0; i < stream.Values.Count; i++)
-                        {
-                            DevExpress.XtraCharts.SeriesPoint p =
-                                new DevExpress.XtraCharts.SeriesPoint((
-                                   (stream.Values[i].GetValue(0) as Manager.Util.StoredValue).ToStringWithoutPrefUnit()),
-                                        (((stream.Values[i].GetValue(1)) as Manager.Util.StoredValue).ToStringWithoutPrefUnit()));
-                            series.Points.Add(p);
-                        }
-                    }
-                    else
-                    {
-                        throw new Exception("Wrong stream point length");
-                    }
-                }
-                series.Points.EndUpdate();
-            }
-        }
-
        
         #endregion
         

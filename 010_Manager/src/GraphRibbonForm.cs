@@ -97,139 +97,6 @@ namespace Manager
 		{
 			if (graph != null)
 			{				
-				for (int i = 0; i < graph.GraphStreams.Count; i++)
-				{
-					int streamTypeId = graph.GraphStreams[i].StreamDefinition.ValueDataType.Id;
-
-					switch (streamTypeId)
-					{
-						case 33:
-							if (grid != null)
-								throw new Exception("Wrong graph definition. Streams in graph can not be both: table and chart");
-
-							if (chart == null)
-							{
-								chart = CreateChartControl(graph);
-							}
-
-							DevExpress.XtraCharts.Series lineSeries = createNewLineSeries(graph.GraphStreams[i]);
-							setAxisTitles(graph.GraphStreams[i], i);
-							loadPoints(lineSeries, graph.GraphStreams[i]);
-							break;
-						case 34:
-							if (grid != null)
-								throw new Exception("Wrong graph definition. Streams in graph can not be both: table and chart");
-
-							if (chart == null)
-							{
-								chart = CreateChartControl(graph);
-							}
-							break;
-						case 37:
-							if (grid != null)
-								throw new Exception("Wrong graph definition. Streams in graph can not be both: table and chart");
-
-							if (chart == null)
-							{
-								chart = CreateChartControl(graph);
-							}
-							break;
-						case 38:
-							if (chart != null)
-								throw new Exception("Wrong graph definition. Streams in graph can not be both: table and chart");
-
-							if (grid == null)
-							{
-								grid = CreateGridControl();
-
-								// adding first column: points
-								addFirstColumn(graph.GraphStreams[i]);
-							}
-
-							// adding new columns: textboxes
-							addNewColumns(graph.GraphStreams[i], 1);
-
-							grid.DataSource = Table;
-							break;
-
-						case 39:
-							if (grid != null)
-								throw new Exception("Wrong graph definition. Streams in graph can not be both: table and chart");
-
-							if (chart == null)
-							{
-								chart = CreateChartControl(graph);
-							}
-							break;
-						default:
-							throw new Exception("Unsupported stream type");
-					}
-				}
-			}
-		}
-
-		private void addFirstColumn(GStream stream)
-		{
-			string columnName = stream.StreamDefinition.StreamAxes[0].Name;
-
-			table.Columns.Add(new System.Data.DataColumn(columnName, typeof(String)));
-			table.Columns[columnName].Expression = "";
-			table.Columns[columnName].Caption = getAxisTitle(stream.StreamDefinition.StreamAxes[0]);
-
-			if (stream.Values != null)
-			{
-				for (int i = 0; i < stream.Values.Count; i++)
-				{
-					System.Data.DataRow row = table.NewRow();
-					row[columnName] = (stream.Values[i].GetValue(0) as StoredValue).ToString(System.Globalization.CultureInfo.CurrentCulture);
-					table.Rows.Add(row);
-				}
-			}
-		}
-
-		private void addNewColumns(GStream stream, int startStreamColumnIndex)
-		{
-			for (int i = startStreamColumnIndex; i < stream.StreamDefinition.StreamAxes.Count; i++)
-			{
-				string columnName = getAxisName(stream.StreamDefinition.StreamAxes[i]);
-				table.Columns.Add(new System.Data.DataColumn(columnName, typeof(String)));
-				table.Columns[columnName].Expression = "";
-				table.Columns[columnName].Caption = getAxisTitle(stream.StreamDefinition.StreamAxes[i]);
-
-				for (int j = 0; j < stream.Values.Count; j++)
-				{
-					table.Rows[j][columnName] = (stream.Values[j].GetValue(i) as StoredValue).ToString(System.Globalization.CultureInfo.CurrentCulture);
-				}
-			}
-		}
-
-
-		private void loadPoints(DevExpress.XtraCharts.Series series, GStream stream)
-		{
-			if (stream != null)
-			{
-				series.Points.BeginUpdate();
-				series.Points.Clear();
-				if (stream.Values != null)
-				{
-					if (stream.Values.Columns.Count != 2)
-					{
-						throw new Exception("Wrong stream point length");
-					}
-
-					for (int i = 0; i < stream.Values.Count; i++)
-					{
-						if (stream.Values.IsValidValue(i))
-						{
-							DevExpress.XtraCharts.SeriesPoint p =
-								new DevExpress.XtraCharts.SeriesPoint((stream.Values[i].GetValue(0) as StoredValue).ToBaseNumberValue(),
-								new double[] { (stream.Values[i].GetValue(1) as StoredValue).ToBaseNumberValue() });
-
-							series.Points.Add(p);
-						}
-					}
-				}
-				series.Points.EndUpdate();
 			}
 		}
 
@@ -266,20 +133,6 @@ namespace Manager
 			return c;
 		}
 
-		/// <summary>
-		/// Creates new line series
-		/// </summary>
-		private DevExpress.XtraCharts.Series createNewLineSeries(GStream stream)
-		{
-			DevExpress.XtraCharts.Series series = new DevExpress.XtraCharts.Series(stream.StreamDefinition.Caption, DevExpress.XtraCharts.ViewType.Line);
-			series.ArgumentScaleType = DevExpress.XtraCharts.ScaleType.Numerical;
-			series.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
-			series.CrosshairLabelPattern = "{A} : {V}";
-			series.ArgumentScaleType = DevExpress.XtraCharts.ScaleType.Auto;
-			this.Chart.Series.Add(series);
-			return series;
-		}
-
 
 		/// <summary>
 		/// Parse XML of Display definition into graph
@@ -289,36 +142,6 @@ namespace Manager
 			graph = new Graph(g.Xml, true);
 		}
 
-
-		private void setAxisTitles(GStream stream, int i)	
-		{
-			setAxisType((this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisX, 
-				stream.StreamDefinition.StreamAxes.FirstOrDefault(y => y.Id == 0));
-
-			setAxisType((this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY,
-				stream.StreamDefinition.StreamAxes.FirstOrDefault(y => y.Id == 1));
-			
-			if (i == 0)
-			{
-				(this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisX.Title.Visibility = DevExpress.Utils.DefaultBoolean.True;
-				(this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisX.Title.Text
-					= getAxisTitle(stream.StreamDefinition.StreamAxes.FirstOrDefault(x => x.Id == 0));
-			}
-
-			(this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY.Title.Visibility = DevExpress.Utils.DefaultBoolean.True;
-			(this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY.WholeRange.AlwaysShowZeroLevel = false;
-
-			if (i == 0)
-			{
-				(this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY.Title.Text = "";
-			}
-			else
-			{
-				(this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY.Title.Text += ", ";
-			}
-			(this.Chart.Diagram as DevExpress.XtraCharts.XYDiagram).AxisY.Title.Text
-				+= getAxisTitle(stream.StreamDefinition.StreamAxes.FirstOrDefault(x => x.Id == 1));
-		}
 
 		private void setAxisType(DevExpress.XtraCharts.Axis axis, MeasurementGraphStreamAxis streamAxis)
 		{

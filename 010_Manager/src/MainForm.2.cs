@@ -380,7 +380,6 @@ namespace Manager
                     iBarButton.Name = item.Name;
                     iBarButton.Caption = item.Caption;
                     iBarButton.Tag = item.Id;
-                    iBarButton.ItemClick += inspectionButtonItem_ItemClick;
                     pmInspections.AddItem(iBarButton);
                 }
 
@@ -496,76 +495,6 @@ namespace Manager
                 parent = activeBrowser.SelectedElement.ObjectOwner.ObjectOwner;
             else
                 parent = activeBrowser.SelectedElement.ObjectOwner;
-
-            Func<Tuple<XElement, ITreeViewData>, bool> execute = (value) =>
-            {
-                activeBrowser.DatasourceTv.Add(value.Item1, value.Item2, false);
-                activeBrowser.DatasourceTv.Modified = true;
-                activeBrowser.RefreshGridView();
-                return true;
-            };
-
-            Func<string, bool> undo = (value) =>
-            {
-                MyTreeList lstTree = (MyTreeList)activeBrowser.GetTreeList();
-                TreeListNode node = lstTree.FindNodeByFieldValue("Id", value);
-                lstTree.DeleteNode(node);
-                return true;
-            };
-
-            activeBrowser.UserActionManager.Do(new UserActionWithSavedValues<Tuple<XElement, ITreeViewData>, string>(new Tuple<XElement, ITreeViewData>(ret, parent), uniqueKey, execute, undo));
-        }
-
-        /// <summary>
-        /// Call form to add inspections to site tree
-        /// </summary>
-        /// <param name="sender">Sender parameter</param>
-        /// <param name="e">Event parameter</param>
-        private void inspectionButtonItem_ItemClick(object sender, ItemClickEventArgs e)
-        {
-            if (ActiveMdiChild == null)
-            {
-                return;
-            }
-
-            BaseBrowser activeBrowser = ActiveMdiChild as BaseBrowser;
-
-            if (activeBrowser == null)
-            {
-                return;
-            }
-
-            if (activeBrowser.SelectedElement == null)
-            {
-                return;
-            }
-
-            BarButtonItem button = e.Item as BarButtonItem;
-            XElement ret = null;
-
-            string uniqueKey = DatabaseUtils.GetUniqueKey();
-
-            DialogResult result;
-
-            using (EditInspection form = new EditInspection((int)button.Tag))
-            {
-                form.ShowDialog();
-                result = form.DialogResult;
-
-                if (result == DialogResult.OK)
-                {
-                    form.CommitValues();
-                }
-
-                ret = form.DataToXMLElement();
-            }
-
-            if (result == DialogResult.Cancel)
-            {
-                return;
-            }
-            
-            ITreeViewData parent = activeBrowser.SelectedElement.ObjectOwner;
 
             Func<Tuple<XElement, ITreeViewData>, bool> execute = (value) =>
             {

@@ -162,8 +162,6 @@ namespace Manager
                         Prompt.ShowMessageBoxError(ResourceDealer.Properties.Messages.NotCompatibleFilesForMerge);
                         return;
                     }
-                    // Merges into the target's data, so the target instance becomes the result.
-                    mergedTVD.MergeRange(null, masterTvd, true);
                     // Closes the target's archive after the merge. The result is then detached
                     // from the target path by the renaming below.
                     mergedTVD.FileArchiveInfo.ZipArchive.Dispose();

@@ -623,6 +623,23 @@ namespace DevExpress.Utils
             base.Dispose(disposing);
         }
     }
+
+    /// <summary>Mouse event data that a handler can mark as handled.</summary>
+    public class DXMouseEventArgs : MouseEventArgs
+    {
+        public DXMouseEventArgs(MouseButtons buttons, int clicks, int x, int y, int delta)
+            : base(buttons, clicks, x, y, delta)
+        {
+        }
+
+        public bool Handled { get; set; }
+
+        /// <summary>The event data itself when it already is a DXMouseEventArgs, else a copy of it.</summary>
+        public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e)
+        {
+            return e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+        }
+    }
 }
 
 namespace DevExpress.Utils.Drawing

@@ -87,8 +87,13 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>The base of the panels.</summary>
+    public class XtraPanel : Panel
+    {
+    }
+
     /// <summary>A panel; BorderStyles.NoBorder hides its frame.</summary>
-    public class PanelControl : Panel, ISupportInitialize
+    public class PanelControl : XtraPanel, ISupportInitialize
     {
         private BorderStyles borderStyle = BorderStyles.Default;
 
@@ -652,6 +657,11 @@ namespace DevExpress.XtraEditors
         public void ScrollToCaret()
         {
             TextBox.ScrollToCaret();
+        }
+
+        public void Select(int start, int length)
+        {
+            TextBox.Select(start, length);
         }
 
         protected override void OnGotFocus(EventArgs e)

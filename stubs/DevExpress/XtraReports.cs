@@ -338,6 +338,8 @@ namespace DevExpress.XtraReports.UI
         public string Name { get; set; }
         public string DisplayName { get; set; }
         public string Version { get; set; }
+        // there is no parameters window to ask for
+        public bool RequestParameters { get; set; }
         public BandCollection Bands { get; } = new BandCollection();
         public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
         public PaperKind PaperKind { get; set; } = PaperKind.A4;

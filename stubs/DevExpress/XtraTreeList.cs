@@ -955,10 +955,11 @@ namespace DevExpress.XtraTreeList
             LayoutRows();
         }
 
-        public void MoveFirst()
+        public TreeListNode MoveFirst()
         {
             if (visibleRows.Count > 0)
                 FocusedNode = visibleRows[0];
+            return FocusedNode;
         }
 
         public void MoveLast()

@@ -140,10 +140,6 @@ namespace Manager.Autotests
                         {
                             step.Commands.Add(new ATCFlowCommand(((CommandControl)item).Command));
                         }
-                        else if (((CommandControl)item).Command is ATCControl)
-                        {
-                            step.Commands.Add(new ATCControl(((CommandControl)item).Command));
-                        }
                         StepControl newStepControl = new StepControl(step);
                         newStepControl.DragOver += new DragEventHandler(newstep_DragOver);
 
@@ -337,14 +333,7 @@ namespace Manager.Autotests
             FlowLayoutPanel flowPanel = null;
             try
             {
-                var atcMeasurement = new ATCMeasurement(AutotestDataDisplay.Commands.GetById(10));
-                if (atcMeasurement == null) throw new NotSupportedException(String.Format("Type {0} is not supported in this context!", atcMeasurement.GetType()));
-                step.Commands.Add(new ATCControl(AutotestDataDisplay.Commands.GetById(8)));
-                atcMeasurement.Measurement = new ObjectFunctionViewData(measurementId);
-                step.Name = atcMeasurement.Measurement.FunctionDefinition.Caption;
-                step.Commands.Add(atcMeasurement);
                 step.Commands.Add(new ATCFlowCommand(AutotestDataDisplay.Commands.GetById(7)));
-                step.Commands.Add(new ATCControl(AutotestDataDisplay.Commands.GetById(9)));
                 flowPanel = this.GetCommandFlowLayout();
             }
             catch (Exception ex)
@@ -400,12 +389,8 @@ namespace Manager.Autotests
             {
                 var atcInspection = new ATCInspection(AutotestDataDisplay.Commands.GetById(10));
                 if (atcInspection == null) throw new NotSupportedException(String.Format("Type {0} is not supported in this context!", atcInspection.GetType()));
-                step.Commands.Add(new ATCControl(AutotestDataDisplay.Commands.GetById(8)));
-                atcInspection.Inspection = new InspectionInterlayerObject(InterLayer.InterLayer.IntLayer.Inspections.GetById(inspectionId));
-                step.Name = atcInspection.Inspection.BaseInterlayerObjectDefinition.Caption;
                 step.Commands.Add(atcInspection);
                 step.Commands.Add(new ATCFlowCommand(AutotestDataDisplay.Commands.GetById(7)));
-                step.Commands.Add(new ATCControl(AutotestDataDisplay.Commands.GetById(9)));
                 flowPanel = this.GetCommandFlowLayout();
             }
             catch (Exception ex)
@@ -1020,26 +1005,16 @@ namespace Manager.Autotests
                 IATStep step = new GeneralStep(focusedAutotest, true);
                 if (data.TYPE.Equals(typeof(InterLayer.Measurements.DataSets.Measurement.Measurement)))
                 {
-                    var atcMeasurement = new ATCMeasurement(AutotestDataDisplay.Commands.GetById(10));
-                    if (atcMeasurement == null) throw new NotSupportedException(String.Format("Type {0} is not supported in this context!", atcMeasurement.GetType()));
-                    step.Commands.Add(new ATCControl(AutotestDataDisplay.Commands.GetById(8)));
 
-                    atcMeasurement.Measurement = new ObjectFunctionViewData(int.Parse(data.NameValue.Name));
-                    step.Name = atcMeasurement.Measurement.FunctionDefinition.Caption;
-                    step.Commands.Add(atcMeasurement);
                 }
                 else if (data.TYPE.Equals(typeof(InterLayer.Measurements.DataSets.Inspections.Inspection)))
                 {
                     var atcInspection = new ATCInspection(AutotestDataDisplay.Commands.GetById(10));
                     if (atcInspection == null) throw new NotSupportedException(String.Format("Type {0} is not supported in this context!", atcInspection.GetType()));
-                    step.Commands.Add(new ATCControl(AutotestDataDisplay.Commands.GetById(8)));
 
-                    atcInspection.Inspection = new InspectionInterlayerObject(InterLayer.InterLayer.IntLayer.Inspections.GetById(int.Parse(data.NameValue.Name)));
-                    step.Name = atcInspection.Inspection.BaseInterlayerObjectDefinition.Caption;
                     step.Commands.Add(atcInspection);
                 }
                 step.Commands.Add(new ATCFlowCommand(AutotestDataDisplay.Commands.GetById(7)));
-                step.Commands.Add(new ATCControl(AutotestDataDisplay.Commands.GetById(9)));
 
                 FlowLayoutPanel flowPanel = this.GetCommandFlowLayout();
                 Func<Tuple<IATStep, Database.Autotests.Autotest>, bool> doAction = (k) =>

@@ -40,11 +40,6 @@ namespace Manager.Autotests {
     /// </summary>
     private Rectangle downRect;
 
-    /// <summary>
-    /// Инспекция регулировщика пользователя
-    /// </summary>
-    private InspectionInterlayerObject inspection;
-
     #endregion
 
     #region События
@@ -54,14 +49,6 @@ namespace Manager.Autotests {
     #endregion
 
     #region Свойства
-
-    public InspectionInterlayerObject Inspection {
-      get { return inspection; }
-      set {
-        AllowDrag = false;
-        inspection = value;
-      }
-    }
 
     #endregion
 
@@ -82,25 +69,8 @@ namespace Manager.Autotests {
       downRect = new Rectangle(Width - 25, 2, 16, 16);
     }
 
-    /// <summary>
-    /// Создаёт элемент управления данными инспекции регулировщика
-    /// </summary>
-    /// <param name="insp">Инспекция</param>
-    public InspectionControl(InspectionInterlayerObject insp)
-      : this() {
-      // Assigning through the property also sets AllowDrag to false.
-      Inspection = insp.DeepCopy();
-    }
-
-    public InspectionControl(InspectionControl data)
-      : this(data.Inspection) {
-    }
-
     public InspectionControl(Inspection insp)
       : this() {
-      // This assigns the field directly, so the property setter and its AllowDrag reset are
-      // skipped.
-      inspection = new InspectionInterlayerObject(insp);
     }
 
     #endregion
@@ -112,7 +82,6 @@ namespace Manager.Autotests {
     protected override void OnPaint(PaintEventArgs e) {
       base.OnPaint(e);
       try {
-        e.Graphics.DrawString(inspection.BaseInterlayerObjectDefinition.Caption, AppearanceObject.DefaultFont, Brushes.DimGray, 17, 3);
         // The arrows are drawn only while the tile has focus. The MouseUp hit test still runs
         // without focus.
         if (Focused) {

@@ -271,8 +271,8 @@ namespace Manager.Autotests
             {
                 var flowCreate = focusedCommandControl.Command as ATCFlowCommand;
                 var isFlowCreate = flowCreate != null && (flowCreate.Id == 7 || flowCreate.Id == 12);
-                bbiDelete.Visibility = (focusedCommandControl != null && !(focusedCommandControl.Command is ATCMeasurement) && !isFlowCreate).GetVisibility();
-                bbiCopy.Visibility = (focusedCommandControl != null && !(focusedCommandControl.Command is ATCMeasurement) && !isFlowCreate).GetVisibility();
+                bbiDelete.Visibility = XtraHelper.GetVisibility(focusedCommandControl != null && !isFlowCreate);
+                bbiCopy.Visibility = XtraHelper.GetVisibility(focusedCommandControl != null && !isFlowCreate);
                 bbiPasteBefore.Enabled = AutotestClipboard.ClipboardData is CommandControl;
                 bbiPasteAfter.Enabled = AutotestClipboard.ClipboardData is CommandControl && !isFlowCreate;
                 pmRightClick.ShowPopup(focusedCommandControl.PointToScreen(e.Location));
@@ -289,27 +289,6 @@ namespace Manager.Autotests
             }
             switch (cc.Command.GetType().ToString())
             {
-                case "Manager.Database.Autotests.ATCMeasurement":
-                {
-                    var measurement = ((ATCMeasurement) cc.Command).Measurement;
-                    using (EditFunction f = new EditFunction(measurement, true, mode))
-                    {
-                        f.FilterParameterItems(new int[] {1, 2, 3});
-                        if (f.ShowDialog() != DialogResult.Cancel)
-                            IStep.IAutotestItem.AutotestTemplate.Modified = true;
-                    }
-                }
-                    break;
-                case "Manager.Database.Autotests.ATCInspection":
-                {
-                    var inspection = ((ATCInspection) cc.Command).Inspection;
-                    using (EditInspection ei = new EditInspection(inspection))
-                    {
-                        if (ei.ShowDialog() != DialogResult.Cancel)
-                            IStep.IAutotestItem.AutotestTemplate.Modified = true;
-                    }
-                }
-                    break;
                 case "Manager.Database.Autotests.ATCFlowCommand":
                 case "Manager.Database.Autotests.ATCControl":
                 {

@@ -40,10 +40,6 @@ namespace Manager.Controls
         /// </summary>
         public void SetDataSource(int parameterId)
         {
-            var values = AffiliationObjectCollection.AffObjectColl.Where(p => p.ParameterId == parameterId).ToList();
-            AffiliationObjectTypedList list = new AffiliationObjectTypedList(new BindingList<GenericValueParameter>(values));
-            list.FilterParameterId = parameterId;
-            gridControl1.DataSource = list;
         }
 
         public void HideUpperPanelControl()

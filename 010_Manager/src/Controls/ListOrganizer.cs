@@ -23,7 +23,6 @@ namespace Manager.Controls
 {
     public partial class ListOrganizer : XtraUserControl
     {
-        Manager.Database.AffiliationFromFile.AffiliationObjectTypedList coll;
         DataBaseRegion region = Constants.CurrentChildRegion;
         object selectedItem;
         object oldSelectedItem;
@@ -50,7 +49,6 @@ namespace Manager.Controls
         internal void ListOrganizer_Load(object sender, EventArgs e)
         {
             if (DesignMode) return;
-            coll = AffiliationObjectCollection.AffObjectColl;
             using (new WaitCursor())
             {
                 
@@ -170,14 +168,9 @@ namespace Manager.Controls
                     var item = sender as DevExpress.XtraNavBar.NavBarItem;
                     this.gridView1.OptionsView.ShowColumnHeaders = true;
                     this.gridControl1.DataSource = null;
-                    this.coll.AllowNew = true;
-                    this.coll.AllowEdit = true;
-                    this.coll.FilterParameterId = (item.Tag as DataBaseParameter).Id;
-                    this.gridControl1.DataSource = coll;
                     this.gridControl1.MainView.PopulateColumns();
                     this.gridView1.ActiveFilterString = "[ParameterId]='" + (item.Tag as DataBaseParameter).Id.ToString() + "'";
 
-                    this.coll.AddingNew += Addresscoll_AddingNew;
                     this.gridView1.EndDataUpdate();
                     List<Control> lcontrols = new List<Control>();
                     lcontrols.Add(this.structureNameControl1);
@@ -195,7 +188,6 @@ namespace Manager.Controls
 
         void Addresscoll_AddingNew(object sender, AddingNewEventArgs e)
         {
-            e.NewObject = new GenericValueParameter((selectedItem as DataBaseParameter));
         }
         private void list_AddingNew(object sender, AddingNewEventArgs e)
         {
@@ -210,7 +202,6 @@ namespace Manager.Controls
             {
                 CLists.SaveList((selectedItem as DataBaseParameter).Id, this.gridControl1.DataSource);
             }
-            AffiliationObjectCollection.Save();
             CStructureNames.SaveCustomStructureNames();
         }
 
@@ -240,7 +231,6 @@ namespace Manager.Controls
                 }
                 else if ((selectedItem as DataBaseParameter).ValueDataType.Id == (int)WellKnownDataType.Address)
                 {
-                    AffiliationObjectCollection.EraseList((selectedItem as DataBaseParameter).Id);
                 }
             }
             else if(selectedItem != null && selectedItem is string)
@@ -304,7 +294,6 @@ namespace Manager.Controls
                 }
                 else if ((oldSelectedItem as DataBaseParameter).ValueDataType.Id == (int)WellKnownDataType.Address)
                 {
-                    AffiliationObjectCollection.Save();
                 }
             }
             oldSelectedItem = selectedItem;

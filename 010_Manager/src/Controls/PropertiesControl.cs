@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraTreeList;
@@ -219,7 +218,7 @@ namespace Manager.Controls
                                     if (find == null && nodez.Count != 0)
                                         nodez = parameterSelected.ParameterDefinition.Values.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard);
 
-                                    if (find != null && find.DataParameterChildsId.HasValue && find.DataParameterChildType == ParameterChildType.PARAMETER)
+                                    if (find != null && find.DataParameterChildsId.HasValue && find.DataParameterChildType == ParameterChildType.DataBaseParameter)
                                     {
                                         parameterSelected = this.parameters.FirstOrDefault(p => p.ParameterDefinition.Id.Equals(find.DataParameterChildsId));
 
@@ -247,7 +246,7 @@ namespace Manager.Controls
                                             find = nodez.FirstOrDefault(n => n.KeyStringName.Equals(parameterSelected.Value.ToString()));
                                         }
 
-                                        if (find != null && find.DataParameterChildType == ParameterChildType.PARAMETER)
+                                        if (find != null && find.DataParameterChildType == ParameterChildType.DataBaseParameter)
                                             parameterSelected = this.parameters.FirstOrDefault(p => p.ParameterDefinition.Id.Equals(find.DataParameterChildsId));
                                         else
                                             parameterSelected = null;
@@ -273,7 +272,7 @@ namespace Manager.Controls
                                         find = nodez.FirstOrDefault(n => n.KeyStringName.Equals(parameterSelected.Value.ToString()));
                                     }
 
-                                    if (find != null && find.DataParameterChildType == ParameterChildType.PARAMETER)
+                                    if (find != null && find.DataParameterChildType == ParameterChildType.DataBaseParameter)
                                         parameterSelected = this.parameters.FirstOrDefault(p => p.ParameterDefinition.Id.Equals(find.DataParameterChildsId));
                                     else
                                         parameterSelected = null;
@@ -578,10 +577,6 @@ namespace Manager.Controls
                 {
                     e.RepositoryItem = repositoryItemPopupContainerEdit1;
                 }
-                else if (pd is GenericValueParameterDescriptor)
-                {
-                    e.RepositoryItem = repositoryItemAffiliation;                    
-                }
                 else
                 {
                     e.RepositoryItem = repositoryItemTextEdit1;
@@ -690,12 +685,6 @@ namespace Manager.Controls
             {
                 PropertyDescriptor pd = ((PropertyGridControl)sender).GetPropertyDescriptor(e.Row);
 
-                if (pd is GenericValueParameterDescriptor)
-                {
-                    if(pd != null && pd.IsReadOnly)
-                        e.Row.Properties.ReadOnly = true;
-                    return;
-                }
 
 
                 if (pd != null && pd is PropertyParameterCollectionDescriptor)
@@ -848,7 +837,7 @@ namespace Manager.Controls
                                 {
                                     foreach (SimpleNode childNode in (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.Values.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard))
                                     {
-                                        if (childNode.DataParameterChildType == ParameterChildType.PARAMETER)
+                                        if (childNode.DataParameterChildType == ParameterChildType.DataBaseParameter)
                                         {
                                             reposeEdi = true;
                                             break;
@@ -941,18 +930,6 @@ namespace Manager.Controls
                             selectedPageGroup.SaveToXML(e.Value, pId);
                             saveLastUsedParameter(e.Value, pId);
                         }
-                        else if (pd != null && pd is GenericValueDescriptor)
-                        {
-                            (pd as GenericValueDescriptor).Gv.Value = e.Value.ToString();
-                            selectedPageGroup.SaveToXML(e.Value, pd as GenericValueDescriptor);
-                        }
-                        else if (pd != null && pd is GenericValueParameterDescriptor)
-                        {
-                            if (e.Value == null)
-                            {
-                                ((pd as GenericValueParameterDescriptor).m_Property.Value as GenericValueParameter).Values.ResetAll();
-                            }
-                        }
                     }
                 }            
             }
@@ -1011,12 +988,12 @@ namespace Manager.Controls
                                 {
                                     switch (findLookin.SelectionFromFileObject.ColumnName)
                                     {
-                                        case FuseColumnName.ColumnOne:
+                                        case FuseColumnName.DisconnectionTime:
                                             double rr;
                                             double.TryParse(findLookin.Value.ToString(), NumberStyles.Number, NumberFormatInfo.InvariantInfo, out rr);
                                             attributes.PFuse.DisconnectionTime = new StoredValue(findLookin.Value.ToString()).FloatValue;
                                             break;
-                                        case FuseColumnName.ColumnTwo:
+                                        case FuseColumnName.RatedCurrent:
                                             double rd;
                                             double.TryParse(findLookin.Value.ToString(), NumberStyles.Number, NumberFormatInfo.InvariantInfo, out rd);
                                             attributes.PFuse.RatedCurrent = new StoredValue(findLookin.Value.ToString()).FloatValue;
@@ -1138,60 +1115,12 @@ namespace Manager.Controls
                         collection_ListChanged(parameters, null);
                     }
                 }
-                else if (this.focusedParameterDescriptor is GenericValueParameterDescriptor)
-                {
-                    if ((sender as DevExpress.XtraEditors.BaseEdit).EditValue == null)
-                    {
-                        ((this.focusedParameterDescriptor as GenericValueParameterDescriptor).m_Property.Value as GenericValueParameter).Values.ResetAll();
-                        this.SelectedPageGroup.SaveToXML((this.focusedParameterDescriptor as GenericValueParameterDescriptor));
-                        collection_ListChanged(parameters, null);
-                    }
-                }
             }                  
         }
 
         private void repositoryItemAffiliation_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             selectedAffiliationFromFileRow = null;
-            if (this.focusedParameterDescriptor is GenericValueParameterDescriptor)
-            { 
-                try
-                {
-                    XtraForm form = new XtraForm();
-                    form.ShowInTaskbar = false;
-                    form.Deactivate += form_Deactivate;
-
-                    AffiliationFromFileControl afc = new AffiliationFromFileControl();
-                    afc.AutoSize = true;
-                    afc.SetDataSource((this.focusedParameterDescriptor as GenericValueParameterDescriptor).m_Property.ParameterDefinition.Id);
-                    afc.HideUpperPanelControl();
-                    afc.gridView1.OptionsSelection.EnableAppearanceFocusedCell = false;
-                    afc.gridView1.OptionsSelection.EnableAppearanceFocusedRow = true;                
-                    afc.gridView1.OptionsSelection.EnableAppearanceHideSelection = false;
-                    afc.gridView1.OptionsBehavior.EditorShowMode = EditorShowMode.Click;
-                    afc.gridView1.OptionsBehavior.Editable = false;
-                    afc.gridView1.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.CellFocus; 
-                    
-                    afc.gridView1.FocusedRowHandle = 0;
-                    afc.gridView1.Focus();
-                    afc.gridView1.OptionsBehavior.ReadOnly = true;
-                    afc.Dock = System.Windows.Forms.DockStyle.Fill;
-                    afc.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-
-
-                    form.Width = afc.gridControl1.Size.Width;
-                    form.Controls.Add(afc);
-                    form.StartPosition = FormStartPosition.CenterScreen;
-
-                    afc.gridView1.RowClick += (sender1, e1) => RowClick(sender1, e1, form);
-
-                    form.Visible = true;                   
-                }
-                catch (Exception ex)
-                {
-                    throw ex;
-                }
-            }
         }
 
         void form_Deactivate(object sender, EventArgs e)
@@ -1204,24 +1133,9 @@ namespace Manager.Controls
             DevExpress.XtraGrid.Views.Grid.GridView sender = sender1 as DevExpress.XtraGrid.Views.Grid.GridView;
             selectedAffiliationFromFileRow = sender.GetRow(e1.RowHandle);
 
-            GenericValueParameter newValue = new GenericValueParameter(selectedAffiliationFromFileRow);
-            GenericValueParameterDescriptor focusedGVParameterDescriptor = this.focusedParameterDescriptor as GenericValueParameterDescriptor;
-            GenericValueParameter oldValue = focusedGVParameterDescriptor.GetValue(null) as GenericValueParameter;
             SelectedObject spg = this.SelectedPageGroup;
 
             form.Dispose();
-
-            Func<GenericValueParameter, bool> dooperation = (value) =>
-            {
-                (focusedGVParameterDescriptor as PropertyDescriptor).SetValue(null, value);
-                spg.SaveToXML(focusedGVParameterDescriptor);
-                return true;
-            };
-            
-            IUserAction umacts = new Util.UndoRedo.UserActionWithSavedValues<GenericValueParameter, GenericValueParameter>(newValue, oldValue, dooperation, dooperation);
-
-            this.userActionManager.Do(umacts);
-            
         }
         #endregion
         #endregion

@@ -493,8 +493,6 @@ namespace Manager.Controls
 
 		private void RowClick(object sender1, DevExpress.XtraGrid.Views.Grid.RowClickEventArgs e1, DevExpress.XtraEditors.XtraForm form, DevExpress.XtraEditors.MemoEdit memoEdit)
 		{
-			GenericValueParameter parameter = new GenericValueParameter(((sender1 as DevExpress.XtraGrid.Views.Grid.GridView).GetRow(e1.RowHandle)));
-			memoEdit.EditValue = String.Join(", ", parameter.Values.Where(x => !String.IsNullOrEmpty(x.Value)).Select(y => y.Value));
 			form.Dispose();
 		}
 

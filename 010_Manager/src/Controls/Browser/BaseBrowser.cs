@@ -13,7 +13,6 @@ using Manager.WindowsComponents;
 using Manager.Properties;
 using Manager.Util;
 using System.IO;
-using Manager.Database.PictureRefsClasses;
 using Manager.Controls.Browser;
 using Manager.Database.GUIDataHelper;
 using Manager.ReportWizard;
@@ -127,32 +126,6 @@ namespace Manager.Controls.Browser
 
 		private void OpenWith_Click(object sender, ItemClickEventArgs e)
 		{
-			try
-			{
-				FileRef selectedFile = docsListBoxControl.SelectedItem as FileRef;
-				string extractedPath = DatasourceTv.FileArchiveInfo.ExtractAttachment(selectedFile.FilePath, Path.GetTempPath());
-				if (extractedPath == null)
-				{
-					Prompt.ShowMessageBoxInfo(string.Format(Messages.FileNotFound, selectedFile.FilePath.Substring(selectedFile.FilePath.IndexOf('_'))));
-					return;
-				}
-
-				FileInfo extractedFile = new FileInfo(extractedPath);
-				Process.Start(new ProcessStartInfo("rundll32.exe")
-				{
-					Arguments = "shell32.dll, OpenAs_RunDLL " + extractedFile.FullName,
-					UseShellExecute = false
-				});
-			}
-			catch (System.Security.SecurityException ex)
-			{
-				MLogger.WriteError("Security Exception", ex);
-				BeginInvoke(new Action(() => Prompt.ShowMessageBoxError(Messages.SecurityExceptionOnFolder)));
-			}
-			catch (Exception ex)
-			{
-				MLogger.WriteError("Error on OpenWith_Click", ex);
-			}
 		}
 
 		private void listBoxControl_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -161,14 +134,6 @@ namespace Manager.Controls.Browser
 			{
 				if (e.Button == MouseButtons.Left)
 				{
-					FileRef selectedFile = docsListBoxControl.SelectedItem as FileRef;
-					string extractedPath = DatasourceTv.FileArchiveInfo.ExtractAttachment(selectedFile.FilePath, Path.GetTempPath());
-					if (extractedPath == null)
-					{
-						Prompt.ShowMessageBoxInfo(string.Format(Messages.FileNotFound, selectedFile.FilePath.Substring(selectedFile.FilePath.IndexOf('_'))));
-						return;
-					}
-					Process.Start(extractedPath);
 				}
 				else if (e.Button == MouseButtons.Right)
 				{
@@ -231,7 +196,6 @@ namespace Manager.Controls.Browser
 							element.Attribute(MStructure.Id.ToString()).Value == selectedObject.Id)
 						.FirstOrDefault();
 
-					docsListBoxControl.DataSource = new FileRefCollection(selectedObject.Element.Element(MStructure.Attachments.StringValue).Elements());
 					popupControlContainerDocs.ShowPopup(treeList1.PointToScreen(new Point(buttonEdit.Left, buttonEdit.Bottom)));
 				}
 				catch
@@ -242,13 +206,6 @@ namespace Manager.Controls.Browser
 
 		private void DeleteItem_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			FileRefCollection files = docsListBoxControl.DataSource as FileRefCollection;
-			files.RemoveItem(docsListBoxControl.SelectedItem as FileRef);
-			DatasourceTv.Modified = true;
-			if (files.Count == 0)
-			{
-				SelectedElement.HasAttachments = false;
-			}
 		}
 
 		private void addAutotestsFunctions(XElement xAutotest, AutoSequence clickedSequence)
@@ -858,7 +815,6 @@ namespace Manager.Controls.Browser
 											element.Attribute(MStructure.Id.ToString()).Value == selectedObject.Id)
 										.FirstOrDefault();
 
-									docsListBoxControl.DataSource = new FileRefCollection(selectedObject.Element.Element(MStructure.Attachments.StringValue).Elements());
 									popupControlContainerDocs.ShowPopup(treeList1.PointToScreen(new Point(info.Bounds.Left, info.Bounds.Bottom)));
 								}
 								catch (Exception ex)
@@ -1701,10 +1657,8 @@ namespace Manager.Controls.Browser
 					{
 						if (Prompt.ShowMessageBoxQuestion(Messages.CannotUndo + " " + Messages.WishToProceed))
 						{
-							ITreeViewData result = DatasourceTv.MergeRange(vTd, list, pasteMeasurements);
 							treeList1_FocusedNodeChanged(selectedNode);
 							DatasourceTv.Modified = true;
-							FindAndRelocateNode(result.Id, StructureObjectDataType.RootNodeValues);
 							userActionManager.Reset();
 						}
 					}
@@ -2270,7 +2224,6 @@ namespace Manager.Controls.Browser
 			}
 			protected override bool DoAction()
 			{
-				rootCopiedTVD = dataSourceTv.AddNewRangeAsNew(parentTreeViewData, list, alreadyExistsResultIds, pasteMeasurement);
 
 
 				onFocusedNodeChanged(destinationNode);

@@ -179,18 +179,6 @@ namespace Manager.Controls.Browser
 		            ITreeViewData tv = this.treeList1.GetDataRecordByNode(tn) as ITreeViewData;
 	                if (tv != null)
 	                {
-                        if (tv.GetType() == typeof(TVDMeasurement))
-                        {
-                            var fbo = fillFunctionViewData(tn, tv);
-                            ofs.Add(fbo);
-
-                        }
-                        else if (tv.GetType() == typeof(TVDInspection))
-                        {
-
-                            IBaseObject obje = createInspectionObject(tn, tv);
-                            ofs.Add(obje);
-                        }
 
 	                }
 	            }
@@ -207,62 +195,6 @@ namespace Manager.Controls.Browser
             this.gridControl1.EndUpdate();
         }
 
-
-        /// <summary>
-        /// create inspectioninterlayer object from treeview node
-        /// </summary>
-        /// <param name="treelistNode"></param>
-        /// <param name="treeViewData"></param>
-        /// <returns></returns>
-        private IBaseObject createInspectionObject(TreeListNode treelistNode, ITreeViewData treeViewData)
-        {
-            IBaseObject inspectionViewData = InspectionUpdate(getFunctionPath(treelistNode, treeViewData.Name), treeViewData);
-            return inspectionViewData;
-
-        }
-
-        private IBaseObject InspectionUpdate(string functionPath, ITreeViewData treeViewData)
-        {
-            try
-            {
-                InspectionInterlayerObject inspectionViewData = new InspectionInterlayerObject(InterLayer.InterLayer.IntLayer.Inspections.FirstOrDefault(f => f.Id == treeViewData.ObjectID), treeViewData);
-                inspectionViewData.FunctionPath = functionPath;
-                inspectionViewData.LoadFromXML();
-                return inspectionViewData;
-            }
-            catch (Exception ex)
-            {
-                throw new Exception("error on update Function", ex);
-            }
-
-        }
-
-        /// <summary>
-        /// create measurementinterlayer object from treeview node
-        /// </summary>
-        /// <param name="treelistNode"></param>
-        /// <param name="treeViewData"></param>
-        /// <returns></returns>
-        private IBaseObject fillFunctionViewData(TreeListNode treelistNode, ITreeViewData treeViewData)
-        {
-            IBaseObject functionViewData = FunctionUpdate(getFunctionPath(treelistNode, treeViewData.Name), treeViewData);
-            return functionViewData;
-        }
-
-        private IBaseObject FunctionUpdate(string functionPath, ITreeViewData treeViewData)
-        {
-            try
-            {
-                MeasurementInterlayerObject resultViewData = new MeasurementInterlayerObject(InterLayer.InterLayer.IntLayer.Measurements.FirstOrDefault(f => f.Id == treeViewData.ObjectID), treeViewData);
-                resultViewData.FunctionPath = functionPath;
-                return resultViewData;
-            }
-            catch (Exception ex)
-            {
-                throw new Exception("error on update Function", ex);
-            }
-
-        }
 
         private string getFunctionPath(TreeListNode node, string functionName)
         {
@@ -637,31 +569,6 @@ namespace Manager.Controls.Browser
                             break;
                         }
                         string allLimHit = "";
-                        if (fvm.BaseObject is MeasurementInterlayerObject)
-                        {
-                            IEnumerable<ResultLimitWithComparer> resultLims = (fvm.BaseObject as MeasurementInterlayerObject).BaseInterlayerObjectDefinition.ResultLimits.Where(x => (x.ResultLimitId == fvm.ObjectId));
-                            if (resultLims == null)
-                            {
-                                break;
-                            }
-
-                           
-
-                            foreach (ResultLimitWithComparer resultLimit in resultLims)
-                            {
-                                if(allLimHit.Length == 0)
-                                {
-                                    allLimHit = resultLimit.Result.Caption;
-                                } 
-                                else
-                                {
-                                    allLimHit += ", " + resultLimit.Result.Caption;
-                                }
-                            }
-                            
-                            e.DisplayText = e.Value + "  (" + allLimHit + ")";
-
-                        }
                         break;
                     case "gridColumnCategory":
                         e.DisplayText = ResourceDealerClass.GetTranslation(e.Value);
@@ -861,142 +768,13 @@ namespace Manager.Controls.Browser
 
         private void btnShowDetails_ItemClick(object sender, ItemClickEventArgs e)
         {
-            try
-            {
-                if (focuseddetailedRow is ITableRowData)
-                {
-                    MeasurementInterlayerObject mrow = gridView1.GetRow(gridView1RowClickedHandle) as MeasurementInterlayerObject;
-
-                    showEditFunctionDialog(mrow, focuseddetailedRow as ITableRowData, true, false);
-                }
-                else
-                {
-                    if (focuseddetailedRow is InspectionInterlayerObject)
-                    {
-                        InspectionInterlayerObject irow = gridView1.GetRow(gridView1RowClickedHandle) as InspectionInterlayerObject;
-                        showEditInspectionForm(irow);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                MLogger.WriteError("Error on function edit click", ex);
-            }
         }
 
         private void btnEditMeasurement_ItemClick(object sender, ItemClickEventArgs e)
         {
-            try
-            {
-                MeasurementInterlayerObject mrow = gridView1.GetRow(gridView1RowClickedHandle) as MeasurementInterlayerObject;
-                showEditFunctionDialog(mrow, focuseddetailedRow as ITableRowData, false, true);
-
-                TreeListNode tln = treeList1.FindNodeByKeyID(mrow.TreeVieeDataInfo.Id).ParentNode;
-                ITreeViewData dRec = this.treeList1.GetDataRecordByNode(tln) as ITreeViewData;
-
-
-                if (dRec is TVDAutotest)
-                {
-                    SetParentNodesOperation SetParentNodesOperation = new SetParentNodesOperation(treeList1);
-                    if (tln != null)
-                    {
-                        treeList1.NodesIterator.DoLocalOperation(SetParentNodesOperation, tln.Nodes);
-                    }
-                    dRec.Status = SetParentNodesOperation.Status;
-                }
-
-                mrow.ParseXMLData();
-                gridView1.RefreshRow(gridView1RowClickedHandle);
-                gridView1.GetDetailView(gridView1RowClickedHandle, 0).RefreshData();
-            }
-            catch (Exception ex)
-            {
-                MLogger.WriteError("Error on function edit click", ex);
-            }
         }
 
 
-        /// <summary>
-        /// show edit dialog with all functions
-        /// </summary>
-        /// <param name="mRowViewData"></param>
-        /// <param name="focusedFunctionViewValue"></param>
-        private void showEditFunctionDialog(MeasurementInterlayerObject mRowViewData, ITableRowData focusedFunctionViewValue
-        , bool showGraphs, bool showCommitBtn)
-        {
-            Form selecectChildform = null;
-            try
-            {
-                if (mRowViewData != null)
-                {
-                    ObjectFunctionViewData fbo = new ObjectFunctionViewData(mRowViewData);
-
-                    if (showGraphs)
-                    {
-
-                        using (EditFunctionContainer efc = new EditFunctionContainer(fbo.TreeVieeDataInfo))
-                        {
-                            EditFunction ef = new EditFunction(fbo, focusedFunctionViewValue,
-                                                               this.gridControl1, false, FunctionControlEditMode.EditNone);
-                            ef.ShowRibbonCommitBtn(showCommitBtn);
-                            ef.MdiParent = efc;
-                            ef.HideEditButtons();
-                            ef.Show();
-                            if (focusedFunctionViewValue.CategoryIndex != DataHelper.CategoryIndex.Graphs)
-                            {
-                                selecectChildform = ef;
-                            }
-
-                            if (mRowViewData.RowDataSets.Any(x => x.CategoryIndex == DataHelper.CategoryIndex.Graphs &&
-                                x.Xml != null))
-                            {
-                                foreach (var rowDataGraph in mRowViewData.RowDataSets.Where(x => x.CategoryIndex == DataHelper.CategoryIndex.Graphs))
-                                {
-                                    GraphRibbonForm graphFrom = new GraphRibbonForm(rowDataGraph);
-                                    graphFrom.MdiParent = efc;
-                                    graphFrom.Show();
-                                    if (selecectChildform == null && rowDataGraph.ObjectId == focusedFunctionViewValue.ObjectId)
-                                    {
-                                        selecectChildform = graphFrom;
-                                    }
-                                }
-                            }
-                            efc.SetSelectedMdiChild(selecectChildform);
-                            efc.ShowDialog();
-                        }
-                    }
-                    else
-                    {
-                        EditFunction ef = new EditFunction(fbo, focusedFunctionViewValue,
-                                                               this.gridControl1, false,FunctionControlEditMode.EditAll);
-                        ef.ShowDialog();
-                    }
-                    this.treeList1.RefreshNode(treeList1.FindNodeByKeyID(mRowViewData.TreeVieeDataInfo.Id));
-                    this.treeList1.RefreshNode(treeList1.FindNodeByKeyID(mRowViewData.TreeVieeDataInfo.Id).ParentNode);
-                }
-
-            }
-            catch (Exception ex)
-            {
-                MLogger.WriteError("Show Edit function form error", ex);
-            }
-        }
-
-        private void showEditInspectionForm(InspectionInterlayerObject inspection)
-        {
-            using (EditInspection instrumentPropertyForm = new EditInspection(inspection))
-            {
-                instrumentPropertyForm.ShowDialog();
-                if (instrumentPropertyForm.DialogResult == DialogResult.OK)
-                {
-                    instrumentPropertyForm.CommitChanges();
-                }
-                else
-                {
-                    instrumentPropertyForm.RollBackChanges();
-                }
-            }
-        }
 
         private void gridView1_MasterRowGetRelationCount(object sender,DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationCountEventArgs e)
         {
@@ -1005,28 +783,11 @@ namespace Manager.Controls.Browser
         private void gridView1_MasterRowGetChildList(object sender,DevExpress.XtraGrid.Views.Grid.MasterRowGetChildListEventArgs e)
         {
             object row = gridView1.GetRow(e.RowHandle);
-            if(row is InspectionInterlayerObject)
-            {
-                e.ChildList = (List<object>)((InspectionInterlayerObject)row).Values;
-
-            }
-            else if(row is MeasurementInterlayerObject)
-            {
-                e.ChildList = (System.Collections.IList)((MeasurementInterlayerObject)row).RowDataSets;
-            }
         }
 
         private void gridView1_MasterRowGetRelationName(object sender,DevExpress.XtraGrid.Views.Grid.MasterRowGetRelationNameEventArgs e)
         {
             object row = gridView1.GetRow(e.RowHandle);
-            if(row is InspectionInterlayerObject)
-            {
-                e.RelationName = "Values";
-            }
-            else if(row is MeasurementInterlayerObject)
-            {
-                e.RelationName = "RowDataSets";
-            }
         }
 
         private void gridView3_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
@@ -1046,10 +807,6 @@ namespace Manager.Controls.Browser
                         {
                             e.DisplayText = ibo.Value.ToString();
                         }
-                        break;
-                    case "ValuesColName":
-                        string spaces = string.Concat(Enumerable.Repeat("    ", ((ibo as InspectionInterlayerObject).LevelIndent)));
-                        e.DisplayText = spaces + e.Value;
                         break;
                 }
             }

@@ -76,24 +76,6 @@ namespace Manager.Controls.Editor
                 return new ReferenceEditor(result);
             }
 
-            List<CaptionNamePair> items = result.Values != null
-                ? result.Values.Select(node => new CaptionNamePair(node.Caption, node.Name)).ToList()
-                : new List<CaptionNamePair>();
-
-            if (items.Count > 0)
-            {
-                CComboBoxEdit combo = new CComboBoxEdit();
-                combo.CaptionNamePairColl = items;
-                combo.Properties.Items.AddRange(items);
-                if (!result.AllowCutomValues)
-                {
-                    combo.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-                }
-                combo.SetValue(current);
-                combo.EditValueChanged += (s, e) => result.SetTempValue(combo.EditValue);
-                return combo;
-            }
-
             CTextEdit text = new CTextEdit();
             text.SetValue(current != null ? current.ToString() : null);
             text.EditValueChanged += (s, e) => result.SetTempValue(MvvResult.parseValueObject(Convert.ToString(text.EditValue), result));

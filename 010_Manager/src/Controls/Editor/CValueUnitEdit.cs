@@ -213,41 +213,6 @@ namespace Manager.Controls.Editor
         /// </summary>
         private void SetDefaultValues(MvvResult result)
         {
-            if (result.ObjectDefinition.ObjectDefinition is MeasurementResult)
-            {
-                unitWithPrefix = (result.ObjectDefinition.ObjectDefinition as MeasurementResult).UnitAndPrefixes;
-                comboValueEdit1.Properties.Buttons[0].Visible = false;
-            }
-            else if (result.ObjectDefinition.ObjectDefinition is ResultLimitWithComparer)
-            {
-                unitWithPrefix = (result.ObjectDefinition.ObjectDefinition as ResultLimitWithComparer).ResultLimit.UnitAndPrefixes;
-                if (((result.ObjectDefinition.ObjectDefinition as ResultLimitWithComparer).ResultLimit.Values.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)).Count == 0)
-                {
-                    comboValueEdit1.Properties.Buttons[0].Visible = false;
-                }
-                else
-                {
-                    comboValueEdit1.Properties.Items.AddRange(result.Attributes.Where<CaptionNamePair>(y => y.Visible).ToList());    
-                }
-            }
-            else if (result.ObjectDefinition.ObjectDefinition is MeasurementParameter)
-            {
-                unitWithPrefix = (result.ObjectDefinition.ObjectDefinition as MeasurementParameter).UnitAndPrefixes;
-                if ((result.ObjectDefinition.ObjectDefinition as MeasurementParameter).Values.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard).Count == 0)
-                {
-                    comboValueEdit1.Properties.Buttons[0].Visible = false;
-                }
-                else
-                {
-                    if ((result.ObjectDefinition.ObjectDefinition as MeasurementParameter).DefaultValues.Count != 0)
-                    {
-                        // Setting EditValue here raises comboBoxEdit1_EditValueChanged, which
-                        // writes TempValue back.
-                        comboValueEdit1.EditValue = result.TempValue;
-                    }
-                    comboValueEdit1.Properties.Items.AddRange(result.Attributes.Where<CaptionNamePair>(y => y.Visible).ToList());
-                }
-            }
             SetAttributeVisible("", true);
            
 
