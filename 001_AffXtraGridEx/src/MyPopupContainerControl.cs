@@ -24,7 +24,6 @@ namespace AffXtraGridEx
 
         public bool AllowShowGrid;
 
-        private AffiliationObjectTypedList coll = AffiliationObjectCollection.AffObjectColl;
         public String[] Fields = new String[] { };
 
         BarManager barManager;
@@ -54,10 +53,7 @@ namespace AffXtraGridEx
                 if (w.DataParameterAttributePointer != null)
                 {
                     var spp = w.DataParameterAttributePointer;
-                    coll.FilterParameterId = spp.DbParameterRef.Id;
 
-                    this._myGridView1.ActiveFilterString = "[ParameterId]='" + coll.FilterParameterId.ToString() + "'";
-                    this._myGridControl1.DataSource = coll;
                     AllowShowGrid = true;
                 }
                 else
@@ -73,8 +69,6 @@ namespace AffXtraGridEx
 
         private void InitialiteComponents2()
         {
-            coll.FilterParameterId = 2;
-            _myGridControl1.DataSource = coll;
 
             barManager = new BarManager();
             this.Manager = barManager;
@@ -245,10 +239,7 @@ namespace AffXtraGridEx
                 if (w.DataParameterAttributePointer != null)
                 {
                     var spp = w.DataParameterAttributePointer;
-                    coll.FilterParameterId = spp.DbParameterRef.Id;
 
-                    this._myGridView1.ActiveFilterString = "[ParameterId]='" + coll.FilterParameterId.ToString() + "'";
-                    this._myGridControl1.DataSource = coll;
                     AllowShowGrid = true;
                 }
                 else

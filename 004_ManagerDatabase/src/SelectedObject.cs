@@ -76,61 +76,6 @@ namespace Manager.Database
 			}
 		}
         
-        public void SaveToXML(object value, GenericValueDescriptor genericValueDescriptor)
-		{
-            if (genericValueDescriptor != null)
-            {
-                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())) == null)
-                {
-                    _selectedTreeViewData.Element.Add(new XElement(XName.Get(Util.MStructure.Parameters.ToString())));
-                }
-
-                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Elements(XName.Get(Util.MStructure.Parameter.ToString())).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id.ToString())).Value == (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
-
-				if (xp != null)
-                {
-
-					xp.SetAttributeValue(Util.MStructure.Value.ToString(), (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
-				}
-				else
-				{
-					XElement xe = new XElement(XName.Get(Util.MStructure.Parameter.ToString()));
-                    xe.SetAttributeValue(Util.MStructure.Id.ToString(), (genericValueDescriptor.m_Property as GenericValueParameter).m_Id.ToString());
-                    xe.SetAttributeValue(Util.MStructure.Value.ToString(), (genericValueDescriptor.m_Property as GenericValueParameter).GetValueAsString(false));
-					_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Add(xe);
-                }
-
-				this.ChangeProperty("Node_Property");
-			}
-		}
-
-        public void SaveToXML(GenericValueParameterDescriptor genericValueParameterDescriptor)
-        {
-            if (genericValueParameterDescriptor != null)
-            {
-                if (_selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())) == null)
-                {
-                    _selectedTreeViewData.Element.Add(new XElement(XName.Get(Util.MStructure.Parameters.ToString())));
-                }
-
-                XElement xp = _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Elements(XName.Get(Util.MStructure.Parameter.ToString())).FirstOrDefault(r => r.Attribute(XName.Get(Util.MStructure.Id.ToString())).Value == (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
-
-                if (xp != null)
-                {
-                    xp.SetAttributeValue(Util.MStructure.Value.ToString(),(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
-                }
-                else
-                {
-                    XElement xe = new XElement(XName.Get(Util.MStructure.Parameter.ToString()));
-                    xe.SetAttributeValue(Util.MStructure.Id.ToString(), (genericValueParameterDescriptor.GetProperty() as GenericValueParameter).m_Id.ToString());
-                    xe.SetAttributeValue(Util.MStructure.Value.ToString(),(genericValueParameterDescriptor.GetProperty() as GenericValueParameter).GetValueAsString(false));
-                    _selectedTreeViewData.Element.Element(XName.Get(Util.MStructure.Parameters.ToString())).Add(xe);
-                }
-
-                this.ChangeProperty("Node_Property");
-            }
-        }
-
 		#region event handling
 		#region INotifyPropertyChanged Members
 

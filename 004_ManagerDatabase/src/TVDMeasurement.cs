@@ -105,6 +105,30 @@ namespace Manager.Database
                 this.Element.SetElementValue(MStructure.InstrumentGuid.ToString(), this.Instrument.GuId);
         }
 
+        /// <summary>
+        /// The contract and calibration record that the results print-out shows, read from the
+        /// measurement's element (empty where the element holds none).
+        /// </summary>
+        public MeasurementRecord Row { get { return new MeasurementRecord(this.Element); } }
+
+        public class MeasurementRecord
+        {
+            public readonly string contract, calibration, completedate, state;
+
+            public MeasurementRecord(XElement element)
+            {
+                contract = Read(element, "contract");
+                calibration = Read(element, "calibration");
+                completedate = Read(element, "completedate");
+                state = Read(element, "state");
+            }
+
+            private static string Read(XElement element, string name)
+            {
+                return (string)element?.Attribute(name) ?? (string)element?.Element(name) ?? string.Empty;
+            }
+        }
+
         public string GetName()
         {
             return this.Name;

@@ -74,7 +74,23 @@ namespace Manager.Database
         /// <summary>
         /// The parameters shown in the property grid for this object.
         /// </summary>
-        public PropertyParameterCollection ParameterCollection { get; set; }
+        public SelectedObject ParameterCollection { get; set; }
+
+        /// <summary>
+        /// The root is the project object or the object whose parent is the root marker; an object
+        /// is a wizard folder while structure objects hang below it.
+        /// </summary>
+        public override TreeNodeType NodeType
+        {
+            get
+            {
+                if (IsProject || string.IsNullOrEmpty(ParentID) || ParentID == Manager.Util.MStructure.ROOT_DIRECTORY || ParentID == Guid.Empty.ToString())
+                    return TreeNodeType.Root;
+                if (Childreen != null && Childreen.Any(c => c is TVDStructureObject))
+                    return TreeNodeType.WizardFolder;
+                return TreeNodeType.Wizard;
+            }
+        }
 
         public override int ObjectOrder
         {

@@ -10,6 +10,19 @@ using Manager.Util;
 namespace Manager.Database
 {
     /// <summary>
+    /// Place of a node for the report wizard: the project root, a structure object that holds
+    /// other structure objects (a folder of wizards), a structure object without such children (a
+    /// report is made for it), or a measurement, inspection or autotest below one of them.
+    /// </summary>
+    public enum TreeNodeType
+    {
+        Root,
+        WizardFolder,
+        Wizard,
+        Data
+    }
+
+    /// <summary>
     /// Base of the nodes of the project tree (structure objects, measurements, inspections and
     /// autotests). A node keeps its own XML element (Element); Id and ParentID link it into the tree.
     /// </summary>
@@ -231,6 +244,11 @@ namespace Manager.Database
         }
 
         public abstract int ObjectOrder { get; }
+
+        public virtual TreeNodeType NodeType
+        {
+            get { return TreeNodeType.Data; }
+        }
 
         public virtual void CreateXMLElement()
         {

@@ -41,6 +41,27 @@ namespace Manager.Util
         public static readonly MStructure Guid = new MStructure("Guid");
 
         public static readonly MStructure StructureObject = new MStructure("SO");
+        public static readonly MStructure ChildrenId = new MStructure("ChildrenId");
+        /// <summary>
+        /// Parent id given to the top objects of a downloaded structure; they are hung under the
+        /// root of the project they are merged into.
+        /// </summary>
+        public static readonly MStructure ROOT_DIRECTORY = new MStructure("-1");
+        /// <summary>
+        /// Separator of folder and file in entry names of the project archive, and the sign
+        /// before the counter of an alternative entry name.
+        /// </summary>
+        public static readonly MStructure ontology_ = new MStructure("\\");
+        public static readonly MStructure DollarSign_ = new MStructure("$");
+
+        // project history
+        public static readonly MStructure ReportAuthor = new MStructure("ReportAuthor");
+        public static readonly MStructure ReportUpdate = new MStructure("ReportUpdate");
+        public static readonly MStructure UpdateEntry = new MStructure("UpdateEntry");
+        public static readonly MStructure UpdateId = new MStructure("UpdateId");
+        public static readonly MStructure UpdateTime = new MStructure("UpdateTime");
+        public static readonly MStructure UpdateAuthor = new MStructure("UpdateAuthor");
+        public static readonly MStructure UpdateDetail = new MStructure("UpdateDetail");
         /// <summary>
         /// Id has the same text as AT_UniqueId, Name gives N like AT_Name, and ParentID gives PID
         /// like AT_ParentId.

@@ -31,8 +31,6 @@ namespace Reports
     public static class ReportUtils
     {
         #region Fields
-        private static Manager.Database.AffiliationFromFile.AffiliationObjectTypedList coll
-            = AffiliationObjectCollection.AffObjectColl;
 
         private static string[] fields = new string[] { };
 
@@ -391,9 +389,6 @@ namespace Reports
                     var refAtt = wPar.DataParameterAttributePointer;
 
 
-                    coll.FilterParameterId = refAtt.DbParameterRef.Id;
-                    gridView1.ActiveFilterString = "[ParameterId]='" + coll.FilterParameterId.ToString() + "'";
-                    _gridControl1.DataSource = coll;
                 }
                 else
                 {
@@ -427,33 +422,11 @@ namespace Reports
                     var refAtt = wPar.DataParameterAttributePointer;
 
 
-                    coll.FilterParameterId = refAtt.DbParameterRef.Id;
-                    gridView1.ActiveFilterString = "[ParameterId]='" + coll.FilterParameterId.ToString() + "'";
-                    _gridControl1.DataSource = coll;
                 }
             }
             catch (Exception)
             {
 
-            }
-        }
-
-        public static void fillControlWithAffiliationFromFileRow(Manager.Database.StructureDefinition.Parameters.GenericValueParameter obj, String[] fields, Certificate Cert, Control.ControlCollection Controls)
-        {
-            foreach (String field in fields)
-            {
-                var wPar = Cert.WizardParameters.GetById(Int32.Parse(field));
-                var refAtt = wPar.DataParameterAttributePointer;
-                //Clear all controls matching with the parameter id
-                ClearControlValue(Controls, wPar.Id);
-                foreach (SimpleWizardAttributeReferenceIdName refId in refAtt.AttributeReferenceDataBase)
-                {
-                    if (obj.Values.Any(x => x.Id == refId.AttributeId))
-                    {
-                        AppendValueToSpecifiedControl(Controls, wPar.Id, obj.Values.First(
-                            x => x.Id == refId.AttributeId).Value);
-                    }
-                }
             }
         }
 

@@ -314,6 +314,40 @@ namespace WData
         }
 
         /// <summary>
+        /// Gets the row data value objects and adds the instruments that made their measurements to
+        /// instruments, each once.
+        /// </summary>
+        public static List<RowDataValueObject> GetRowDataValueObject(ITreeViewData tvData, Int32 functionID, Int32? parameterId, Int32? resultId, ref Manager.Database.GUIDataHelper.Instruments instruments)
+        {
+            List<RowDataValueObject> resultList = GetRowDataValueObject(tvData, functionID, parameterId, resultId);
+            AddInstruments(resultList, instruments);
+            return resultList;
+        }
+
+        /// <summary>
+        /// Gets the row data value objects with an addition result and adds the instruments that
+        /// made their measurements to instruments, each once.
+        /// </summary>
+        public static List<RowDataValueObject> GetRowDataValueObject(ITreeViewData tvData, Int32 functionID, Int32? parameterId, Int32? resultId, Int32? aditionResultId, ref Manager.Database.GUIDataHelper.Instruments instruments)
+        {
+            List<RowDataValueObject> resultList = GetRowDataValueObject(tvData, functionID, parameterId, resultId, aditionResultId);
+            AddInstruments(resultList, instruments);
+            return resultList;
+        }
+
+        private static void AddInstruments(List<RowDataValueObject> rows, Manager.Database.GUIDataHelper.Instruments instruments)
+        {
+            foreach (RowDataValueObject row in rows)
+            {
+                Manager.Database.GUIDataHelper.Instrument instrument = row.Measurement.GetInstrumentInfo();
+                if (instrument != null && !instruments.Any(i => i.GuId == instrument.GuId))
+                {
+                    instruments.Add(instrument);
+                }
+            }
+        }
+
+        /// <summary>
         /// Merges the data of loadedWizardData to the newCreatedWizardData.
         /// </summary>
         /// <param name="reportName">Name of the report.</param>

@@ -146,7 +146,7 @@ namespace WData
         public const string Column_name = "column_name";
         public const string Column_type = "column_type";
         public const string Table_row = "table_row";
-        public const string Column_autoid = "autoid";
+        public const string Column_autoid = "Indexer";
         public const string include_data_aggregations = "Error while reading the wizard table";
     }
     #endregion

@@ -14,6 +14,9 @@ namespace Manager.Database.Autotests
     [Serializable]
     public class ATCInspection : ATCSingleTest, INotifyPropertyChanged
     {
+        private bool RegexParse;
+        private bool HalfRegexparse;
+
         //Constructor
         public ATCInspection()
             : base()
@@ -28,9 +31,9 @@ namespace Manager.Database.Autotests
             {
                 throw new InvalidCastException();
             }
-            this.ComponentId = iATCommand.ComponentId;
+            this.ComponentId = ((ATCSingleTest)iATCommand).ComponentId;
             this.Description = iATCommand.Description;
-            this.IO = iATCommand.IO;
+            this.IO = ((ATCSingleTest)iATCommand).IO;
 
             //super type
             ATCSingleTest thiscommand = (ATCSingleTest)iATCommand;
@@ -64,8 +67,6 @@ namespace Manager.Database.Autotests
             int testId;
             if (Int32.TryParse(xComm.Element(MStructure.Measurements.ToString()).Element(MStructure.InspectionTest.ToString()).Element(MStructure.IT_ObjectID.ToString()).Value, out testId))
             {
-                Inspection = Manager.Util.Manager.GetInstance().DataContext.Inspections.GetInspection(testId);
-
                 this.ComponentId = xComm.Element(MStructure.Measurements.ToString()).Element(MStructure.InspectionTest.ToString()).Value;
             }
             else
@@ -74,8 +75,6 @@ namespace Manager.Database.Autotests
             }
         }
 
-
-        public InspectionInterlayerObject Inspection { get; set; }
 
         public override IEnumerable<object> GetDetails()
         {
@@ -106,9 +105,6 @@ namespace Manager.Database.Autotests
                 }
 
             }
-            //Inspection
-            res.Inspection = new InspectionInterlayerObject(this.Inspection);
-
             return res;
         }
 
@@ -125,10 +121,6 @@ namespace Manager.Database.Autotests
 
 
                 XElement xATMeasurements = new XElement(MStructure.Measurements.ToString(), "");
-                XElement xInspectionTest = XNode.ReadFrom(this.Inspection.MappedDataItemFactory.Instance<InspectionOperativeTest>().Serialize()) as XElement;
-                if (xInspectionTest == null) throw new Exception("Unintended application flow: Expected IT record in form of XElement but was not created.");
-
-                xATMeasurements.Add(xInspectionTest);
                 xATComm.Add(xATMeasurements);
                 return xATComm;
             }

@@ -45,9 +45,6 @@ namespace Manager.Database.Autotests
             if (commandParameters == null)
             {
                 this.InitializeComandParameters();
-                this.InitializeSequenceParameters();
-                this.InitializeStepParameters();
-                this.InitializeCommandList();
             }
         }
 

@@ -36,7 +36,7 @@ namespace Manager.Database.Autotests
         public AutotestFolder(AutotestTemplate template, String name, String parentId)
         {
             Name = name;
-            Id = Util.UID.NewUID();
+            Id = IdGenerator.CreateUniqueId();
             ParentId = parentId;
             AutotestTemplate = template;
         }
@@ -97,7 +97,7 @@ namespace Manager.Database.Autotests
             AutotestFolder folder = (AutotestFolder)this.MemberwiseClone();
             if (createUniqueId)
             {
-                folder.Id = Util.UID.NewUID();
+                folder.Id = IdGenerator.CreateUniqueId();
             }
             folder.Name = this.Name;
             return folder;
@@ -108,9 +108,9 @@ namespace Manager.Database.Autotests
         /// </summary>
         public void Dispose()
         {
-            if (ParentNode != null)
+            if (AutotestTemplate != null)
             {
-                ParentNode.Remove();
+                AutotestTemplate.Dispose();
             }
         }
 

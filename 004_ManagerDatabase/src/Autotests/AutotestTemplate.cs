@@ -408,18 +408,18 @@ namespace Manager.Database.Autotests
                     {
                         foreach (XElement step in root.Element(Util.MStructure.AT_Steps.ToString()).Elements(Util.MStructure.AT_step.ToString()))
                         {
-                            newItem.Steps.Add(AutoTestCommand.getCommandByElement(step, newItem));
+                            newItem.Steps.Add(new GeneralStep(step, newItem));
                         }
                     }
 
                     if (root.Element(Util.MStructure.AT_Footer.ToString()) != null)
                     {
                         FooterStep footerStep = new FooterStep(newItem, root.Element(Util.MStructure.AT_Footer.ToString()));
-                        if (footerStep.Commands.Any((IATCommand cm) => { return cm.CommandId == 2016; }) == false)
+                        if (footerStep.Commands.Any((IATCommand cm) => { return cm.Id == 2016; }) == false)
                         {
                             newItem.AutotestTemplate.Modified = true;
                             newItem.AutotestTemplate.MustSaveBeforeAction = true;
-                            footerStep.Commands.Add(new ATCaseCommand(ATCommandInfo.Instance.GetCommand(2016)));
+                            footerStep.Commands.Add(ATCommands.Instance.GetById(2016).DeepCopy());
                         }
                         newItem.Steps.Add(footerStep);
                     }

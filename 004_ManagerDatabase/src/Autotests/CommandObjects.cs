@@ -20,6 +20,15 @@ namespace Manager.Database.Autotests
         public bool ParameterizeValue { get; set; }
 
         /// <summary>
+        /// The test item: its index, its component id and limits.
+        /// </summary>
+        public int IT { get; set; }
+        public string ComponentId { get; set; }
+        public string IO { get; set; }
+        public int MaxLower { get; set; }
+        public int MaxUpper { get; set; }
+
+        /// <summary>
         /// Single test
         /// </summary>
         public ATCSingleTest()

@@ -47,29 +47,12 @@ namespace Manager.Database.Autotests
             if (xElement == null)
             { throw new NullReferenceException(); }
 
-            try
             {
                 if (xElement.Element(XName.Get(MStructure.Name)) != null) { Name = xElement.Element(XName.Get(MStructure.Name)).Value; }
                 if (xElement.Element(XName.Get(MStructure.StepCount)) != null) { count = Int32.Parse(xElement.Element(XName.Get(MStructure.StepCount)).Value); }
 
                 Commands.LoadCommands(xElement.Element(XName.Get(MStructure.AT_Commands)));
-                if (Commands != null)
-                {
-                    var single = Commands.FirstOrDefault(c => c is ATCSingleTest);
-                    if (single != null)
-                    {
-                        if (single is ATCMeasurement)
-                        {
-                            Name = ((single as ATCMeasurement).TestParameters.First().Name);
-                        }
-                        else if (single is ATCInspection)
-                        {
-                            Name = (single as ATCInspection).TestParameters.First().Name;
-                        }
-                    }
-                }
             }
-            catch (Exception ex) { throw new Exception(MResource.GETSTR(12206), ex); }
         }
 
         #region properties
@@ -154,14 +137,6 @@ namespace Manager.Database.Autotests
             for (int i = 0; i < Commands.Count; i++)
             {
 
-
-                if (Commands[i].GetPara() == 1)
-                {
-
-                    ret.Append(string.Format(Commands[i].ToU(), (Commands[i].GetParameters() as CommandParameters).First(c => c.Kind == ParameterKind.Testitem).Value));
-
-                    continue;
-                }
 
                 ret.Append(string.Format(Commands[i].UBasicCode, i, stepIndex));
             }

@@ -239,26 +239,8 @@ namespace Manager.Database.Collections
         {
             XElement parameters = new XElement("Parameters");
             parent.Add(parameters);
-            foreach (MvvResult result in command.Values.GetParameters())
-            {
-                if (result.Value != null)
-                {
-                    parameters.Add(new XElement("Parameter",
-                        new XAttribute("ID", result.Parameter.ID),
-                        new XCData(SecurityElement.Escape(result.Value.ToString()))));
-                }
-            }
             XElement results = new XElement("Results");
             parent.Add(results);
-            foreach (MvvResult result in command.Values.GetResults())
-            {
-                if (result.Value != null)
-                {
-                    results.Add(new XElement("Result",
-                        new XAttribute("ID", result.Parameter.ID),
-                        new XCData(SecurityElement.Escape(result.Value.ToString()))));
-                }
-            }
         }
         /// <summary>
         /// Speichert alle Flowcommands eines Sequenzschritts.

@@ -106,5 +106,6 @@ namespace Manager.Database.GUIDataHelper
 		None,
 		Before,
 		After,
+		AsChildrenToNode,
 	}
 }

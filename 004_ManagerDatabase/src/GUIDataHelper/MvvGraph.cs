@@ -9,7 +9,6 @@ namespace Manager.Database.GUIDataHelper
 {
     public class MvvGraph : IMeasurementViewValue, INotifyPropertyChanged
     {
-        private MeasurementObject _ObjectDefinition;
         private object _value;
         private string _name;
         private string _category;
@@ -21,14 +20,12 @@ namespace Manager.Database.GUIDataHelper
         {
         }
 
-        public MeasurementObject ObjectDefinition { get { return _ObjectDefinition; } set { _ObjectDefinition = value; } }
         public GeneralStatus Status { get { return _status; } set { _status = value; } }
         public object Value { get { return _value; } set { _value = value; } }
         public string Name { get { return _name; } set { _name = value; } }
         public string Category { get { return _category; } set { _category = value; } }
         public bool Visible { get { return _visible; } set { _visible = value; } }
         public DataHelper.CategoryIndex CategoryIndex { get { return _categoryIndex; } set { _categoryIndex = value; } }
-        public string ObjectPresenter { get { return ObjectDefinition.GetTypeName(); } }
 
 
 

@@ -82,10 +82,6 @@ namespace Manager.Database.GUIDataHelper
             set { this.selFromFile = value; }
         }
 
-        public MeasurementObject ObjectDefinition { get; set; }
-
-        public string ObjectPresenter { get { return this.ObjectDefinition.GetTypeName(); } }
-
         private Object value = null;
         public Object Value
         {
@@ -93,27 +89,17 @@ namespace Manager.Database.GUIDataHelper
             set { this.value = value; NotifyPropertyChanged("Value"); }
         }
 
-        /// <summary>
-        /// Returns null when no ObjectDefinition is set, so callers iterating it must check first.
-        /// </summary>
         public SimpleNodes Values
         {
             get
             {
-                if (this.ObjectDefinition != null)
-                {
-                    return this.ObjectDefinition.Values;
-                }
                 return null;
             }
         }
         private List<CaptionNamePair> attributes;
         public List<CaptionNamePair> Attributes
         {
-            // The list is built on the first read with a non-null Value and is reused after that.
-            // Value must then be a SimpleNodes collection, and only nodes with Using set are
-            // taken. Each caption gets ": " appended, so a node captioned "Color" yields the
-            // caption "Color: ".
+            // The list is made on the first read with a non-null Value and is reused after that.
             get
             {
                 if (this.Value != null)
@@ -121,10 +107,6 @@ namespace Manager.Database.GUIDataHelper
                     if (attributes == null)
                     {
                         attributes = new List<CaptionNamePair>();
-                        foreach (SimpleNode sn in (((SimpleNodes)this.Value).Where(s => s.Using == true)).ToSimpleNodes())
-                        {
-                            attributes.Add(new CaptionNamePair(sn.Caption + ": ", sn.Content.ToString()));
-                        }
                     }
 
                     return attributes;
@@ -136,21 +118,8 @@ namespace Manager.Database.GUIDataHelper
 
         public bool HasReference
         {
-            // Only the first node whose Value4 equals the Reference inline option decides the
-            // answer. It is true only when that node's Content, unboxed as long, is 2, and false
-            // when no such node exists.
             get
             {
-                if (this.Values != null)
-                {
-                    foreach (SimpleNode sn in this.Values)
-                    {
-                        int? temp = sn.Value4;
-                        if (temp != null)
-                            if (sn.Value4 == (int)DataHelper.InlineOption.Reference)
-                                return (long)sn.Content == 2;
-                    }
-                }
                 return false;
             }
         }
@@ -248,7 +217,6 @@ namespace Manager.Database.GUIDataHelper
                 this.objFunctionViewData = temp.objFunctionViewData;
                 if (temp.ChildViewValue != null)
                     this.ChildViewValue = new MvvResult(temp.ChildViewValue);
-                this.ObjectDefinition = temp.ObjectDefinition;
 
                 this.Value = temp.Value;
                 if (temp.SelFromFileObj != null)
@@ -258,9 +226,6 @@ namespace Manager.Database.GUIDataHelper
                 // still holds its NotCategorized default, so the limits branch is taken. The
                 // TempStatus copied two lines later then overwrites that computed status.
                 this.TempValue = temp.TempValue;
-                // This throws unless Values is non-null and contains exactly one node with Using
-                // set. That node, not the source's LastUsedValue, becomes the last-used value.
-                this.LastUsedValue = this.Values.Single(s => s.Using == true);
                 this.TempStatus = temp.TempStatus;
 
                 this.Name = temp.Name;
@@ -271,6 +236,10 @@ namespace Manager.Database.GUIDataHelper
                 this.ValueType = temp.ValueType;
                 this.CategoryIndex = temp.CategoryIndex;
             }
+        }
+        private void Load(ObjectFunctionViewData ofvd)
+        {
+            this.objFunctionViewData = ofvd;
         }
         #endregion
 
@@ -317,16 +286,13 @@ namespace Manager.Database.GUIDataHelper
             }
             else if (this.TempValue != null)
             {
-                // Hidden limits are skipped, and so are visible ones without a TempValue. Each
-                // remaining limit judges this object through its object definition's MakeStatus,
-                // using the limit's own file-selection settings.
+                // Hidden limits are skipped, and so are visible ones without a TempValue.
                 IEnumerable<IMeasurementViewValue> tempEnum = (source.Where(s => s.Visible));
 
                 foreach (MvvResult single in tempEnum)
                 {
                     if (single.TempValue != null)
                     {
-                        temp = (single.ObjectDefinition as MeasurementObject).Content.MakeStatus(single.SelFromFileObj, this);
                         result = result + temp;
                     }
                 }

@@ -140,6 +140,25 @@ namespace Manager.Database.GUIDataHelper
             }
         }
 
+        /// <summary>
+        /// Takes the values and status edited in a copy of this view data (see Copy) over into this
+        /// one and its tree node; the copy holds its values in the same order.
+        /// </summary>
+        public void UpdateValues(ObjectFunctionViewData data)
+        {
+            for (int i = 0; i < values.Count && i < data.values.Count; i++)
+            {
+                object temp = data.values[i].GetTempValue();
+                values[i].Value = temp ?? data.values[i].Value;
+            }
+            Status = data.tempStatus ?? data.status;
+            if (treeViewDataInfo != null)
+            {
+                treeViewDataInfo.Status = Status;
+                treeViewDataInfo.IsModified = true;
+            }
+        }
+
         public ObjectFunctionViewData Copy()
         {
             return new ObjectFunctionViewData(this);

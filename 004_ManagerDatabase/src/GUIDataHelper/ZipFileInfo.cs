@@ -98,7 +98,7 @@ namespace Manager.Database.GUIDataHelper
 
                 if (IsVirtual == false && showMessage == true)
                 {
-                    System.Windows.Forms.MessageBox.Show(AppUtility.Resources.GetString("ProjectSaved"), AppUtility.Resources.GetString("Information"));
+                    System.Windows.Forms.MessageBox.Show(global::ResourceDealer.Properties.Messages.DatabaseSaved, global::ResourceDealer.Properties.Resources.InfoCaption);
                 }
 
             }
@@ -135,7 +135,7 @@ namespace Manager.Database.GUIDataHelper
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show(AppUtility.Resources.GetString("ExistAttachment"));
+                System.Windows.Forms.MessageBox.Show(global::ResourceDealer.Properties.Messages.AttachmentExists);
                 return null;
             }
         }

@@ -9,7 +9,6 @@ namespace Manager.Database.Graphs
 {
     public class Graph
     {
-        private List<GStream> _gStreams;
         private MeasurementGraph _measurementGraph;
         private XElement _graphXML;
 
@@ -24,27 +23,11 @@ namespace Manager.Database.Graphs
 
                 //Adjust ID
                 _measurementGraph = InterLayer.InterLayer.IntLayer.MeasurementGraphs.GetById(graphId);
-
-                if (parseStreams == true)
-                {
-                    _gStreams = new List<GStream>();
-
-                    foreach (XElement xElemStream in graphXML.Element(MStructure.Streams.Value()).Elements())
-                    {
-                        _gStreams.Add(new GStream(xElemStream));
-                    }
-                }
             }
             catch(Exception ex)
             {
                 Logger.LogError("GetGraphListFromXML",ex);
             }
-        }
-
-        public List<GStream> GraphStreams
-        {
-            get { return _gStreams; }
-            set { _gStreams = value; }
         }
 
         public MeasurementGraph GraphDefinition

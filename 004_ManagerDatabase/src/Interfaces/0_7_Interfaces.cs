@@ -86,7 +86,6 @@ namespace Manager.Database.Interfaces
 		bool Visible { get; set; }
 		DataHelper.CategoryIndex CategoryIndex { get; set; }
 		bool HasStatus { get; }
-		string ObjectPresenter { get; }
 
 		void SetAttributeVisible(string attributeName, bool visible);
 

@@ -2,6 +2,9 @@ namespace WData.Exceptions
 {
     public enum WizardDataErrorType
     {
-        WrongStructureElement
+        WrongStructureElement,
+        PARAMETER_MISSING,
+        NoObjectSelected,
+        OnlySpecifiedSelectable
     }
 }
