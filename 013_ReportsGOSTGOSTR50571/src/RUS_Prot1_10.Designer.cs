@@ -1141,7 +1141,6 @@ namespace Reports.GOST.GOST_R_50571
 		private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit61;
 		private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit62;
 		private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit63;
-		private Manager.Database.AffiliationFromFile.AffiliationObjectTypedList coll = Manager.Database.AffiliationFromFile.AffiliationObjectCollection.AffObjectColl;
 		private string[] fields = new string[0];
 
 		private DevExpress.XtraEditors.DropDownButton _ddbTested_2;

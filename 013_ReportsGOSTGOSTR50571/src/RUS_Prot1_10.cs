@@ -34,14 +34,6 @@ namespace Reports.GOST.GOST_R_50571 {
 		}
 
 		private void _btnOK_Click(object sender, EventArgs e) {
-			Manager.Database.StructureDefinition.Parameters.GenericValueParameter row =
-				gridView1.GetRow(gridView1.FocusedRowHandle) as
-				Manager.Database.StructureDefinition.Parameters.GenericValueParameter;
-			// The as-cast gives null when no row is focused or the row isn't a
-			// GenericValueParameter; then nothing is filled, but the popup still closes.
-			if (row != null)
-				ReportUtils.fillControlWithAffiliationFromFileRow(row, fields, Cert, Controls);
-
 			if (activeDropDownButton != null)
 				activeDropDownButton.HideDropDown();
 		}

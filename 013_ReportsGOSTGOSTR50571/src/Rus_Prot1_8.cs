@@ -9,8 +9,7 @@ namespace Reports.GOST.GOST_R_50571
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
-    using DevExpress.XtraEditors.DXErrorProvider;
-    using DevExpress.XtraEditors.Repository;
+        using DevExpress.XtraEditors.Repository;
     using Reports;
     using System.ComponentModel;
     using System.Drawing;

@@ -29,7 +29,6 @@ namespace Reports.BS7671.IET.EIC_A3
 {
   public partial class EIC_A3_2 : Reports.PageA4Portrait
   {
-    private Manager.Database.AffiliationFromFile.AffiliationObjectTypedList coll = AffiliationObjectCollection.AffObjectColl;
 
     /// <summary>
     /// Starts empty and is replaced by the out value of the shared drop-down handler each time a
@@ -103,20 +102,6 @@ namespace Reports.BS7671.IET.EIC_A3
 
     private void _btnOK_Click(Object sender, EventArgs e)
     {
-      // получить заполненный объект из коллекции
-      GenericValueParameter currentAfObject;
-      // When no row is focused, or the row is not a GenericValueParameter, the result is null and
-      // no editor is changed.
-      currentAfObject = gridView1.GetRow(gridView1.FocusedRowHandle) as GenericValueParameter;
-
-      // заполнить контролы
-      if (currentAfObject != null)
-      {
-        // The page's own Controls collection is passed, so only editors on this page can be
-        // filled.
-        Reports.ReportUtils.fillControlWithAffiliationFromFileRow(currentAfObject, fields, Cert, Controls);
-      }
-
       // activeDropDownButton stays null until some popup has been opened; the check avoids a null
       // dereference.
       if (activeDropDownButton != null) activeDropDownButton.HideDropDown();
