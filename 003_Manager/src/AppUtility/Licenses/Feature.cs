@@ -19,10 +19,29 @@ namespace AppUtility.Licenses
             _regionScopeId = scopeid;
         }
 
+        public Feature(FeatureName featureName, FeatureNameValue scopeid)
+            : this(featureName, (int)scopeid)
+        {
+        }
+
+        public static Feature New(FeatureName featureName, bool allowed)
+        {
+            Feature feature = new Feature(featureName, 0);
+            feature.FeatureMode = allowed ? FeatureSetEnums.Mode.Allow : FeatureSetEnums.Mode.Denied;
+            return feature;
+        }
+
         public FeatureName FeatureName { get => _featureName; set => _featureName = value; }
 
         public int RegionScopeId { get => _regionScopeId; set => _regionScopeId = value; }
 
         public FeatureSetEnums.Mode FeatureMode { get => _featureMode; set => _featureMode = value; }
+
+        public FeatureSetEnums.Mode Mode { get => _featureMode; set => _featureMode = value; }
+
+        public void AddModeAuto(FeatureSetEnums.Mode mode)
+        {
+            _featureMode = mode;
+        }
     }
 }

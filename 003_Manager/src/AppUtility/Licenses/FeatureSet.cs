@@ -18,6 +18,14 @@ namespace AppUtility.Licenses
 
         private List<string> _supportedCertificateNames = new List<string>();
 
+        private List<string> _licenses = new List<string>();
+
+        private List<string> _aircraftRegistrations = new List<string>();
+
+        private string _infoBulleSimple;
+
+        private string _infoBullePlus;
+
         public FeatureSet()
         {
             _features = new Features();
@@ -28,6 +36,11 @@ namespace AppUtility.Licenses
         {
             _profil = featureSetProfil;
             _type = featureSetType;
+        }
+
+        public static FeatureSet New(FeatureSetEnums.FeatureSetProfil featureSetProfil, FeatureSetEnums.FeatureSetType featureSetType)
+        {
+            return new FeatureSet(featureSetProfil, featureSetType);
         }
 
         public string Name { get => _name; set => _name = value; }
@@ -43,5 +56,13 @@ namespace AppUtility.Licenses
         public List<int> SupportedCertificatesIds { get => _supportedCertificatesIds; set => _supportedCertificatesIds = value; }
 
         public List<string> SupportedCertificateNames { get => _supportedCertificateNames; set => _supportedCertificateNames = value; }
+
+        public List<string> Licenses { get => _licenses; set => _licenses = value; }
+
+        public List<string> AircraftRegistrations { get => _aircraftRegistrations; set => _aircraftRegistrations = value; }
+
+        public string InfoBulleSimple { get => _infoBulleSimple; set => _infoBulleSimple = value; }
+
+        public string InfoBullePlus { get => _infoBullePlus; set => _infoBullePlus = value; }
     }
 }

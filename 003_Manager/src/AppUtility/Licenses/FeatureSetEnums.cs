@@ -9,6 +9,9 @@ namespace AppUtility.Licenses
             Pro = 2,
             Enterprise = 3,
             FeatureReady = 4,
+            ERP = 5,
+            OEM = 6,
+            CB = 7,
         }
 
         public enum FeatureSetProfil
@@ -24,12 +27,19 @@ namespace AppUtility.Licenses
             SLO = 8,
             CH = 9,
             AUT = 10,
+            ERP4 = 11,
+            RotorWing = 12,
+            Standard = 13,
         }
 
         public enum Mode
         {
             Allow = 0,
             Denied = 1,
+            On = Allow,
+            Enabled = Allow,
+            Included = Allow,
+            Disabled = Denied,
         }
     }
 }

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using AppUtility.Licenses;
-using AppUtility.Licenses.FeatureSetEnums;
+using static AppUtility.Licenses.FeatureSetEnums;
 
 namespace Manager.AppUtility.Licenses
 {
-    public class FeatureSetList
+    public partial class FeatureSetList
     {
         private FeatureSet BuildFeatureSet10()
         {
@@ -138,11 +138,11 @@ namespace Manager.AppUtility.Licenses
             oemIMEMFeature.Mode = Mode.Disabled;
             oemIMEMFeatures.Add(oemIMEMFeature);
 
-            List<int> oemOperatorIds = set.OperatorIds;
+            List<int> oemOperatorIds = set.SupportedCertificatesIds;
             int[] operatorIds = new int[] { 10, 241 };
             oemOperatorIds.AddRange(operatorIds);
 
-            List<string> oemCtrlNumbers = set.ControlNumbers;
+            List<string> oemCtrlNumbers = set.SupportedCertificateNames;
             string[] ctrlNumbers = new string[] { "INTERN", "MAP17" };
             oemCtrlNumbers.AddRange(ctrlNumbers);
 

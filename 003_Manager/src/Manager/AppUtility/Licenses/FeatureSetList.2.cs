@@ -1,5 +1,5 @@
 using AppUtility.Licenses;
-using AppUtility.Licenses.FeatureSetEnums;
+using static AppUtility.Licenses.FeatureSetEnums;
 
 namespace Manager.AppUtility.Licenses
 {
@@ -142,8 +142,8 @@ namespace Manager.AppUtility.Licenses
             feature25.Mode = Mode.On;
             features25.Add(feature25);
 
-            featureSet.ProductInformationIds.Add(new int[54]);
-            featureSet.ProductNames.Add(new string[54]);
+            featureSet.SupportedCertificatesIds.AddRange(new int[54]);
+            featureSet.SupportedCertificateNames.AddRange(new string[54]);
             return featureSet;
         }
     }

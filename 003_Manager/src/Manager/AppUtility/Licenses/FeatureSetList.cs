@@ -10,6 +10,8 @@ namespace Manager.AppUtility.Licenses
 
         private List<FeatureSet> featureSets;
 
+        private readonly string[] strlicenseList = new string[5];
+
         #endregion
 
         #region ==== Constructors ===============================
@@ -42,6 +44,9 @@ namespace Manager.AppUtility.Licenses
         private void InitializeFeatureSets()
         {
             featureSets = new List<FeatureSet>();
+            featureSets.Add(BuildDefaultFeatureSet());
+            featureSets.Add(CreateDefaultFeatureSet());
+            featureSets.Add(BuildFeatureSet10());
         }
     }
 }

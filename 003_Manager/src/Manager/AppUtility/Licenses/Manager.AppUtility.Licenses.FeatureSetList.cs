@@ -4,7 +4,7 @@ namespace Manager.AppUtility.Licenses
     /// <summary>
     /// Licences list.
     /// </summary>
-    public class FeatureSetList
+    public partial class FeatureSetList
     {
         /// <summary>
         /// Licences list return
@@ -138,11 +138,11 @@ FeatureSetEnums.FeatureSetType.CB);
                 fb_Parameter_Feature_CBCounting_CBCountingTypeMode.AddModeAuto(FeatureSetEnums.Mode.Included);
                 fb_Parameter_Feature_CBCounting_1.Add(fb_Parameter_Feature_CBCounting_CBCountingTypeMode);
 
-            fs.Levels = new int[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
-            fs.TestTime = new string[]{                   
+            fs.SupportedCertificatesIds.AddRange(new int[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
+            fs.SupportedCertificateNames.AddRange(new string[]{                   
                       "12:00,2",
                       "12:10,2"
-                  };
+                  });
             return fs;
         }
     }

@@ -1,0 +1,31 @@
+namespace AppUtility.Licenses
+{
+    public enum FeatureNameValue
+    {
+        Atp,
+        CstHmm,
+        Drs,
+        MrpPsp,
+        NavSrv,
+        WsScm,
+        Oa,
+        WsEst,
+        WsFst,
+        IncludeHr,
+        WsWev,
+        ErpApp,
+        BomDst,
+        IntPlm,
+        IntOob,
+        IntSnd,
+        IntWlk,
+        MrpApp,
+        MrpHmm,
+        MrpDst,
+        CstApp,
+        CstDst,
+        CstDir,
+        CstEst,
+        CstFac,
+    }
+}
