@@ -24,7 +24,7 @@ namespace Cg
         /// </summary>
         public static string ReadConfigItem(string key)
         {
-            string value = new IniFile(Constants.ApplicationDataFolder + "\\Program.ini").Read(key, CurrentProfileName);
+            string value = new IniFile(System.IO.Path.Combine(Constants.ApplicationDataFolder, "Program.ini")).Read(key, CurrentProfileName);
             return string.IsNullOrEmpty(value) ? null : value;
         }
 

@@ -169,8 +169,37 @@ namespace Manager.ReportWizard
         private Image ConvertXtraUserControl(Control control)
         {
             Bitmap bitmap = new Bitmap(control.Width, control.Height);
-            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            // the editors of a page show only while its tab is selected
+            XtraTabPage shownPage = tabControl.SelectedTabPage;
+            tabControl.SelectedTabPage = control.Parent as XtraTabPage ?? shownPage;
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                DrawControlTree(control, graphics, 0, 0);
+            }
+            tabControl.SelectedTabPage = shownPage;
             return bitmap;
+        }
+
+        /// <summary>
+        /// Draws the control, then its visible children back to front. Mono's DrawToBitmap paints the
+        /// control alone and clips it to its bounds in its parent, so each is drawn at the origin.
+        /// </summary>
+        private void DrawControlTree(Control control, Graphics graphics, int left, int top)
+        {
+            Point location = control.Location;
+            using (Bitmap bitmap = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
+            {
+                control.Location = Point.Empty;
+                control.DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                control.Location = location;
+                graphics.DrawImage(bitmap, left, top);
+            }
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (child.Visible)
+                    DrawControlTree(child, graphics, left + child.Left, top + child.Top);
+            }
         }
 
         /// <summary>

@@ -245,7 +245,9 @@ namespace Manager.ReportWizard
             // 
             // myTreeList1
             // 
+            this.myTreeList1.Location = new System.Drawing.Point(0, 0);
             this.myTreeList1.Name = "myTreeList1";
+            this.myTreeList1.Size = new System.Drawing.Size(400, 600);
             this.myTreeList1.Visible = false;
             // 
             // ReportWizardForm

@@ -135,7 +135,7 @@ namespace Reports
             string[] files = new string[] { };
             try
             {
-                 files = Directory.GetFiles(Application.StartupPath+"\\Reports\\", "*.dll", 
+                 files = Directory.GetFiles(Path.Combine(Application.StartupPath, "Reports"), "*.dll", 
                     SearchOption.AllDirectories); // Search in all subfolders
             }
             catch(Exception ex)
