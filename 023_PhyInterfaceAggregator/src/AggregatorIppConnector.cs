@@ -323,7 +323,7 @@ namespace PhyInterface.Aggregator
                     return new IppStatusHolder(IppPackageComposerStatus.FileDoesntExist, "UploadXmlAndCovertToProject");
                 }
 
-                var fileCorrectPlacement = templateToSave + fileInDir.FullName.Replace(directoryName, string.Empty);
+                var fileCorrectPlacement = templateToSave + fileInDir.FullName.Replace(directoryName, string.Empty).Replace(Path.DirectorySeparatorChar, '\\');
                 var uploadOut = UploadSingleFileToInstrument(transferBuffer, fileCorrectPlacement, fileInDir);
                 statusHolder.AddDataFromHolder(uploadOut);
                 if (statusHolder.PackageComposerStatus != IppPackageComposerStatus.NoError)
@@ -435,7 +435,7 @@ namespace PhyInterface.Aggregator
                     return new IppStatusHolder(IppPackageComposerStatus.FileDoesntExist, "UploadXmlAndCovertToProject");
                 }
 
-                var fileCorrectPlacement = templateToSave + fileInDir.FullName.Replace(directoryName, string.Empty);
+                var fileCorrectPlacement = templateToSave + fileInDir.FullName.Replace(directoryName, string.Empty).Replace(Path.DirectorySeparatorChar, '\\');
                 var uploadOut = UploadSingleFileToInstrument(transferBuffer, fileCorrectPlacement, fileInDir);
                 statusHolder.AddDataFromHolder(uploadOut);
                 if (statusHolder.PackageComposerStatus != IppPackageComposerStatus.NoError)

@@ -168,7 +168,7 @@ namespace PhyInterface.Aggregator
                 var serialInstr = Root.Instance.GetInstrumentObject<IInstrumentSerial>(instr.Key);
 
                 if (DownloadCountReset != null)
-                    DownloadCountReset(toPossition - fromPossition, CallBackDownloadEvents.MeasurementsDownload);
+                    DownloadCountReset(toPossition - fromPossition + 1, CallBackDownloadEvents.MeasurementsDownload);
 
                 for (int i = fromPossition; i <= toPossition; i++)
                 {

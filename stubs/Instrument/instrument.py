@@ -90,6 +90,9 @@ OLD_NAMES = [
     "S;3;1;3;0;0;2;Panel B;",
 ]
 NEW_PROJECT = '.\\__MOS__\\PROJECTS\\Demo.mtp'
+# the open project of the new-generation instrument: the files of the folder Demo beside this script (a project
+# file of the program, FileStructure, with a few structure objects and measurements)
+DEMO_DIR = os.path.join(os.path.dirname(os.path.abspath(__file__)), 'Demo')
 
 
 class Memory:
@@ -99,7 +102,7 @@ class Memory:
         self.names = list(OLD_NAMES)
         self.files = {}        # instrument path -> bytes
         self.dirs = set(['.\\__MOS__', '.\\__MOS__\\PROJECTS', '.\\__MOS__\\TEMP_PC', '.\\__MOS__\\EXPORTS'])
-        self.projects = {NEW_PROJECT: {'DataSource.padf': DEMO_PADF}}   # project path -> {relative path: bytes}
+        self.projects = {NEW_PROJECT: demo_project()}   # project path -> {relative path: bytes}
         self.opened = NEW_PROJECT
         self.keys = []
         self.autotests = {}
@@ -151,13 +154,20 @@ class Memory:
 # A structure as the older PC software stores it in an .EUL file (written with --write-eul): the
 # instrument (model, serial number, region, profile code), then one object a line
 # (O;id;parent id;position under the parent;object type;name).
-SAMPLE_EUL = ('EUL;MI 3105;05120001;EU;STD\r\n'
+SAMPLE_EUL = ('EUL;MI 3105;05120001;EU;.\r\n'
               'O;1;0;1;1;Office building\r\n'
               'O;2;1;1;2;Main board\r\n'
               'O;3;2;1;3;Lighting circuit\r\n'
               'O;4;2;2;3;Socket circuit\r\n'
               'O;5;4;1;4;Socket 1\r\n'
               'O;6;2;3;5;Meter unit\r\n')
+
+
+def demo_project():
+    if os.path.isdir(DEMO_DIR):
+        return {n: open(os.path.join(DEMO_DIR, n), 'rb').read() for n in sorted(os.listdir(DEMO_DIR))}
+    return {'DataSource.padf': DEMO_PADF}
+
 
 DEMO_PADF = b'<?xml version="1.0" encoding="utf-8"?>\r\n<Data><Header><Version>1</Version></Header><Database /></Data>\r\n'
 
@@ -534,7 +544,8 @@ def main():
     ap.add_argument('--generation', choices=['old', 'new'], default='old')
     ap.add_argument('--state', help='file that keeps the memory between runs')
     ap.add_argument('--mi-name', help='model name (MWH line 03)')
-    ap.add_argument('--profile', help='profile code (MWH line 14); an instrument variant of the schema')
+    ap.add_argument('--profile', help='profile code (MWH line 14); an instrument variant of the schema with one region. Default . , '
+                    'a code that DealerSpecificExtraPrivileges.isSupportedInstrument accepts')
     ap.add_argument('--serial')
     ap.add_argument('--structure-guid', default='9f0ed5c891a8fab41e094a374796')
     ap.add_argument('--db-id', type=int, default=1, help='new generation: instrument database index (MWH line 20)')
@@ -555,7 +566,7 @@ def main():
     if not args.serial:
         args.serial = '26030001' if args.generation == 'old' else '26030002'
     if not args.profile:
-        args.profile = 'STD'
+        args.profile = '.'
 
     fd = os.open(args.port, os.O_RDWR | os.O_NOCTTY)
     tty.setraw(fd)

@@ -9,6 +9,8 @@
 # refuses (the call then reports success), and user32's SetForegroundWindow (called before the
 # firmware flasher starts) likewise. Start the program with MONO_CONFIG pointing at that file.
 #   usage: start.sh [STATE_DIR]     (STATE_DIR keeps the instruments' memory; default /tmp/instrument-standin)
+#   environment: OLD_PORT, NEW_PORT (the program's ends), OLD_PROFILE, NEW_PROFILE, and OLD_ARGS, NEW_ARGS (more
+#   options of instrument.py, e.g. OLD_ARGS="--line-crc --bad-crc-once" for a record that fails its CRC once)
 #   stop:  kill the process ids written to STATE_DIR/*.pid
 here=$(cd "$(dirname "$0")" && pwd)
 state=${1:-/tmp/instrument-standin}
@@ -28,12 +30,12 @@ start_pair() { # name pc-link
 
 start_pair old "$old_link"
 python3 "$here/instrument.py" --port "$state/old.pty" --generation old --state "$state/old.json" \
-    ${OLD_PROFILE:+--profile "$OLD_PROFILE"} >"$state/instrument-old.log" 2>&1 &
+    ${OLD_PROFILE:+--profile "$OLD_PROFILE"} $OLD_ARGS >"$state/instrument-old.log" 2>&1 &
 echo $! >"$state/instrument-old.pid"
 
 start_pair new "$new_link"
 python3 "$here/instrument.py" --port "$state/new.pty" --generation new --state "$state/new.json" \
-    ${NEW_PROFILE:+--profile "$NEW_PROFILE"} >"$state/instrument-new.log" 2>&1 &
+    ${NEW_PROFILE:+--profile "$NEW_PROFILE"} $NEW_ARGS >"$state/instrument-new.log" 2>&1 &
 echo $! >"$state/instrument-new.pid"
 
 echo "instrument stand-ins: old generation on $old_link, new generation on $new_link"

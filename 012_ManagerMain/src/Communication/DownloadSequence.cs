@@ -264,7 +264,7 @@ namespace Manager.Main.Communication
                                 ZipFileInfo zipFileInfo = new ZipFileInfo();
                                 zipFileInfo.ZipArchive = new ZipFile();
                                 SaveFilesInDirOpt(zipFileInfo, downloadedFile.FolderName, downloadedFile);
-                                var fileInfo = new FileInfo(CommonData.GetMyDocumentsFolder() + "\\" + fName + Constants.ZIP_FILE_EXTENSION);
+                                var fileInfo = new FileInfo(Path.Combine(CommonData.GetMyDocumentsFolder(), fName + Constants.ZIP_FILE_EXTENSION));
 
                                 //ce datoteka ze obstaja se preverimo ali se da preimenovat
                                 if (fileInfo.Exists)

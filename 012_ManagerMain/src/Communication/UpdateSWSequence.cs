@@ -286,7 +286,7 @@ namespace Manager.Main.Communication
 							var zipFileInfo = new ZipFileInfo {ZipArchive = new Ionic.Zip.ZipFile()};
 							SaveFilesInDirOpt(zipFileInfo, downloadedFile.FolderName, downloadedFile);
 
-							FileInfo fileInfo = new FileInfo(CommonData.GetMyDocumentsFolder() + "\\" + currentFileName + Constants.ZIP_FILE_EXTENSION);
+							FileInfo fileInfo = new FileInfo(Path.Combine(CommonData.GetMyDocumentsFolder(), currentFileName + Constants.ZIP_FILE_EXTENSION));
 							if (fileInfo.Exists)
 							{
 								fileInfo = new FileInfo(MFile.CreateNewFileName(fileInfo.FullName));

@@ -31,8 +31,8 @@ namespace Manager.AppUtility.Licenses
         {
             bool rs = false;
             if (
-                   string.Equals(instProfilCode, Regex.Escape(@".")) ||
-                   string.Equals(instProfilCode, Regex.Escape(@"|"))
+                   Utility.isEqual(instProfilCode, Regex.Escape(@".")) ||
+                   Utility.isEqual(instProfilCode, Regex.Escape(@"|"))
                )
             {
                 rs = true;
