@@ -15,7 +15,7 @@ namespace Manager.Database
     {
         const string _keyParameters = "Lists";
         private static BindingList<CListParameter> m_Parameters;
-        private static string m_DataSourcePath = Constants.ApplicationDataFolder + @"\ApplicationLists.xml";
+        private static string m_DataSourcePath = Path.Combine(Constants.ApplicationDataFolder, "ApplicationLists.xml");
         static XElement _Doc = null;
 
         public static BindingList<CListParameter> Parameters

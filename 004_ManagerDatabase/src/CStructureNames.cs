@@ -19,7 +19,7 @@ namespace Manager.Database
         private const string SUBELEMENT = "CustomNames";
         private const string SUBELEMENT2 = "CustomStructureName";
         private static Dictionary<int, string> _defaultStructures;
-        private static string fileName = Constants.ApplicationDataFolder + "\\" + Constants.CustomStructureNamesFile;
+        private static string fileName = System.IO.Path.Combine(Constants.ApplicationDataFolder, Constants.CustomStructureNamesFile);
         private static XElement _document = null;
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace Manager {
             // Customer wants to read the language from the .ini file
             try
             {
-                string defaultLanguage = (new IniFile(AppUtility.Constants.ApplicationDataFolder + "\\Program.ini")).
+                string defaultLanguage = (new IniFile(System.IO.Path.Combine(AppUtility.Constants.ApplicationDataFolder, "Program.ini"))).
                                          Read("Language", null);
                 if (AppUtility.InterlayerUtils.SetInterlayerLanguage(new CultureInfo(defaultLanguage)))
                 {

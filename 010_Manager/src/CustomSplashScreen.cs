@@ -69,7 +69,7 @@ namespace Manager
             try
             {
                 //откусываем язык
-                IniFile ini = new IniFile(Constants.ApplicationDataFolder + "\\Program.ini");
+                IniFile ini = new IniFile(System.IO.Path.Combine(Constants.ApplicationDataFolder, "Program.ini"));
                 string lang = ini.Read("Language");
                 Thread.CurrentThread.CurrentCulture = new CultureInfo(lang);
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(lang);

@@ -383,7 +383,7 @@ namespace Manager
                 {
                     if (!AppUtility.Settings.Default.UseDatabasePathFolder)
                     {
-                        AppUtility.Settings.Default.DatabasePathFolder = FileName.Remove(FileName.LastIndexOf('\\'));
+                        AppUtility.Settings.Default.DatabasePathFolder = FileName.Remove(FileName.LastIndexOf(Path.DirectorySeparatorChar));
                         Properties.Settings.Default.Save();
                     }
                     OpenEUL(FileName);
@@ -503,7 +503,7 @@ namespace Manager
                 {
                     if (!AppUtility.Settings.Default.UseDatabasePathFolder)
                     {
-                        AppUtility.Settings.Default.DatabasePathFolder = FileName.Remove(FileName.LastIndexOf('\\'));
+                        AppUtility.Settings.Default.DatabasePathFolder = FileName.Remove(FileName.LastIndexOf(Path.DirectorySeparatorChar));
                         Properties.Settings.Default.Save();
                     }
                     OpenDatabase(FileName);

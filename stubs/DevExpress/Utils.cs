@@ -334,35 +334,44 @@ namespace DevExpress.Utils
                 Images.Clear();
                 if (value != null)
                     Images.AddRange(value.Images);
-                imageList = null;
+                FillImageList();
             }
         }
 
         public void AddImage(Image image)
         {
             Images.Add(image);
-            imageList = null;
+            FillImageList();
         }
 
         public void AddImage(Image image, string name)
         {
             Images.Add(image);
             Images.SetKeyName(Images.Count - 1, name);
-            imageList = null;
+            FillImageList();
         }
 
         /// <summary>The images as a plain ImageList, for the WinForms controls that show them.</summary>
         internal ImageList ToImageList()
         {
-            if (imageList == null || imageList.Images.Count != Images.Count)
-            {
-                Image first = Images.FirstOrDefault(i => i != null);
-                imageList = new ImageList { ImageSize = first != null ? first.Size : new Size(16, 16), ColorDepth = ColorDepth.Depth32Bit };
-                foreach (Image image in Images)
-                    if (image != null)
-                        imageList.Images.Add(image);
-            }
+            if (imageList == null)
+                imageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+            if (imageList.Images.Count != Images.Count(i => i != null))
+                FillImageList();
             return imageList;
+        }
+
+        /// <summary>Refills the ImageList handed out before, so controls given it see later images too.</summary>
+        private void FillImageList()
+        {
+            if (imageList == null)
+                return;
+            Image first = Images.FirstOrDefault(i => i != null);
+            imageList.Images.Clear();
+            imageList.ImageSize = first != null ? first.Size : new Size(16, 16);
+            foreach (Image image in Images)
+                if (image != null)
+                    imageList.Images.Add(image);
         }
 
         internal static Image GetImage(object images, int index)

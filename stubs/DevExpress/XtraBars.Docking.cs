@@ -360,6 +360,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
         {
             foreach (BaseDocument document in Documents.Where(d => d.Form == null || d.Form.IsDisposed || d.Form.MdiParent != parent).ToList())
                 Documents.Remove(document);
+            Form added = null;
             foreach (Form child in parent.MdiChildren)
                 if (!Documents.Any(d => d.Form == child))
                 {
@@ -368,7 +369,11 @@ namespace DevExpress.XtraBars.Docking2010.Views
                     child.TextChanged += (s, e) => { document.Caption = current.Text; OnMdiChildrenChanged(parent); };
                     child.FormClosed += (s, e) => parent.BeginInvoke((MethodInvoker)(() => OnMdiChildrenChanged(parent)));
                     Documents.Add(document);
+                    added = child;
                 }
+            // a document added to the view becomes the active one
+            if (added != null && parent.IsHandleCreated)
+                parent.BeginInvoke((MethodInvoker)(() => { if (!added.IsDisposed && parent.ActiveMdiChild != added) added.Activate(); }));
             ActiveDocument = Documents.FirstOrDefault(d => d.Form == parent.ActiveMdiChild);
         }
 

@@ -260,7 +260,8 @@ namespace DevExpress.XtraBars
         /// <summary>Puts the item's current settings on a tool strip entry.</summary>
         internal virtual void UpdateToolStripItem(ToolStripItem view, BarItemLink link, bool inMenu, bool large)
         {
-            view.Text = link.Caption;
+            // an item drawn by its glyph alone is named by its tool tip's title
+            view.Text = string.IsNullOrEmpty(link.Caption) && SuperTip != null ? SuperTip.ToString().Split('\n')[0].Trim() : link.Caption;
             view.Enabled = enabled && (link.Links?.OwnerEnabled?.Invoke() ?? true);
             view.Visible = IsShown && link.Visible;
             view.ToolTipText = SuperTip != null ? SuperTip.ToString() : hint ?? string.Empty;
@@ -446,7 +447,8 @@ namespace DevExpress.XtraBars
             if (control.Parent != parent)
                 parent.Controls.Add(control);
             parent.Controls.SetChildIndex(control, 0);
-            foreach (Control fill in parent.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill || c is MdiClient).ToList())
+            // the MDI area goes first, so it stays behind the filling panels as in WinForms
+            foreach (Control fill in parent.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Fill || c is MdiClient).OrderBy(c => c is MdiClient ? 0 : 1).ToList())
                 parent.Controls.SetChildIndex(fill, 0);
         }
     }

@@ -402,6 +402,7 @@ namespace DevExpress.XtraEditors
             properties = CreateRepositoryItem();
             properties.SetOwnerEdit(this);
             SetStyle(ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Size = new Size(100, 20);
         }
 

@@ -544,7 +544,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 bool same = Grid.Columns.Count == visible.Count && visible.Select((c, i) => Grid.Columns[i].Tag == c && (Grid.Columns[i] is DataGridViewCheckBoxColumn) == IsBoolColumn(c)).All(x => x);
                 if (!same)
                 {
-                    Grid.RowCount = 0;
+                    Grid.RowCount = Grid.AllowUserToAddRows ? 1 : 0;
                     Grid.Columns.Clear();
                     foreach (GridColumn col in visible)
                     {

@@ -553,7 +553,11 @@ namespace DevExpress.XtraTreeList
                 if (list is IBindingList binding)
                     binding.ListChanged += OnListChanged;
                 focusedNode = null;
+                // the nodes follow a new data source at once, inside BeginUpdate too (it only holds painting)
+                int updates = updateCount;
+                updateCount = 0;
                 RebuildNodes();
+                updateCount = updates;
                 if (Nodes.Count > 0)
                     FocusedNode = Nodes[0];
                 else
@@ -618,6 +622,9 @@ namespace DevExpress.XtraTreeList
                 nodesByKey[key] = node;
             nodesByRecord[rec] = node;
             LayoutRows();
+            // a tree without a focused node focuses its first node once it has one
+            if (focusedNode == null)
+                FocusedNode = Nodes[0];
             return true;
         }
 

@@ -152,7 +152,7 @@ namespace Manager.Database.GUIDataHelper
         {
             if (this.ModifiedChanged != null)
             {
-                this.ModifiedChanged(this, e);
+                this.ModifiedChanged(mModified, e);
             }
         }
 

@@ -390,7 +390,7 @@ namespace Manager.Controls
 					{
 						Thread.CurrentThread.CurrentCulture = rGroup.EditValue as CultureInfo;
 						Thread.CurrentThread.CurrentUICulture = rGroup.EditValue as CultureInfo;
-						var iniFile = new IniFile(Constants.ApplicationDataFolder + "\\Program.ini");
+						var iniFile = new IniFile(System.IO.Path.Combine(Constants.ApplicationDataFolder, "Program.ini"));
 						if (iniFile.Read("Language") != (rGroup.EditValue as CultureInfo).Name)
 						{
 							iniFile.Write("Language", (rGroup.EditValue as CultureInfo).Name);

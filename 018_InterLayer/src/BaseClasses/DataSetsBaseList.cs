@@ -119,7 +119,7 @@ namespace InterLayer.BaseClasses
             var setSavableError = new SavableErrors();
             if (!ObjectHeaderDataValues.isComptabileVersion())
                 setSavableError.Add(new SavableError(TAG, "Null", nodeId: -2, parentId: -2, errorEnum: SavableErrorEnum.InterLayerVersionMissmatch, note: "InterLayer saved with newer version than yours!"));
-            if (IntLayer.LockedLanguage != null && IntLayer.LockedLanguage.Id > -1)
+            if (IntLayer.LockedLanguage != null && IntLayer.LockedLanguage.Id > -1 && !IntLayer.LockedLanguage.IsBaseLanguage)
                 setSavableError.Add(new SavableError(TAG, "Null", nodeId: -2, parentId: -2, errorEnum: SavableErrorEnum.GeneralError, note: "Can only save when locked base language!"));
             foreach (var item in this)
             {

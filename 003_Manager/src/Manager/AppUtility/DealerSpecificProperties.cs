@@ -54,7 +54,7 @@ namespace Manager.AppUtility
         {
             List<CultureInfo> list = new List<CultureInfo>();
             list.Add(CultureInfo.GetCultureInfo(1044));
-            list.Add(CultureInfo.GetCultureInfo(2048));
+            list.Add(CultureInfo.GetCultureInfo(2057));
             list.Add(CultureInfo.GetCultureInfo(1053));
             list.Add(CultureInfo.GetCultureInfo(2070));
             list.Add(CultureInfo.GetCultureInfo(1035));
@@ -62,7 +62,7 @@ namespace Manager.AppUtility
             list.Add(CultureInfo.GetCultureInfo(1031));
             list.Add(CultureInfo.GetCultureInfo(1040));
             list.Add(CultureInfo.GetCultureInfo(1046));
-            list.Add(CultureInfo.GetCultureInfo(1034));
+            list.Add(CultureInfo.GetCultureInfo(3082));
             list.Add(CultureInfo.GetCultureInfo(1041));
             list.Add(CultureInfo.GetCultureInfo(1049));
             return list;

@@ -879,7 +879,7 @@ namespace ResourceDealer.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Open new Xml file!.
+        ///   Looks up a localized string similar to Please restart the program to apply the change..
         /// </summary>
         public static string PleaseRestart {
             get {

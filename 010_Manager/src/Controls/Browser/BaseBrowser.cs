@@ -1018,9 +1018,13 @@ namespace Manager.Controls.Browser
 					treeList1.DataSource = DatasourceTv;
 					DatasourceTv.IsLoading = false;
 					TreeListNode selectedNode = treeList1.MoveFirst();
+					// a new project has no node yet
+					if (selectedNode != null)
+					{
 					treeList1_MouseDown(treeList1, new MouseEventArgs(MouseButtons.Left, 1, (int)GetCellBounds(treeList1, selectedNode, 0).Location.X, (int)GetCellBounds(treeList1, selectedNode, 0).Location.Y, 0));
 					selectedNode.Expanded = true;
 					selectedNode.Selected = true;
+					}
 				}
 				catch (Exception ex)
 				{

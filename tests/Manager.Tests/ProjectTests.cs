@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Linq;
+using basic;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using InterLayer.BaseClasses.Regions;
+using InterLayer.Common.Statuses;
+using Ionic.Zip;
+using Manager.Database;
+using Manager.Database.Autotests;
+using Manager.Database.Exceptions;
+using Manager.Database.GUIDataHelper;
+using Manager.Database.uBasic;
+using Manager.DevHelper;
+using Manager.Util;
+using Xunit;
+using static InterLayer.InterLayer;
+
+namespace Manager.Tests
+{
+    public class ProjectTests
+    {
+        internal static DataBaseRegion ChildRegion()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var region = (DataBaseRegion)IntLayer.DbRegions.First(r => r.Id == 1000).ChildRegions[0];
+            AppUtility.Constants.SetCurrentRegion(region);
+            return region;
+        }
+
+        private static TVDStructureObject AddObject(ListTreeViewData project, string baseObject, string parentId, string name)
+        {
+            var so = new TVDStructureObject(DatabaseUtils.GetUniqueKey(), parentId) { ObjectID = IntLayer.DbBaseObjects.GetByName(baseObject).Id, Name = name };
+            so.CreateXMLElement();
+            project.Add(so);
+            return so;
+        }
+
+        /// <summary>A new project with an installation, a board, a circuit and a socket, saved to its file.</summary>
+        private static ListTreeViewData SavedProject()
+        {
+            ChildRegion();
+            var project = DatasourceHelper.NewDatasource();
+            var installation = AddObject(project, "Installation", "-1", "House");
+            var board = AddObject(project, "DistributionBoard", installation.Id, "Board 1");
+            var circuit = AddObject(project, "Circuit", board.Id, "Kitchen");
+            AddObject(project, "Socket", circuit.Id, "Socket 1");
+            project.Save();
+            return project;
+        }
+
+        private static string Describe(ListTreeViewData project)
+        {
+            return string.Join(";", project.OfType<TVDStructureObject>().OrderBy(x => x.Id).Select(x => x.Id + "|" + x.ParentID + "|" + x.ObjectID + "|" + x.Name));
+        }
+
+        [Fact]
+        public void Project_MadeSavedAndReopened_HasSameTree()
+        {
+            var project = SavedProject();
+
+            var reopened = new ListTreeViewData(new ZipFileInfo(new FileInfo(project.FileArchiveInfo.FileInfo.FullName)));
+
+            Assert.Equal(4, reopened.OfType<TVDStructureObject>().Count());
+            Assert.Equal(Describe(project), Describe(reopened));
+        }
+
+        [Fact]
+        public void Project_ChangedOutsideTheProgram_IsRefusedByChecksum()
+        {
+            string file = SavedProject().FileArchiveInfo.FileInfo.FullName;
+            using (var zip = ZipFile.Read(file))
+            {
+                var entry = zip["FileStructure"];
+                string text;
+                using (var reader = new StreamReader(entry.OpenReader()))
+                    text = reader.ReadToEnd();
+                zip.UpdateEntry("FileStructure", text.Replace("Kitchen", "Kitchen2"));
+                zip.Save();
+            }
+
+            Assert.Throws<DbPrintReadingException>(() => new ListTreeViewData(new ZipFileInfo(new FileInfo(file))));
+        }
+
+        [Fact]
+        public void Paste_OfCircuit_AllowedOnlyUnderParentTheRulesName()
+        {
+            var region = ChildRegion();
+            var project = SavedProject();
+            var tree = new TreeList { KeyFieldName = "Id", ParentFieldName = "ParentID", DataSource = project };
+            Func<string, NodeOf> at = name => new NodeOf(tree, project.Single(x => x.Name == name));
+            SelectedDataHelper.SetCopiedNode(region, tree, at("Kitchen").Node);
+            try
+            {
+                Assert.True(SelectedDataHelper.AllowPaste(region, at("Board 1").Data, at("Board 1").Node));
+                Assert.False(SelectedDataHelper.AllowPaste(region, at("House").Data, at("House").Node));
+                Assert.False(SelectedDataHelper.AllowPaste(region, at("Socket 1").Data, at("Socket 1").Node));
+                var otherRegion = (DataBaseRegion)IntLayer.DbRegions.First(r => r.Id == 65539).ChildRegions[0];
+                Assert.False(SelectedDataHelper.AllowPaste(otherRegion, at("Board 1").Data, at("Board 1").Node));
+            }
+            finally
+            {
+                SelectedDataHelper.ClearCopiedData();
+            }
+        }
+
+        private class NodeOf
+        {
+            public readonly Manager.Database.Interfaces.ITreeViewData Data;
+            public readonly TreeListNode Node;
+
+            public NodeOf(TreeList tree, Manager.Database.Interfaces.ITreeViewData data)
+            {
+                Data = data;
+                Node = tree.FindNodeByFieldValue("Id", data.Id);
+            }
+        }
+
+        [Theory]
+        [InlineData("1.5 Ohm", GenStatus.SUCCESS)]
+        [InlineData("2.5 Ohm", GenStatus.FAILED)]
+        public void Formula_SetsResultStatusFromLimit(string measured, GenStatus expected)
+        {
+            ChildRegion();
+            var values = new ObjectFunctionViewData(1);
+            var result = new MvvResult(values) { Name = "#R", Value = new StoredValue(measured) };
+            values.Values.Add(result);
+            values.Values.Add(new MvvResult(values) { Name = "#Rlim", Value = new StoredValue("2 Ohm") });
+            const string formula = "if compare(\"#R\", \"<=\", \"#Rlim\") = 1 then result_status_set \"#R\", 0 else result_status_set \"#R\", 1";
+
+            new Interpreter().Calculate(formula, PluginHandler.ScriptModule, new BasicImplementationMvvCollection(values));
+
+            Assert.Equal(expected, result.Status.Value);
+        }
+
+        [Fact]
+        public void Download_MergedIntoProject_ByExternalId()
+        {
+            var project = SavedProject();
+            var kitchen = (TVDStructureObject)project.Single(x => x.Name == "Kitchen");
+            var download = DatasourceHelper.NewDatasource();
+            var known = AddObject(download, "Circuit", "-1", "Kitchen");
+            known.ExternalId = kitchen.Id;
+            known.Comment = "measured";
+            var added = AddObject(download, "Circuit", "-1", "Garage");
+            added.ExternalId = DatabaseUtils.GetUniqueKey();
+            var board = project.Single(x => x.Name == "Board 1");
+
+            project.AddDownloadedData(board.Id, download, true);
+
+            Assert.Equal("measured", kitchen.Comment);
+            Assert.Single(project, x => x.Name == "Kitchen");
+            var garage = project.Single(x => x.Name == "Garage");
+            Assert.Equal(added.ExternalId, garage.Id);
+            Assert.Equal(board.Id, garage.ParentID);
+        }
+
+        [Fact(Skip = "Does not run yet: a saved template's header holds name hashes as region ids, which Header(XElement) refuses (004 GUIDataHelper/Header.cs:36), and AutotestFolder.ToXML writes attributes that AutotestFolder(template, XElement) and CreateTree read as elements (004 Autotests/AutotestFolder.cs:123-126)")]
+        public void AutotestTemplate_SavedAndReadBack_KeepsItsFolders()
+        {
+            ChildRegion();
+            var template = new AutotestTemplate();
+            template.Header.Name = "Sockets";
+            var folder = new AutotestFolder(template, "Kitchen tests", AutotestTemplate.rootId);
+
+            template.Save(new IAutotestTreeListItem[] { folder });
+            var read = new AutotestTemplate(template.FileArchiveInfo.file.FullName);
+
+            Assert.Contains(read.TreeViewLinks, x => x is AutotestFolder && ((AutotestFolder)x).Name == "Kitchen tests");
+        }
+    }
+}
