@@ -125,5 +125,28 @@ namespace Manager.Tests
             }
             Assert.Empty(IntLayer.DbParameters.IsSavable());
         }
+
+        [Fact]
+        public void LockedLanguage_ExportedTranslations_LandInLanguagePackFolder_AndLoadBack()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var french = new Language(2001, "Francais", false, true) { LanguageCode = "FR-FR", LanguagePackFolder = "Francais" };
+            IntLayer.LoadAndLockLanguage(french);
+            try
+            {
+                var measurement = IntLayer.Measurements.First();
+                measurement.SetTranslatedCaption(french, "Mesure");
+                Assert.True(IntLayer.Measurements.SaveTranslatedLanguage(french));
+                Assert.True(File.Exists(Schema.PathOf(Path.Combine("BaseStructures", "LanguageSupport", "Francais", "FR_FR_Measurements.xml"))));
+
+                measurement.SetTranslatedCaption(french, "Autre");
+                IntLayer.LoadAndLockLanguage(french);
+                Assert.Equal("Mesure", measurement.Caption);
+            }
+            finally
+            {
+                IntLayer.LoadAndLockLanguage(IntLayer.Languages.First(l => l.IsBaseLanguage && l.Id > -1));
+            }
+        }
     }
 }

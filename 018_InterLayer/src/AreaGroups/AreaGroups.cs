@@ -146,7 +146,7 @@ namespace InterLayer.AreaGroups
         /// <returns>True if success, false otherwise</returns>
         public override bool SaveTranslatedLanguage(Language language)
         {
-            string path = string.Format("{0}\\LanguageSupport\\{1}\\", InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            string path = Path.Combine(InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             DirectoryInfo dInfo = new DirectoryInfo(path);
             if (!dInfo.Exists)
                 dInfo.Create();
@@ -173,7 +173,7 @@ namespace InterLayer.AreaGroups
 
             try
             {
-                string savePath = string.Format("{0}\\{1}.xml", path, language.LanguageCodeForFiles + "_AreaGroups");
+                string savePath = Path.Combine(path, language.LanguageCodeForFiles + "_AreaGroups.xml");
                 root.Save(savePath);
             }
             catch (Exception)
@@ -190,12 +190,12 @@ namespace InterLayer.AreaGroups
         /// <param name="language">Language to load</param>
         public override bool LoadTranslatedLanguage(Language language)
         {
-            string path = string.Format("{0}\\LanguageSupport\\{1}\\", InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            string path = Path.Combine(InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
 
             if (!new DirectoryInfo(path).Exists)
                 return false;
 
-            FileInfo fileInfo = new FileInfo(string.Format("{0}\\{1}.xml", path, language.LanguageCodeForFiles + "_AreaGroups"));
+            FileInfo fileInfo = new FileInfo(Path.Combine(path, language.LanguageCodeForFiles + "_AreaGroups.xml"));
             if (!fileInfo.Exists)
                 return false;
 

@@ -63,7 +63,7 @@ namespace InterLayer.LanguageSupport
 
     public override bool SaveTranslatedLanguage(Language language)
     {
-      string languageFolder = $"{InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\\LanguageSupport\\{language.LanguagePackFolder}\\";
+      string languageFolder = System.IO.Path.Combine(InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
 
       System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(languageFolder);
       if (!directoryInfo.Exists)
@@ -98,7 +98,7 @@ namespace InterLayer.LanguageSupport
 
       try
       {
-        string xmlFileNameToSave = $@"{languageFolder}\{language.LanguageCodeForFiles}_ReservedWords.xml";
+        string xmlFileNameToSave = System.IO.Path.Combine(languageFolder, $"{language.LanguageCodeForFiles}_ReservedWords.xml");
         doc.Save(xmlFileNameToSave);
       }
       catch (Exception)
@@ -110,7 +110,7 @@ namespace InterLayer.LanguageSupport
 
     public override bool LoadTranslatedLanguage(Language language)
     {
-      string languageFolder = $"{InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\\LanguageSupport\\{language.LanguagePackFolder}\\";
+      string languageFolder = System.IO.Path.Combine(InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
 
       var directoryInfo = new System.IO.DirectoryInfo(languageFolder);
       if (!directoryInfo.Exists)
@@ -118,7 +118,7 @@ namespace InterLayer.LanguageSupport
         return false;
       }
 
-      var fileInfo = new System.IO.FileInfo($@"{languageFolder}\{language.LanguageCodeForFiles}_ReservedWords.xml");
+      var fileInfo = new System.IO.FileInfo(System.IO.Path.Combine(languageFolder, $"{language.LanguageCodeForFiles}_ReservedWords.xml"));
       if (!fileInfo.Exists)
       {
         return false;

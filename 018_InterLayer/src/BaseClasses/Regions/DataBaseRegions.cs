@@ -365,7 +365,7 @@ namespace InterLayer.BaseClasses.Regions
 
         public override bool SaveTranslatedLanguage(Language language)
         {
-            string path = $@"{AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
+            string path = System.IO.Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             var dirCheck = new System.IO.DirectoryInfo(path);
             if (!dirCheck.Exists) dirCheck.Create();
 
@@ -387,7 +387,7 @@ namespace InterLayer.BaseClasses.Regions
 
             try
             {
-                string fileSave = $@"{path}\{language.LanguageCodeForFiles + "_WorkingRegions"}.xml";
+                string fileSave = System.IO.Path.Combine(path, language.LanguageCodeForFiles + "_WorkingRegions.xml");
                 root.Save(fileSave);
             }
             catch (Exception)
@@ -399,11 +399,11 @@ namespace InterLayer.BaseClasses.Regions
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            string path = $@"{AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
+            string path = System.IO.Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
 
             var dirCheck = new System.IO.DirectoryInfo(path);
             if (!dirCheck.Exists) return false;
-            string fileLoad = $@"{path}\{language.LanguageCodeForFiles + "_WorkingRegions"}.xml";
+            string fileLoad = System.IO.Path.Combine(path, language.LanguageCodeForFiles + "_WorkingRegions.xml");
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileLoad);
             if (!fileInfo.Exists) return false;
 

@@ -134,7 +134,7 @@ namespace InterLayer.DataSets.Result
 
         public override bool SaveTranslatedLanguage(Language language)
         {
-            string folderPath = string.Format(@"{0}\LanguageSupport\{1}\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            string folderPath = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             var directoryInfo = new DirectoryInfo(folderPath);
             if (!directoryInfo.Exists)
                 directoryInfo.Create();
@@ -159,7 +159,7 @@ namespace InterLayer.DataSets.Result
 
             try
             {
-                string path = String.Format(@"{0}\{1}.xml", folderPath, language.LanguageCodeForFiles + "_MeasurementsResults");
+                string path = Path.Combine(folderPath, language.LanguageCodeForFiles + "_MeasurementsResults.xml");
                 xRoot.Save(path);
             }
             catch (Exception)
@@ -171,10 +171,10 @@ namespace InterLayer.DataSets.Result
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            string folderPath = string.Format(@"{0}\LanguageSupport\{1}\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            string folderPath = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             var directoryInfo = new DirectoryInfo(folderPath);
             if (!directoryInfo.Exists) return false;
-            string path = String.Format(@"{0}\{1}.xml", folderPath, language.LanguageCodeForFiles + "_MeasurementsResults");
+            string path = Path.Combine(folderPath, language.LanguageCodeForFiles + "_MeasurementsResults.xml");
             var measureResultTransFile = new FileInfo(path);
             if (!measureResultTransFile.Exists) return false;
             XElement xRoot = LoadGenericXml(measureResultTransFile);

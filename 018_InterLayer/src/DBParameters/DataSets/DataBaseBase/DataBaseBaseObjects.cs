@@ -377,9 +377,9 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
         public override bool SaveTranslatedLanguage(Language language)
         {
             //is the directory exist
-            string sDirPath = string.Format(
-                "{0}\\LanguageSupport\\{1}\\", 
+            string sDirPath = Path.Combine(
                 AppConfigInstance.XmlAppConfig.BaseStructuresFolder, 
+                "LanguageSupport", 
                 language.LanguagePackFolder);
             var fDir = new DirectoryInfo(sDirPath);
 
@@ -433,7 +433,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
                 {
                     return true;
                 }
-                string fullPath = string.Format("{0}\\{1}.xml", sDirPath, language.LanguageCodeForFiles + "_BaseObjects");
+                string fullPath = Path.Combine(sDirPath, language.LanguageCodeForFiles + "_BaseObjects.xml");
                 xObjectHeader.Save(fullPath);
             }
             catch (Exception)
@@ -445,9 +445,9 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            string sDirPath = string.Format(
-                "{0}\\LanguageSupport\\{1}\\", 
+            string sDirPath = Path.Combine(
                 AppConfigInstance.XmlAppConfig.BaseStructuresFolder, 
+                "LanguageSupport", 
                 language.LanguagePackFolder);
             var fDir = new DirectoryInfo(sDirPath);
 
@@ -456,7 +456,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
                 return false;
             }
 
-            string fullPath = string.Format("{0}\\{1}.xml", sDirPath, language.LanguageCodeForFiles + "_BaseObjects");
+            string fullPath = Path.Combine(sDirPath, language.LanguageCodeForFiles + "_BaseObjects.xml");
             var fInfo = new FileInfo(fullPath);
 
             if (!fInfo.Exists)

@@ -278,7 +278,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
 
         public override bool SaveTranslatedLanguage(Language language)
         {
-            var folderPackLangBase = string.Format(@"{0}\LanguageSupport\{1}\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            var folderPackLangBase = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             var folder = new DirectoryInfo(folderPackLangBase);
             if (!folder.Exists)
             {
@@ -311,7 +311,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
 
             try
             {
-                var filePath = string.Format(@"{0}\{1}.xml", folderPackLangBase, language.LanguageCodeForFiles + "_Parameters");
+                var filePath = Path.Combine(folderPackLangBase, language.LanguageCodeForFiles + "_Parameters.xml");
                 xdoc.Save(filePath);
             }
             catch (Exception)
@@ -323,7 +323,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
                                                       
         public override bool LoadTranslatedLanguage(Language language)
         {            
-            var folderPackLangBase = string.Format(@"{0}\LanguageSupport\{1}\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            var folderPackLangBase = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
 
             var folder = new DirectoryInfo(folderPackLangBase); 
             if (!folder.Exists)
@@ -331,7 +331,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
                 return false;
             }
 
-            var f = new FileInfo(string.Format(@"{0}\{1}.xml", folderPackLangBase, language.LanguageCodeForFiles + "_Parameters"));
+            var f = new FileInfo(Path.Combine(folderPackLangBase, language.LanguageCodeForFiles + "_Parameters.xml"));
             if (!f.Exists)
             {
                 return false;

@@ -225,7 +225,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
 
         public override bool SaveTranslatedLanguage(Language language)
         {
-            var dirPath = string.Format("{0}\\LanguageSupport\\{1}\\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder,
+            var dirPath = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport",
                                         language.LanguagePackFolder);
             var dirInfo = new DirectoryInfo(dirPath);
             if (!dirInfo.Exists)
@@ -262,7 +262,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
 
             try
             {
-                var xmlPath = string.Format("{0}\\{1}.xml", dirPath, language.LanguageCodeForFiles + "_ProfileParameters");
+                var xmlPath = Path.Combine(dirPath, language.LanguageCodeForFiles + "_ProfileParameters.xml");
                 dataObjectsHeader.Save(xmlPath);
             }
             catch (Exception)
@@ -275,7 +275,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            var dirPath = string.Format("{0}\\LanguageSupport\\{1}\\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder,
+            var dirPath = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport",
                                         language.LanguagePackFolder);
             var dirInfo = new DirectoryInfo(dirPath);
             if (!dirInfo.Exists)
@@ -283,7 +283,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
                 return false;
             }
 
-            var xmlPath = string.Format("{0}\\{1}.xml", dirPath, language.LanguageCodeForFiles + "_ProfileParameters");
+            var xmlPath = Path.Combine(dirPath, language.LanguageCodeForFiles + "_ProfileParameters.xml");
             var xmlInfo = new FileInfo(xmlPath);
             if (!xmlInfo.Exists)
             {

@@ -150,7 +150,7 @@ namespace InterLayer.Measurements.DataSets.Limits
 
         public override bool SaveTranslatedLanguage(Language language)
         {
-            var langDir = $@"{InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
+            var langDir = Path.Combine(InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             var langDirInfo = new DirectoryInfo(langDir);
             if (!langDirInfo.Exists)
             {
@@ -183,7 +183,7 @@ namespace InterLayer.Measurements.DataSets.Limits
             reslimitsTranslationXml.Add(reslimitsTranslated);
             try
             {
-                var file = $@"{langDir}\{language.LanguageCodeForFiles}_MeasurementResultLimits.xml";
+                var file = Path.Combine(langDir, $"{language.LanguageCodeForFiles}_MeasurementResultLimits.xml");
                 reslimitsTranslationXml.Save(file);
             }
             catch (Exception)
@@ -195,13 +195,13 @@ namespace InterLayer.Measurements.DataSets.Limits
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            var langDir = $@"{InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder}\LanguageSupport\{language.LanguagePackFolder}\";
+            var langDir = Path.Combine(InterLayer.AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             var langDirInfo = new DirectoryInfo(langDir);
             if (!langDirInfo.Exists)
             {
                 return false;
             }
-            var file = new FileInfo($@"{langDir}\{language.LanguageCodeForFiles}_MeasurementResultLimits.xml");
+            var file = new FileInfo(Path.Combine(langDir, $"{language.LanguageCodeForFiles}_MeasurementResultLimits.xml"));
             if (!file.Exists)
             {
                 return false;

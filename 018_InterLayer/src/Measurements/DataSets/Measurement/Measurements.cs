@@ -271,7 +271,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
         #region System Language Support
         public override bool SaveTranslatedLanguage(Language language)
         {
-            string path = string.Format("{0}\\LanguageSupport\\{1}\\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            string path = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             DirectoryInfo di = new DirectoryInfo(path);
             if (!di.Exists)
             {
@@ -303,7 +303,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
             xRoot.Add(xMeasurementObjectsTranslated);
             try
             {
-                var filename = string.Format("{0}\\{1}.xml", path, language.LanguageCodeForFiles + "_Measurements");
+                var filename = Path.Combine(path, language.LanguageCodeForFiles + "_Measurements.xml");
                 xRoot.Save(filename);
             }
             catch (Exception)
@@ -315,14 +315,14 @@ namespace InterLayer.Measurements.DataSets.Measurement
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            string path = string.Format("{0}\\LanguageSupport\\{1}\\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            string path = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             DirectoryInfo di = new DirectoryInfo(path);
             if (!di.Exists)
             {
                 return false;
             }
 
-            var fi = new FileInfo(string.Format("{0}\\{1}.xml", path, language.LanguageCodeForFiles + "_Measurements"));
+            var fi = new FileInfo(Path.Combine(path, language.LanguageCodeForFiles + "_Measurements.xml"));
             if (!fi.Exists)
             {
                 return false;

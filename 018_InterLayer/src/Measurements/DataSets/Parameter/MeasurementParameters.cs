@@ -248,7 +248,7 @@ namespace InterLayer.Measurements.DataSets.Parameter
         }
         public override bool SaveTranslatedLanguage(Language language)
         {
-            var dir = string.Format("{0}\\LanguageSupport\\{1}\\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            var dir = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             DirectoryInfo languageFolder = new DirectoryInfo(dir);
             if (!languageFolder.Exists)
             {
@@ -281,7 +281,7 @@ namespace InterLayer.Measurements.DataSets.Parameter
 
             try
             {
-                string filePath = dir + "\\" + language.LanguageCodeForFiles + "_MeasurementParameters.xml";
+                string filePath = Path.Combine(dir, language.LanguageCodeForFiles + "_MeasurementParameters.xml");
                 rootNode.Save(filePath);
             }
             catch (Exception)
@@ -294,13 +294,13 @@ namespace InterLayer.Measurements.DataSets.Parameter
 
         public override bool LoadTranslatedLanguage(Language language)
         {
-            string dir = string.Format("{0}\\LanguageSupport\\{1}\\", AppConfigInstance.XmlAppConfig.BaseStructuresFolder, language.LanguagePackFolder);
+            string dir = Path.Combine(AppConfigInstance.XmlAppConfig.BaseStructuresFolder, "LanguageSupport", language.LanguagePackFolder);
             if (!new DirectoryInfo(dir).Exists)
             {
                 return false;
             }
 
-            FileInfo headerDataObjectFile = new FileInfo(dir + "\\" + language.LanguageCodeForFiles + "_MeasurementParameters.xml");
+            FileInfo headerDataObjectFile = new FileInfo(Path.Combine(dir, language.LanguageCodeForFiles + "_MeasurementParameters.xml"));
             if (!headerDataObjectFile.Exists)
             {
                 return false;
