@@ -156,7 +156,7 @@ namespace Manager.Tests
             Assert.Equal(board.Id, garage.ParentID);
         }
 
-        [Fact(Skip = "Does not run yet: a saved template's header holds name hashes as region ids, which Header(XElement) refuses (004 GUIDataHelper/Header.cs:36), and AutotestFolder.ToXML writes attributes that AutotestFolder(template, XElement) and CreateTree read as elements (004 Autotests/AutotestFolder.cs:123-126)")]
+        [Fact]
         public void AutotestTemplate_SavedAndReadBack_KeepsItsFolders()
         {
             ChildRegion();

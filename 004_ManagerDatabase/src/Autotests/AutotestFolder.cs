@@ -121,10 +121,10 @@ namespace Manager.Database.Autotests
         {
             XElement folder = new XElement(Util.MStructure.AT_Node.Str());
 
-            folder.SetAttributeValue(Util.MStructure.Id.Str(), this.Id);
-            folder.SetAttributeValue(Util.MStructure.AT_Type.Str(), LinkNodeType.Folder);
-            folder.SetAttributeValue(Util.MStructure.Name.Str(), this.Name);
-            folder.SetAttributeValue(Util.MStructure.AT_ParentId.Str(), this.ParentId);
+            folder.SetElementValue(Util.MStructure.Id.Str(), this.Id);
+            folder.SetElementValue(Util.MStructure.AT_Type.Str(), LinkNodeType.Folder);
+            folder.SetElementValue(Util.MStructure.Name.Str(), this.Name);
+            folder.SetElementValue(Util.MStructure.AT_ParentId.Str(), this.ParentId);
 
             
 

@@ -38,7 +38,7 @@ namespace Manager.Database.Autotests
 
             this.AutotestItems = new AutotestCollection();
 
-            this.Header = new Header();
+            this.Header = new Header(AppUtility.Constants.CurrentChildRegion);
             this.Header.GUID = Guid.NewGuid().ToString().Replace("-", "");
 
             this.IsVirtual = true;
@@ -532,9 +532,9 @@ namespace Manager.Database.Autotests
         {
             XElement headerInfo = new XElement(Util.MStructure.Header.ToString());
             XElement header = headerInfo;
-            header.SetElementValue(Util.MStructure.RegionId.ToString(), this.Header.Name.ToLower().GetHashCode().ToString());
+            header.SetElementValue(Util.MStructure.RegionId.ToString(), this.Header.DatabaseRegion.Parrent.Id.ToString());
             XElement region = headerInfo;
-            region.SetElementValue(Util.MStructure.ChildRegionId.ToString(), this.Header.Name.GetHashCode().ToString());
+            region.SetElementValue(Util.MStructure.ChildRegionId.ToString(), this.Header.DatabaseRegion.Id.ToString());
 
             Assembly assembly = Assembly.GetExecutingAssembly();
             if (!string.IsNullOrEmpty(this.Header.GUID))
@@ -589,7 +589,7 @@ namespace Manager.Database.Autotests
                 this.FileArchiveInfo.Save(false);
                 this.FileArchiveInfo.RefreshVirtualFlag();
 
-                int key = this.Header.Name.GetHashCode() + this.Header.Name.ToLower().GetHashCode();
+                int key = this.Header.DatabaseRegion.Id + this.Header.DatabaseRegion.Parrent.Id;
                 if (DBContext.TemplateFiles.ContainsKey(key))
                 {
                     DBContext.TemplateFiles[key] = this.FileArchiveInfo.file.FullName;
