@@ -1,10 +1,24 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.XtraGrid;
+using Manager.Database;
+using Manager.Database.GUIDataHelper;
+using Manager.DevHelper;
+using Manager.ReportWizard;
+using Manager.Util;
+using PdfSharp.Pdf;
 using Reports;
 using Reports.Interfaces;
+using WData;
 using Xunit;
+using static InterLayer.InterLayer;
 
 namespace Manager.Tests
 {
@@ -39,6 +53,108 @@ namespace Manager.Tests
             Assert.Equal(7, files.Length);
             Assert.All(plugins, p => Assert.NotNull(p?.CertificateDefinition));
             Assert.Equal(files.Length, plugins.Select(p => p.CertificateName).Distinct().Count());
+        }
+
+        private static readonly string TinyPluginSource =
+            "[assembly: System.Reflection.AssemblyFileVersion(\"{0}\")]\n" +
+            "public class TinyPlugin : Reports.ReportPlugin {{\n" +
+            "  public TinyPlugin() {{ CertificateDefinition = InterLayer.InterLayer.IntLayer.Certificates.GetByName(\"IET_MEIWC_Amd3\", false); CertificateName = \"Tiny{1}\"; }}\n" +
+            "  public override WData.WizardData CreateWizardData(Manager.DevHelper.MyTreeList t, DevExpress.XtraGrid.GridControl g, Manager.DevHelper.MyTreeList h) {{ return null; }}\n" +
+            "  public override System.Collections.Generic.List<System.Windows.Forms.Control> GetWizardPageAndData(WData.Interfaces.IWizardObject o, WData.WizardData d) {{ return null; }}\n" +
+            "}}\n";
+
+        /// <summary>A plug-in is loaded only when its FileVersion equals the program's.</summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void PluginManager_LoadsOnlyPluginOfProgramsFileVersion(bool sameVersion)
+        {
+            var _ = Schema.Folder;
+            string programVersion = FileVersionInfo.GetVersionInfo(typeof(ReportPluginManager).Assembly.Location).FileVersion;
+            string version = sameVersion ? programVersion : "0.0.0.1";
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            var options = new CompilerParameters(new[] { "System.dll", "System.Core.dll", "System.Windows.Forms.dll", "System.Drawing.dll", "System.Xml.Linq.dll",
+                Path.Combine(dir, "Manager.exe"), Path.Combine(dir, "DevExpress.dll") })
+            { OutputAssembly = Path.Combine(Schema.Folder, "Tiny" + sameVersion + ".dll") };
+            var compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, string.Format(TinyPluginSource, version, sameVersion));
+            Assert.Empty(compiled.Errors.Cast<CompilerError>().Where(e => !e.IsWarning));
+            var load = typeof(ReportPluginManager).GetMethod("createReportPluginInstance", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            var plugin = (IReportPlugin)load.Invoke(new ReportPluginManager(), new object[] { options.OutputAssembly });
+
+            Assert.Equal(sameVersion, plugin != null);
+        }
+
+        private static IReportPlugin MeiwcPlugin()
+        {
+            var load = typeof(ReportPluginManager).GetMethod("createReportPluginInstance", BindingFlags.NonPublic | BindingFlags.Instance);
+            return (IReportPlugin)load.Invoke(new ReportPluginManager(), new object[] { PluginFiles().Single(f => Path.GetFileName(f) == "IET_MEIWC_A3.dll") });
+        }
+
+        private static TVDStructureObject AddObject(ListTreeViewData project, string baseObject, string parentId)
+        {
+            var so = new TVDStructureObject(DatabaseUtils.GetUniqueKey(), parentId) { ObjectID = IntLayer.DbBaseObjects.GetByName(baseObject).Id, Name = baseObject };
+            so.CreateXMLElement();
+            project.Add(so);
+            return so;
+        }
+
+        private static XElement Measurement(int function, int result, string value)
+        {
+            return new XElement(MStructure.Measurement.ToString(), new XAttribute(MStructure.Id.ToString(), DatabaseUtils.GetUniqueKey()),
+                new XElement(MStructure.MeasurementID.ToString(), function),
+                new XElement(MStructure.MeasurementParameter.ToString(), new XAttribute(MStructure.Id.ToString(), 108), new XElement(MStructure.Value.ToString(), "1")),
+                new XElement(MStructure.Results.ToString(), new XElement(MStructure.Result.ToString(), new XAttribute(MStructure.Id.ToString(), result), new XElement(MStructure.Value.ToString(), value))));
+        }
+
+        /// <summary>
+        /// A project with a circuit measured twice for continuity (function 5, result 11) and twice
+        /// for insulation (function 15, result 205); the circuit's node focused, as the program does
+        /// before it fills a certificate.
+        /// </summary>
+        private static MyTreeList MeasuredProject(out ListTreeViewData project)
+        {
+            ProjectTests.ChildRegion();
+            project = DatasourceHelper.NewDatasource();
+            var board = AddObject(project, "DistributionBoard", AddObject(project, "Installation", "-1").Id);
+            var circuit = AddObject(project, "Circuit", board.Id);
+            foreach (var m in new[] { Measurement(5, 11, "400"), Measurement(5, 11, "250"), Measurement(15, 205, "300"), Measurement(15, 205, "510") })
+                project.Add(m, circuit);
+            var tree = new MyTreeList { KeyFieldName = "Id", ParentFieldName = "ParentID", DataSource = project };
+            tree.FocusedNode = tree.FindNodeByFieldValue("Id", circuit.Id);
+            return tree;
+        }
+
+        /// <summary>The certificate takes the worst of the circuit's results: the lowest continuity, the highest insulation.</summary>
+        [Fact]
+        public void Certificate_FilledFromMeasuredCircuit_HoldsWorstResults()
+        {
+            ListTreeViewData project;
+            var tree = MeasuredProject(out project);
+
+            WizardData data = MeiwcPlugin().CreateWizardData(tree, new GridControl(), new MyTreeList());
+
+            var stored = data.WizardStructureObjectList.Single().WizardObjectData.WizardStoredData;
+            Assert.Equal("250", stored.GetById(261).Value);
+            Assert.Equal("510", stored.GetById(264).Value);
+        }
+
+        [Fact]
+        public void WizardPdf_HasOnePagePerCertificatePage()
+        {
+            ListTreeViewData project;
+            var tree = MeasuredProject(out project);
+            using (var form = new ReportWizardForm(tree, new GridControl(), project, MeiwcPlugin()))
+            {
+                form.Show();
+                Application.DoEvents();
+                var pages = (List<Control>)typeof(ReportWizardForm).GetField("controls", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+                var pdf = (PdfDocument)typeof(ReportWizardForm).GetMethod("BuildPages", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+                Assert.NotEmpty(pages);
+                Assert.Equal(pages.Count, pdf.PageCount);
+            }
         }
     }
 }
