@@ -48,8 +48,10 @@ namespace Manager.Tests
             private readonly Process socat;
             private readonly Process instrument;
             public readonly string Port;
+            /// <summary>The commands the stand-in received (its -v log lines starting ">>").</summary>
+            public readonly System.Collections.Concurrent.ConcurrentQueue<string> Received = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
-            public StandIn(string generation)
+            public StandIn(string generation, string options = "")
             {
                 string dir = Path.Combine(Schema.Folder, "instrument-" + generation + "-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
@@ -61,7 +63,10 @@ namespace Manager.Tests
                 if (generation == null)
                     return;
                 string script = Path.Combine(RepositoryFolder(), "stubs", "Instrument", "instrument.py");
-                instrument = Process.Start(new ProcessStartInfo("python3", $"{script} --port {end} --generation {generation} --state {Path.Combine(dir, "state.json")} --profile .") { UseShellExecute = false });
+                instrument = new Process { StartInfo = new ProcessStartInfo("python3", $"{script} --port {end} --generation {generation} --state {Path.Combine(dir, "state.json")} --profile . -v {options}") { UseShellExecute = false, RedirectStandardError = true } };
+                instrument.ErrorDataReceived += (o, e) => { if (e.Data != null && e.Data.StartsWith(">>")) Received.Enqueue(e.Data); };
+                instrument.Start();
+                instrument.BeginErrorReadLine();
                 System.Threading.Thread.Sleep(500);
             }
 
@@ -114,6 +119,24 @@ namespace Manager.Tests
                 Assert.Equal(StepState.FinishedNotLicensed, sequence.Steps[3].StepState);
                 Assert.Equal(StepState.FinishedFailed, sequence.SequenceState);
                 Assert.Empty(sequence.DatasourceTV);
+            }
+        }
+
+        [Fact]
+        public void UpdateSW_FromOldGenerationInstrument_RetriesRecordWithCrcErrorAndLandsInProject()
+        {
+            ProjectTests.ChildRegion();
+            using (var standIn = new StandIn("old", "--line-crc --bad-crc-once"))
+            {
+                ChoosePort(standIn.Port, 115200);
+                var sequence = new UpdateSWSequence();
+
+                sequence.Execute();
+
+                Assert.Equal(StepState.FinishedOK, sequence.SequenceState);
+                Assert.Equal(3, sequence.DatasourceTV.Count(n => n is Manager.Database.TVDMeasurement));
+                Assert.Equal(2, standIn.Received.Count(l => l.Contains("'MR1;1")));
+                Assert.Equal(1, standIn.Received.Count(l => l.Contains("'MR1;2")));
             }
         }
     }
