@@ -77,13 +77,13 @@ namespace Manager.Database
                 {
                     XElement xparameter = CLists.XDoc.Descendants().Where((XElement c) => (string)c.Attribute(MStructure.Id.ToString()) == parameterId.ToString())
                         .FirstOrDefault((XElement c) => c.Attribute(MStructure.Culture.ToString()) != null
-                            ? c.Attribute(MStructure.Culture.ToString()).Value == CultureInfo.InvariantCulture.ToString()
+                            ? c.Attribute(MStructure.Culture.ToString()).Value == CultureInfo.CurrentCulture.ToString()
                             : false);
                     if (xparameter == null)
                     {
                         xparameter = new XElement(MStructure.Parameter.ToString(),
                             new XAttribute(MStructure.Id.ToString(), parameterId),
-                            new XAttribute(MStructure.Culture.ToString(), CultureInfo.InvariantCulture.ToString()));
+                            new XAttribute(MStructure.Culture.ToString(), CultureInfo.CurrentCulture.ToString()));
                         CLists.XDoc.Add(xparameter);
                     }
                     xparameter.RemoveNodes();

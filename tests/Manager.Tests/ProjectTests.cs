@@ -21,10 +21,10 @@ namespace Manager.Tests
 {
     public class ProjectTests
     {
-        internal static DataBaseRegion ChildRegion()
+        internal static DataBaseRegion ChildRegion(int masterRegionId = 1000)
         {
             Environment.CurrentDirectory = Schema.Folder;
-            var region = (DataBaseRegion)IntLayer.DbRegions.First(r => r.Id == 1000).ChildRegions[0];
+            var region = (DataBaseRegion)IntLayer.DbRegions.First(r => r.Id == masterRegionId).ChildRegions[0];
             AppUtility.Constants.SetCurrentRegion(region);
             return region;
         }
@@ -38,9 +38,9 @@ namespace Manager.Tests
         }
 
         /// <summary>A new project with an installation, a board, a circuit and a socket, saved to its file.</summary>
-        private static ListTreeViewData SavedProject()
+        internal static ListTreeViewData SavedProject(int masterRegionId = 1000)
         {
-            ChildRegion();
+            ChildRegion(masterRegionId);
             var project = DatasourceHelper.NewDatasource();
             var installation = AddObject(project, "Installation", "-1", "House");
             var board = AddObject(project, "DistributionBoard", installation.Id, "Board 1");
@@ -117,6 +117,67 @@ namespace Manager.Tests
             }
         }
 
+        [Fact]
+        public void PropertyEdit_SavedIntoProject_IsReadBackOnReopen()
+        {
+            var project = SavedProject();
+            var kitchen = project.Single(x => x.Name == "Kitchen");
+            var selected = new SelectedObject { TvData = kitchen, ShownObjectDefinition = IntLayer.DbBaseObjects.GetById(kitchen.ObjectID), DatasourceTV = project };
+            var rated = ParameterHelper.getParameterCollection(selected).Single(x => x.ParameterDefinition.Name == "RatedCurrent");
+
+            selected.SaveToXML("20 A", rated.ParameterDefinition.Id);
+            project.Save();
+            var reopened = new ListTreeViewData(new ZipFileInfo(new FileInfo(project.FileArchiveInfo.FileInfo.FullName)));
+            var again = reopened.Single(x => x.Id == kitchen.Id);
+            var read = ParameterHelper.getParameterCollection(new SelectedObject { TvData = again, ShownObjectDefinition = IntLayer.DbBaseObjects.GetById(again.ObjectID) });
+
+            Assert.Equal("20 A", read.Single(x => x.ParameterDefinition.Id == rated.ParameterDefinition.Id).Value.ToString());
+        }
+
+        [Fact]
+        public void PasteAsSame_FromAnotherProject_KeepsIdsUnderTheNewParent()
+        {
+            var region = ChildRegion();
+            var source = SavedProject();
+            var target = SavedProject();
+            var tree = new TreeList { KeyFieldName = "Id", ParentFieldName = "ParentID", DataSource = source };
+            var kitchen = source.Single(x => x.Name == "Kitchen");
+            SelectedDataHelper.SetCopiedNode(region, tree, tree.FindNodeByFieldValue("Id", kitchen.Id));
+            try
+            {
+                var board = target.Single(x => x.Name == "Board 1");
+                target.AddNewRangeRelocate(board, SelectedDataHelper.GetListTreeViewData(), new System.Collections.Generic.HashSet<string>(), true);
+
+                Assert.Equal(board.Id, target.Single(x => x.Id == kitchen.Id).ParentID);
+                Assert.Equal(kitchen.Id, target.Single(x => x.Id == source.Single(s => s.Name == "Socket 1").Id).ParentID);
+            }
+            finally
+            {
+                SelectedDataHelper.ClearCopiedData();
+            }
+        }
+
+        [Fact]
+        public void UserList_SavedAndReloaded_BelongsToTheCurrentCulture()
+        {
+            ChildRegion();
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            try
+            {
+                int id = IntLayer.DbParameters.GetByName("Inspector").Id;
+                CLists.SaveList(id, new System.ComponentModel.BindingList<StringValue> { new StringValue("J. Smith") });
+                CLists.Parameters = null;
+
+                var list = CLists.Parameters.Single(x => x.ParameterId == id && x.Culture.Equals(System.Globalization.CultureInfo.CurrentCulture));
+                Assert.Equal("J. Smith", list.Values.Single().SValue);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
         [Theory]
         [InlineData("1.5 Ohm", GenStatus.SUCCESS)]
         [InlineData("2.5 Ohm", GenStatus.FAILED)]
@@ -168,6 +229,24 @@ namespace Manager.Tests
             var read = new AutotestTemplate(template.FileArchiveInfo.file.FullName);
 
             Assert.Contains(read.TreeViewLinks, x => x is AutotestFolder && ((AutotestFolder)x).Name == "Kitchen tests");
+        }
+
+        [Fact]
+        public void AutotestTemplate_ReadBack_GivesFooterItsCommandAndCode()
+        {
+            ChildRegion();
+            new AutotestDataDisplay();
+            var template = new AutotestTemplate();
+            var autotest = new Autotest(template, AutotestTemplate.rootId);
+            autotest.CreateInitialSteps();
+            autotest.Name = "Socket test";
+            template.AutotestItems.Add(autotest);
+
+            template.Save(new IAutotestTreeListItem[] { new AutotestLink(template, autotest.Name, AutotestTemplate.rootId, autotest) });
+            var read = new AutotestTemplate(template.FileArchiveInfo.file.FullName).AutotestItems.Single();
+
+            Assert.Contains(read.Steps.OfType<FooterStep>().Single().Commands, x => x.Id == 2016);
+            Assert.Contains(AutotestDataDisplay.UBasicStartFooter + AutotestDataDisplay.UBasicEndProgram, read.ToXML().Element(MStructure.AT_uBasicCode.ToString()).Value);
         }
     }
 }

@@ -39,6 +39,8 @@ namespace Manager.Database.Autotests
             this.Id = iATCommand.Id;
 
             this.Description = iATCommand.Description;
+            this.Caption = iATCommand.Caption;
+            this.UBasicCode = iATCommand.UBasicCode;
 
             this.Name = iATCommand.Name;
 
@@ -64,6 +66,8 @@ namespace Manager.Database.Autotests
             copy.Parameters = this.Parameters;
             copy.iATCommand = this.iATCommand;
             copy.Description = this.Description;
+            copy.Caption = this.Caption;
+            copy.UBasicCode = this.UBasicCode;
             copy.Name = this.Name;
             copy.Parameters = new CommandParameters();
             copy.Id = this.Id;

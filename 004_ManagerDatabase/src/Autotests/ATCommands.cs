@@ -40,7 +40,7 @@ namespace Manager.Database.Autotests
             IATCommand command = null;
             foreach (var xcommand in xstruct.Elements(Util.MStructure.AT_Command.Str()))
             {
-                command = Instance.GetById((int)xcommand).DeepCopy();//Вытаскиваем команду из библиотеки
+                command = Instance.GetById((int)xcommand.Element(Util.MStructure.Id.Str())).DeepCopy();//Вытаскиваем команду из библиотеки
                 this.Add(command);
             }
         }

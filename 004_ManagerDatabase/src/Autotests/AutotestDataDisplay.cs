@@ -45,6 +45,9 @@ namespace Manager.Database.Autotests
             if (commandParameters == null)
             {
                 this.InitializeComandParameters();
+                this.InitializeSequenceParameters();
+                this.InitializeStepParameters();
+                this.InitializeCommandList();
             }
         }
 

@@ -94,7 +94,7 @@ namespace Manager.Database.GUIDataHelper
                 //Reopen the saved zip archive
                 ZipArchive = ZipFile.Read(FileInfo.FullName);
                 ZipArchive.AlternateEncodingUsage = ZipOption.Always;
-                ZipArchive.AlternateEncoding = System.Text.Encoding.Unicode;
+                ZipArchive.AlternateEncoding = System.Text.Encoding.UTF8;
 
                 if (IsVirtual == false && showMessage == true)
                 {
