@@ -29,16 +29,16 @@ def zip_bytes(entries):
     return buf.getvalue()
 
 
-def info_xml(file_name, notes_name, data, notes, category, firmware_version='', software_version=''):
+def info_xml(file_name, notes_name, data, notes, category, firmware_version='', software_version='', compatible_version=''):
     md5 = lambda b: base64.b64encode(hashlib.md5(b).digest()).decode()
     return ('<?xml version="1.0" encoding="utf-8"?>\n<Update>\n'
             '  <FileName>%s</FileName>\n  <ReleaseNotesFileName>%s</ReleaseNotesFileName>\n'
             '  <Description>%s package</Description>\n  <ChangeLog>Stand-in package</ChangeLog>\n'
             '  <Dependency></Dependency>\n  <FirmwareVersion>%s</FirmwareVersion>\n'
-            '  <SoftwareVersion>%s</SoftwareVersion>\n  <CompatibleVersion></CompatibleVersion>\n'
+            '  <SoftwareVersion>%s</SoftwareVersion>\n  <CompatibleVersion>%s</CompatibleVersion>\n'
             '  <Importance>Normal</Importance>\n  <Category>%s</Category>\n'
             '  <Hash>%s</Hash>\n  <ReleaseNotesHash>%s</ReleaseNotesHash>\n</Update>\n'
-            % (file_name, notes_name, category, firmware_version, software_version, category, md5(data), md5(notes))).encode()
+            % (file_name, notes_name, category, firmware_version, software_version, compatible_version, category, md5(data), md5(notes))).encode()
 
 
 def build_repository(args):
@@ -57,7 +57,8 @@ def build_repository(args):
         name = 'firmware_%s_%s.zip' % (code, args.firmware_version)
         files[folder + name] = package
         files[folder + 'notes.zip'] = notes
-        files[folder + 'update.info'] = info_xml(name, 'notes.zip', package, notes, 'Firmware', firmware_version=args.firmware_version)
+        files[folder + 'update.info'] = info_xml(name, 'notes.zip', package, notes, 'Firmware', firmware_version=args.firmware_version,
+                                              software_version='1.0.0.0', compatible_version='1.0.0.0')
 
     software = zip_bytes({'ReadMe.txt': b'Stand-in software package.\n'})
     files['software/Manager_%s.zip' % args.software_version] = software

@@ -1,10 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Manager.Database.GUIDataHelper;
+using Manager.Database.StructureHelper;
+using Manager.Main.ApplicationStructureTranslator;
 using Manager.Main.Communication;
 using PhyInterface.Aggregator;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.ObsoleteSoftware;
+using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
+using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
 using Xunit;
 
 namespace Manager.Tests
@@ -48,6 +55,8 @@ namespace Manager.Tests
             private readonly Process socat;
             private readonly Process instrument;
             public readonly string Port;
+            /// <summary>The file in which the stand-in keeps its memory.</summary>
+            public readonly string State;
             /// <summary>The commands the stand-in received (its -v log lines starting ">>").</summary>
             public readonly System.Collections.Concurrent.ConcurrentQueue<string> Received = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
@@ -62,8 +71,8 @@ namespace Manager.Tests
                     System.Threading.Thread.Sleep(50);
                 if (generation == null)
                     return;
-                string script = Path.Combine(RepositoryFolder(), "stubs", "Instrument", "instrument.py");
-                instrument = new Process { StartInfo = new ProcessStartInfo("python3", $"{script} --port {end} --generation {generation} --state {Path.Combine(dir, "state.json")} --profile . -v {options}") { UseShellExecute = false, RedirectStandardError = true } };
+                State = Path.Combine(dir, "state.json");
+                instrument = new Process { StartInfo = new ProcessStartInfo("python3", $"{InstrumentScript} --port {end} --generation {generation} --state {State} --profile . -v {options}") { UseShellExecute = false, RedirectStandardError = true } };
                 instrument.ErrorDataReceived += (o, e) => { if (e.Data != null && e.Data.StartsWith(">>")) Received.Enqueue(e.Data); };
                 instrument.Start();
                 instrument.BeginErrorReadLine();
@@ -82,6 +91,8 @@ namespace Manager.Tests
                 }
             }
         }
+
+        private static readonly string InstrumentScript = Path.Combine(RepositoryFolder(), "stubs", "Instrument", "instrument.py");
 
         private static string RepositoryFolder([CallerFilePath] string thisFile = null)
         {
@@ -137,6 +148,79 @@ namespace Manager.Tests
                 Assert.Equal(3, sequence.DatasourceTV.Count(n => n is Manager.Database.TVDMeasurement));
                 Assert.Equal(2, standIn.Received.Count(l => l.Contains("'MR1;1")));
                 Assert.Equal(1, standIn.Received.Count(l => l.Contains("'MR1;2")));
+            }
+        }
+
+        /// <summary>Runs the given steps of the sequence in its order, as its Execute does while they finish OK.</summary>
+        private static void RunSteps(StepSequence sequence, params int[] indexes)
+        {
+            foreach (int i in indexes)
+            {
+                var step = sequence.Steps[i];
+                step.Execute();
+                Assert.True(step.StepState == StepState.FinishedOK, $"step {i}: {step.StepState}");
+            }
+        }
+
+        /// <summary>The chosen objects of the tree as the browser hands them to the upload: each node with the nodes under it.</summary>
+        private static List<TransitionTreeObject> Transition(ListTreeViewData project, string parentId)
+        {
+            return project.Where(x => x.ParentID == parentId).Select(x => new TransitionTreeObject { ObjectData = x, Children = Transition(project, x.Id) }).ToList();
+        }
+
+        [Theory]
+        [InlineData("old")]
+        [InlineData("new")]
+        public void Upload_ToInstrument_ComesBackByDownload(string generation)
+        {
+            string file = Path.Combine(Schema.Folder, "House " + generation + ".padfx");
+            File.Copy(ProjectTests.SavedProject(65539).FileArchiveInfo.FileInfo.FullName, file, true); // in the region of the stand-in's profile
+            var project = new ListTreeViewData(new ZipFileInfo(new FileInfo(file)));
+            using (var standIn = new StandIn(generation))
+            {
+                ChoosePort(standIn.Port, 115200);
+                var upload = new UploadSequence(project, Transition(project, "-1"));
+                RunSteps(upload, 0, 1, 2, 3, 5); // 4 is the licence step
+                var download = new DownloadSequence();
+                RunSteps(download, 0, 1, 2, 4, 5, 6, 7); // 3 is the licence step
+                File.Delete(download.DatasourceTV.FileArchiveInfo.FileInfo.FullName);
+
+                Assert.Superset(new HashSet<string> { "Board 1", "Kitchen", "Socket 1" }, new HashSet<string>(download.DatasourceTV.Select(x => x.Name)));
+            }
+        }
+
+        [Fact]
+        public void UploadAutotest_ToNewGenerationInstrument_IsHeldAsItsGroup()
+        {
+            ProjectTests.ChildRegion(65539);
+            var template = new Manager.Database.Autotests.AutotestTemplate();
+            template.Save(new Manager.Database.Autotests.IAutotestTreeListItem[] { new Manager.Database.Autotests.AutotestFolder(template, "Kitchen tests", Manager.Database.Autotests.AutotestTemplate.rootId) });
+            string file = Path.Combine(Schema.Folder, "Sockets.atmpx");
+            File.Copy(template.FileArchiveInfo.file.FullName, file, true);
+            using (var standIn = new StandIn("new"))
+            {
+                ChoosePort(standIn.Port, 115200);
+                var upload = new UploadAutotestSequence(new Manager.Database.Autotests.AutotestTemplate(file));
+                RunSteps(upload, 0, 1, 2, 3, 5); // 4 is the licence step
+
+                Assert.Contains("\"autotests\": {\"Sockets\": {\"AutotestTemplate.xml\"", File.ReadAllText(standIn.State));
+            }
+        }
+
+        [Fact]
+        public void ImportEul_OfOlderPcSoftware_GivesItsStructure()
+        {
+            ProjectTests.ChildRegion();
+            string eul = Path.Combine(Schema.Folder, "Office.EUL");
+            Process.Start(new ProcessStartInfo("python3", $"{InstrumentScript} --write-eul {eul}") { UseShellExecute = false }).WaitForExit();
+            using (var aggregator = new AggregatorInterface())
+            {
+                BaseStructureProject project;
+                var result = aggregator.AggregatedTranslator.ReadAndTranslateProjectFromFile(out project, new FileInfo(eul), ImportingFileTypeEnum.EUL);
+                var tree = new BaseStructureTranslator().ParseStructureObjects(project);
+
+                Assert.Equal(GeneralDownloadUploadErrors.NoError, result);
+                Assert.Equal(new[] { "Office building", "Main board", "Lighting circuit", "Socket circuit", "Socket 1" }, tree.Select(x => x.Name));
             }
         }
     }

@@ -142,7 +142,8 @@ namespace Manager.Main.Communication
 
             currentDownload.Start(tempPath);
 
-            autoResetEvent.WaitOne();
+            while (!autoResetEvent.WaitOne(100))
+                System.Windows.Forms.Application.DoEvents();
 
 
             if (step.StepState != StepState.Cancelled)
