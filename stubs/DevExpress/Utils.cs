@@ -244,7 +244,8 @@ namespace DevExpress.Utils
         /// <summary>Puts the used settings on a plain control.</summary>
         internal void ApplyTo(Control control)
         {
-            if (Options.UseBackColor && !backColor.IsEmpty)
+            // a text box can't be see-through: it keeps its own colour then
+            if (Options.UseBackColor && !backColor.IsEmpty && (backColor.A == 255 || !(control is TextBoxBase)))
                 control.BackColor = backColor;
             if (Options.UseForeColor && !foreColor.IsEmpty)
                 control.ForeColor = foreColor;

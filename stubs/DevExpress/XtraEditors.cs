@@ -874,6 +874,13 @@ namespace DevExpress.XtraEditors
 
         public virtual ToolStripDropDown PopupWindow => dropDown;
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                dropDown?.Dispose();
+            base.Dispose(disposing);
+        }
+
         /// <summary>The control shown in the drop-down, made fresh for each opening.</summary>
         protected virtual Control CreatePopupControl()
         {
@@ -905,6 +912,7 @@ namespace DevExpress.XtraEditors
             if (content == null)
                 return;
             ClosePopup();
+            ToolStripDropDown previous = dropDown;
             dropDown = new ToolStripDropDown { AutoClose = true, Padding = Padding.Empty };
             if (content.Width < Width && !(content is PopupContainerControl))
                 content.Width = Width;
@@ -918,6 +926,8 @@ namespace DevExpress.XtraEditors
             shown.Closed += (s, e) => OnPopupClosed(shown, content);
             Properties.RaisePopup(this);
             dropDown.Show(this, new Point(0, Height));
+            // a closed drop-down may still hold Mono's mouse capture until another one is shown: it goes then
+            previous?.Dispose();
             content.Focus();
         }
 
@@ -946,8 +956,6 @@ namespace DevExpress.XtraEditors
         {
             if (!OwnsPopupControl)
                 content.Parent = null;
-            if (IsHandleCreated)
-                BeginInvoke((MethodInvoker)shown.Dispose);
             ClosedEventArgs args = new ClosedEventArgs(closeMode);
             Properties.RaiseClosed(this, args);
         }

@@ -8,8 +8,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using Manager.Controls.Browser;
 using Manager.Database;
 using Manager.Database.GUIDataHelper;
+using Manager.Database.StructureHelper;
 using Manager.DevHelper;
 using Manager.ReportWizard;
 using Manager.Util;
@@ -87,8 +91,13 @@ namespace Manager.Tests
 
         private static IReportPlugin MeiwcPlugin()
         {
+            return Plugin("IET_MEIWC_A3.dll");
+        }
+
+        private static IReportPlugin Plugin(string file)
+        {
             var load = typeof(ReportPluginManager).GetMethod("createReportPluginInstance", BindingFlags.NonPublic | BindingFlags.Instance);
-            return (IReportPlugin)load.Invoke(new ReportPluginManager(), new object[] { PluginFiles().Single(f => Path.GetFileName(f) == "IET_MEIWC_A3.dll") });
+            return (IReportPlugin)load.Invoke(new ReportPluginManager(), new object[] { PluginFiles().Single(f => Path.GetFileName(f) == file) });
         }
 
         private static TVDStructureObject AddObject(ListTreeViewData project, string baseObject, string parentId)
@@ -139,12 +148,61 @@ namespace Manager.Tests
             Assert.Equal("510", stored.GetById(264).Value);
         }
 
+        /// <summary>A GOST certificate lists each line of the bay in its protocol table, with the line's worst (highest) continuity.</summary>
         [Fact]
-        public void WizardPdf_HasOnePagePerCertificatePage()
+        public void GostCertificate_FilledFromLineOfBay_HoldsWorstContinuityInProtocolTable()
         {
             ListTreeViewData project;
             var tree = MeasuredProject(out project);
+            var line = AddObject(project, "Line", (string)tree.FocusedNode.GetValue("Id"));
+            foreach (var m in new[] { Measurement(7, 21, "0.5"), Measurement(7, 21, "0.8") })
+                project.Add(m, line);
+
+            WizardData data = Plugin("Reports.GOST.GOST_R_50571.dll").CreateWizardData(tree, new GridControl(), new MyTreeList());
+
+            var table = data.WizardStructureObjectList.Single().WizardObjectData.WizardTables.Single(t => t.TableId == 3).Table;
+            Assert.Equal("0.8", table.Rows.Cast<System.Data.DataRow>().Single()["218"].ToString());
+        }
+
+        /// <summary>
+        /// A certificate written as the wizard writes a report, saved into the project file, listed
+        /// by the reports view of the reopened project and opened from there into the wizard.
+        /// </summary>
+        [Fact]
+        public void Report_SavedIntoProjectFile_OpensFromReportsViewWithItsValues()
+        {
+            ListTreeViewData project;
+            var tree = MeasuredProject(out project);
+            string reportFile = Path.Combine(Schema.Folder, "certificate.xml");
             using (var form = new ReportWizardForm(tree, new GridControl(), project, MeiwcPlugin()))
+            {
+                form.Show();
+                Application.DoEvents();
+                typeof(ReportWizardForm).GetMethod("SaveWizardReport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { reportFile });
+            }
+            project.FileArchiveInfo.AddXMLReport(XDocument.Load(reportFile), "certificate.xml");
+            project.Save();
+
+            using (var browser = new TableViewControl(new ListTreeViewData(new ZipFileInfo(new FileInfo(project.FileArchiveInfo.FileInfo.FullName)))))
+            using (var view = new ReportsView((ReportInfoCollection)typeof(BaseBrowser).GetMethod("GetReportInfoList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, null), browser, browser.GetGridControl(), null))
+            {
+                var columns = typeof(ReportsView).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).ToDictionary(f => f.Name, f => f.GetValue(view));
+                typeof(ReportsView).GetMethod("gridView1_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new[] { columns["gridView1"], new RowCellClickEventArgs(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0), 0, (GridColumn)columns["colOpen"], null) });
+
+                var wizard = Assert.IsType<ReportWizardForm>(view.FormToShow);
+                Assert.Equal("250", wizard.WizardData.WizardStructureObjectList.Single().WizardObjectData.WizardStoredData.GetById(261).Value);
+            }
+        }
+
+        [Theory]
+        [InlineData("IET_MEIWC_A3.dll")]
+        [InlineData("Reports.VDE.OVE_E_8001.dll")]
+        public void WizardPdf_HasOnePagePerCertificatePage(string plugin)
+        {
+            ListTreeViewData project;
+            var tree = MeasuredProject(out project);
+            using (var form = new ReportWizardForm(tree, new GridControl(), project, Plugin(plugin)))
             {
                 form.Show();
                 Application.DoEvents();
