@@ -1,9 +1,15 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Manager.AppUtility;
+using Manager.Autotests;
 using Manager.Controls.Browser;
+using Manager.Database.Autotests;
 using Manager.ExtendedControls;
+using ResourceDealer.Properties;
 using Xunit;
 using static InterLayer.InterLayer;
 
@@ -64,6 +70,93 @@ namespace Manager.Tests
             var browser = Assert.IsAssignableFrom<BaseBrowser>(form.ActiveMdiChild);
             Assert.Empty(browser.DatasourceTv);
             Assert.True(browser.DatasourceTv.FileArchiveInfo.IsVirtual);
+        }
+
+        private void Click(string handler, DevExpress.XtraBars.BarItem item = null)
+        {
+            typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { item, new DevExpress.XtraBars.ItemClickEventArgs(item, null) });
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs the action while a timer answers the first modal window it opens; gives that window's texts.</summary>
+        private static string AnswerModal(Action action, Action<Form> answer = null)
+        {
+            string seen = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (top == null)
+                    return;
+                timer.Stop();
+                var message = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                seen = top.Text + "|" + message?.GetValue(top) + "|" + string.Join("|", Descendants(top).Select(c => c.Text));
+                (answer ?? (f => f.Close()))(top);
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return seen;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        [Fact]
+        public void ExportToExcel_WithoutLicence_IsRefused()
+        {
+            form.CreateNewDatabase();
+            Application.DoEvents();
+
+            string shown = AnswerModal(() => Click("bbiExportToExcel_ItemClick"));
+
+            Assert.Contains(Messages.NotEnoughPrivileges, shown);
+        }
+
+        [Fact]
+        public void ScopeChoice_FromRibbon_BecomesDefaultScope()
+        {
+            var other = ProjectTests.ChildRegion().Parrent.ChildRegions.Cast<InterLayer.BaseClasses.Regions.DataBaseRegion>().Last();
+            var item = new DevExpress.XtraBars.BarButtonItem { Tag = other };
+            try
+            {
+                Click("childItem_ItemClick", item);
+
+                Assert.Same(other, ApplicationSettings.GetDefaultChildRegion());
+                Assert.Same(other, Constants.CurrentChildRegion);
+            }
+            finally
+            {
+                ApplicationSettings.SetDefaultScope(ProjectTests.ChildRegion());
+            }
+        }
+
+        [Fact]
+        public void AutotestEditor_NewGroupWithAnAutotest_SavedAndReopened()
+        {
+            string file = Schema.PathOf("Group.atmpx");
+            int regionKey = InterlayerUtils.ToRegionKey(ProjectTests.ChildRegion());
+            ApplicationSettings.AutotestGroupPicker.Remove(regionKey);
+            using (var editor = new AutotestFormContainer(regionKey))
+            {
+                editor.Show();
+                Application.DoEvents();
+                editor.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First().DropDownItems.Cast<ToolStripItem>().First(i => i.Text == Resources.NewAutotest).PerformClick();
+
+                AnswerModal(() => typeof(AutotestFormContainer).GetMethod("SaveTemplate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null), dialog =>
+                {
+                    Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    Descendants(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                });
+            }
+
+            Assert.Equal(file, ApplicationSettings.AutotestGroupPicker[regionKey]);
+            var reopened = new AutotestTemplate(file);
+            Assert.Single(reopened.AutotestItems);
+            Assert.Single(reopened.TreeViewLinks);
+            Assert.False(reopened.Modified);
         }
     }
 }

@@ -31,6 +31,10 @@ namespace Manager.Autotests
             {
                 OpenTemplate(ApplicationSettings.AutotestGroupPicker[regionKey]);
             }
+            else
+            {
+                ShowTemplate(new AutotestTemplate());
+            }
         }
 
         private void InitializeComponent()
@@ -47,7 +51,10 @@ namespace Manager.Autotests
 
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem(Resources.File);
+            file.DropDownItems.Add(Resources.NewGroupOfAutotests, null, (s, e) => ShowTemplate(new AutotestTemplate()));
             file.DropDownItems.Add(Resources.Open, null, (s, e) => OpenTemplate(null));
+            file.DropDownItems.Add(Resources.NewFolder, null, (s, e) => template.TreeViewLinks.Add(new AutotestFolder(template, Resources.NewFolder, AutotestTemplate.rootId)));
+            file.DropDownItems.Add(Resources.NewAutotest, null, (s, e) => AddAutotest());
             file.DropDownItems.Add(Resources.LocalSave, null, (s, e) => SaveTemplate());
             menu.Items.Add(file);
 
@@ -79,19 +86,36 @@ namespace Manager.Autotests
                     }
                 }
 
-                template = new AutotestTemplate(fileName);
+                ShowTemplate(new AutotestTemplate(fileName));
                 ApplicationSettings.AutotestGroupPicker[regionKey] = fileName;
-                atView.SetAutotestTemplate(template);
-                autotestList.DataSource = null;
-                autotestList.DataSource = template.AutotestItems;
-                autotestList.DisplayMember = "Name";
-                Text = Resources.Autotest + " - " + template.Name;
             }
             catch (Exception ex)
             {
                 MLogger.WriteError("Can not open Group of Autotests file", ex);
                 Prompt.ShowMessageBoxError(Messages.ErrorOccured);
             }
+        }
+
+        private void ShowTemplate(AutotestTemplate autotestTemplate)
+        {
+            template = autotestTemplate;
+            atView.SetAutotestTemplate(template);
+            autotestList.DataSource = null;
+            autotestList.DataSource = template.AutotestItems;
+            autotestList.DisplayMember = "Name";
+            Text = Resources.Autotest + " - " + template.Name;
+        }
+
+        private void AddAutotest()
+        {
+            Autotest autotest = new Autotest(template, AutotestTemplate.rootId);
+            autotest.Steps.Add(new HeaderStep(autotest));
+            FooterStep footer = new FooterStep(autotest);
+            footer.Commands.Add(ATCommands.Instance.GetById(2016).DeepCopy());
+            autotest.Steps.Add(footer);
+            template.AutotestItems.Add(autotest);
+            template.TreeViewLinks.Add(new AutotestLink(template, autotest.Name, AutotestTemplate.rootId, autotest));
+            autotestList.SelectedItem = autotest;
         }
 
         private void SaveTemplate()
@@ -103,8 +127,21 @@ namespace Manager.Autotests
 
             try
             {
+                if (template.IsVirtual)
+                {
+                    using (SaveFileDialog dialog = new SaveFileDialog())
+                    {
+                        dialog.Filter = "Autotests (*.atmpx)|*.atmpx";
+                        if (dialog.ShowDialog() != DialogResult.OK)
+                        {
+                            return;
+                        }
+                        template.FileArchiveInfo.file = new FileInfo(dialog.FileName);
+                    }
+                }
                 atView.UpdateAutotest();
                 template.Save(template.TreeViewLinks);
+                ApplicationSettings.AutotestGroupPicker[regionKey] = template.FileArchiveInfo.file.FullName;
             }
             catch (Exception ex)
             {
