@@ -248,5 +248,26 @@ namespace Manager.Tests
             Assert.Contains(read.Steps.OfType<FooterStep>().Single().Commands, x => x.Id == 2016);
             Assert.Contains(AutotestDataDisplay.UBasicStartFooter + AutotestDataDisplay.UBasicEndProgram, read.ToXML().Element(MStructure.AT_uBasicCode.ToString()).Value);
         }
+
+        [Fact]
+        public void AutotestStep_WithInspection_SavedAndReadBack_KeepsInspectionAndValues()
+        {
+            ChildRegion();
+            new AutotestDataDisplay();
+            var autotest = new Autotest(new AutotestTemplate(), AutotestTemplate.rootId);
+            var step = new GeneralStep(autotest) { Count = 3 };
+            step.Commands.Add(new ATCInspection(AutotestDataDisplay.Commands.GetById(10)) { ComponentId = "12" });
+            var flow = new ATCFlowCommand(AutotestDataDisplay.Commands.GetById(7));
+            flow.Parameters.Single().Value = RepeatSetting.inc.ToString();
+            step.Commands.Add(flow);
+
+            var read = new GeneralStep(step.ToXML(1), autotest);
+
+            var inspection = Assert.IsType<ATCInspection>(read.Commands[0]);
+            Assert.Equal(10, inspection.Id);
+            Assert.Equal("12", inspection.ComponentId);
+            Assert.Equal(RepeatSetting.inc.ToString(), Assert.Single(read.Commands[1].Parameters).Value);
+            Assert.Equal(3, read.Count);
+        }
     }
 }

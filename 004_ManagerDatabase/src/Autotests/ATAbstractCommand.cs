@@ -153,7 +153,7 @@ namespace Manager.Database.Autotests
         /// <summary>
         /// Метод дополнительного индивидуального разбора данных команды
         /// </summary>
-        protected virtual void parseXControl(IATCommand thiscommand, XElement xComm)
+        protected internal virtual void parseXControl(IATCommand thiscommand, XElement xComm)
         {
             this.Index = Convert.ToInt32(xComm.Element(Util.MStructure.AT_Index.Str()).Value);
             var parameters = from param in xComm.Element(Util.MStructure.AT_CommandParameters.Str()).Elements(Util.MStructure.AT_CommandParameter.Str())
@@ -162,16 +162,16 @@ namespace Manager.Database.Autotests
             {
                 //по Id определяем параметры, определяем их значения.
                 //Из собственной коллекции параметров
-                int parID = Convert.ToInt32(xDP.Element(Util.MStructure.Id.Str()).Value);
+                int parID = Convert.ToInt32(xDP.Attribute(Util.MStructure.Id.Str()).Value);
                 CommandParameter par = this.Parameters.FirstOrDefault(a => a.Id == parID);
                 if (par == null)
                 {
                     //из определения команды (потому что параметр не найден)
                     par = this.CommandDefinition.Parameters.First(a => a.Id == parID).DeepCopy();
+                    this.Parameters.Add(par);
                 }
                 if (xDP.Element(Util.MStructure.Value.Str()) != null)
                     par.ParseXValue(xDP.Element(Util.MStructure.Value.Str()).Value);
-                this.Parameters.Add(par);
             }
 
         }

@@ -32,6 +32,10 @@ namespace Manager.Database.Autotests
                 throw new InvalidCastException();
             }
             this.ComponentId = ((ATCSingleTest)iATCommand).ComponentId;
+            this.Id = iATCommand.Id;
+            this.Name = iATCommand.Name;
+            this.Caption = iATCommand.Caption;
+            this.UBasicCode = iATCommand.UBasicCode;
             this.Description = iATCommand.Description;
             this.IO = ((ATCSingleTest)iATCommand).IO;
 
@@ -59,7 +63,7 @@ namespace Manager.Database.Autotests
         /// </summary>
         /// <param name="thiscommand">Komanda koja je indikacija za dodavanje novog objekta ATCInspectionAttribute. Objekt se VEŽE na ovu atcSingleTestCommand komandu</param>
         /// <param name="xComm">raw element iz koga se popunjava ovaj parsovan objekat.</param>
-        protected override void parseXControl(IATCommand thiscommand, XElement xComm)
+        protected internal override void parseXControl(IATCommand thiscommand, XElement xComm)
         {
             
             this.IT = Convert.ToInt32(xComm.Element(MStructure.AT_Index.ToString()).Value);
@@ -89,6 +93,9 @@ namespace Manager.Database.Autotests
         {
             ATCInspection res = new ATCInspection();
             res.Id = this.Id;
+            res.Name = this.Name;
+            res.Caption = this.Caption;
+            res.UBasicCode = this.UBasicCode;
             res.ComponentId = this.ComponentId;
             res.Description = this.Description;
             res.IO = this.IO;
@@ -118,9 +125,10 @@ namespace Manager.Database.Autotests
             {
                 var xATComm = new XElement(MStructure.AT_Command.ToString(), new XElement(MStructure.AT_CommandType.ToString(), "Inspection"));
                 xATComm.SetElementValue(MStructure.AT_Index.ToString(), index);
+                xATComm.SetElementValue(MStructure.Id.ToString(), this.Id);
 
 
-                XElement xATMeasurements = new XElement(MStructure.Measurements.ToString(), "");
+                XElement xATMeasurements = new XElement(MStructure.Measurements.ToString(), new XElement(MStructure.InspectionTest.ToString(), new XElement(MStructure.IT_ObjectID.ToString(), this.ComponentId)));
                 xATComm.Add(xATMeasurements);
                 return xATComm;
             }

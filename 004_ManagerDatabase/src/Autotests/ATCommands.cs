@@ -41,6 +41,7 @@ namespace Manager.Database.Autotests
             foreach (var xcommand in xstruct.Elements(Util.MStructure.AT_Command.Str()))
             {
                 command = Instance.GetById((int)xcommand.Element(Util.MStructure.Id.Str())).DeepCopy();//Вытаскиваем команду из библиотеки
+                ((ATAbstractCommand)command).parseXControl(command, xcommand);
                 this.Add(command);
             }
         }

@@ -49,7 +49,7 @@ namespace Manager.Database.Autotests
 
             {
                 if (xElement.Element(XName.Get(MStructure.Name)) != null) { Name = xElement.Element(XName.Get(MStructure.Name)).Value; }
-                if (xElement.Element(XName.Get(MStructure.StepCount)) != null) { count = Int32.Parse(xElement.Element(XName.Get(MStructure.StepCount)).Value); }
+                if (xElement.Attribute(XName.Get(MStructure.StepCount)) != null) { count = Int32.Parse(xElement.Attribute(XName.Get(MStructure.StepCount)).Value); }
 
                 Commands.LoadCommands(xElement.Element(XName.Get(MStructure.AT_Commands)));
             }

@@ -389,6 +389,7 @@ namespace Manager.Autotests
             {
                 var atcInspection = new ATCInspection(AutotestDataDisplay.Commands.GetById(10));
                 if (atcInspection == null) throw new NotSupportedException(String.Format("Type {0} is not supported in this context!", atcInspection.GetType()));
+                atcInspection.ComponentId = inspectionId.ToString();
                 step.Commands.Add(atcInspection);
                 step.Commands.Add(new ATCFlowCommand(AutotestDataDisplay.Commands.GetById(7)));
                 flowPanel = this.GetCommandFlowLayout();
@@ -1012,6 +1013,7 @@ namespace Manager.Autotests
                     var atcInspection = new ATCInspection(AutotestDataDisplay.Commands.GetById(10));
                     if (atcInspection == null) throw new NotSupportedException(String.Format("Type {0} is not supported in this context!", atcInspection.GetType()));
 
+                    atcInspection.ComponentId = data.NameValue.Name;
                     step.Commands.Add(atcInspection);
                 }
                 step.Commands.Add(new ATCFlowCommand(AutotestDataDisplay.Commands.GetById(7)));
