@@ -245,6 +245,7 @@ namespace Manager.Controls.Browser
 			DatasourceTv = dsTV;
 			DatasourceTv.ModifiedChanged += DatasourceTv_ModifiedChanged;
 			DatasourceTv.ModifingChanged += DatasourceTv_ModifingChanged;
+			DatasourceTv.ListChanged += pItems_ListChanged;
 		}
 
 		protected virtual void DatasourceTv_ModifingChanged(object sender, EventArgs e)
