@@ -19,7 +19,7 @@ namespace AppUtility.Licenses
             _regionScopeId = scopeid;
         }
 
-        public Feature(FeatureName featureName, FeatureNameValue scopeid)
+        public Feature(FeatureName featureName, FeatureName scopeid)
             : this(featureName, (int)scopeid)
         {
         }

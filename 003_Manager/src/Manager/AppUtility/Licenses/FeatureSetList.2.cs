@@ -1,4 +1,5 @@
 using AppUtility.Licenses;
+using FeatureNameValue = AppUtility.Licenses.FeatureName;
 using static AppUtility.Licenses.FeatureSetEnums;
 
 namespace Manager.AppUtility.Licenses
