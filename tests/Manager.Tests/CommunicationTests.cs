@@ -176,6 +176,7 @@ namespace Manager.Tests
             string file = Path.Combine(Schema.Folder, "House " + generation + ".padfx");
             File.Copy(ProjectTests.SavedProject(65539).FileArchiveInfo.FileInfo.FullName, file, true); // in the region of the stand-in's profile
             var project = new ListTreeViewData(new ZipFileInfo(new FileInfo(file)));
+            Directory.CreateDirectory(Manager.AppUtility.CommonData.GetMyDocumentsFolder()); // as the program's start does (App.SetDefaultSettings)
             using (var standIn = new StandIn(generation))
             {
                 ChoosePort(standIn.Port, 115200);
