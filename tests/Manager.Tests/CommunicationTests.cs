@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Manager.Controls;
 using Manager.Database.GUIDataHelper;
 using Manager.Database.StructureHelper;
 using Manager.Main.ApplicationStructureTranslator;
@@ -112,6 +114,8 @@ namespace Manager.Tests
                 Assert.Equal(StepState.FinishedOK, sequence.Steps.First().StepState);
                 Assert.Equal(".", sequence.InstrumentData.ProfileCode);
                 Assert.False(string.IsNullOrEmpty(sequence.InstrumentData.SerialNumber));
+                using (var info = new InstrumentInfoForm(sequence.InstrumentData))
+                    Assert.Equal("2.11:1", ((Instrument)info.Controls.OfType<PropertyGrid>().Single().SelectedObject).FWVersionForDisplay);
             }
         }
 

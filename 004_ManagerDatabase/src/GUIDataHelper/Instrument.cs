@@ -159,7 +159,7 @@ namespace Manager.Database.GUIDataHelper
             {
                 try
                 {
-                    Version.Parse(this._FWVersion.Replace('a', '0').Replace('r', '.'));
+                    Version.Parse(this._FWVersion.Replace('a', '0').Replace('r', '.').Replace(':', '.'));
                 }
                 catch
                 {

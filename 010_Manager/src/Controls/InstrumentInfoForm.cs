@@ -298,7 +298,7 @@ namespace Manager.Controls
 					currentVersionNumber = new VersionNumber("0.0.0." + version);
 				}
 
-				updateChecker = new UpdateChecker(new List<string>() { "firmware", instrumentData.Instrument.KopaInfoData.KopaItemCode }, currentVersionNumber, Category.Firmware, FirmwareUpdateHelper.GetReleaseNotesDownloadPath());
+				updateChecker = new UpdateChecker(new List<string>() { "firmware", instrumentData.Instrument?.KopaInfoData.KopaItemCode }, currentVersionNumber, Category.Firmware, FirmwareUpdateHelper.GetReleaseNotesDownloadPath());
 				updateChecker.UpdateCheckCompleted += OnUpdateCheckerUpdateCheckCompleted;
 
 				if (!instrumentData.IsOldGenerationInstrument)
