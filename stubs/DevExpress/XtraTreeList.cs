@@ -565,10 +565,12 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Follows the data source: an added record gets its node at once, a record whose key or
-        /// parent changed moves, other changes rebuild the nodes.</summary>
+        /// <summary>Follows the data source: an added record gets its node at once (inside BeginUpdate too,
+        /// which only holds painting), a record whose key or parent changed moves, other changes rebuild the nodes.</summary>
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0 && e.NewIndex < list.Count && AppendRecord(list[e.NewIndex]))
+                return;
             if (updateCount > 0)
             {
                 rebuildPending = true;
@@ -585,8 +587,6 @@ namespace DevExpress.XtraTreeList
                     return;
                 }
             }
-            else if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0 && e.NewIndex < list.Count && AppendRecord(list[e.NewIndex]))
-                return;
             RebuildNodes();
         }
 

@@ -8,6 +8,7 @@ using Manager.AppUtility;
 using Manager.Autotests;
 using Manager.Controls.Browser;
 using Manager.Database.Autotests;
+using Manager.Database.Interfaces;
 using Manager.ExtendedControls;
 using ResourceDealer.Properties;
 using Xunit;
@@ -102,6 +103,35 @@ namespace Manager.Tests
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        /// <summary>A new project with Installation1 &gt; DistributionBoard1 &gt; Circuit1, added by the structure buttons.</summary>
+        private BaseBrowser ProjectWithCircuit()
+        {
+            form.CreateNewDatabase();
+            Application.DoEvents();
+            var browser = (BaseBrowser)form.ActiveMdiChild;
+            var group = (DevExpress.XtraBars.Ribbon.RibbonPageGroup)typeof(MainForm).GetField("editRibbonPgStructure", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            foreach (string type in new[] { "Installation", "DistributionBoard", "Circuit" })
+            {
+                Click("item_ItemClick", group.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Select(l => l.Item).OfType<StructureButton>().First(b => b.DataObject.Name == type));
+                browser.GetTreeList().FocusedNode = browser.GetTreeList().FindNodeByFieldValue("Name", type + "1");
+            }
+            return browser;
+        }
+
+        [Fact]
+        public void DeletedCircuit_UndoneAndRedone_NodeBackThenGone()
+        {
+            var browser = ProjectWithCircuit();
+            var tree = browser.GetTreeList();
+
+            AnswerModal(browser.DeleteSelectedNodes, dialog => Descendants(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+            Assert.Null(tree.FindNodeByFieldValue("Name", "Circuit1"));
+            Assert.True(browser.UserActionManager.Undo());
+            Assert.Equal("DistributionBoard1", ((ITreeViewData)tree.GetDataRecordByNode(tree.FindNodeByFieldValue("Name", "Circuit1").ParentNode)).Name);
+            Assert.True(browser.UserActionManager.Redo());
+            Assert.Null(tree.FindNodeByFieldValue("Name", "Circuit1"));
         }
 
         [Fact]
