@@ -368,7 +368,8 @@ namespace DevExpress.XtraNavBar
                 NavBarGroup current = group;
                 Button header = new Button { Text = group.Caption, Tag = group, TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat, Height = 26, Margin = new Padding(2, 2, 2, 0) };
                 header.Font = new Font(header.Font, group == activeGroup ? FontStyle.Bold : FontStyle.Regular);
-                header.Click += (s, e) => ToggleGroup(current);
+                // the group opens after the control's MouseUp, which the rebuild would otherwise outrun
+                header.Click += (s, e) => BeginInvoke((MethodInvoker)(() => ToggleGroup(current)));
                 ForwardMouseUp(header);
                 flow.Controls.Add(header);
                 if (!group.Expanded)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Manager.AppUtility;
 using Manager.Autotests;
 using Manager.Controls.Browser;
+using Manager.Database;
 using Manager.Database.Autotests;
 using Manager.Database.Interfaces;
 using Manager.ExtendedControls;
@@ -132,6 +133,32 @@ namespace Manager.Tests
             Assert.Equal("DistributionBoard1", ((ITreeViewData)tree.GetDataRecordByNode(tree.FindNodeByFieldValue("Name", "Circuit1").ParentNode)).Name);
             Assert.True(browser.UserActionManager.Redo());
             Assert.Null(tree.FindNodeByFieldValue("Name", "Circuit1"));
+        }
+
+        /// <summary>A left click on a control as the mouse gives it: the button-down and button-up messages.</summary>
+        private static void Press(Control control)
+        {
+            foreach (int message in new[] { 0x201, 0x202 })
+                control.GetType().GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(5 << 16 | 5)) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void UserListItem_ThenAnotherGroupClicked_IsSavedToApplicationLists()
+        {
+            var ribbon = (DevExpress.XtraBars.Ribbon.RibbonControl)typeof(MainForm).GetField("ribbonControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ribbon.SelectedPage = ribbon.Pages.GetPageByName("ListOrganizerPage");
+            Application.DoEvents();
+            var organizer = (Control)typeof(MainForm).GetField("listOrganizer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Press(Descendants(organizer).OfType<LinkLabel>().First(l => l.Text == "Inspectors"));
+            var grid = (DevExpress.XtraGrid.GridControl)organizer.GetType().GetField("gridControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(organizer);
+            string name = Guid.NewGuid().ToString();
+            ((System.ComponentModel.BindingList<StringValue>)grid.DataSource).Add(new StringValue(name));
+
+            Press(Descendants(organizer).OfType<Button>().First(b => b.Text == "Structure Names"));
+            ribbon.SelectedPage = ribbon.Pages.GetPageByName("homeRibbonPage");
+
+            Assert.Contains("<V>" + name + "</V>", File.ReadAllText(Path.Combine(Constants.ApplicationDataFolder, "ApplicationLists.xml")));
         }
 
         [Fact]
