@@ -576,22 +576,6 @@ namespace DevExpress.XtraPrinting
             Controls.Add(tools);
         }
 
-        internal static PrintDocument CreatePrintDocument(PageBuilder document)
-        {
-            var pd = new PrintDocument();
-            int page = 0;
-            pd.DefaultPageSettings.Landscape = document.PageSize.Width > document.PageSize.Height;
-            pd.BeginPrint += (s, e) => page = 0;
-            pd.PrintPage += (s, e) =>
-            {
-                // The printer's graphics count in hundredths of an inch.
-                document.Draw(e.Graphics, page, 100f / 72f);
-                page++;
-                e.HasMorePages = page < document.Pages.Count;
-            };
-            return pd;
-        }
-
         void ExportPdf()
         {
             using (var dlg = new SaveFileDialog { Filter = "PDF files (*.pdf)|*.pdf", DefaultExt = ".pdf", AddExtension = true })
@@ -603,13 +587,25 @@ namespace DevExpress.XtraPrinting
             }
         }
 
+        /// <summary>Prints the document's PDF through the printer stand-in, as the report wizard does; a print
+        /// that fails (no printer, no spooler) is told in a message.</summary>
         internal static void Print(PageBuilder document, IWin32Window owner)
         {
-            using (var pd = CreatePrintDocument(document))
+            var stream = new MemoryStream();
+            document.WritePdf(stream);
+            using (var pdf = PdfiumViewer.PdfDocument.Load(stream))
+            using (var pd = pdf.CreatePrintDocument(PdfiumViewer.PdfPrintMode.CutMargin))
             using (var dlg = new PrintDialog { Document = pd, UseEXDialog = true })
             {
-                if (dlg.ShowDialog(owner) == DialogResult.OK)
-                    pd.Print();
+                try
+                {
+                    if (dlg.ShowDialog(owner) == DialogResult.OK)
+                        pd.Print();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(owner, ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
