@@ -229,11 +229,12 @@ namespace Manager.Database
         }
 
         /// <summary>
-        /// The structure object this node belongs to.
+        /// The structure object this node belongs to: a structure object itself, other nodes the node
+        /// they hang under unless set.
         /// </summary>
         public ITreeViewData ObjectOwner
         {
-            get { return objectOwner; }
+            get { return objectOwner ?? (this is TVDStructureObject ? this : dataOwner); }
             set { objectOwner = value; }
         }
 

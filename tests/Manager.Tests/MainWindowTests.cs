@@ -135,6 +135,20 @@ namespace Manager.Tests
             Assert.Null(tree.FindNodeByFieldValue("Name", "Circuit1"));
         }
 
+        [Fact]
+        public void NewMeasurement_SavedOnCircuit_ShowsUnderItAndUndoRemovesIt()
+        {
+            var browser = ProjectWithCircuit();
+            var tree = browser.GetTreeList();
+            var button = new DevExpress.XtraBars.BarButtonItem { Tag = IntLayer.Measurements.First(m => m.Name == "Riso").Id };
+
+            AnswerModal(() => Click("functionButtonItem_ItemClick", button), dialog => Descendants(dialog).OfType<Button>().First(b => b.Name == "buttonSave").PerformClick());
+            Func<DevExpress.XtraTreeList.Nodes.TreeListNode> added = () => tree.FindNodeByFieldValue("Name", "Riso");
+            Assert.Equal("Circuit1", ((ITreeViewData)tree.GetDataRecordByNode(added().ParentNode)).Name);
+            Assert.True(browser.UserActionManager.Undo());
+            Assert.Null(added());
+        }
+
         /// <summary>A left click on a control as the mouse gives it: the button-down and button-up messages.</summary>
         private static void Press(Control control)
         {
