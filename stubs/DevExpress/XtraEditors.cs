@@ -51,6 +51,33 @@ namespace DevExpress.XtraEditors
         public FormBorderEffect FormBorderEffect { get; set; }
 
         public Color ActiveGlowColor { get; set; }
+
+        Exception loadError;
+
+        /// <summary>Mono raises Load inside Show but hands its exception to Application.ThreadException;
+        /// Windows Forms lets it reach the caller of Show, unshown, as the program expects (a dialog keeps Mono's way).</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            try
+            {
+                base.OnLoad(e);
+            }
+            catch (Exception ex) when (!Modal)
+            {
+                loadError = ex;
+            }
+        }
+
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            Exception error = loadError;
+            loadError = null;
+            if (error == null)
+                return;
+            base.SetVisibleCore(false);
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+        }
     }
 
     public class XtraUserControl : UserControl
