@@ -7,7 +7,9 @@ using System.Windows.Forms;
 using Manager.AppUtility;
 using Manager.Autotests;
 using Manager.Controls.Browser;
+using Manager.Database;
 using Manager.Database.Autotests;
+using Manager.Database.Interfaces;
 using Manager.ExtendedControls;
 using ResourceDealer.Properties;
 using Xunit;
@@ -102,6 +104,75 @@ namespace Manager.Tests
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        /// <summary>A new project with Installation1 &gt; DistributionBoard1 &gt; Circuit1, added by the structure buttons.</summary>
+        private BaseBrowser ProjectWithCircuit()
+        {
+            form.CreateNewDatabase();
+            Application.DoEvents();
+            var browser = (BaseBrowser)form.ActiveMdiChild;
+            var group = (DevExpress.XtraBars.Ribbon.RibbonPageGroup)typeof(MainForm).GetField("editRibbonPgStructure", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            foreach (string type in new[] { "Installation", "DistributionBoard", "Circuit" })
+            {
+                Click("item_ItemClick", group.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Select(l => l.Item).OfType<StructureButton>().First(b => b.DataObject.Name == type));
+                browser.GetTreeList().FocusedNode = browser.GetTreeList().FindNodeByFieldValue("Name", type + "1");
+            }
+            return browser;
+        }
+
+        [Fact]
+        public void DeletedCircuit_UndoneAndRedone_NodeBackThenGone()
+        {
+            var browser = ProjectWithCircuit();
+            var tree = browser.GetTreeList();
+
+            AnswerModal(browser.DeleteSelectedNodes, dialog => Descendants(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+            Assert.Null(tree.FindNodeByFieldValue("Name", "Circuit1"));
+            Assert.True(browser.UserActionManager.Undo());
+            Assert.Equal("DistributionBoard1", ((ITreeViewData)tree.GetDataRecordByNode(tree.FindNodeByFieldValue("Name", "Circuit1").ParentNode)).Name);
+            Assert.True(browser.UserActionManager.Redo());
+            Assert.Null(tree.FindNodeByFieldValue("Name", "Circuit1"));
+        }
+
+        [Fact]
+        public void NewMeasurement_SavedOnCircuit_ShowsUnderItAndUndoRemovesIt()
+        {
+            var browser = ProjectWithCircuit();
+            var tree = browser.GetTreeList();
+            var button = new DevExpress.XtraBars.BarButtonItem { Tag = IntLayer.Measurements.First(m => m.Name == "Riso").Id };
+
+            AnswerModal(() => Click("functionButtonItem_ItemClick", button), dialog => Descendants(dialog).OfType<Button>().First(b => b.Name == "buttonSave").PerformClick());
+            Func<DevExpress.XtraTreeList.Nodes.TreeListNode> added = () => tree.FindNodeByFieldValue("Name", "Riso");
+            Assert.Equal("Circuit1", ((ITreeViewData)tree.GetDataRecordByNode(added().ParentNode)).Name);
+            Assert.True(browser.UserActionManager.Undo());
+            Assert.Null(added());
+        }
+
+        /// <summary>A left click on a control as the mouse gives it: the button-down and button-up messages.</summary>
+        private static void Press(Control control)
+        {
+            foreach (int message in new[] { 0x201, 0x202 })
+                control.GetType().GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(5 << 16 | 5)) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void UserListItem_ThenAnotherGroupClicked_IsSavedToApplicationLists()
+        {
+            var ribbon = (DevExpress.XtraBars.Ribbon.RibbonControl)typeof(MainForm).GetField("ribbonControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ribbon.SelectedPage = ribbon.Pages.GetPageByName("ListOrganizerPage");
+            Application.DoEvents();
+            var organizer = (Control)typeof(MainForm).GetField("listOrganizer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Press(Descendants(organizer).OfType<LinkLabel>().First(l => l.Text == "Inspectors"));
+            var grid = (DevExpress.XtraGrid.GridControl)organizer.GetType().GetField("gridControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(organizer);
+            string name = Guid.NewGuid().ToString();
+            ((System.ComponentModel.BindingList<StringValue>)grid.DataSource).Add(new StringValue(name));
+
+            Press(Descendants(organizer).OfType<Button>().First(b => b.Text == "Structure Names"));
+            ribbon.SelectedPage = ribbon.Pages.GetPageByName("homeRibbonPage");
+
+            Assert.Contains("<V>" + name + "</V>", File.ReadAllText(Path.Combine(Constants.ApplicationDataFolder, "ApplicationLists.xml")));
         }
 
         [Fact]
