@@ -145,6 +145,11 @@ namespace Manager.Tests
             AnswerModal(() => Click("functionButtonItem_ItemClick", button), dialog => Descendants(dialog).OfType<Button>().First(b => b.Name == "buttonSave").PerformClick());
             Func<DevExpress.XtraTreeList.Nodes.TreeListNode> added = () => tree.FindNodeByFieldValue("Name", "Riso");
             Assert.Equal("Circuit1", ((ITreeViewData)tree.GetDataRecordByNode(added().ParentNode)).Name);
+            var data = browser.DatasourceTv;
+            data.FileArchiveInfo.FileInfo = new FileInfo(Schema.PathOf("Riso.padfx"));
+            data.FileArchiveInfo.IsVirtual = false;
+            AnswerModal(data.Save);
+            Assert.Contains("Riso", new Manager.Database.GUIDataHelper.ListTreeViewData(new Manager.Database.GUIDataHelper.ZipFileInfo(data.FileArchiveInfo.FileInfo)).Select(x => x.Name));
             Assert.True(browser.UserActionManager.Undo());
             Assert.Null(added());
         }

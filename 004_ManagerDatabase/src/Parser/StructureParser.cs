@@ -389,7 +389,7 @@ namespace Manager.Database.Parser
 
             int tempIDInt = 0;
             MeasurementParameter currentHeader = null;
-            foreach (System.Xml.Linq.XElement headerParameter in headerParameters)
+            foreach (System.Xml.Linq.XElement headerParameter in headerParameters.Where(p => p.Attribute(MStructure.Id.ToString()) != null))
             {
                 tempIDInt = int.Parse(headerParameter.Attribute(MStructure.Id.ToString()).Value);
 
