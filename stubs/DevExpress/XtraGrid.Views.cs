@@ -548,11 +548,14 @@ namespace DevExpress.XtraGrid.Views.Base
                     Grid.Columns.Clear();
                     foreach (GridColumn col in visible)
                     {
-                        DataGridViewColumn dc = IsBoolColumn(col) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                        DataGridViewColumn dc = IsBoolColumn(col) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
+                            : col.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit ? new DataGridViewImageColumn { DefaultCellStyle = { NullValue = null } } : new DataGridViewTextBoxColumn();
                         dc.Tag = col;
                         dc.Name = col.Name ?? col.FieldName;
                         dc.HeaderText = col.GetCaption();
                         dc.Width = Math.Max(col.MinWidth > 0 ? col.MinWidth : 20, col.Width);
+                        // columns that fill the view share its width in proportion to their own
+                        dc.FillWeight = dc.Width;
                         dc.SortMode = DataGridViewColumnSortMode.Programmatic;
                         dc.ReadOnly = !col.OptionsColumn.AllowEdit || col.OptionsColumn.ReadOnly;
                         Grid.Columns.Add(dc);
@@ -698,6 +701,8 @@ namespace DevExpress.XtraGrid.Views.Base
             object value = GetListSourceRowCellValue(rows[e.RowIndex], col);
             if (Grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
                 e.Value = value is bool b && b;
+            else if (Grid.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+                e.Value = value;
             else
                 e.Value = GetDisplayText(rows[e.RowIndex], col, value);
         }

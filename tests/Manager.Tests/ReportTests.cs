@@ -165,26 +165,40 @@ namespace Manager.Tests
         }
 
         /// <summary>
-        /// A certificate written as the wizard writes a report, saved into the project file, listed
-        /// by the reports view of the reopened project and opened from there into the wizard.
+        /// A certificate of the plug-in written as the wizard writes a report, saved into the project
+        /// file under each name given, and the reopened project shown in its browser.
         /// </summary>
-        [Fact]
-        public void Report_SavedIntoProjectFile_OpensFromReportsViewWithItsValues()
+        private static TableViewControl ReopenedWithReports(IReportPlugin plugin, params string[] names)
         {
             ListTreeViewData project;
             var tree = MeasuredProject(out project);
             string reportFile = Path.Combine(Schema.Folder, "certificate.xml");
-            using (var form = new ReportWizardForm(tree, new GridControl(), project, MeiwcPlugin()))
+            using (var form = new ReportWizardForm(tree, new GridControl(), project, plugin))
             {
                 form.Show();
                 Application.DoEvents();
                 typeof(ReportWizardForm).GetMethod("SaveWizardReport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { reportFile });
             }
-            project.FileArchiveInfo.AddXMLReport(XDocument.Load(reportFile), "certificate.xml");
+            foreach (string name in names)
+                project.FileArchiveInfo.AddXMLReport(XDocument.Load(reportFile), name);
             project.Save();
 
-            using (var browser = new TableViewControl(new ListTreeViewData(new ZipFileInfo(new FileInfo(project.FileArchiveInfo.FileInfo.FullName)))))
-            using (var view = new ReportsView((ReportInfoCollection)typeof(BaseBrowser).GetMethod("GetReportInfoList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, null), browser, browser.GetGridControl(), null))
+            var browser = new TableViewControl(new ListTreeViewData(new ZipFileInfo(new FileInfo(project.FileArchiveInfo.FileInfo.FullName))));
+            browser.Show();
+            return browser;
+        }
+
+        private static ReportsView ReportsViewOf(TableViewControl browser)
+        {
+            return new ReportsView((ReportInfoCollection)typeof(BaseBrowser).GetMethod("GetReportInfoList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(browser, null), browser, browser.GetGridControl(), null);
+        }
+
+        /// <summary>A report saved into the project file opens from the reports view of the reopened project into the wizard with its values.</summary>
+        [Fact]
+        public void Report_SavedIntoProjectFile_OpensFromReportsViewWithItsValues()
+        {
+            using (var browser = ReopenedWithReports(MeiwcPlugin(), "certificate.xml"))
+            using (var view = ReportsViewOf(browser))
             {
                 var columns = typeof(ReportsView).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).ToDictionary(f => f.Name, f => f.GetValue(view));
                 typeof(ReportsView).GetMethod("gridView1_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -192,6 +206,26 @@ namespace Manager.Tests
 
                 var wizard = Assert.IsType<ReportWizardForm>(view.FormToShow);
                 Assert.Equal("250", wizard.WizardData.WizardStructureObjectList.Single().WizardObjectData.WizardStoredData.GetById(261).Value);
+            }
+        }
+
+        /// <summary>The reports view shows each report of the project file in a row, with its name, date and structure path.</summary>
+        [Fact]
+        public void ReportsView_ShowsEachReportOfProjectFile_WithNameDateAndPath()
+        {
+            using (var browser = ReopenedWithReports(Plugin("Reports.BS7671.IET.EIC_A3.dll"), "first.xml", "second.xml"))
+            using (var view = ReportsViewOf(browser))
+            {
+                view.Show();
+                Application.DoEvents();
+                var shown = view.Controls.OfType<GridControl>().Single().Controls.OfType<DataGridView>().First(g => g.Visible);
+
+                var rows = shown.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue as string).ToArray()).ToList();
+
+                // after the delete, open and recreate icons: name, creation date, structure path
+                Assert.Equal(new[] { "first.xml", "second.xml" }, rows.Select(r => r[3]));
+                Assert.All(rows, r => Assert.NotEmpty(r[4]));
+                Assert.All(rows, r => Assert.Equal("Installation//DistributionBoard//Circuit", r[5]));
             }
         }
 

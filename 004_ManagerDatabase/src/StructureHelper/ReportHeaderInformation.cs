@@ -15,7 +15,7 @@ namespace Manager.Database.StructureHelper
         public ReportHeaderInformation(string name, DateTime? date, string title, string author, int certificateId)
         {
             Name = name;
-            Date = date;
+            CreationDate = date;
             Title = title;
             Author = author;
             CertificateId = certificateId;
@@ -26,7 +26,7 @@ namespace Manager.Database.StructureHelper
         /// </summary>
         public string Name { get; set; }
 
-        public DateTime? Date { get; set; }
+        public DateTime? CreationDate { get; set; }
 
         public string Title { get; set; }
 

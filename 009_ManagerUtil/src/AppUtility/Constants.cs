@@ -17,7 +17,7 @@ namespace Manager.AppUtility
     {
         public const string ZIP_FILE_EXTENSION = ".padfx";
         public const string EUL_FILE_EXTENSION = ".EUL";
-        public const string ZIP_REPORTS_DIR = "Reports";
+        public const string ZIP_REPORTS_DIR = "reports";
         public const string REPORTS_FOLDER = ZIP_REPORTS_DIR;
         public const string ATTACHMENT_FOLDER = "Attachments";
         public const string AUTOTEST_IMAGE_FOLDER = "Images";
