@@ -650,6 +650,36 @@ namespace DevExpress.Utils
             return e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
         }
     }
+
+    /// <summary>A point in report units, written in a report's resources as "x, y".</summary>
+    [TypeConverter(typeof(PointFloatConverter))]
+    public struct PointFloat
+    {
+        public PointFloat(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public float X { get; set; }
+        public float Y { get; set; }
+    }
+
+    public class PointFloatConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            if (!(value is string text))
+                return base.ConvertFrom(context, culture, value);
+            float[] xy = text.Split(',').Select(p => float.Parse(p, CultureInfo.InvariantCulture)).ToArray();
+            return new PointFloat(xy[0], xy[1]);
+        }
+    }
 }
 
 namespace DevExpress.Utils.Drawing

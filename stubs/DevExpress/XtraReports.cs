@@ -81,7 +81,7 @@ namespace DevExpress.XtraReports.UI
         public PointF LocationF { get; set; }
         public SizeF SizeF { get; set; } = new SizeF(100f, 23f);
 
-        public PointF LocationFloat { get { return LocationF; } set { LocationF = value; } }
+        public DevExpress.Utils.PointFloat LocationFloat { get { return new DevExpress.Utils.PointFloat(LocationF.X, LocationF.Y); } set { LocationF = new PointF(value.X, value.Y); } }
         public PointF Location { get { return LocationF; } set { LocationF = value; } }
 
         public virtual float HeightF
