@@ -497,7 +497,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (CustomDrawCell == null)
                 return false;
-            e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+            // Mono's PaintBackground leaves out the selection colour the text below is drawn over
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.Border);
             var app = GetCellAppearance(e.RowIndex, col);
             if ((e.State & DataGridViewElementStates.Selected) != 0)
             {
