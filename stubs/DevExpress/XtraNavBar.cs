@@ -399,7 +399,8 @@ namespace DevExpress.XtraNavBar
         {
             child.MouseUp += (s, e) =>
             {
-                Point p = PointToClient(child.PointToScreen(e.Location));
+                // a group header's click has rebuilt the bar (and disposed the header) by now: the point is the cursor's
+                Point p = PointToClient(MousePosition);
                 OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta));
             };
         }
