@@ -747,6 +747,13 @@ namespace DevExpress.XtraEditors
 
         public override string EditorTypeName => "MemoEdit";
 
+        /// <summary>Mono gives the text box one line's height as its window is made: laid out again, it fills the editor.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 
         protected override RepositoryItem CreateRepositoryItem()
