@@ -152,6 +152,17 @@ namespace Manager.Tests
             Assert.Contains("Riso", new Manager.Database.GUIDataHelper.ListTreeViewData(new Manager.Database.GUIDataHelper.ZipFileInfo(data.FileArchiveInfo.FileInfo)).Select(x => x.Name));
             Assert.True(browser.UserActionManager.Undo());
             Assert.Null(added());
+
+            // reopened, the measurement has the program's virtual instrument and the report selection is built over it
+            File.Copy(data.FileArchiveInfo.FileInfo.FullName, Schema.PathOf("RisoReopened.padfx"), true);
+            form.OpenDatabase(Schema.PathOf("RisoReopened.padfx"));
+            Application.DoEvents();
+            var reopened = ((BaseBrowser)form.ActiveMdiChild).GetTreeList();
+            Assert.NotNull(((ITreeViewData)reopened.GetDataRecordByNode(reopened.FindNodeByFieldValue("Name", "Riso"))).GetInstrumentInfo());
+            reopened.FocusedNode = reopened.FindNodeByFieldValue("Name", "Circuit1");
+            typeof(Reports.ReportPluginManager).GetField("reportsPlugins", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Manager.Utility.ReportUtility.ReportPluginManager, new Reports.ReportPluginCollection(ReportTests.Plugins()));
+            using (var selection = new Manager.ReportWizard.ReportSelection(reopened, ((BaseBrowser)form.ActiveMdiChild).DatasourceTv))
+                Assert.False(selection.IsCertificateCollectionEmpty);
         }
 
         /// <summary>A left click on a control as the mouse gives it: the button-down and button-up messages.</summary>

@@ -94,6 +94,12 @@ namespace Manager.Tests
             return Plugin("IET_MEIWC_A3.dll");
         }
 
+        /// <summary>Every plug-in of the program's Reports folder, as the program's plug-in manager finds them.</summary>
+        internal static IEnumerable<IReportPlugin> Plugins()
+        {
+            return PluginFiles().Select(f => Plugin(Path.GetFileName(f)));
+        }
+
         private static IReportPlugin Plugin(string file)
         {
             var load = typeof(ReportPluginManager).GetMethod("createReportPluginInstance", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -67,6 +67,10 @@ namespace Manager.Database.GUIDataHelper
                     measurement.SetItemName(InterLayer.InterLayer.IntLayer.Measurements.GetById(measurement.ObjectID).Name);
                     measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
                     measurement.SetXmlData(new XElement(xElement));
+                    if ((string)xElement.Element(MStructure.InstrumentGuid.ToString()) == Instrument.GetVirtualInstrumt().GuId && GetInstrumentData(xElement) == null)
+                    {
+                        Instruments.Add(Instrument.GetVirtualInstrumt());
+                    }
                     if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
                     {
                         measurement.SetInstrument(Instruments.FirstOrDefault(i => i.GuId == (string)xElement.Element(MStructure.InstrumentGuid.ToString())));

@@ -174,13 +174,14 @@ namespace Manager.Database.GUIDataHelper
         }
 
         /// <summary>
-        /// The element of a new measurement node with the given id.
+        /// The element of a new measurement node with the given id, made with the program's virtual instrument.
         /// </summary>
         public XElement createXMLElement(string id)
         {
             XElement element = ToXML(ObjectFunctionViewDataType.Measurement);
             element.SetAttributeValue(MStructure.Id.ToString(), id);
             element.SetElementValue(MStructure.MeasurementParameters.ToString(), "");
+            element.SetElementValue(MStructure.InstrumentGuid.ToString(), Instrument.GetVirtualInstrumt().GuId);
             return element;
         }
 
