@@ -935,7 +935,7 @@ namespace DevExpress.XtraBars
     /// Holds the bar items of a form and its bars; places each bar as a tool strip in the bar dock
     /// control on its side of the form.
     /// </summary>
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize, IMessageFilter
     {
         private Control form;
         private int initLock;
@@ -969,7 +969,31 @@ namespace DevExpress.XtraBars
         public Control Form
         {
             get { return form; }
-            set { form = value; if (initLock == 0) Arrange(); }
+            set
+            {
+                form = value;
+                if (initLock == 0) Arrange();
+                Application.RemoveMessageFilter(this);
+                if (form != null)
+                {
+                    Application.AddMessageFilter(this);
+                    form.Disposed += (s, e) => Application.RemoveMessageFilter(this);
+                }
+            }
+        }
+
+        /// <summary>A key pressed while the focus is in the form runs the shown, enabled item that has it as its
+        /// shortcut (its ItemClick); the focused control does not get the key.</summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
+            Control focused = m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN ? Control.FromChildHandle(m.HWnd) : null;
+            if (focused == null || form == null || focused != form && !form.Contains(focused))
+                return false;
+            Keys keys = ((Keys)(int)m.WParam & Keys.KeyCode) | Control.ModifierKeys;
+            BarItem item = Items.FirstOrDefault(i => i.ItemShortcut != null && i.ItemShortcut.Key == keys && i.Enabled && i.IsShown);
+            item?.PerformClick();
+            return item != null;
         }
 
         public Bar MainMenu { get; set; }
