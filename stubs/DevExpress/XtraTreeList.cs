@@ -1430,7 +1430,7 @@ namespace DevExpress.XtraTreeList
                         Selection.Set(hit.Node);
                         SetFocusedNode(hit.Node);
                     }
-                    if (hit.Column != null)
+                    if (hit.Column != null && hit.Column.OptionsColumn.AllowFocus)
                         focusedColumn = hit.Column;
                 }
             }
