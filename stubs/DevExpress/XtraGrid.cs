@@ -114,6 +114,8 @@ namespace DevExpress.XtraGrid
                 g.MouseDown += (s, e) => OnMouseDown(Translate(g, e));
                 g.MouseUp += (s, e) => OnMouseUp(Translate(g, e));
                 g.MouseLeave += (s, e) => OnMouseLeave(e);
+                // A click focuses the grid, as it does a DevExpress grid, so keys typed next reach its focused cell.
+                g.MouseDown += (s, e) => { if (!g.ContainsFocus) g.Focus(); };
             }
             ViewCollection = new ViewCollection(this);
             LevelTree = new GridLevelTree();
