@@ -395,7 +395,7 @@ namespace Manager.Main.ApplicationStructureTranslator
 
         public StructureInstrument GetInstrument(out GeneralDownloadUploadErrors errors)
         {
-            errors = GeneralDownloadUploadErrors.AnyErrorButPortDoNotOpen;
+            errors = GeneralDownloadUploadErrors.NoError;
             DownloadedRawData data = _aggreagtorTranslator.Aggregator.GetDownnloadedRawData();
             if (data.errors != GeneralDownloadUploadErrors.NoError)
             {
