@@ -41,7 +41,12 @@ namespace Manager . Main . ApplicationStructureTranslator
 
         private static IEnumerable<StructureObject> CreateStructureObject(TransitionTreeObject root, int parentId)
         {
-            int id = 1;
+            int id = parentId;
+            return CreateStructureObject(root, ref id);
+        }
+
+        private static List<StructureObject> CreateStructureObject(TransitionTreeObject root, ref int id)
+        {
             List<StructureObject> list = new List<StructureObject>();
             LibType parent = null;
             foreach (TransitionTreeObject value in root.GetAllTransitionTreeObjects())
@@ -49,8 +54,8 @@ namespace Manager . Main . ApplicationStructureTranslator
                 parent = new LibType(value.GetUserLibs().Path);
                 parent.ContainsProject = value.GetUserLibs().ContaintsPrj;
                 parent.PlMemberId = value.GetUserLibs().Id;
-                parent.Id = id++;
-                parent.Children.AddRange(CreateStructureObject(value, parentId));
+                parent.Id = ++id;
+                parent.Children.AddRange(CreateStructureObject(value, ref id));
                 list.Add(parent);
             }
             return list;
@@ -72,6 +77,12 @@ namespace Manager . Main . ApplicationStructureTranslator
                     return Manager.ResourceDealer.EnglishResource.LibIsStrucutteDownloadedtext;
                 case CallBackDownloadEvents.LibFileDownloaded:
                     return Manager.ResourceDealer.EnglishResource.LibFileDownloadedText;
+                case CallBackDownloadEvents.LibFileExists:
+                    return Manager.ResourceDealer.EnglishResource.LibFileExistsText;
+                case CallBackDownloadEvents.ProjectExists:
+                    return Manager.ResourceDealer.EnglishResource.ProjectExistsText;
+                case CallBackDownloadEvents.DownloadFinished:
+                    return Manager.ResourceDealer.EnglishResource.DownloadFinishedText;
                 default:
                     return Manager.ResourceDealer.EnglishResource.UnknownCallBackEventText;
             }
