@@ -118,7 +118,7 @@ namespace Manager.AppUtility
             XElement doc = null;
             try
             {
-                doc = XDocument.Load(Path.Combine(Environment.CurrentDirectory, "AppInfo.conf")).Root;
+                doc = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppInfo.conf")).Root;
             }
             catch
             {
