@@ -423,6 +423,8 @@ namespace Manager.AppUtility
             ScopeWorkDictionary.Clear();
             RecentlyUsedFiles.Clear();
             GlobalParameterColl.Clear();
+            LastUsedAutotestCollection.Clear();
+            AutotestGroupPicker.Clear();
         }
 
         public static DataBaseRegion GetDefaultChildRegion()
