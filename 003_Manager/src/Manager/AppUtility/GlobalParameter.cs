@@ -107,7 +107,7 @@ namespace Manager.AppUtility
         public string Name
         {
             get { return this.m_DisplayTitle; }
-            set { string value1 = this.m_DisplayTitle; }
+            set { this.m_DisplayTitle = value; }
         }
         public object Value
         {
