@@ -43,7 +43,7 @@ namespace Manager.AppUtility
         {
             return thisRegion.ParentRegions != null
                 ? thisRegion.ParentRegions.Any(c => c.RegionId == currentRegion.RegionId)
-                    ? currentRegion.RegionId == thisRegion.RegionId
+                    ? true
                     : false
                 : false;
         }
