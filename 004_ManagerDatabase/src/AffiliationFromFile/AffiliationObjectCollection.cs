@@ -64,6 +64,7 @@ namespace Manager.Database.AffiliationFromFile
             catch (Exception ex)
             {
                 StructureTranslator.Output.LogWriter.Instance.ErrorWithoutDate(System.Reflection.MethodInfo.GetCurrentMethod(), I18N.Strings.ErrorCreatingCollectionObjectFromFile + docDataPath, ex.Message);
+                affObjectColl = new AffiliationObjectTypedList();
                 return;
             }
 
@@ -75,7 +76,7 @@ namespace Manager.Database.AffiliationFromFile
 
                 try
                 {
-                    foreach (XElement elem in doc.Descendants(Util.MStructure.GenericValue.ToString()))
+                    foreach (XElement elem in doc.Root.Descendants(Util.MStructure.GenericValue.ToString()))
                     {
                         affObjectColl.Add(new GenericValueParameter(elem));
                     }
@@ -217,6 +218,8 @@ namespace Manager.Database.AffiliationFromFile
             }
             catch (Exception ex)
             {
+                StructureTranslator.Output.LogWriter.Instance.ErrorWithoutDate(System.Reflection.MethodInfo.GetCurrentMethod(), ex.GetType().Name, ex.Message);
+                this._itemProperties = new PropertyDescriptorCollection((PropertyDescriptor[])propertyDescripts.ToArray(typeof(PropertyDescriptor)));
             }
         }
         #endregion
