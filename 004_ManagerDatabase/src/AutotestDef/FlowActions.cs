@@ -45,7 +45,9 @@ namespace Manager.Database.AutotestDef
                     if (cmd != null)
                     {
                         var cmdState = (FlowCommandStatus)EmbeddedDataReader.ReadInt32(3020);
-                        Enum.TryParse(xml.Element(Stuff.ControlCode).Value, out cmdState);
+                        FlowCommandStatus parsedState;
+                        if (Enum.TryParse(xml.Element(Stuff.ControlCode).Value, out parsedState))
+                            cmdState = parsedState;
                         cmd.ControlCode = cmdState;
 
                         cmd.LoadMesParams(xml);
