@@ -29,7 +29,7 @@ namespace Manager.Database.Autotests
 
             CommandType ct;
 
-                if (Enum.TryParse<CommandType>(xCommand.Element(MStructure.AT_CommandType.ToString()).Value, out ct))
+                if (Enum.TryParse<CommandType>((string)xCommand.Attribute(MStructure.AT_CommandType.ToString()) ?? (string)xCommand.Element(MStructure.AT_CommandType.ToString()), out ct))
                 {
                     switch (ct)
                     {
