@@ -42,7 +42,9 @@ namespace Manager.Database.Autotests
             item.Command = this.Command;
             item.TestFlowGUID = this.TestFlowGUID;
             item.TestCaseGUID = this.TestCaseGUID;
-            item.ParentID = this.ID;
+            item.ParentID = this.ParentID;
+            item.OverWriteReportContent = this.OverWriteReportContent;
+            item.IsAllowAssociativeClick = this.IsAllowAssociativeClick;
             item.WindowName = this.WindowName;
             item.Timeout = this.Timeout;
             item.CommandParameters = new CommandParameters();
