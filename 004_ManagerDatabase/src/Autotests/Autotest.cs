@@ -221,7 +221,7 @@ namespace Manager.Database.Autotests
         public void Dispose()
         {
             if (AutotestTemplate != null)
-                AutotestTemplate.Dispose();
+                AutotestTemplate = null;
         }
 
         /// <summary>
