@@ -102,12 +102,12 @@ namespace Manager.Database.Autotests
                 paramUpdate.IntegerValueRange.Maximum = (int)Int32.MaxValue;
                 paramUpdate.Options = new List<object>();
                 paramUpdate.Options.Add("1000");
-                paramUpdate.Options.Add("_GUI_RESOURCES.Resources.OneThousand");
-                paramUpdate.Options.Add("_GUI_RESOURCES.Resources.TenMillion");
-                paramUpdate.Options.Add("_GUI_RESOURCES.Resources.OneHundredMillion");
-                paramUpdate.Options.Add("_GUI_RESOURCES.Resources.Billion");
-                paramUpdate.Options.Add("_GUI_RESOURCES.Resources.TenBillion");
-                paramUpdate.Options.Add("_GUI_RESOURCES.Resources.OneHundredBillion");
+                paramUpdate.Options.Add(_GUI_RESOURCES.Resources.OneThousand);
+                paramUpdate.Options.Add(_GUI_RESOURCES.Resources.TenMillion);
+                paramUpdate.Options.Add(_GUI_RESOURCES.Resources.OneHundredMillion);
+                paramUpdate.Options.Add(_GUI_RESOURCES.Resources.Billion);
+                paramUpdate.Options.Add(_GUI_RESOURCES.Resources.TenBillion);
+                paramUpdate.Options.Add(_GUI_RESOURCES.Resources.OneHundredBillion);
                 paramUpdate.Options.Add(new KeyValuePair<int, string>(6, _GUI_RESOURCES.Resources.Off));
                 paramUpdate.IsMandatory = false;
                 commandParameters.Add(paramUpdate);
