@@ -50,6 +50,7 @@ namespace Manager.Database.Autotests
         {
             this.AutotestTemplate = template;
             this.ParentId = parentId;
+            this.addedName = name;
             this.Id = Guid.NewGuid().ToString();
         }
 
@@ -139,6 +140,10 @@ namespace Manager.Database.Autotests
                 // Will generate a new GUID
                 copy.Id = Guid.NewGuid().ToString();
             }
+            else
+            {
+                copy.Id = this.Id;
+            }
 
             return copy;
         }
@@ -151,7 +156,7 @@ namespace Manager.Database.Autotests
         {
             if (this.AutotestTemplate != null)   // If AutotestTemplate_mod==NULL then this AutotestLink object does not reference original
             {
-                this.AutotestTemplate.Dispose();
+                this.AutotestTemplate = null;
             }
         }
         #endregion
