@@ -292,7 +292,11 @@ namespace Manager.Database.Autotests
 
         public void Dispose()
         {
-
+            if (this.FileArchiveInfo != null && this.FileArchiveInfo.Zip != null)
+            {
+                this.FileArchiveInfo.Zip.Dispose();
+                this.FileArchiveInfo.Zip = null;
+            }
         }
 
         public void UpdateWithTemplate(AutotestTemplate defaultAutotests)
@@ -608,6 +612,7 @@ namespace Manager.Database.Autotests
                 AppUtility.Debug.Error(e.Message, e);
                 //刪除暫存檔
                 DBContext.Instance.deleteTempFolder();
+                throw;
             }
         }
 
