@@ -39,7 +39,9 @@ namespace Manager.Database
         static void AssignListParameters()
         {
             m_Parameters = new BindingList<CListParameter>();
-            var lists = CLists.XDoc.Descendants(MStructure.Parameter.ToString());
+            XElement doc = CLists.XDoc;
+            if (doc == null) return;
+            var lists = doc.Descendants(MStructure.Parameter.ToString());
             foreach (XElement el in lists)
             {
                 Parameters.Add(new CListParameter(el));
@@ -103,7 +105,7 @@ namespace Manager.Database
         static CListParameter _parameter(int parameterId)
         {
             CListParameter parameter = null;
-            parameter = m_Parameters.FirstOrDefault(p => p.ParameterId == parameterId);
+            parameter = Parameters.FirstOrDefault(p => p.ParameterId == parameterId);
             if (parameter != null)
             {
                 parameter.Values.Clear();
@@ -114,6 +116,7 @@ namespace Manager.Database
         public static void EraseList(int parameterId, IEnumerable<string> enumerable)
         {
             CListParameter parameter = _parameter(parameterId);
+            if (parameter == null) return;
             foreach (string s in enumerable)
             {
                 parameter.Values.Add(new StringValue(s));
