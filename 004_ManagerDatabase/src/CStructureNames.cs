@@ -73,7 +73,7 @@ namespace Manager.Database
             {
                 if (!File.Exists(fileName))
                 {
-                    DirectoryInfo di = Directory.GetParent(Path.GetDirectoryName(fileName));
+                    DirectoryInfo di = Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                     _document = new XElement(ROOT_ELEMENT, new XElement(SUBELEMENT, ""));
                 }
 
