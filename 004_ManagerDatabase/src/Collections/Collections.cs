@@ -101,7 +101,7 @@ namespace Manager.Database.Collections
             catch (Exception ex)
             {
                 NLog.LogManager.GetCurrentClassLogger().Error("Fehler beim Laden: ", ex);
-                return null;
+                return new List<AutoSequence>();
             }
         }
 
