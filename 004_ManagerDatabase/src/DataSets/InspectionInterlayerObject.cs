@@ -83,9 +83,9 @@ namespace Manager.Database.DataSets
         public void LoadFromXML(XElement xElement)
         {
             this.baseTestsXElement = xElement;
-            // Only direct IT_BaseTest children are read; a child without an Id attribute makes the
-            // Value access throw.
-            foreach (var xTest in xElement.Elements(MStructure.IT_BaseTest.ToString()))
+            // IT_BaseTest elements are read at any depth, including under an IT_BaseTests wrapper;
+            // one without an Id attribute makes the Value access throw.
+            foreach (var xTest in xElement.Descendants(MStructure.IT_BaseTest.ToString()))
             {
                 var testcoid = xTest.Attribute(MStructure.Id.ToString()).Value;
                 // Entries are matched by comparing the definition Id as a string with the
@@ -95,9 +95,9 @@ namespace Manager.Database.DataSets
                 if (predefValues != null && predefValues is InspectionInterlayerObject)
                 {
                     (predefValues as InspectionInterlayerObject).baseTestsXElement = xTest;
-                    // The element's text is compared with each predefined value's Id; when none
+                    // The element's text is compared with each predefined value's Index; when none
                     // matches, null is passed on to MPredefinedValue.
-                    var infItem = new MPredefinedValue(((InspectionInterlayerObject)predefValues).inspectionDefinition.GetSubdivision().PredefinedValues.FirstOrDefault(sub => sub.Id.ToString().Equals(xTest.Value)));
+                    var infItem = new MPredefinedValue(((InspectionInterlayerObject)predefValues).inspectionDefinition.GetSubdivision().PredefinedValues.FirstOrDefault(sub => new MPredefinedValue(sub).Index.ToString().Equals(xTest.Value)));
                     ((InspectionInterlayerObject)predefValues).inspectionSubdivision = infItem;
                 }
             }
@@ -210,9 +210,9 @@ namespace Manager.Database.DataSets
                         }
                         else
                         {
-                            // An existing entry gets the Index as a Value attribute, not as a
-                            // child element.
-                            baseTestXElement.SetAttributeValue(MStructure.Value.ToString(),
+                            // An existing entry gets the Index written into its Value child
+                            // element.
+                            baseTestXElement.SetElementValue(MStructure.Value.ToString(),
                                 (child.inspectionSubdivision as MPredefinedValue).Index.ToString());
                         }
                         var baseTestsXElement = this.baseTestsXElement.Element(MStructure.IT_BaseTests.ToString());
@@ -220,8 +220,11 @@ namespace Manager.Database.DataSets
                         var index = (child.inspectionSubdivision as MPredefinedValue).Index.ToString();
                         var idXname = MStructure.Id.ToString();
                         var id = child.inspectionDefinition.Id.ToString();
-                        // This runs for every child after either branch above.
-                        baseTestsXElement.AddElement(testXname, index, idXname, id);
+                        // This only adds an entry when neither branch above left one for this child.
+                        if (!baseTestsXElement.Elements(testXname).Any(e => e.Attribute(idXname) != null && e.Attribute(idXname).Value.Equals(id)))
+                        {
+                            baseTestsXElement.AddElement(testXname, index, idXname, id);
+                        }
                     }
                     catch (Exception)
                     {
