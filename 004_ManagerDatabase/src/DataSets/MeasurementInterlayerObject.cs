@@ -204,7 +204,10 @@ namespace Manager.Database.DataSets
                     var graphid = graph;
                     ITableRowData tableRowData = this.RowData.FirstOrDefault(c => c.CategoryIndex == DataHelper.CategoryIndex.GRAPH &&
                                                                                   c.InterLayerId.ToString() == graphid.Element(MStructure.GraphID.ToString()).Value);
-                    tableRowData.SetXmlElement(graph);
+                    if (tableRowData != null)
+                    {
+                        tableRowData.SetXmlElement(graph);
+                    }
 
                 }
             }
