@@ -131,7 +131,7 @@ namespace Manager.Database.GUIDataHelper
             }
             catch
             {
-
+                zipFile.Dispose();
             }
             zipFI.RefreshVirtualFlag();
             return zipFI;
