@@ -121,9 +121,9 @@ namespace Manager.Database.GUIDataHelper
                                     this.Add(structure);
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                Logger.Error("Adding downloaded structure failed.", ex);
                             }
 
                             continue;
@@ -195,9 +195,9 @@ namespace Manager.Database.GUIDataHelper
                                 this.Add(TVD_measurement);
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            Logger.Error("Adding downloaded measurement failed.", ex);
                         }
                     }
                     #endregion
