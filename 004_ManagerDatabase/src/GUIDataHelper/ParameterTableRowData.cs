@@ -70,13 +70,19 @@ namespace Manager.Database.GUIDataHelper
             }
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        private PropertyChangedEventHandler propertyChanged;
+
+        public new event PropertyChangedEventHandler PropertyChanged
+        {
+            add { base.PropertyChanged += value; propertyChanged += value; }
+            remove { base.PropertyChanged -= value; propertyChanged -= value; }
+        }
 
         private void OnPropertyChanged(string propertyName)
         {
-            if (PropertyChanged != null)
+            if (propertyChanged != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                propertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
     }
