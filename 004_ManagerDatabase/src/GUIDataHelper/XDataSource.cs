@@ -22,6 +22,7 @@ namespace Manager.Database.GUIDataHelper
                 if (_xDataSource == null)
                 {
                     _xDataSource = CreateNewXDataSource();
+                    CreatePointers(_xDataSource.Element(MStructure.Database.Value()));
                 }
 
                 return _xDataSource;
