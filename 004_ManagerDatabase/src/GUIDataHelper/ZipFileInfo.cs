@@ -102,8 +102,10 @@ namespace Manager.Database.GUIDataHelper
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.LogError("Save", ex);
+                throw;
             }
         }
 
@@ -155,10 +157,12 @@ namespace Manager.Database.GUIDataHelper
             catch (ZipException ex)
             {
                 Logger.LogError("AddXMLReport", ex);
+                throw;
             }
             catch (Exception ex)
             {
                 Logger.LogError("AddXMLReport", ex);
+                throw;
             }
 
             RefreshVirtualFlag();
@@ -217,7 +221,10 @@ namespace Manager.Database.GUIDataHelper
                         XDocument xReportHeader;
                         try
                         {
-                            xReportHeader = XDocument.Load(zipItem.OpenReader());
+                            using (Stream reader = zipItem.OpenReader())
+                            {
+                                xReportHeader = XDocument.Load(reader);
+                            }
                             DateTime? testDate = StructureHelper.XHelper.GetDate(xReportHeader);
                             string strName = StructureHelper.XHelper.GetName(xReportHeader);
                             string strAuthor = StructureHelper.XHelper.GetAuthor(xReportHeader);
@@ -238,7 +245,10 @@ namespace Manager.Database.GUIDataHelper
 
         public XDocument GetXMLReportFile(string fileName)
         {
-            return XDocument.Load(ZipArchive[fileName].OpenReader());
+            using (Stream reader = ZipArchive[fileName].OpenReader())
+            {
+                return XDocument.Load(reader);
+            }
         }
 
  
