@@ -27,6 +27,7 @@ namespace Manager.Database.Graphs
             catch(Exception ex)
             {
                 Logger.LogError("GetGraphListFromXML",ex);
+                throw;
             }
         }
 
