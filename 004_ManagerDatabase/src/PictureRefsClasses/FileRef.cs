@@ -84,7 +84,8 @@ namespace Manager.Database.PictureRefsClasses
 
         public void RemoveItem(FileRef item)
         {
-            item.Xelement.Remove();
+            if (item.Xelement != null)
+                item.Xelement.Remove();
             bool result = this.Remove(item);
         }
     }
