@@ -48,7 +48,7 @@ namespace Manager.Database.StructureDefinition.Autotests
             set
             {
                 _Properties = value;
-                OnPropertyChanged("flowCommandProperties");
+                OnPropertyChanged("Properties");
             }
         }
 
@@ -170,8 +170,9 @@ namespace Manager.Database.StructureDefinition.Autotests
         public void AddFlowCommand(XElement flowCommand)
         {
             var fc = this.FirstOrDefault(d => d.Id == int.Parse(flowCommand.Element("guid").Value));
-            if (fc != null)
+            if (fc == null)
             {
+                fc = new FlowCommand(flowCommand);
                 FlowCommandStatus fs;
                 bool st = Enum.TryParse(flowCommand.Element("status").Value, out fs);
                 fc.Status = fs;
