@@ -149,7 +149,7 @@ namespace Manager.Database {
             if(Instrument != null) {
                 return (Instrument is VirtualInstrument);
             } else {
-                return (IsExpand == true);
+                return true;
             }
         }
 
