@@ -71,7 +71,16 @@ namespace Manager.DevHelper
             link.CreateMarginalHeaderArea += new CreateAreaEventHandler(printableComponentLink1_CreateMarginalHeaderArea);
             
             var stream = new MemoryStream();
-            link.ExportToPdf(stream, new PdfExportOptions());
+            try
+            {
+                link.ExportToPdf(stream, new PdfExportOptions());
+            }
+            finally
+            {
+                link.Dispose();
+                ps.Dispose();
+            }
+            stream.Position = 0;
             return stream;
         }
 
@@ -98,7 +107,16 @@ namespace Manager.DevHelper
             
             link.CreateMarginalHeaderArea += new CreateAreaEventHandler(printableComponentLink1_CreateMarginalHeaderArea);
             var stream = new MemoryStream();
-            link.ExportToPdf(stream, new PdfExportOptions());
+            try
+            {
+                link.ExportToPdf(stream, new PdfExportOptions());
+            }
+            finally
+            {
+                link.Dispose();
+                ps.Dispose();
+            }
+            stream.Position = 0;
             return stream;
         }
 
