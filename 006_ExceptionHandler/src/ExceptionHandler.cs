@@ -43,7 +43,7 @@ namespace ExceptionHandler
                 message.AppendLine(string.Format("Function {0}", functionName));
             if (!string.IsNullOrEmpty(notes))
                 message.AppendLine(string.Format("Notes: {0}", notes));
-            var ex = new Exception(message.ToString());
+            var ex = new Exception(message.ToString(), exception);
             if (exception is null)
                 ExceptionLogger.Error(message.ToString());
             else
@@ -86,7 +86,7 @@ namespace ExceptionHandler
             if (string.IsNullOrEmpty(extMessage))
                 ExceptionLogger.Log(GetLevel(loggingLevel), message);
             else
-                ExceptionLogger.Log(GetLevel(loggingLevel), message, extMessage);
+                ExceptionLogger.Log(GetLevel(loggingLevel), "{0} {1}", message, extMessage);
         }
 
         private static LogLevel GetLevel(LoggingLevel loggingLevel)
