@@ -44,7 +44,7 @@ namespace RenreNex
                     WebRequest request = System.Net.WebRequest.Create(url);
                     request.Method = "POST";
                     request.ContentType = "text/xml";
-                    byte[] byteArray = System.Text.Encoding.ASCII.GetBytes("grant_type=password&username=" + userName + "&password=" + password);
+                    byte[] byteArray = System.Text.Encoding.ASCII.GetBytes("grant_type=password&username=" + Uri.EscapeDataString(userName) + "&password=" + Uri.EscapeDataString(password));
                     request.ContentLength = byteArray.Length;
                     using (Stream dataStream = request.GetRequestStream())
                     {
@@ -291,6 +291,10 @@ namespace RenreNex
                     document.Load(Path.Combine(srcPath, "update.info"));
                     CommonUtility.FillData(document, "FileName", out fileName);
                     CommonUtility.FillData(document, "ReleaseNotesFileName", out releaseNotesFileName);
+                    if (!string.IsNullOrEmpty(releaseNotesFileName))
+                    {
+                        ExtractEntry(edocsZipFilePath, releaseNotesFileName, srcPath);
+                    }
                     CommonUtility.FillData(document, "Description", out description);
                     CommonUtility.FillData(document, "ChangeLog", out changeLog);
                     CommonUtility.FillData(document, "Dependency", out dependency);
@@ -331,7 +335,7 @@ namespace RenreNex
 
                     try
                     {
-                        this.releaseNotesFileSize = new FileInfo(releaseNotesFileName).Length;
+                        this.releaseNotesFileSize = new FileInfo(CombineWithinFolder(srcPath, releaseNotesFileName)).Length;
                     }
                     catch
                     {
@@ -350,6 +354,31 @@ namespace RenreNex
                         throw new IOException("File name points outside of the folder: " + name);
                     }
                     return combined;
+                }
+
+                private static void ExtractEntry(string zipFilePath, string entryFileName, string dstPath)
+                {
+                    using (ZipInputStream s = new ZipInputStream(File.OpenRead(zipFilePath)))
+                    {
+                        ZipEntry entry;
+                        while ((entry = s.GetNextEntry()) != null)
+                        {
+                            if (Path.GetFileName(entry.Name) != entryFileName)
+                            {
+                                continue;
+                            }
+                            using (FileStream streamWriter = File.Create(CombineWithinFolder(dstPath, entryFileName)))
+                            {
+                                byte[] buffer = new byte[4096];
+                                int size;
+                                while ((size = s.Read(buffer, 0, buffer.Length)) > 0)
+                                {
+                                    streamWriter.Write(buffer, 0, size);
+                                }
+                            }
+                            return;
+                        }
+                    }
                 }
                 #endregion
 
@@ -618,14 +647,16 @@ namespace RenreNex
             }
             else
             {
-                int minValue = Math.Min(this.versions.Length, other.versions.Length);
-                for (int i = 0; i < minValue; i++)
+                int maxValue = Math.Max(this.versions.Length, other.versions.Length);
+                for (int i = 0; i < maxValue; i++)
                 {
-                    if (this.versions[i] > other.versions[i])
+                    uint mine = i < this.versions.Length ? this.versions[i] : 0;
+                    uint theirs = i < other.versions.Length ? other.versions[i] : 0;
+                    if (mine > theirs)
                     {
                         return 1;
                     }
-                    else if (this.versions[i] < other.versions[i])
+                    else if (mine < theirs)
                     {
                         return -1;
                     }
