@@ -29,12 +29,12 @@ namespace Manager.Util.UndoRedo
             // A bit test, not equality, so extra modifiers still match and Ctrl+Shift+Z also
             // undoes. Undo is tested first, and any other key returns false so the caller can pass
             // it on.
-            if ((keyData & undoKeys) == undoKeys)
+            if ((keyData & (Keys.KeyCode | Keys.Control)) == undoKeys)
             {
                 userActionManager.Undo();
                 return true;
             }
-            else if ((keyData & redoKeys) == redoKeys)
+            else if ((keyData & (Keys.KeyCode | Keys.Control)) == redoKeys)
             {
                 userActionManager.Redo();
                 return true;
