@@ -3,7 +3,7 @@ namespace Manager.Util
 {
     public static class Validation
     {
-        private static readonly string emailRegex = "^[a-zA-Z0-9_\\-\\.]+@[a-zA-Z0-9_\\-]+\\.+[a-zA-Z0-9_\\-\\.]+";
+        private static readonly string emailRegex = "^[a-zA-Z0-9_\\-\\.]+@[a-zA-Z0-9_\\-]+\\.+[a-zA-Z0-9_\\-\\.]+\\z";
 
         public static bool IsValidEmailAddress(string email)
         {
