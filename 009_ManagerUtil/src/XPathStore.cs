@@ -90,7 +90,7 @@ namespace Manager.Util
                     if (res.Count == 1)
                         node = res[0];
                     else
-                        foreach (string attrib in nodeName.Split(new string[] { "and" }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string attrib in nodeName.Split(new string[] { " and" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             if (attrib.StartsWith("@"))
                             {
@@ -108,11 +108,11 @@ namespace Manager.Util
                                     if (attrib.Contains("='"))
                                     {
                                         SplitOnce(attrib, "[", out name, out condition);
-                                        // Drops the last character of the predicate text. In
+                                        // Drops the closing bracket of the predicate text. In
                                         // Item[@id='5'] the part after [ is @id='5'], which
-                                        // becomes @id='5'; when an and clause follows, the
-                                        // character dropped is the trailing space.
-                                        condition = condition.Substring(0, condition.Length - 1);
+                                        // becomes @id='5'; when an and clause follows, there
+                                        // is no bracket to drop.
+                                        condition = condition.TrimEnd(']');
                                     }
                                     else
                                         name = attrib;
@@ -347,8 +347,10 @@ namespace Manager.Util
                         if (sXPath[idx] == '"')
                             string_reading = !string_reading;
                         else
-                            if (state == -1) state = idx;
+                            if (state == -1 && sXPath[idx] != '/') state = idx;
                     }
+                    if (state != -1)
+                        retNode = QueryCreateNode(retNode, sXPath.Substring(state));
                     #endregion
                 }
                 else
@@ -414,6 +416,7 @@ namespace Manager.Util
                 else
                 {
                     Console.WriteLine("ERROR   XpathPart:{0}  returns {1} nodes\n\tChange XPath or XML so it returns ony one node", sXPathPart, nl.Count);
+                    throw new Exception("XpathPart '" + sXPathPart + "' returns " + nl.Count + " nodes");
                 }
             }
             else if (psiAttribName != -1)
@@ -448,7 +451,7 @@ namespace Manager.Util
                         // Item[@id="5"] the name is id and the value is 5.
                         Console.WriteLine("\t\tACTION) query node={0} for attribute={1}", node.Name, sXPathPart.Substring(psiAttribName2, psiAttribValue - psiAttribName2 - 2));
 
-                        XmlNode attrib = node.Attributes.GetNamedItem(sXPathPart.Substring(psiAttribName2, idx - psiAttribName2));
+                        XmlNode attrib = node.Attributes.GetNamedItem(sXPathPart.Substring(psiAttribName2, psiAttribValue - psiAttribName2 - 2));
 
                         if (attrib == null)
                         {
