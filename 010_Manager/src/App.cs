@@ -73,8 +73,8 @@ namespace Manager {
             {
                 if (AppUtility.Settings.Default.DatabasePathFolder.Equals(""))
                 {
-                    AppUtility.Settings.Default.DatabasePathFolder = Environment.SpecialFolder.Personal.ToString() +
-                                                                 AppUtility.ApplicationInfoMask.AppInfo.AppShortName;
+                    AppUtility.Settings.Default.DatabasePathFolder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),
+                                                                 AppUtility.ApplicationInfoMask.AppInfo.AppShortName);
                     AppUtility.Settings.Default.Save();
                 }
 
