@@ -140,8 +140,7 @@ namespace Manager.Autotests
                         {
                             step.Commands.Add(new ATCFlowCommand(((CommandControl)item).Command));
                         }
-                        StepControl newStepControl = new StepControl(step);
-                        newStepControl.DragOver += new DragEventHandler(newstep_DragOver);
+                        StepControl newStepControl = CreateStepControl(step);
 
                         dest.Controls.Add(newStepControl);
                         newStepControl.Size = new Size(dest.Width, 50);
@@ -748,7 +747,7 @@ namespace Manager.Autotests
                                 return false;
                             }
 
-                            moveUpAction(stepControl, commandControl);
+                            moveUpAction(curStepControl, curCommandControl);
                             return true;
                         };
                     UserActionWithSavedValues<Tuple<IATStep, IATCommand, Database.Autotests.Autotest>, Tuple<IATStep, IATCommand, Database.Autotests.Autotest>> userAction1 =
@@ -1154,7 +1153,12 @@ namespace Manager.Autotests
         {
             try
             {
+                var oldStepControls = stepsFlowControl.Controls.ToList();
                 stepsFlowControl.Controls.Clear();
+                foreach (var oldStepControl in oldStepControls)
+                {
+                    oldStepControl.Dispose();
+                }
 
                 if (this.focusedAutotest != null)
                 {
