@@ -153,7 +153,9 @@ namespace Manager.Autotests
 
                             foreach (string value in splittedValues)
                             {
-                                checkEnumEdit.SetItemChecked(list.First(x => x.Item1.Equals(value)).Item2, true);
+                                var match = list.FirstOrDefault(x => x.Item1.Equals(value));
+                                if (match != null)
+                                    checkEnumEdit.SetItemChecked(match.Item2, true);
                             }
                         }
                         catch (System.Exception ex)
@@ -321,8 +323,9 @@ namespace Manager.Autotests
 
                             foreach (string value in splittedValuesComposite)
                             {
-                                checkEnumEditComposite.SetItemChecked(
-                                    list.First(x => (x.Item1 as HumanReadablePair).Value.ToString().Equals(value)).Item2, true);
+                                var match = list.FirstOrDefault(x => (x.Item1 as HumanReadablePair).Value.ToString().Equals(value));
+                                if (match != null)
+                                    checkEnumEditComposite.SetItemChecked(match.Item2, true);
                             }
                         }
                         catch (System.Exception ex)
