@@ -62,8 +62,8 @@ namespace Manager.Autotests {
       InitializeComponent();
       DefaultColor = BackColor;
       Region = GraphicsExtension.GetRoundedRegion(Width, Height);
-      // The arrow rectangles are fixed from the width at construction, and Resize does not move
-      // them. With Width 200, up covers x 158 to 173 and down covers x 175 to 190, both at y 2 to
+      // The arrow rectangles are set from the width at construction, and Resize moves them with
+      // the width. With Width 200, up covers x 158 to 173 and down covers x 175 to 190, both at y 2 to
       // 17.
       upRect = new Rectangle(Width - 42, 2, 16, 16);
       downRect = new Rectangle(Width - 25, 2, 16, 16);
@@ -97,6 +97,8 @@ namespace Manager.Autotests {
       Invalidate();
       // The region is rebuilt from the new size so the rounded corners follow the control.
       Region = GraphicsExtension.GetRoundedRegion(Width, Height);
+      upRect = new Rectangle(Width - 42, 2, 16, 16);
+      downRect = new Rectangle(Width - 25, 2, 16, 16);
     }
 
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
