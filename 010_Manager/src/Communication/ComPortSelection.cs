@@ -43,7 +43,8 @@ namespace Manager.Communication
 
         internal string GetSelectedComPort()
         {
-            return (this.comPortLookupEdit.EditValue as SPorts.Port).Name;
+            SPorts.Port port = this.comPortLookupEdit.EditValue as SPorts.Port;
+            return port != null ? port.Name : null;
         }
     }
 }
