@@ -87,7 +87,10 @@ namespace Manager.Controls.Browser
 						if (XtraMessageBox.Show("New Database file must be saved, before the file can be attached", "Warning",
 							MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
 						{
-							SaveDatabase(true);
+							if (!SaveDatabase(true))
+							{
+								return;
+							}
 						}
 						else
 						{
@@ -103,7 +106,7 @@ namespace Manager.Controls.Browser
 						if (destination != null)
 						{
 							if (selectedObject.Element.Descendants(MStructure.Attachment.StringValue)
-								.FirstOrDefault(x => x.Value.Equals(attachedFile)) == null)
+								.FirstOrDefault(x => x.Value.Equals(destination)) == null)
 							{
 								AddAttachmentToObject(selectedObject, destination);
 							}
@@ -198,8 +201,9 @@ namespace Manager.Controls.Browser
 
 					popupControlContainerDocs.ShowPopup(treeList1.PointToScreen(new Point(buttonEdit.Left, buttonEdit.Bottom)));
 				}
-				catch
+				catch (Exception ex)
 				{
+					MLogger.WriteError("Error on show attachments", ex);
 				}
 			}
 		}
@@ -425,7 +429,7 @@ namespace Manager.Controls.Browser
 						treeList1.CalcHitInfo(p);
 					if (hoveredInfo.Node == null)
 						return;
-					if (hoveredInfo.Column != null && !hoveredInfo.Column.Name.Equals("Name"))
+					if (hoveredInfo.Column != null && !hoveredInfo.Column.FieldName.Equals("Name"))
 					{
 						return;
 					}
@@ -640,7 +644,15 @@ namespace Manager.Controls.Browser
 					foreach (TreeListNode child in node.Nodes)
 					{
 						copiedNode = child;
-						result = InsertBrunch(list, newTreeViewData, tloriginal, child);
+						do
+						{
+							result = InsertBrunch(list, newTreeViewData, tloriginal, child);
+						}
+						while (result == DialogResult.Retry);
+						if (result == DialogResult.Abort)
+						{
+							break;
+						}
 					}
 				}
 				else
@@ -1338,12 +1350,9 @@ namespace Manager.Controls.Browser
 					{
 						if ((treeList1.GetDataRecordByNode(childNode) as ITreeViewData).Name.Equals(name + i.ToString()))
 						{
-							childNode = childNode.NextNode;
+							return findNameForNewObject(name, ++i, nodeIsRoot);
 						}
-						else
-						{
-							return name + i.ToString();
-						}
+						childNode = childNode.NextNode;
 					}
 
 				}
@@ -1485,6 +1494,7 @@ namespace Manager.Controls.Browser
 					{
 						e.Graphics.DrawString(e.CellText, e.Appearance.Font, textBrusch, e.Bounds, e.Appearance.GetStringFormat());
 					}
+					textBrusch.Dispose();
 				}
 				e.Handled = true;
 
@@ -2061,10 +2071,10 @@ namespace Manager.Controls.Browser
 					case DragInsertPosition.AsChild:
 						{
 							TreeListNode destinationNode3 = tList.FindNodeByFieldValue("Id",
-							  destinantionNodeParentId);
+							  destinationNodeId);
 							if (shouldMoveManually)
 							{
-								if (sourceNodeParentId != destinantionNodeParentId)
+								if (sourceNodeParentId != destinationNodeId)
 								{
 									tList.MoveNode(sourceNode, destinationNode3, true);
 								}
