@@ -76,7 +76,11 @@ namespace Manager.Controls.Browser
 
                     if (dlr == DialogResult.Yes)
                     {
-                        SaveDatabase(false, DatasourceTv);
+                        if (!SaveDatabase(false, DatasourceTv))
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
 
                         DatasourceTv.Modified = false;
                        
@@ -98,7 +102,7 @@ namespace Manager.Controls.Browser
             }
             finally
             {
-                if (DatasourceTv.FileArchiveInfo != null)
+                if (!e.Cancel && DatasourceTv.FileArchiveInfo != null)
                 {
                     DatasourceTv.FileArchiveInfo.Dispose();
                 }
@@ -166,7 +170,7 @@ namespace Manager.Controls.Browser
                                 // Check if this file is open in other tabs
                                 try
                                 {
-                                    if (child is BaseBrowser && (child as BaseBrowser).DatasourceTv.FileArchiveInfo.FileInfo.FullName.Equals(fileDialog.FileName))
+                                    if (child is BaseBrowser && string.Equals((child as BaseBrowser).DatasourceTv.FileArchiveInfo.FileInfo.FullName, fi.FullName, StringComparison.OrdinalIgnoreCase))
                                     {
                                         XtraMessageBox.Show(Messages.FileAlreadyOpened,
                                                        Resources.WarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -183,6 +187,7 @@ namespace Manager.Controls.Browser
                                 }
                             }
 
+                            if (cycle) continue;
                             datasource.FileArchiveInfo.FileInfo = fi;
                             datasource.Name = datasource.FileArchiveInfo.FileInfo.Name;
                             Text = datasource.FileArchiveInfo.FileInfo.Name;
