@@ -82,8 +82,11 @@ namespace Manager.Controls.Browser
             Rectangle r = e.Bounds;
             r.Width = r.Height;
              e.Appearance.FillRectangle(e.Cache, r);
-             e.Graphics.DrawLine(new Pen(Brushes.Red, 3), new Point(r.X, r.Y), new Point(r.Right, r.Bottom));
-             e.Graphics.DrawEllipse(new Pen(Brushes.Red, 3), r);
+             using (Pen redPen = new Pen(Brushes.Red, 3))
+             {
+                 e.Graphics.DrawLine(redPen, new Point(r.X, r.Y), new Point(r.Right, r.Bottom));
+                 e.Graphics.DrawEllipse(redPen, r);
+             }
              e.Graphics.DrawString("Custom Draw", AppearanceObject.DefaultFont, Brushes.Black, e.Bounds);
         }
 
@@ -191,8 +194,11 @@ namespace Manager.Controls.Browser
             {
                 throw new Exception("Error on refresh grid",ex);
             }
-            this.gridControl1.ResumeLayout();
-            this.gridControl1.EndUpdate();
+            finally
+            {
+                this.gridControl1.ResumeLayout();
+                this.gridControl1.EndUpdate();
+            }
         }
 
 
@@ -607,11 +613,14 @@ namespace Manager.Controls.Browser
                         break;
                 }
 
-                gridView2.EndUpdate();
             }
             catch (Exception ex)
             {
                 MLogger.WriteError("Error OnActivated selectedindex Changed", ex);
+            }
+            finally
+            {
+                gridView2.EndUpdate();
             }
         }
 
@@ -688,10 +697,16 @@ namespace Manager.Controls.Browser
                             if (firstRow)
                             {
                                 rect.Offset(0, 2);
-                                e.Appearance.DrawString(e.Cache, tempftv.Value.ToString(), rect,new Font("Helvetica", 8, FontStyle.Regular), new StringFormat());
+                                using (Font valueFont = new Font("Helvetica", 8, FontStyle.Regular))
+                                {
+                                    e.Appearance.DrawString(e.Cache, tempftv.Value.ToString(), rect,valueFont, new StringFormat());
+                                }
                             }
                             rect.Offset(0, 15);
-                            e.Appearance.DrawString(e.Cache, tempftv.ChildViewValue.Caption + ": " + tempftv.ChildViewValue.Value, rect,new Font("Helvetica", 7, FontStyle.Regular), new StringFormat());
+                            using (Font childFont = new Font("Helvetica", 7, FontStyle.Regular))
+                            {
+                                e.Appearance.DrawString(e.Cache, tempftv.ChildViewValue.Caption + ": " + tempftv.ChildViewValue.Value, rect,childFont, new StringFormat());
+                            }
                             tempftv = tempftv.ChildViewValue;
                             firstRow = false;
                         }
