@@ -308,6 +308,11 @@ namespace Manager.Controls.Editor
         {
             if (comboUnits.EditValue != null)
             {
+                if (MvvValue.TempValue == null)
+                {
+                    SetValue(comboUnits.EditValue, false);
+                    return;
+                }
                 (MvvValue.TempValue as StoredValue).UnitPrefix = ((comboUnits.EditValue) as CaptionValuePair<UnitsAndPrefixesHashHelpers.UnitAndPrefix>).Value;
             }
         }
@@ -316,7 +321,15 @@ namespace Manager.Controls.Editor
         {
             // Stores the default unit without a number. It touches only TempValue and does not
             // update the text shown in either box.
-            SetValue(UnitsAndPrefixesHashHelpers.GetUnitAndPrefix(unitWithPrefix.DefaultPrefix.CodedValue + unitWithPrefix.Unit.CodedValue).UnitPrefixStr, false); ;
+            if (unitWithPrefix == null)
+            {
+                return;
+            }
+            UnitsAndPrefixesHashHelpers.UnitAndPrefix u = UnitsAndPrefixesHashHelpers.GetUnitAndPrefix(unitWithPrefix.DefaultPrefix.CodedValue + unitWithPrefix.Unit.CodedValue);
+            if (u != null)
+            {
+                SetValue(u.UnitPrefixStr, false);
+            }
         }
 
         internal void SelectEditor()
