@@ -41,6 +41,7 @@ namespace Manager.Controls
         PropertyDescriptor focusedParameterDescriptor;
         PropertyParameterCollection parameters;
         bool isLoading;
+        bool isBuildingPopup;
 
         public static readonly object myLock = new object();
 
@@ -83,6 +84,8 @@ namespace Manager.Controls
         void OnSelectedPageGroupChanged()
         {
             Constants.CurrentChildRegion = selectedPageGroup.DatasourceTV.Header.DatabaseRegion;
+            if (parameters != null)
+                parameters.ListChanged -= this.collection_ListChanged;
             parameters = ParameterHelper.getParameterCollection(selectedPageGroup);
             collection_ListChanged(parameters, null);
             parameters.ListChanged -= this.collection_ListChanged;
@@ -144,7 +147,8 @@ namespace Manager.Controls
 
                 refControl.Parameter.Value = (senderControl.SelectedItem as CaptionNamePair).Name;
 
-                updatePopupContainerControl();
+                if (!isBuildingPopup)
+                    updatePopupContainerControl();
             }
             catch (Exception ex)
             {
@@ -189,6 +193,7 @@ namespace Manager.Controls
             PropertiesControl.ReferenceControl yy = null;
             PropertiesControl.ReferenceControl frst = null;
             isLoading = true;
+            isBuildingPopup = true;
 
             try
             {
@@ -332,6 +337,7 @@ namespace Manager.Controls
             {
                 MLogger.WriteError("Error on update reference Control", ex);
             }
+            isBuildingPopup = false;
 
             popupContainerControl1.ResumeLayout();            
             ResumeLayout();
@@ -365,8 +371,6 @@ namespace Manager.Controls
         /// </summary>
         private void popupContainer_Closed(object sender, ClosedEventArgs e)
         {   
-            clearPopupContainerControl(focusedParameterDescriptor);
-
             PopupContainerEdit popupContainerEdit = sender as PopupContainerEdit;
             
             Tuple<int, object, Type> oldParameter = default(Tuple<int, object, Type>);
@@ -402,7 +406,7 @@ namespace Manager.Controls
                         {
                             newParameter = new Tuple<int, object, Type>(pid.Value, pstring, newParameterValueType);
 
-                            if (oldParameter.Item2 != null && newParameter.Item2 != null && oldParameter.Item2.ToString() != newParameter.Item2.ToString())
+                            if (newParameter.Item2 != null && (oldParameter.Item2 == null || oldParameter.Item2.ToString() != newParameter.Item2.ToString()))
                             {
                                 newParameterList.Add(newParameter);
                                 oldParameterList.Add(oldParameter);
@@ -413,6 +417,9 @@ namespace Manager.Controls
             }
 
             isLoading = false;
+
+            if (newParameterList.Count > 0)
+                clearPopupContainerControl(focusedParameterDescriptor);
 
             SelectedObject spg = this.SelectedPageGroup;
             Func<List<Tuple<int, object, Type>>, bool> dooperation = (parameterList) =>
@@ -482,7 +489,7 @@ namespace Manager.Controls
                 if (find != null)
                     find.Remove();
 
-                var parameterInList = this.parameters.FirstOrDefault(p => p.ParameterDefinition.Id == node.Id);
+                var parameterInList = this.parameters.FirstOrDefault(p => p.ParameterDefinition.Id == node.DataParameterChildsId);
 
                 if(parameterInList != null)
                 {
@@ -551,7 +558,8 @@ namespace Manager.Controls
 
                                         if ((pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues != null && (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard).Count() != 0)
                                         {
-                                            repositoryItemComboBox.OwnerEdit.EditValue = (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)[0].KeyStringName;
+                                            if (repositoryItemComboBox.OwnerEdit != null)
+                                                repositoryItemComboBox.OwnerEdit.EditValue = (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)[0].KeyStringName;
                                         }
 
                                         e.RepositoryItem = repositoryItemComboBox;
@@ -719,6 +727,8 @@ namespace Manager.Controls
 
                                 if (repositoryItemComboBox.Items.Count == 0)
                                     repositoryItemComboBox.Buttons[0].Visible = false;
+                                else
+                                    repositoryItemComboBox.Buttons[0].Visible = true;
 
                                 repositoryItemComboBox.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
                                 repositoryItemComboBox.Mask.EditMask = @"[0-9]*";
@@ -726,7 +736,8 @@ namespace Manager.Controls
                                 {
                                     string editValueName = (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)[0].KeyStringName;
                                     CaptionNamePair value = (pd as PropertyParameterDescriptor).m_Property.Attributes.FirstOrDefault(x=>x.Name.Equals(editValueName));
-                                    repositoryItemComboBox.OwnerEdit.EditValue = value;
+                                    if (repositoryItemComboBox.OwnerEdit != null)
+                                        repositoryItemComboBox.OwnerEdit.EditValue = value;
                                 }
 
                                 e.RepositoryItem = repositoryItemComboBox;
@@ -756,7 +767,8 @@ namespace Manager.Controls
                                 {
                                     string editValueName = (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)[0].KeyStringName;
                                     CaptionNamePair value = (pd as PropertyParameterDescriptor).m_Property.Attributes.FirstOrDefault(x=>x.Name.Equals(editValueName));
-                                    repositoryItemComboBox.OwnerEdit.EditValue = value;
+                                    if (repositoryItemValueUnit.OwnerEdit != null)
+                                        repositoryItemValueUnit.OwnerEdit.EditValue = value;
                                 }
                                 e.RepositoryItem = repositoryItemValueUnit;
                                 return;
@@ -786,7 +798,8 @@ namespace Manager.Controls
                                 {
                                     string editValueName = (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)[0].KeyStringName;
                                     CaptionNamePair value = (pd as PropertyParameterDescriptor).m_Property.Attributes.FirstOrDefault(x=>x.Name.Equals(editValueName));
-                                    repositoryItemComboBox.OwnerEdit.EditValue = value;
+                                    if (repositoryItemValueUnit.OwnerEdit != null)
+                                        repositoryItemValueUnit.OwnerEdit.EditValue = value;
                                 }
                                 e.RepositoryItem = repositoryItemValueUnit;
                                 return;
@@ -801,6 +814,9 @@ namespace Manager.Controls
                                 }
 
                                 repositoryItemComboBox.Items.Clear();
+                                repositoryItemComboBox.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.None;
+                                repositoryItemComboBox.Mask.EditMask = "";
+                                repositoryItemComboBox.Buttons[0].Visible = true;
                                 CListParameter clist = CLists.Parameters.FirstOrDefault(x => x.ParameterId == (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.Id && x.Culture == CultureInfo.CurrentCulture);
                                 if (clist != null)
                                 {
@@ -818,7 +834,8 @@ namespace Manager.Controls
                                 {
                                     string editValueName = (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)[0].KeyStringName;
                                     CaptionNamePair value = (pd as PropertyParameterDescriptor).m_Property.Attributes.FirstOrDefault(x => x.Name.Equals(editValueName));
-                                    repositoryItemComboBox.OwnerEdit.EditValue = value;
+                                    if (repositoryItemComboBox.OwnerEdit != null)
+                                        repositoryItemComboBox.OwnerEdit.EditValue = value;
                                 }
 
                                 e.RepositoryItem = repositoryItemComboBox;
@@ -855,6 +872,7 @@ namespace Manager.Controls
                                             repositoryItemComboBox.TextEditStyle = TextEditStyles.Standard;
                                         }
 
+                                        repositoryItemComboBox.Buttons[0].Visible = true;
                                         repositoryItemComboBox.Items.Clear();
                                         foreach (var attr in (pd as PropertyParameterDescriptor).m_Property.Attributes)
                                         {
@@ -865,7 +883,8 @@ namespace Manager.Controls
                                         {
                                             string editValueName = (pd as PropertyParameterDescriptor).m_Property.ParameterDefinition.DefaultValues.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)[0].KeyStringName;
                                             CaptionNamePair value = (pd as PropertyParameterDescriptor).m_Property.Attributes.FirstOrDefault(x=>x.Name.Equals(editValueName));
-                                            repositoryItemComboBox.OwnerEdit.EditValue = value;
+                                            if (repositoryItemComboBox.OwnerEdit != null)
+                                                repositoryItemComboBox.OwnerEdit.EditValue = value;
                                         }
 
                                         e.RepositoryItem = repositoryItemComboBox;
