@@ -66,6 +66,20 @@ namespace Manager.Controls
             this.EndUpdate();
         }
 
+        /// <summary>
+        /// Overrides base Dispose.
+        /// </summary>
+        /// <param name="disposing">True when called from Dispose.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.props != null)
+            {
+                this.props.Changed -= new ChangedEventHandler(this.SelectedProperties_Changed);
+            }
+
+            base.Dispose(disposing);
+        }
+
         private void SelectedProperties_Changed(object sender, EventArgs e)
         {
             this.OnSelectedNodesChanged();
