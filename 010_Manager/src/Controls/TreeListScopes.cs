@@ -1,7 +1,7 @@
 /*
  * Builds a two-level tree of the supported regions and their child regions, and selects the
- * current child region. A child's key is its parent's Id string followed by its own Id, so region
- * 3 with child 7 gets key "37". setFocused rebuilds that same key to find the node. Mouse clicks
+ * current child region. A child's key is its parent's Id string, a "/" and its own Id, so region
+ * 3 with child 7 gets key "3/7". setFocused rebuilds that same key to find the node. Mouse clicks
  * accept only child regions: a click on a top-level region moves focus back to the last accepted
  * node. Commit then saves the focused child region as the default scope.
  */
@@ -60,7 +60,7 @@ namespace Manager.Controls
 
                 foreach (DataBaseRegion childRegion in item.ChildRegions)
                 {
-                    lst.Add(new TNodeNameValuePair(item.Id.ToString() + childRegion.Id.ToString(),
+                    lst.Add(new TNodeNameValuePair(item.Id.ToString() + "/" + childRegion.Id.ToString(),
                                                    item.Id.ToString(), childRegion.Caption,
                                                    childRegion));
                 }
@@ -83,10 +83,10 @@ namespace Manager.Controls
 
             if (Constants.CurrentChildRegion != null)
             {
-                // Same key scheme as in InitializeComponent2: the parent's Id followed by the
+                // Same key scheme as in InitializeComponent2: the parent's Id, a "/" and the
                 // child's Id.
                 defaultScopeNode =
-                    treeScope.FindNodeByKeyID(Constants.CurrentChildRegion.Parrent.Id.ToString() +
+                    treeScope.FindNodeByKeyID(Constants.CurrentChildRegion.Parrent.Id.ToString() + "/" +
                                               Constants.CurrentChildRegion.Id.ToString());
                 treeScope.FocusedNode = defaultScopeNode;
             }
