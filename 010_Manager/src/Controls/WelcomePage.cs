@@ -99,6 +99,8 @@ namespace Manager.Controls
         public void RecreateRecentlyUsedNames()
         {
             panelRecentFiles.SuspendLayout();
+            for (int i = panelRecentFiles.Controls.Count - 1; i >= 0; i--)
+                panelRecentFiles.Controls[i].Dispose();
             panelRecentFiles.Controls.Clear();
             // Resetting the position makes the rebuilt list start at the top of the emptied panel.
             topControlPosition = 0;
