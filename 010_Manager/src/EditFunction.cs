@@ -293,9 +293,9 @@ namespace Manager {
         private void SizeChanged(GroupControl groupControl) {
 			if (groupControl.Controls.Count > 0) {
 				int topPosition = groupControl.Controls[0].Top;
-				foreach (Control cc in groupParameters.Controls) {
+				foreach (Control cc in groupControl.Controls) {
 				    if (barCheckItemHiden.Checked) {
-				        cc.Visible = (cc as CParameterEditor).MvvValue.Visible&barCheckItemHiden.Checked;
+				        cc.Visible = !(cc is CParameterEditor) || (cc as CParameterEditor).MvvValue.Visible&barCheckItemHiden.Checked;
 				    } else {
 				        cc.Visible = true;
 				    }
@@ -383,7 +383,11 @@ namespace Manager {
 		private void btnSave_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
             if (comboBoxEditStatus.EditValue != null) {
                 if (viewData.Values.Any(x => x.Category.Equals("Results") && (x as MvvResult).TempValue is Manager.Util.StoredValue && ((x as MvvResult).TempValue as Manager.Util.StoredValue).Value != null)) {
-                    this.viewData.Status = (InterLayer.Common.Statuses.GeneralStatus)comboBoxEditStatus.EditValue;
+                    var statusValue = comboBoxEditStatus.EditValue;
+                    if (statusValue is string) {
+                        statusValue = new InterLayer.Common.Statuses.GeneralStatus((InterLayer.Common.Statuses.GenStatus)Enum.Parse(typeof(InterLayer.Common.Statuses.GenStatus), (string)statusValue));
+                    }
+                    this.viewData.Status = (InterLayer.Common.Statuses.GeneralStatus)statusValue;
                 } else {
                     this.viewData.Status = new InterLayer.Common.Statuses.GeneralStatus(InterLayer.Common.Statuses.GenStatus.NotTested);
                 }
