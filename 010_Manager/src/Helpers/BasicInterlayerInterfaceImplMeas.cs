@@ -110,6 +110,15 @@ namespace Manager.Helpers
         {
             String temp1 = getValueMember(member1).ToString();
             String temp2 = getValueMember(member2).ToString();
+            Int32 comparison = String.CompareOrdinal(temp1, temp2);
+            if (@operator.Equals("<"))
+                return comparison < 0 ? 1 : 0;
+            if (@operator.Equals(">"))
+                return comparison > 0 ? 1 : 0;
+            if (@operator.Equals("<="))
+                return comparison <= 0 ? 1 : 0;
+            if (@operator.Equals(">="))
+                return comparison >= 0 ? 1 : 0;
             if (temp1.Equals(temp2))
             {
                 return 1;
@@ -197,7 +206,10 @@ namespace Manager.Helpers
                     case '\'': control.MvvValue.TempValue = member2.Replace("'", ""); break;
                     case 'L': case 'R': case 'P':
                         CParameterEditor temp = controls.FirstOrDefault(x => x.ObjectPresentation.Equals(member2));
-                        control.MvvValue.TempValue = temp.MvvValue.TempValue;
+                        if (temp != null)
+                            control.MvvValue.TempValue = temp.MvvValue.TempValue;
+                        else
+                            MLogger.ShowErrorinDebug("can not find member2 in member_set funkciji");
                         break;
                     case '+': case '-':
                         control.MvvValue.TempValue = member2;
