@@ -64,7 +64,9 @@ namespace Manager.Helpers
                             }
                             else
                             {
-                                browser.DatasourceTv.Add(nodeSourceData.Element, browser.GetTreeList().GetDataRecordByNode(destination ) as ITreeViewData, false);
+                                ITreeViewData inserted = browser.DatasourceTv.Add(nodeSourceData.Element, browser.GetTreeList().GetDataRecordByNode(destination ) as ITreeViewData, false);
+                                if (firstNode == null)
+                                    firstNode = browser.GetTreeList().FindNodeByKeyID(inserted.Id);
                             }
                         }
                         else
@@ -116,7 +118,7 @@ namespace Manager.Helpers
                         else
                         {
                             TVDStructureObject parentItem = (TVDStructureObject)tl.GetDataRecordByNode(targetNode.ParentNode);
-                            TVDStructureObject previousItem = (TVDStructureObject)tl.GetDataRecordByNode(targetNode.PrevVisibleNode);
+                            object previousItem = tl.GetDataRecordByNode(targetNode.PrevVisibleNode);
                             if (targetItem.GetType() == typeof(TVDMeasurement))
                             {
                                 if (previousItem.GetType() == typeof(TVDStructureObject) && direction == DevExpress.XtraTreeList.DragInsertPosition.After)
