@@ -41,6 +41,7 @@ namespace Manager
             catch (Exception ex)
             {
                 MLogger.WriteError("error on saving database -- " + ex.StackTrace);
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
