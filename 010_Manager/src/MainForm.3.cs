@@ -588,8 +588,10 @@ namespace Manager
                             {
                                 communication.ShowDialog();
                             }
-                            catch
+                            catch (Exception dialogEx)
                             {
+                                MLogger.WriteError("Error while uploading data", dialogEx);
+                                Prompt.ShowMessageBoxError(Messages.ErrorDuringCommunicationOccured);
                                 communication.Dispose();
                             }
                         }
@@ -764,6 +766,7 @@ namespace Manager
                     if (reportSelection.IsCertificateCollectionEmpty)
                     {
                         Prompt.ShowMessageBoxInfo(Messages.NoAvailableReports);
+                        ResumeLayout();
                         return;
                     }
                     reportSelection.ShowDialog();
@@ -787,7 +790,8 @@ namespace Manager
             }
             catch (Exception ex)
             {
-                MLogger.WriteError("Error with open 'Upload results dialog' -->" + ex.StackTrace);
+                MLogger.WriteError("Error with open 'Upload results dialog' -->", ex);
+                Prompt.ShowMessageBoxError(ex.Message);
             }
 
             ResumeLayout();
