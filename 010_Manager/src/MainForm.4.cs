@@ -66,11 +66,12 @@ namespace Manager
                     WizardData template = new WizardData(new FileInfo(fileName));
                     IReportPlugin plugin = new ReportPluginManager().ReportPlugins.FirstOrDefault(x => x.CertificateName == template.Header.CertificateName);
                     BaseBrowser browser = (BaseBrowser)ActiveMdiChild;
-                    ReportWizardForm wizardForm = new ReportWizardForm(browser.GetTreeList(), browser.DatasourceTv, plugin);
                     if (plugin == null)
                     {
-                        throw new FileNotFoundException(Messages.ReportPluginNotFound);
+                        Prompt.ShowMessageBoxError(Messages.ReportPluginNotFound);
+                        return;
                     }
+                    ReportWizardForm wizardForm = new ReportWizardForm(browser.GetTreeList(), browser.DatasourceTv, plugin);
                     WizardData wizardData = plugin.CreateWizardData(browser.GetTreeList(), ((TableViewControl)ActiveMdiChild).GetGridControl(), wizardForm.GetTreeListHelper());
                     wizardData.StructureXML.RemoveNodes();
                     wizardData.StructureXML.Add(browser.DatasourceTv.ToXML());
@@ -324,6 +325,12 @@ namespace Manager
             catch (Exception ex)
             {
                 MLogger.WriteError("Can not open Group of Autotests file", ex);
+                Prompt.ShowMessageBoxError(Messages.ErrorOccured + Environment.NewLine + ex.Message);
+                if (!string.IsNullOrEmpty(fileName))
+                {
+                    ApplicationSettings.AutotestGroupPicker.Remove(Constants.CurrentChildRegion.Id + Constants.CurrentChildRegion.Parrent.Id);
+                    ApplicationSettings.Serialize();
+                }
             }
         }
 
