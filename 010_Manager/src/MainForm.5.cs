@@ -231,7 +231,7 @@ namespace Manager
           !((this.ActiveMdiChild as BaseBrowser).GetTreeList().GetDataRecordByNode((this.ActiveMdiChild as BaseBrowser).GetTreeList().FindNodeByKeyID((this.ActiveMdiChild as BaseBrowser).SelectedElement.ParentID)) is TVDAutotest);
         bbiCopy.Enabled = isMeasurementsChange;
         bbiCut.Enabled = isMeasurementsChange;
-        bbiDelete.Enabled = isMeasurementsChange;
+        bbiDelete.Enabled = bbiDelete.Enabled && isMeasurementsChange;
       }
       else
       {
@@ -273,6 +273,10 @@ namespace Manager
     private void popupScope_Popup(object sender, EventArgs e)
     {
       DevExpress.XtraBars.PopupControlContainer popupControl = sender as DevExpress.XtraBars.PopupControlContainer;
+      foreach (TreeListScopes oldTv in popupControl.Controls.OfType<TreeListScopes>().ToList())
+      {
+        oldTv.Dispose();
+      }
       TreeListScopes tv = new TreeListScopes();
       popupControl.Controls.Add(tv);
       tv.setFocused();      
@@ -343,13 +347,14 @@ namespace Manager
     {
       BarLinkContainerItem barItem = sender as BarLinkContainerItem;
       List<DataBaseRegion> children = (barItem.Tag as DataBaseRegion).ChildRegions;
+      barItem.ItemLinks.Clear();
       foreach (DataBaseRegion childRegion in children)
       {
         BarButtonItem childItem = new BarButtonItem();
         childItem.ItemAppearance.Normal.Font = new System.Drawing.Font("Helvetica", 8F);
         childItem.Name = childRegion.Name;
         childItem.Caption = childRegion.Caption;
-        childItem.Tag = childItem;
+        childItem.Tag = childRegion;
         childItem.Enabled = false;
         barItem.ItemLinks.Add(childItem);
       }
