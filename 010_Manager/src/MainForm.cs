@@ -370,7 +370,7 @@ namespace Manager
                     OFdialog.Filter = String.Format("Data Files ({0})|*{0}", AppUtility.Constants.EUL_FILE_EXTENSION);
                     if (AppUtility.Settings.Default.UseDatabasePathFolder)
                     {
-                        OFdialog.InitialDirectory = AppUtility.Settings.Default.DatabasePathFolder ?? System.Environment.SpecialFolder.Personal + Manager.AppUtility.ApplicationInfoMask.AppInfo.AppShortName;
+                        OFdialog.InitialDirectory = AppUtility.Settings.Default.DatabasePathFolder ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), Manager.AppUtility.ApplicationInfoMask.AppInfo.AppShortName);
                     }
                     else
                     {
@@ -435,7 +435,7 @@ namespace Manager
                         }
 
 
-                        dsTV.Name = fi.Name.Replace(".EUL", "");
+                        dsTV.Name = Path.GetFileNameWithoutExtension(fi.Name);
                         if (dsTV.Count > 0)
                         {
                             instrumentNr = dsTV[0].Id;
@@ -489,7 +489,7 @@ namespace Manager
                     OFdialog.Filter = String.Format("Data Files ({0})|*{0}", AppUtility.Constants.ZIP_FILE_EXTENSION);
                     if (AppUtility.Settings.Default.UseDatabasePathFolder)
                     {
-                        OFdialog.InitialDirectory = AppUtility.Settings.Default.DatabasePathFolder ?? Environment.SpecialFolder.Personal + Manager.AppUtility.ApplicationInfoMask.AppInfo.AppShortName;
+                        OFdialog.InitialDirectory = AppUtility.Settings.Default.DatabasePathFolder ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Manager.AppUtility.ApplicationInfoMask.AppInfo.AppShortName);
                     }
                     else
                     {
@@ -554,7 +554,12 @@ namespace Manager
                     AddNewMDIAndOpen(dsTV);
                     Cursor.Current = c;
                 }
-                catch (System.Exception) { }
+                catch (System.Exception ex)
+                {
+                    Cursor.Current = c;
+                    WindowsComponents.Prompt.ShowMessageBoxError(ResourceDealer.Properties.Messages.ErrorOccured);
+                    Util.MLogger.WriteError("Can not open file -- ", ex);
+                }
             }
             else
             {
@@ -615,6 +620,7 @@ namespace Manager
             if (view.DatasourceTv == null)
             {
                 CloseView(view);
+                return false;
             }
             else if (view.DatasourceTv != null)
             {
