@@ -277,7 +277,9 @@ namespace Manager
                 ZipEntry reportEntity = BaseBrowser.DatasourceTv.FileArchiveInfo.ZipArchive[row.Name];
                 using (new WaitCursor())
                 {
-                    XDocument xml = XDocument.Load(reportEntity.OpenReader());
+                    XDocument xml;
+                    using (Stream reportStream = reportEntity.OpenReader())
+                        xml = XDocument.Load(reportStream);
 
                     loadedWizardData = new XData(xml);
 
