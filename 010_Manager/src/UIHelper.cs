@@ -110,9 +110,9 @@ namespace Manager
 
 		internal static System.Drawing.Point CalculateLocation(Form parentForm, Form form, System.Drawing.Point point)
 		{
-			if (Screen.FromControl(parentForm).WorkingArea.Height < form.Height + point.Y)
+			if (Screen.FromControl(parentForm).WorkingArea.Bottom < form.Height + point.Y)
 			{
-				return new System.Drawing.Point(point.X, Screen.FromControl(parentForm).WorkingArea.Height - form.Height);
+				return new System.Drawing.Point(point.X, Screen.FromControl(parentForm).WorkingArea.Bottom - form.Height);
 			}
 
 			return point;
