@@ -172,10 +172,13 @@ namespace Manager.Main.Communication
             get { return itemCount; }
             set
             {
-                itemCount = value;
+                lock (itemExecutionTimeList)
+                {
+                    itemCount = value;
 
-                previousDateTime = DateTime.MinValue;
-                itemExecutionTimeList.Clear();                
+                    previousDateTime = DateTime.MinValue;
+                    itemExecutionTimeList.Clear();
+                }
             }
         }
 
