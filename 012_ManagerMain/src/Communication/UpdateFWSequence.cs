@@ -159,8 +159,10 @@ namespace Manager.Main.Communication
             if (file.Exists)
             {
                 //unzip
-                ZipFile zipped = new ZipFile(file.FullName);
-                zipped.ExtractAll(tempPath);
+                using (ZipFile zipped = new ZipFile(file.FullName))
+                {
+                    zipped.ExtractAll(tempPath);
+                }
 
                 string directory = Path.Combine(tempPath, "data", "automatic");
                 string execFile = Path.Combine(directory, "FlashMe.exe");
@@ -175,23 +177,26 @@ namespace Manager.Main.Communication
                     SetForegroundWindow(Process.GetCurrentProcess().MainWindowHandle);
                     fwProcess.Start();
                     fwProcess.Close();
-
+                    step.StepState = StepState.FinishedOK;
                 }
                 catch (Win32Exception winException)
                 {
                     if (winException.NativeErrorCode != 1223)
                     {
                         MLogger.WriteError("Error while installing the upgrade", winException);
+                        step.StepState = StepState.FinishedFailed;
+                    }
+                    else
+                    {
+                        step.StepState = StepState.Cancelled;
                     }
 
                 }
                 catch (Exception ex)
                 {
                     MLogger.WriteError("Error while installing the upgrade", ex);
-
+                    step.StepState = StepState.FinishedFailed;
                 }
-
-                step.StepState = StepState.FinishedOK;
             }
             return step.StepState;
         }
