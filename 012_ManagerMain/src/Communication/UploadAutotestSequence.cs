@@ -76,13 +76,18 @@ namespace Manager.Main.Communication
 					converter.DownloadProggresExecuted += (percent) => AggregatorInterface_StepProgress(percent, step);
 
 					string tempPath = MFile.CreateTemporaryDirectory();
-					autotestTemplate.FileArchiveInfo.ZipArchive.ExtractAll(tempPath);
+					try
+					{
+						autotestTemplate.FileArchiveInfo.ZipArchive.ExtractAll(tempPath);
 
-					string projectName = autotestTemplate.Name.Substring(0, autotestTemplate.Name.LastIndexOf(".atmpx"));
+						string projectName = autotestTemplate.Name.Substring(0, autotestTemplate.Name.LastIndexOf(".atmpx"));
 
-					converter.AggregatorIppConnector.UploadAutotestToInstrument(tempPath, projectName);
-
-					Directory.Delete(tempPath, true);
+						converter.AggregatorIppConnector.UploadAutotestToInstrument(tempPath, projectName);
+					}
+					finally
+					{
+						Directory.Delete(tempPath, true);
+					}
 				}
 				step.StepState = StepState.FinishedOK;
 			}
