@@ -74,9 +74,10 @@ namespace Manager.Main.Communication
             }
             else
             {
+                string tempFolder = null;
                 try
                 {
-                    string tempFolder = MFile.CreateTemporaryDirectory();
+                    tempFolder = MFile.CreateTemporaryDirectory();
                     DatasourceTV.FileArchiveInfo.ZipArchive.ExtractAll(tempFolder);
 
                     if (Directory.Exists(Path.Combine(tempFolder, Constants.ZIP_REPORTS_DIR)))
@@ -113,6 +114,14 @@ namespace Manager.Main.Communication
                 {
                     MLogger.WriteError("Error while sending items on " + instrumentData.ProfileCode, ex);
                     step.StepState = StepState.FinishedFailed;
+                }
+                finally
+                {
+                    if (tempFolder != null && Directory.Exists(tempFolder))
+                    {
+                        try { Directory.Delete(tempFolder, true); }
+                        catch (Exception ex) { MLogger.WriteError("Error while deleting temporary folder", ex); }
+                    }
                 }
 
 
