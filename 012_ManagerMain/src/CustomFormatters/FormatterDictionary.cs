@@ -47,7 +47,7 @@ namespace Manager.Main.CustomFormatters
                 return ((IFormattable)arg).ToString(format, formatProvider);
             }
             else
-                return arg.ToString();
+                return arg == null ? String.Empty : arg.ToString();
         }
 
         #endregion
