@@ -92,8 +92,10 @@ namespace Manager.Main.Updating
                             Thread.Sleep(1000);
                         }
 
-                        ZipFile zipped = new ZipFile(Path.Combine(temporaryPath, update.ReleaseNotesFileName));
-                        zipped.ExtractAll(temporaryPath, ExtractExistingFileAction.OverwriteSilently);
+                        using (ZipFile zipped = new ZipFile(Path.Combine(temporaryPath, update.ReleaseNotesFileName)))
+                        {
+                            zipped.ExtractAll(temporaryPath, ExtractExistingFileAction.OverwriteSilently);
+                        }
                     }
                     catch
                     {
@@ -241,6 +243,11 @@ namespace Manager.Main.Updating
                 }
                 else
                 {
+                    if (value.Exception != null)
+                    {
+                        MLogger.WriteTrace(value.Exception.ToString());
+                        MLogger.WriteError("Cannot find update");
+                    }
                     LatestUpdate = null;
                 }
 
