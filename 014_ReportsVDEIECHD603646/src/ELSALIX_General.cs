@@ -148,10 +148,13 @@ namespace Reports.VDE.IEC_HD_60364_6
                                 break;
                             }
                         }
+                        pdfDocs[i].Dispose();
                         controls.Add(page);
                     }
                 }
             }
+            pdfDocument.Dispose();
+            pdfSinglePageDocument.Dispose();
         }
 
         /// <param name="wizardStructureObject"></param>
@@ -204,10 +207,11 @@ namespace Reports.VDE.IEC_HD_60364_6
             if (wizardParameter.Id.Equals(174))
             {
                 int additionPropParamId = 113;
-                string addProp = treeViewData.Element.Element(MStructure.Parameters.StringValue)
+                XElement addPropParam = treeViewData.Element.Element(MStructure.Parameters.StringValue)
                     .Descendants(MStructure.Parameter.StringValue)
-                    .FirstOrDefault(p => p.Attribute(MStructure.Id.StringValue).Value.Equals(additionPropParamId.ToString()))
-                    .Element(MStructure.Value.StringValue).Value.ToString();
+                    .FirstOrDefault(p => p.Attribute(MStructure.Id.StringValue).Value.Equals(additionPropParamId.ToString()));
+                string addProp = (addPropParam != null && addPropParam.Element(MStructure.Value.StringValue) != null)
+                    ? addPropParam.Element(MStructure.Value.StringValue).Value.ToString() : string.Empty;
                 if (string.IsNullOrEmpty(addProp) & string.IsNullOrEmpty(ReportUtils.ConvertStoredValue(wizardParameter, propertyValue).ToString()))
                 {
                    return;
