@@ -139,6 +139,7 @@ namespace Reports.BS7671.IET.EIC_A3
     /// </summary>
     private void InitializeComponent()
     {
+      this.components = new System.ComponentModel.Container();
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EIC_A3_2));
       this.comboBoxEdit0 = new DevExpress.XtraEditors.ComboBoxEdit();
       this.comboBoxEdit1 = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -213,7 +214,7 @@ namespace Reports.BS7671.IET.EIC_A3
       this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
       this._btnCancel = new DevExpress.XtraEditors.SimpleButton();
       this._btnOK = new DevExpress.XtraEditors.SimpleButton();
-      this.barManager1 = new DevExpress.XtraBars.BarManager();
+      this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
       this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
       this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
       this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
