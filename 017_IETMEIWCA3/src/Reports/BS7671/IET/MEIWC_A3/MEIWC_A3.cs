@@ -103,7 +103,7 @@ namespace Reports.BS7671.IET.MEIWC_A3
                 new TreeViewDataMask(data);
                 data.Childreen = treeListNode.Nodes.Select(x => treeList.GetDataRecordByNode(x) as ITreeViewData).ToList();
 
-                if (data.GetType() == typeof(TVDStructureObject))
+                if (data.GetType() == typeof(TVDStructureObject) && (pageObject == null || pageObject.Id != data.Id))
                 {
                     wizard.StructureXML.Add(data.Element);
 
