@@ -58,7 +58,15 @@ namespace InterLayer.AppConfiguration
             if (initialiSettingFile.Exists)
             {
                 FileStream stream = new FileStream(fileResult, FileMode.Open);
-                XElement elementInstance = XElement.Load(stream);
+                XElement elementInstance;
+                try
+                {
+                    elementInstance = XElement.Load(stream);
+                }
+                finally
+                {
+                    stream.Close();
+                }
                 DataContainerInfo = new DataContainerInfo(elementInstance.Element("ContainerInfo"));
 
                 if (DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.XmlFiles)
