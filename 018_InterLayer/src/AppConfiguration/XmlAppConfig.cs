@@ -141,7 +141,7 @@ namespace InterLayer.AppConfiguration
                     property.SetValue(this, substructureClass, null);
                     foreach (var subproperty in substructureClass.GetType().GetProperties())
                     {
-                        if (xElement.Element(property.Name).Element(subproperty.Name) != null)
+                        if (xElement.Element(property.Name) != null && xElement.Element(property.Name).Element(subproperty.Name) != null)
                         {
                             var overridedValue = xElement.Element(property.Name).Element(subproperty.Name).Value;
                             if (!string.IsNullOrEmpty(overridedPath))
