@@ -166,7 +166,7 @@ namespace InterLayer.AreaGroups
                 if (result != null)
                     xElementsGroup.Add(result);
             }
-            if (!xElementsGroup.Elements().Any())
+            if (!xElementsGroup.Elements().Any() && !genericNameGrops.Elements().Any())
                 return true;
 
             root.Add(xElementsGroup);
