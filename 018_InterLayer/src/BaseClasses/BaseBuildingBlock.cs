@@ -190,7 +190,9 @@ namespace InterLayer.BaseClasses
                     foreach (DataRow dt in extraDataHolder[key])
                     {
                         var pId = Convert.ToInt32(dt["FormulaId"]);
-                        Formulas.Add(InterLayer.IntLayer.Formulas.GetById(pId));
+                        var formula = InterLayer.IntLayer.Formulas.GetById(pId);
+                        if (formula != null)
+                            Formulas.Add(formula);
                     }
                 }
                 else if (key == OnInitFinishedParameterEnum.Values)
