@@ -117,7 +117,7 @@ namespace InterLayer.BaseClasses
         public SavableErrors IsSavable()
         {
             var setSavableError = new SavableErrors();
-            if (!ObjectHeaderDataValues.isComptabileVersion())
+            if (ObjectHeaderDataValues != null && !ObjectHeaderDataValues.isComptabileVersion())
                 setSavableError.Add(new SavableError(TAG, "Null", nodeId: -2, parentId: -2, errorEnum: SavableErrorEnum.InterLayerVersionMissmatch, note: "InterLayer saved with newer version than yours!"));
             if (IntLayer.LockedLanguage != null && IntLayer.LockedLanguage.Id > -1 && !IntLayer.LockedLanguage.IsBaseLanguage)
                 setSavableError.Add(new SavableError(TAG, "Null", nodeId: -2, parentId: -2, errorEnum: SavableErrorEnum.GeneralError, note: "Can only save when locked base language!"));
@@ -174,7 +174,7 @@ namespace InterLayer.BaseClasses
             int myid = 0;
             if (this.Any())
                 myid = this.Max(x => x.Id) + 1;
-            if (myid <= ObjectHeaderDataValues.LastCreatedParameterId)
+            if (ObjectHeaderDataValues != null && myid <= ObjectHeaderDataValues.LastCreatedParameterId)
                 return ObjectHeaderDataValues.LastCreatedParameterId + 1;
             return myid;
         }
@@ -435,8 +435,9 @@ namespace InterLayer.BaseClasses
             if (this.Any(x => x.Id == parameter.Id))
                 return;
 
-            base.Add(parameter);
-            AddNodeToGroupByGui(parameter, groupName);
+            Add(parameter, possition);
+            var existingGroup = GenericNamedGroups.FirstOrDefault(x => string.CompareOrdinal(x.GroupName, groupName) == 0);
+            AddNodeToGroupByGui(parameter, existingGroup != null ? existingGroup.GroupGuId : groupName);
         }
 
         public void Add(T parameter, GenericNamedGroup<T> genericNamedGroup, int possition = -1)
@@ -444,7 +445,7 @@ namespace InterLayer.BaseClasses
             if (this.Any(x => x.Id == parameter.Id))
                 return;
 
-            base.Add(parameter);
+            Add(parameter, possition);
 
             if (genericNamedGroup != null)
                 AddNodeToGroupByGui(parameter, genericNamedGroup.GroupGuId);
@@ -624,15 +625,21 @@ namespace InterLayer.BaseClasses
 
         public void LoadFromStream(Stream strmIn)
         {
-            var element = XElement.Load(strmIn);
-            if (element != null)
-                LoadFromXml(element);
-            strmIn.Close();
+            try
+            {
+                var element = XElement.Load(strmIn);
+                if (element != null)
+                    LoadFromXml(element);
+            }
+            finally
+            {
+                strmIn.Close();
+            }
         }
 
         public void LoadList(string filePath)
         {
-            var myStream = new FileStream(filePath, FileMode.Open);
+            var myStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             LoadFromStream(myStream);
         }
         #endregion
@@ -665,7 +672,7 @@ namespace InterLayer.BaseClasses
         protected XElement LoadGenericXml(FileInfo fileInfo)
         {
             XElement xElement = null;
-            using (var stream = new FileStream(fileInfo.FullName, FileMode.Open))
+            using (var stream = new FileStream(fileInfo.FullName, FileMode.Open, FileAccess.Read))
             {
                 xElement = XElement.Load(stream);
                 stream.Close();
@@ -703,7 +710,7 @@ namespace InterLayer.BaseClasses
             foreach (var xElementgroup in element.Elements("GenericGroup"))
             {
                 var groupId = xElementgroup.Element("GroupGuId").Value;
-                var groupCaption = xElementgroup.Element("GroupCaption").Value;
+                var groupCaption = xElementgroup.Element("GroupCaption")?.Value ?? string.Empty;
                 var groupDescription = string.Empty;
                 if (!xElementgroup.Element("GroupDescription").IsObjNullOrEmpty())
                     groupDescription = xElementgroup.Element("GroupDescription").Value;
@@ -711,7 +718,8 @@ namespace InterLayer.BaseClasses
                 var group = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == groupId);
                 if (group != null)
                 {
-                    group.SetTranslatedCaption(language, groupCaption);
+                    if (!string.IsNullOrEmpty(groupCaption))
+                        group.SetTranslatedCaption(language, groupCaption);
                     if (!string.IsNullOrEmpty(groupDescription))
                         group.SetTranslatedDescription(language, groupDescription);
                 }
