@@ -200,7 +200,8 @@ namespace InterLayer.BaseClasses.Formulas
             retErrors.AddRange(base.IsSavable());
             if (this.FormulaFile == null || !this.FormulaFile.Exists)
             {
-                this.FormulaFile = new FileInfo(this.CreateNewFormulaFile());
+                string newFilePath = this.CreateNewFormulaFile();
+                if (newFilePath != null) this.FormulaFile = new FileInfo(newFilePath);
             }
             if (this.FormulaFile == null || !this.FormulaFile.Exists)
             {
@@ -214,7 +215,7 @@ namespace InterLayer.BaseClasses.Formulas
             XElement tmpRet = new XElement(baseElement, new XAttribute("Id", this.Id));
             if (!ToXmlBase(tmpRet, possitionIndex, groupPossitionIndex)) throw new Exception("Error in base.ToXmlBase - Formula");
 
-            tmpRet.Add(new XElement("FormulaFile", this.FormulaFile.Name));
+            tmpRet.Add(new XElement("FormulaFile", this.FormulaFile?.Name));
             return tmpRet;
         }
 
