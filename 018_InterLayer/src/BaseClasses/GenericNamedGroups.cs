@@ -27,7 +27,8 @@ namespace InterLayer.BaseClasses
             ngg.GroupName = Name;
             ngg.GroupCaption = caption;
             ngg.GroupDescription = description;
-            this.Add(ngg);
+            if (!this.Add(ngg))
+                return null;
             return ngg;
         }
         public GenericNamedGroup<T> CreateNewGroup(GenericNamedGroup<T> baseGroup)
