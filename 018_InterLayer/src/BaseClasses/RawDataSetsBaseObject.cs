@@ -312,7 +312,7 @@ namespace InterLayer.BaseClasses
 
         public string GetDescription(Language language, bool nullableWhenMissing = false)
         {
-            if (language.IsBaseLanguage || !nullableWhenMissing)
+            if (language.IsBaseLanguage || (!_descriptionLanguageDictionary.ContainsKey(language.LanguageCode) && !nullableWhenMissing))
                 return _description;
             if (!_descriptionLanguageDictionary.ContainsKey(language.LanguageCode))
                 return null;
