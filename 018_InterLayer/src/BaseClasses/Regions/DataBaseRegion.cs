@@ -92,7 +92,14 @@ namespace InterLayer.BaseClasses.Regions
 			{
 				dataBaseRegion.Caption = dataBaseRegion.Name;
 			}
-			dataBaseRegion.Description = dataBaseRegion.Name;
+			if (xElement.Element("Description") != null)
+			{
+				dataBaseRegion.Description = xElement.Element("Description").Value;
+			}
+			else
+			{
+				dataBaseRegion.Description = dataBaseRegion.Name;
+			}
 			dataBaseRegion.MaskValue = Convert.ToInt64(xElement.Element("MaskValue").Value);
 			if (xElement.Element("OldMaskValue") != null)
 			{
