@@ -134,7 +134,7 @@ namespace InterLayer.BaseClasses.Regions
                 {
                     CTreeNode retNodeReg = new CTreeNode(string.Format("{1} [Id = {0}, maskValue = {2}]", reg.Id, reg.Caption, reg.MaskValue));
                     retNodeReg.Tag = reg;
-                    retNodeReg.NodeKey = elem.Id.ToString();
+                    retNodeReg.NodeKey = reg.Id.ToString();
                     retNodeElem.Nodes.Add(retNodeReg);
 
                     foreach (Certificate cert in IntLayer.Certificates.Where(x => x.InRegions.ContainsRegion(reg)))
@@ -157,7 +157,7 @@ namespace InterLayer.BaseClasses.Regions
             SqlLitePhyInterface.SqlLitePhyInterface sqlph = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, IntegratedSecurityPreUse);
 
             var mastTable = sqlph.GetDataTable($"SELECT * FROM {c_root} WHERE ParentRegion IS NULL");
-            this.AddRange(mastTable.Rows.Cast<DataRow>().Select(row => DataBaseRegion.FromSqLite(row)).ToList());
+            mastTable.Rows.Cast<DataRow>().Select(row => DataBaseRegion.FromSqLite(row)).ToList().ForEach(reg => this.Add(reg));
             ForEach(x => x.IsMasterRegion = true);
             foreach (var row in this)
             {
@@ -193,7 +193,7 @@ namespace InterLayer.BaseClasses.Regions
             foreach (XElement master in masterMasks)
             {
                 int masterToCopy = Convert.ToInt32(master.Attribute("masterRegionId").Value);
-                int maskValue = Convert.ToInt32(master.Value);
+                long maskValue = Convert.ToInt64(master.Value);
 
                 DataBaseRegion regionFound = this.Single(x => x.Id == masterToCopy).Clone();
                 foreach (var cReg in this.Single(x => x.Id == masterToCopy).ChildRegions.GetByMask(maskValue))
@@ -220,7 +220,7 @@ namespace InterLayer.BaseClasses.Regions
                 }
                 string[] subVal = val.Split('-');
                 int masterToCopy = Convert.ToInt32(subVal[0]) * movement;
-                int maskValue = Convert.ToInt32(subVal[1]);
+                long maskValue = Convert.ToInt64(subVal[1]);
 
                 DataBaseRegion regionFound = this.Single(x => x.Id == masterToCopy).Clone();
                 foreach (var cReg in this.Single(x => x.Id == masterToCopy).ChildRegions.GetByMask(maskValue))
@@ -382,7 +382,7 @@ namespace InterLayer.BaseClasses.Regions
                 XElement regTranslated = region.TranslateElements(language, "RegionTranslated");
                 if (regTranslated != null) regionsTranslated.Add(regTranslated);
             }
-            if (!regionsTranslated.Elements().Any()) return true; // Null translated files.
+            if (!regionsTranslated.Elements().Any() && !genericTranlated.Elements().Any()) return true; // Null translated files.
             root.Add(regionsTranslated);
 
             try
