@@ -2,7 +2,7 @@
  * A Windows Forms tree node that also carries a key/value pair, so a UI node can hold an auxiliary
  * object beside its own Tag. Two unrelated sources feed the IDictionaryEnumerator members. Key,
  * Value and Entry read the stored DictionaryEntry. Current, MoveNext and Reset walk this node's
- * own child collection through one enumerator created in the constructor.
+ * own child collection through one enumerator taken on the first MoveNext.
  */
 using System;
 using System.Collections;
@@ -31,17 +31,16 @@ namespace InterLayer
         /// <param name="name"></param>
         public CTreeNode(string name) : base(name)
         {
-            // Both constructors take the child-node enumerator here, before any children have been
-            // added, and every later MoveNext, Current and Reset call goes through this single
-            // instance.
-            enumerator = this.Nodes.GetEnumerator();
+            // The child-node enumerator is taken on the first MoveNext after construction or Reset,
+            // so children added before that call are included.
+            enumerator = null;
         }
         /// <summary>
         /// Constructor witout the name
         /// </summary>
         public CTreeNode()
         {
-            enumerator = this.Nodes.GetEnumerator();
+            enumerator = null;
         }
 
         /// <summary>
@@ -79,6 +78,8 @@ namespace InterLayer
         {
             // Advances through the child nodes, not through the dictionary entry, so Key and Value
             // do not change as the enumeration moves.
+            if (enumerator == null)
+                enumerator = this.Nodes.GetEnumerator();
             return enumerator.MoveNext();
         }
         /// <summary>
@@ -86,7 +87,7 @@ namespace InterLayer
         /// </summary>
         public Object Current
         {
-            get { return enumerator.Current; }
+            get { return enumerator == null ? null : enumerator.Current; }
         }
         /// <summary>
         /// Node ID in the dictionary entry
@@ -108,7 +109,7 @@ namespace InterLayer
         /// </summary>
         public void Reset()
         {
-            enumerator.Reset();
+            enumerator = null;
         }
     }
 }
