@@ -63,6 +63,7 @@ namespace InterLayer.Certificates
             Certificate instance = new Certificate(id, name);
             instance.Caption = xElement.Element("Caption").Value;
             instance.Description = xElement.Element("Description").Value;
+            instance.RegionCode = (string)xElement.Element("regionCode");
             instance.MaskValue = Convert.ToInt64(xElement.Element("maskValue").Value);
             instance.FileName = xElement.Element("fileName").Value;
             //regions
