@@ -186,8 +186,8 @@ namespace InterLayer.Common
 
     public void LoadList(string filePath)
     {
-      var fs1 = new System.IO.FileStream(AppConfigInstance.XmlAppConfig.BaseStructures.XMLParameterRawDataTypesFilePath,
-        System.IO.FileMode.Open);
+      var fs1 = new System.IO.FileStream(filePath,
+        System.IO.FileMode.Open, System.IO.FileAccess.Read);
       LoadFromStream(fs1);
     }
 
@@ -226,13 +226,18 @@ namespace InterLayer.Common
 
     private void LoadFromStream(System.IO.Stream strmIn)
     {
-      var doc = XElement.Load(strmIn);
-      if (doc != null)
+      try
       {
-        LoadFromXml(doc);
+        var doc = XElement.Load(strmIn);
+        if (doc != null)
+        {
+          LoadFromXml(doc);
+        }
       }
-
-      strmIn.Close();
+      finally
+      {
+        strmIn.Close();
+      }
     }
 
     private void LoadFromXml(XElement element)
