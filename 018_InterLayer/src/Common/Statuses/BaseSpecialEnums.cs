@@ -39,12 +39,14 @@ namespace InterLayer.Common.Statuses
         public string GetCaption(Language language, bool nullableWhenMissing = false)
         {
             if (!nullableWhenMissing)
-                return Caption;
+                return language != null && language.IsTranslatable
+                    ? GetCaption(language, true) ?? Value.ToString()
+                    : Value.ToString();
 
             var result = IntLayer.ReservedWordsInTranslation.GetByName(Value.ToString(), true);
 
-            return result.HasCaptionTranslation(IntLayer.LockedLanguage)
-                ? result.GetCaptionTranslation(IntLayer.LockedLanguage)
+            return result.HasCaptionTranslation(language)
+                ? result.GetCaptionTranslation(language)
                 : null;
         }
     }
