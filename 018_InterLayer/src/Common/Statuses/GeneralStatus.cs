@@ -70,11 +70,11 @@ namespace InterLayer.Common.Statuses {
 		}
 
 		/// <summary>
-		/// The object casts keep these null tests from calling this operator again; since null on
-		/// either side gives false, x == null is false even when x is null.
+		/// The object casts keep these null tests from calling this operator again; two nulls are
+		/// equal, and null against a non-null gives false.
 		/// </summary>
 		public static bool operator ==( GeneralStatus a, GeneralStatus b ) {
-			if ( ( object )a == null ) return false;
+			if ( ( object )a == null ) return ( object )b == null;
 			if ( ( object )b == null ) return false;
 			return a.Value == b.Value;
 		}
