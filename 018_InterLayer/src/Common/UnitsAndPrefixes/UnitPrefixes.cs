@@ -58,12 +58,18 @@ namespace InterLayer.Common.UnitsAndPrefixes
 
         public void LoadFromStream(Stream strmIn)
         {
-            XElement element = XElement.Load(strmIn);
-            if (element != null)
+            try
             {
-                LoadFromXml(element);
+                XElement element = XElement.Load(strmIn);
+                if (element != null)
+                {
+                    LoadFromXml(element);
+                }
             }
-            strmIn.Close();
+            finally
+            {
+                strmIn.Close();
+            }
         }
 
         public void LoadFromXml(XElement element)
@@ -101,7 +107,7 @@ namespace InterLayer.Common.UnitsAndPrefixes
 
         public void LoadList(string filePath)
         {
-            FileStream fp = new FileStream(AppConfigInstance.XmlAppConfig.AppRules.XMLAppRulesPath, FileMode.Open);
+            FileStream fp = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             LoadFromStream(fp);
         }
 
