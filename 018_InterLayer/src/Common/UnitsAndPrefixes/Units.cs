@@ -19,12 +19,18 @@ namespace InterLayer.Common.UnitsAndPrefixes
 
         public void LoadFromStream(Stream strmIn)
         {
-          XElement element = XElement.Load(strmIn);
-            if (element != null)
+            try
             {
-                LoadFromXML(element);
+                XElement element = XElement.Load(strmIn);
+                if (element != null)
+                {
+                    LoadFromXML(element);
+                }
             }
-            strmIn.Close();
+            finally
+            {
+                strmIn.Close();
+            }
         }
 
         public void LoadDataBase(string filePath)
@@ -66,7 +72,7 @@ namespace InterLayer.Common.UnitsAndPrefixes
 
         public void LoadList(string filePath)
         {
-            FileStream fp = new FileStream(AppConfigInstance.XmlAppConfig.AppRules.XMLAppRulesPath, FileMode.Open);
+            FileStream fp = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             LoadFromStream(fp);
         }
 
