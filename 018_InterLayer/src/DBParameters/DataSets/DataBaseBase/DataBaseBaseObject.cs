@@ -377,7 +377,8 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 				if (xmlnode.Attribute("dbElementID") != null)
 				{
 				    var param = IntLayer.DbParameters.GetById(Convert.ToInt32(xmlnode.Attribute("dbElementID").Value));
-				    dbBase.Comments.Add(param);
+				    if (param != null)
+				        dbBase.Comments.Add(param);
 				}
 			}
 
@@ -387,7 +388,8 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 				if (xmlnode.Attribute("dbElementID") != null)
 				{
 					var param = IntLayer.DbParameters.GetById(Convert.ToInt32(xmlnode.Attribute("dbElementID").Value));
-					dbBase.Attachments.Add(param);
+					if (param != null)
+						dbBase.Attachments.Add(param);
 				}
 			}
 
