@@ -120,7 +120,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 
             //This is not mistake, method calls similar method
             var parameterItemIndex = ParameterList.FindIndex(x => x.Id == node.Parameter.Id);
-            if (currentItemIndex == ParameterList.Count - 1) return;
+            if (parameterItemIndex == ParameterList.Count - 1) return;
             var nextItemPr = ParameterList[parameterItemIndex + 1];
             var nextItemLastIndexPr = ParameterList.FindIndex(x => x.Id == nextItemPr.Id);
             Move(node.Parameter, nextItemLastIndexPr);
