@@ -90,7 +90,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
         /// <param name="parameter">Parameter to move</param>
         public void Move(DataBaseBaseObjectParameter parameter, int possition = -1)
         {
-            var parameterln = this.Single(x => x.Parameter.Id == parameter.Parameter.Id);// List Node
+            var parameterln = this.SingleOrDefault(x => x.Parameter.Id == parameter.Parameter.Id);// List Node
             if (parameterln == null) return;
             if (possition < 0) return;
             Remove(parameterln);
