@@ -429,7 +429,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 
             try
             {
-                if (!(xRowData.Elements().Any()))
+                if (!(xRowData.Elements().Any()) && !xInternalGenericGroupl.Elements().Any())
                 {
                     return true;
                 }
@@ -508,7 +508,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
                 }
             }
 
-            return false;
+            return true;
         }
 
         public override bool LoadTranslatedLanguageFromDataBase(Language language, string path)
