@@ -71,11 +71,16 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
         /// <param name="stream">Stream to be read.</param>
         public void LoadFromStream(System.IO.Stream stream)
         {
-            XElement a = XElement.Load(stream);
-            if (a != null)
-                LoadFromXml(a);
-
-            stream.Close();
+            try
+            {
+                XElement a = XElement.Load(stream);
+                if (a != null)
+                    LoadFromXml(a);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
 
         /// <summary>
@@ -100,6 +105,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
                     tmpNode.DBParameterReference = Convert.ToInt32(xEl.Attribute("dbElementID").Value);
                 tmpNode.IsDBElement = isDBElement;
                 tmpNode.Parrent = nodeParent;
+                nodeParent.Childs.Add(tmpNode);
 
                 XElement tmpElemen = xEl.Element("Nodes");
                 if (tmpElemen != null && tmpElemen.HasElements)
@@ -214,7 +220,11 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
             {
                 ReportNode node = null;
                 foreach (var xEl in xElParameter.Element(carierParent).Elements(carierChilds))
+                {
                     ItterateNodeTreeFromXml(ref node, xEl, dbObject, carierParent, carierChilds);
+                    node.Parrent = parrentNode;
+                    parrentNode.Childs.Add(node);
+                }
             }
         }
     }
