@@ -36,7 +36,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
             foreach (var i in element.Element("DataBaseParameters").Elements("DataBaseParameter"))
             {
                 var dbParam = DataBaseParameter.FromXML(i);   
-                if (dbParam.groupGuIdCode != null)
+                if (dbParam.groupGuIdCode != null && GenericNamedGroups.Any(x => string.CompareOrdinal(x.GroupGuId, dbParam.groupGuIdCode) == 0))
                 {
                     int index = -1;
                     if (!i.Element("GroupGuId").IsObjNullOrEmpty() && !i.Element("GroupGuId").Attribute("pIndex").IsObjNullOrEmpty())
@@ -128,8 +128,8 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
                 }
                 else
                 {
-                    var group = GenericNamedGroups.Single(x => x.GroupGuId == p.groupGuIdCode);
-                    dbElement.Add(p.ToXml(IndexOf(p), group.IndexOf(p))); 
+                    var group = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == p.groupGuIdCode);
+                    dbElement.Add(p.ToXml(IndexOf(p), group == null ? -1 : group.IndexOf(p))); 
                 }
             }
             headerData.Add(dbElement);
@@ -303,7 +303,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
                     xNode.Add(xChild);
                 }                
             }
-            if (!xNode.Elements().Any())
+            if (!xNode.Elements().Any() && !groupNode.Elements().Any())
             {
                 return true;
             }
