@@ -46,7 +46,7 @@ namespace InterLayer.DataSets.Result
             foreach (var xMeasurementsResult in element.Element("MeasurementResults").Elements("MeasurementResult"))
             {
                 var func = MeasurementResult.FromXml(xMeasurementsResult);
-                if (func.groupGuIdCode != null)
+                if (func.groupGuIdCode != null && GenericNamedGroups.Any(x => string.CompareOrdinal(x.GroupGuId, func.groupGuIdCode) == 0))
                 {
                     int index = -1;
                     if (!xMeasurementsResult.Element("GroupGuId").IsObjNullOrEmpty() && !xMeasurementsResult.Element("GroupGuId").Attribute("pIndex").IsObjNullOrEmpty())
@@ -93,8 +93,8 @@ namespace InterLayer.DataSets.Result
                 }
                 else
                 {
-                    var gr = GenericNamedGroups.Single(x => x.GroupGuId == (funtObject.groupGuIdCode));
-                    xResultElements.Add(funtObject.ToXml(IndexOf(funtObject), gr.IndexOf(funtObject)));
+                    var gr = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == (funtObject.groupGuIdCode));
+                    xResultElements.Add(funtObject.ToXml(IndexOf(funtObject), gr == null ? -1 : gr.IndexOf(funtObject)));
                 }
             }
             xRoot.Add(xResultElements);
@@ -153,7 +153,7 @@ namespace InterLayer.DataSets.Result
                 XElement xResult = result.TranslateElement(language, "MeasurementResultTranslated");
                 if (xResult != null) xMeasurementResults.Add(xResult);
             }
-            if (!xMeasurementResults.Elements().Any()) return true;
+            if (!xMeasurementResults.Elements().Any() && !xGenericGroups.Elements().Any()) return true;
 
             xRoot.Add(xMeasurementResults);
 
