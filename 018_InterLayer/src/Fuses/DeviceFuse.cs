@@ -172,7 +172,7 @@ namespace InterLayer.Fuses
             if (!xElement.Element("maskValue").IsObjNullOrEmpty())
                 type.MaskValue = Convert.ToInt64(xElement.Element("maskValue").Value);
             else
-                type.MaskValue = 1 << type.Id - 1;
+                type.MaskValue = 1L << type.Id - 1;
 
             if (xElement.Element("fileName").IsObjNullOrEmpty())
                 throw new Exception("Fuse fileName null");
