@@ -96,7 +96,7 @@ namespace InterLayer.Instruments
             {
                 if (ModifiedHolderObject.ResultLimits.Any(x => x.Result.Id == results.Result.Id && x.ResultLimitId == results.ResultLimitId))
                 {
-                    RemovingLimitAttributeBase(BaseHolderObject.ResultLimits, ModifiedHolderObject.ResultLimits, defaultAttributesBaseScripts, defaultValuesBaseScripts, "R");
+                    RemovingLimitAttributeBase(new[] { results }, ModifiedHolderObject.ResultLimits, defaultAttributesBaseScripts, defaultValuesBaseScripts, "R");
                 }
                 else
                 {
@@ -119,7 +119,7 @@ namespace InterLayer.Instruments
                 }
                 else
                 {
-                    RemovingLimitAttributeBase(BaseHolderObject.SubResultLimits, ModifiedHolderObject.SubResultLimits, defaultAttributesBaseScripts, defaultValuesBaseScripts, "SR");
+                    RemovingLimitAttributeBase(new[] { results }, ModifiedHolderObject.SubResultLimits, defaultAttributesBaseScripts, defaultValuesBaseScripts, "SR");
                 }
             }
 
@@ -380,7 +380,10 @@ namespace InterLayer.Instruments
                     {
                         int valId = Convert.ToInt32(val.Attribute("Id").Value);
                         if (measurement.ModifiedHolderObject.Parameters.GetById(paramId) != null)
+                        {
                             (measurement.ModifiedHolderObject.Parameters.GetById(paramId)).Values.RemoveAll(x => x.Id == valId);
+                            (measurement.ModifiedHolderObject.Parameters.GetById(paramId)).DefaultValues.RemoveAll(x => x.Id == valId);
+                        }
                     }
                     foreach (XElement val in paramValues.Elements("MeasurementParameterValueDefault"))
                     {
@@ -467,6 +470,7 @@ namespace InterLayer.Instruments
                         {
                             string dataName = node.Element("Value").Value;
                             resLimitWitreRes.ResultLimit.Values.RemoveAll(x => x.Name.Equals(dataName));
+                            resLimitWitreRes.ResultLimit.DefaultValues.RemoveAll(x => x.Name.Equals(dataName));
                         }
                     }
                     else if (limitType.Equals("SR"))
@@ -479,6 +483,7 @@ namespace InterLayer.Instruments
                         {
                             string dataName = node.Element("Value").Value;
                             resLimitWitreRes.ResultLimit.Values.RemoveAll(x => x.Name.Equals(dataName));
+                            resLimitWitreRes.ResultLimit.DefaultValues.RemoveAll(x => x.Name.Equals(dataName));
                         }
                     }
                 }
