@@ -111,6 +111,7 @@ namespace InterLayer.Instruments
                     {
                         var attributeId = Convert.ToInt32(removedATTRIBUTEItem.Value);
                         result.ModifiedHolderObject?.Values.RemoveAll(x => x.Id == attributeId);
+                        result.ModifiedHolderObject?.DefaultValues.RemoveAll(x => x.Id == attributeId);
                     }
                 }
 
