@@ -915,8 +915,12 @@ namespace InterLayer
                 {
                     lock (_appConfigLock)
                     {
-                        _genAppConfig = new GeneralApplicationConfig(_overridedFilesPath, _overridedSettingFilePath, _overridedConfigFile);
-                        _genAppConfig.Load();
+                        if (_genAppConfig == null)
+                        {
+                            var config = new GeneralApplicationConfig(_overridedFilesPath, _overridedSettingFilePath, _overridedConfigFile);
+                            config.Load();
+                            _genAppConfig = config;
+                        }
                     }
                 }
                 return _genAppConfig;
