@@ -53,8 +53,7 @@ namespace InterLayer.LanguageSupport
       if (IsBaseLanguage)
         xEl.Add(new XElement("IsBaseLanguage", true));
 
-      if (IsTranslatable)
-        xEl.Add(new XElement("IsTranslatable", true));
+      xEl.Add(new XElement("IsTranslatable", IsTranslatable));
 
       return xEl;
     }
