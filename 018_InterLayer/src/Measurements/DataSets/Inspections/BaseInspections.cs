@@ -29,6 +29,8 @@ namespace InterLayer.Measurements.DataSets.Inspections
 
             Clear();            
 
+            this._hashHolder.Clear();
+
             List<Tuple<string, int, BaseInspection>> tupleArray = new List<Tuple<string, int, BaseInspection>>();
 
             List<AddingHelper<BaseInspection>> helpers = new List<AddingHelper<BaseInspection>>();
@@ -50,7 +52,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
                     });
                 }
 
-                if (tempInspection.groupGuIdCode != null)
+                if (tempInspection.groupGuIdCode != null && GenericNamedGroups.Any(x => x.GroupGuId == tempInspection.groupGuIdCode))
                 {
                     int intGroupIndex = -1;
                     if (!inspectionXml.Element("GroupGuId").IsObjNullOrEmpty() && !inspectionXml.Element("GroupGuId").Attribute("pIndex").IsObjNullOrEmpty())
@@ -78,6 +80,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
                 foreach (var measurement in tupleArray.Where(x => x.Item1 == genericNamedGroup.GroupGuId).OrderBy(x => x.Item2))
                 {
                     Add(measurement.Item3, genericNamedGroup);
+                    this._hashHolder.Add(measurement.Item3.Id, measurement.Item3);
                 }
             }
 
@@ -126,9 +129,9 @@ namespace InterLayer.Measurements.DataSets.Inspections
                 }
                 else
                 {
-                    var group = GenericNamedGroups.Single(x=> x.GroupGuId == funtObject.groupGuIdCode);
+                    var group = GenericNamedGroups.SingleOrDefault(x=> x.GroupGuId == funtObject.groupGuIdCode);
 
-                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupPossitionIndex: group.IndexOf(funtObject)));
+                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupPossitionIndex: group == null ? -1 : group.IndexOf(funtObject)));
                 }
             }
 
@@ -206,6 +209,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
             foreach (var inspect in inspections)
             {
                 this.RemoveAll(x => x.Id == inspect.Id);
+                this._hashHolder.Remove(inspect.Id);
             }
         }
 
@@ -245,6 +249,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
                 {
                     dbParam.GenericGroup = GenericNamedGroups.SingleOrDefault(x => string.CompareOrdinal(x.GroupGuId, dbParam.groupGuIdCode) == 0);
                     Add(dbParam, dbParam.GenericGroup);
+                    this._hashHolder.Add(dbParam.Id, dbParam);
                 }
                 else
                 {
