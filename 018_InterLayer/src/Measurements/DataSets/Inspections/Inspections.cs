@@ -45,7 +45,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
                     unprocessedParrents.Add(new AddingHelper<Inspection> { InspectionItem = tmpItem, ParrentId = (int)parrentNode, ParrentPossition = (int)inParrentPossition} );
                 }
 
-                if (tmpItem.groupGuIdCode != null) {
+                if (tmpItem.groupGuIdCode != null && this.GenericNamedGroups.Any(x => x.GroupGuId == tmpItem.groupGuIdCode)) {
                     int localPindex = -1;
                     if (!xElement.Element("GroupGuId").IsObjNullOrEmpty() && !xElement.Element("GroupGuId").Attribute("pIndex").IsObjNullOrEmpty()) {
                         localPindex = Convert.ToInt32(xElement.Element("GroupGuId").Attribute("pIndex").Value);
@@ -93,8 +93,8 @@ namespace InterLayer.Measurements.DataSets.Inspections
                     inspectionTests.Add(funtObject.ToXml("InspectionBaseTest", this.IndexOf(funtObject), -1));
                 }
                 else {
-                    var groupNamedObject = this.GenericNamedGroups.Single(x => x.GroupGuId == funtObject.groupGuIdCode);
-                    inspectionTests.Add(funtObject.ToXml("InspectionBaseTest", this.IndexOf(funtObject), groupNamedObject.IndexOf(funtObject)));
+                    var groupNamedObject = this.GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == funtObject.groupGuIdCode);
+                    inspectionTests.Add(funtObject.ToXml("InspectionBaseTest", this.IndexOf(funtObject), groupNamedObject == null ? -1 : groupNamedObject.IndexOf(funtObject)));
                 }
             }
 
@@ -177,7 +177,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
                 var child = this.GetById(parrent.Item1);
                 var parrentItem = this.GetById(parrent.Item2);
                 if (child == null || parrentItem == null) {
-                    return;
+                    continue;
                 }
 
                 child.Parrent = parrentItem;
