@@ -31,7 +31,7 @@ namespace InterLayer.Measurements.DataSets.Limits
             foreach (var parameter in element.Element(root).Elements(baseElement))
             {
                 var bldBrick = MeasurementResultLimit.FromXml(parameter);
-                if (bldBrick.groupGuIdCode != null)
+                if (bldBrick.groupGuIdCode != null && GenericNamedGroups.Any(x => string.CompareOrdinal(x.GroupGuId, bldBrick.groupGuIdCode) == 0))
                 {
                     var pIndex = -1;
                     if (!StringExtension.IsObjNullOrEmpty(parameter.Element("GroupGuId")) &&
@@ -76,8 +76,8 @@ namespace InterLayer.Measurements.DataSets.Limits
                 }
                 else
                 {
-                    var grp = GenericNamedGroups.Single(x => x.GroupGuId == node.groupGuIdCode);
-                    xEl.Add(node.ToXml(IndexOf(node), grp.IndexOf(node)));
+                    var grp = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == node.groupGuIdCode);
+                    xEl.Add(node.ToXml(IndexOf(node), grp == null ? -1 : grp.IndexOf(node)));
                 }
             }
             res.Add(xEl);
@@ -175,7 +175,7 @@ namespace InterLayer.Measurements.DataSets.Limits
                     reslimitsTranslated.Add(reslimitTranslated);
                 }
             }
-            if (!reslimitsTranslated.Elements().Any())
+            if (!reslimitsTranslated.Elements().Any() && !groupsTranslated.Elements().Any())
             {
                 return true;
             }
