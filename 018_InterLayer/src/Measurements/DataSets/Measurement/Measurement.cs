@@ -168,7 +168,11 @@ namespace InterLayer.Measurements.DataSets.Measurement
                     foreach (var dataRow in extraDataHolder[enumValue])
                     {
                         var id = Convert.ToInt32(dataRow["FormulaId"]);
-                        Formulas.Add(InterLayer.IntLayer.Formulas.GetById(id));
+                        var formula = InterLayer.IntLayer.Formulas.GetById(id);
+                        if (formula != null)
+                        {
+                            Formulas.Add(formula);
+                        }
                     }
                 }
             }
@@ -632,7 +636,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
 
                 foreach (XElement limit in resElement.Element("Limits").Elements(baseElementLimit))
                 {
-                    newMeas.AddResultLimitWithComparer(res.Id, Convert.ToInt32(limit.Element("LimitId").Value), limit.Element("Comparer").Value, newMeas.ResultLimits, Convert.ToBoolean(resElement.Element("Visible").Value), Convert.ToBoolean(resElement.Element("Editable").Value), true);
+                    newMeas.AddResultLimitWithComparer(res.Id, Convert.ToInt32(limit.Element("LimitId").Value), limit.Element("Comparer").Value, newMeas.ResultLimits, limit.Element("Visible") != null ? Convert.ToBoolean(limit.Element("Visible").Value) : res.Showable, limit.Element("Editable") != null ? Convert.ToBoolean(limit.Element("Editable").Value) : res.AllowCustomValues, true);
                 }
 
                 resListA.Add(new Tuple<int, MeasurementResult>(pIndex, res));
@@ -682,7 +686,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
 
                 foreach (XElement limit in subresElement.Element("Limits").Elements(baseElementLimit))
                 {
-                    newMeas.AddResultLimitWithComparer(subRes.Id, Convert.ToInt32(limit.Element("LimitId").Value), limit.Element("Comparer").Value, newMeas.SubResultLimits, Convert.ToBoolean(subresElement.Element("Visible").Value), Convert.ToBoolean(subresElement.Element("Editable").Value), true);
+                    newMeas.AddResultLimitWithComparer(subRes.Id, Convert.ToInt32(limit.Element("LimitId").Value), limit.Element("Comparer").Value, newMeas.SubResultLimits, limit.Element("Visible") != null ? Convert.ToBoolean(limit.Element("Visible").Value) : subRes.Showable, limit.Element("Editable") != null ? Convert.ToBoolean(limit.Element("Editable").Value) : subRes.AllowCustomValues, true);
                 }
 
                 subResListA.Add(new Tuple<int, MeasurementResult>(pIndex, subRes));
@@ -755,6 +759,11 @@ namespace InterLayer.Measurements.DataSets.Measurement
             }
 
             foreach (var graphA in graphsA.Where(x => x.Item1 > -1).OrderBy(x => x.Item1))
+            {
+                newMeas.MeasurementGraphs.Add(graphA.Item2);
+            }
+
+            foreach (var graphA in graphsA.Where(x => x.Item1 <= -1))
             {
                 newMeas.MeasurementGraphs.Add(graphA.Item2);
             }
@@ -953,6 +962,12 @@ namespace InterLayer.Measurements.DataSets.Measurement
             foreach (var graph in this.MeasurementGraphs)
             {
                 newMeas.MeasurementGraphs.Add(graph);
+            }
+
+            newMeas.AreaGroups = new AreaGroupsOnCient();
+            foreach (var areaGroup in this.AreaGroups)
+            {
+                newMeas.AreaGroups.Add(areaGroup);
             }
 
             return newMeas;
