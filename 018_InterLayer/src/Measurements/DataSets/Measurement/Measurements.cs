@@ -76,7 +76,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
             foreach (XElement opUnitElement in element.Element(root).Elements(baseElementString))
             {
                 Measurement measurement = Measurement.FromXml(opUnitElement);
-                if (measurement.groupGuIdCode != null)
+                if (measurement.groupGuIdCode != null && GenericNamedGroups.Any(x => string.CompareOrdinal(x.GroupGuId, measurement.groupGuIdCode) == 0))
                 {
                     var orderIndex = -1; // Parameter is not exists, ignore in sort
                     if (!opUnitElement.Element("GroupGuId").IsObjNullOrEmpty() && !opUnitElement.Element("GroupGuId").Attribute("pIndex").IsObjNullOrEmpty())
@@ -121,8 +121,8 @@ namespace InterLayer.Measurements.DataSets.Measurement
                 }
                 else
                 {
-                    var grp = GenericNamedGroups.Single(x => x.GroupGuId == op.groupGuIdCode);
-                    opUnitsNode.Add(op.ToXml(baseElementString, IndexOf(op), grp.IndexOf(op)));
+                    var grp = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == op.groupGuIdCode);
+                    opUnitsNode.Add(op.ToXml(baseElementString, IndexOf(op), grp == null ? -1 : grp.IndexOf(op)));
                 }
             }
             root.Add(opUnitsNode);
@@ -295,7 +295,7 @@ namespace InterLayer.Measurements.DataSets.Measurement
                     xMeasurementObjectsTranslated.Add(translatedElement);
                 }
             }
-            if (!xMeasurementObjectsTranslated.Elements().Any())
+            if (!xMeasurementObjectsTranslated.Elements().Any() && !genericGroupsTranslated.Elements().Any())
             {
                 return true;
             }
