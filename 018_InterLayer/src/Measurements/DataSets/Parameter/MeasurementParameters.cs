@@ -60,7 +60,7 @@ namespace InterLayer.Measurements.DataSets.Parameter
             {
                 var measurementParameter = MeasurementParameter.FromXmlNode(xElement);
                
-                if (measurementParameter.groupGuIdCode != null)
+                if (measurementParameter.groupGuIdCode != null && GenericNamedGroups.Any(x => string.CompareOrdinal(x.GroupGuId, measurementParameter.groupGuIdCode) == 0))
                 {
                     int indexOfElement = -1;
                     if (!xElement.Element("GroupGuId").IsObjNullOrEmpty() &&
@@ -140,8 +140,8 @@ namespace InterLayer.Measurements.DataSets.Parameter
                 }
                 else
                 {
-                    var genericGroup = GenericNamedGroups.Single(x => x.GroupGuId == parameter.groupGuIdCode);
-                    functionParametersNode.Add(parameter.ToXml(IndexOf(parameter), genericGroup.IndexOf(parameter)));
+                    var genericGroup = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == parameter.groupGuIdCode);
+                    functionParametersNode.Add(parameter.ToXml(IndexOf(parameter), genericGroup == null ? -1 : genericGroup.IndexOf(parameter)));
                 }
             }
 
@@ -272,7 +272,7 @@ namespace InterLayer.Measurements.DataSets.Parameter
                     objectsElement.Add(objectElement);
             }
 
-            if (!objectsElement.Elements().Any())
+            if (!objectsElement.Elements().Any() && !groupElement.Elements().Any())
             {
                 return true;
             }
