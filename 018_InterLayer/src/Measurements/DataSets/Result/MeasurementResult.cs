@@ -85,7 +85,8 @@ namespace InterLayer.Measurements.DataSets.Result
                             foreach (DataRow row in extraDataHolder[e])
                             {
                                 int formulaId = Convert.ToInt32(row["FormulaId"]);
-                                Formulas.Add(IntLayer.Formulas.GetById(formulaId));
+                                DataDisplayFormula f = IntLayer.Formulas.GetById(formulaId);
+                                if (f != null) Formulas.Add(f);
 
                             }
                             break;
