@@ -99,7 +99,7 @@ namespace InterLayer.Wizard
             //Description
             if (element.Element("Description") != null)
             {
-                wizardObject.Caption = element.Element("Description").Value;
+                wizardObject.Description = element.Element("Description").Value;
             }
 
             // The type string is copied as raw text without validation.
