@@ -64,10 +64,12 @@ namespace InterLayer.Wizard
         public void LoadList()
         {
             // FileMode.Open throws when the configured file does not exist.
-            FileStream strmIn = new FileStream(
+            using (FileStream strmIn = new FileStream(
                 AppConfigInstance.XmlAppConfig.BaseStructures.XMLWizardReportObjectEnhancedDataTypesFilePath,
-                FileMode.Open);
-            LoadFromStream(strmIn);
+                FileMode.Open))
+            {
+                LoadFromStream(strmIn);
+            }
         }
         private void LoadFromStream(Stream strmIn)
         {
@@ -76,7 +78,7 @@ namespace InterLayer.Wizard
             {
                 LoadFromXML(xmlVariableValues);
             }
-            // The stream is closed only after the XML has been parsed and copied into both
+            // On success the stream is closed after the XML has been parsed and copied into both
             // collections.
             strmIn.Close();
         }
