@@ -40,9 +40,9 @@ namespace InterLayer
             {
 
                 LanguageReservedWord word = IntLayer.ReservedWordsInTranslation.GetByName(this.Value.ToString(), true);
-                if (word.HasCaptionTranslation(IntLayer.LockedLanguage))
+                if (word.HasCaptionTranslation(language))
                 {
-                    return word.GetCaptionTranslation(IntLayer.LockedLanguage);
+                    return word.GetCaptionTranslation(language);
                 }
                 else
                 {
@@ -184,7 +184,7 @@ namespace InterLayer
 
     public class TrueFalseBool : BaseSpecialBool<DedicatedBoolVariants.TrueFalseEnum>
     {
-        public DedicatedBoolVariants.TrueFalseEnum Value { get; set; }
+        public new DedicatedBoolVariants.TrueFalseEnum Value { get { return base.Value; } set { base.Value = value; } }
 
 
         public TrueFalseBool()
