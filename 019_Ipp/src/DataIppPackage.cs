@@ -108,7 +108,7 @@ namespace Ipp
 
         public class AsciiEncoder : IEncoder
         {
-            private readonly byte[] specialValues = { 126, 94, 13, 35, 255, 254, 253 };
+            private readonly byte[] specialValues = { 126, 94, 13, 35, 255, 254, 253, (byte)DATA_START_VALUE, (byte)DATA_END_VALUE };
 
             public IList<byte> Encode(IList<byte> values)
             {
