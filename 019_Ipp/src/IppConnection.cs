@@ -364,11 +364,12 @@ namespace Ipp
                     {
                         BaseIppPackage temp = package as BaseIppPackage;
                         // A package from a device without a connection triggers a handshake back
-                        // to it before the package itself is dispatched; DoingHandshake prevents a
-                        // nested handshake.
+                        // to it, run on a pool thread so this handler keeps dispatching packages;
+                        // DoingHandshake prevents a nested handshake.
                         if (temp != null && !IsConnected(temp.FromDevice) && !DoingHandshake)
                         {
-                            SendHandShake(temp.ToDevice, temp.FromDevice, temp.DstPort, temp.SrcPort);
+                            DoingHandshake = true;
+                            ThreadPool.QueueUserWorkItem(_ => SendHandShake(temp.ToDevice, temp.FromDevice, temp.DstPort, temp.SrcPort));
                         }
                     }
 
@@ -1133,6 +1134,12 @@ namespace Ipp
                                 {
                                     dataList.RemoveRange(0, packageStartByte + 1);
                                 }
+                                // Closing byte with no opening byte before it
+                                else
+                                    if (packageStartByte >= 0 && packageStopByte < 0)
+                                    {
+                                        dataList.RemoveRange(0, packageStartByte + 1);
+                                    }
                 }
             }
 
