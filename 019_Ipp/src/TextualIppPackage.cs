@@ -27,21 +27,21 @@ namespace Ipp
 		{
 			if (text == null || text.Length == 0)
 			{
-				content = null;
+				content = string.Empty;
 				return;
 			}
 
 			// \nを削除する。
 			int posn = text.IndexOf(NewLine);
-			if (posn > 0)
+			if (posn >= 0)
 			{
-				text = text.Remove(posn, 1);
+				text = text.Replace(NewLine.ToString(), string.Empty);
 			}
 			// \rを削除する。末尾\rは後で付ける。
 			int posr = text.IndexOf(LineTerminator);
-			if (posr > 0)
+			if (posr >= 0)
 			{
-				text = text.Remove(posr, 1);
+				text = text.Replace(LineTerminator.ToString(), string.Empty);
 			}
 			content = text;
 		}
