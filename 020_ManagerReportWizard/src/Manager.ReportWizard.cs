@@ -191,11 +191,12 @@ namespace Manager.ReportWizard
 		public ReportWizardForm(string fileName)
             : this()
 		{
-			// Loads the wizard definition from the given file; this path assigns no plugin, so
-			// reportPlugin stays null.
+			// Loads the wizard definition from the given file, then finds the plugin whose
+			// certificate name is the one in the wizard's header.
 			wizardData = new WData.WizardData(fileName);			
 
 			ReportPluginManager repMan = new ReportPluginManager();
+			reportPlugin = repMan.ReportPlugins.FirstOrDefault(r => r.CertificateName != null && r.CertificateName.Equals(wizardData.Header.CertificateName));
 		}
 
 		public ReportWizardForm(WData.WizardData _wizardData, IReportPlugin ireportPlugin)
