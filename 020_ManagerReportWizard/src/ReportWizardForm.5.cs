@@ -44,23 +44,25 @@ namespace Manager.ReportWizard
             document.Save(target1, false);
             try
             {
-                var pdf = PdfiumViewer.PdfDocument.Load(target1);
+                using (var pdf = PdfiumViewer.PdfDocument.Load(target1))
                 // CutMargin is the PdfiumViewer print mode used here, and the PrintDocument it
                 // returns is the one the dialog and the Print call use.
-                PrintDocument prt = pdf.CreatePrintDocument(PdfPrintMode.CutMargin);
-                PrintDialog pd = new PrintDialog();
-                pd.Document = prt;
-                // Presets the range to the whole document; for a 3-page PDF the dialog starts at
-                // pages 1 to 3.
-                pd.Document.PrinterSettings.FromPage = 1;
-                pd.Document.PrinterSettings.ToPage = pdf.PageCount;
-                if (DialogResult.OK == pd.ShowDialog(this))
+                using (PrintDocument prt = pdf.CreatePrintDocument(PdfPrintMode.CutMargin))
                 {
-                    // Printing goes ahead only if the chosen start page exists; a FromPage of 5 on
-                    // a 3-page PDF skips printing without a message.
-                    if (pd.Document.PrinterSettings.FromPage <= pdf.PageCount)
+                    PrintDialog pd = new PrintDialog();
+                    pd.Document = prt;
+                    // Presets the range to the whole document; for a 3-page PDF the dialog starts at
+                    // pages 1 to 3.
+                    pd.Document.PrinterSettings.FromPage = 1;
+                    pd.Document.PrinterSettings.ToPage = pdf.PageCount;
+                    if (DialogResult.OK == pd.ShowDialog(this))
                     {
-                        pd.Document.Print();
+                        // Printing goes ahead only if the chosen start page exists; a FromPage of 5 on
+                        // a 3-page PDF skips printing without a message.
+                        if (pd.Document.PrinterSettings.FromPage <= pdf.PageCount)
+                        {
+                            pd.Document.Print();
+                        }
                     }
                 }
             }
@@ -83,8 +85,14 @@ namespace Manager.ReportWizard
                     FileAccess.Write);
             // Sends the whole array in one write; an empty array writes nothing but still opens
             // and closes the port.
-            fs.Write(doc, 0, doc.Length);
-            fs.Close();
+            try
+            {
+                fs.Write(doc, 0, doc.Length);
+            }
+            finally
+            {
+                fs.Close();
+            }
         }
         #endregion
 
