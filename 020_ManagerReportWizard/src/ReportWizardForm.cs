@@ -185,6 +185,7 @@ namespace Manager.ReportWizard {
                 // The header is drawn last because its rotation stays on gfx and would otherwise
                 // skew the content drawn after it.
                 DrawHeader(page, gfx);
+                gfx.Dispose();
             }
 
             return document;
