@@ -65,6 +65,7 @@ namespace Manager.ReportWizard
       // Runs after the base handling, so the embedded controls are added at print time rather than
       // at construction.
       createControlReport(buffControls); 
+      buffControls.Clear();
     }
     #endregion
     #region Report Validation
