@@ -35,21 +35,28 @@ namespace PhyInterface.Aggregator
             if (!_isLoaded)
             {
                 _isLoaded = true;
-                var settings = TryDeserialize();
-                if (settings == null)
+                try
                 {
-                    CreateFromNullable(this);
-                }
-                else
-                {
-                    SavedSerialPortName = settings.SavedSerialPortName;
-                    SavedSerialPortSpeed = settings.SavedSerialPortSpeed;
-                    InterLayerConfigurationFilePath = settings.InterLayerConfigurationFilePath;
-                    SavedBlueToothLag = settings.SavedBlueToothLag;
-                    if (string.IsNullOrEmpty(InterLayerConfigurationFilePath) || string.IsNullOrEmpty(SavedSerialPortName) || SavedSerialPortSpeed < 1200)
+                    var settings = TryDeserialize();
+                    if (settings == null)
                     {
                         CreateFromNullable(this);
                     }
+                    else
+                    {
+                        SavedSerialPortName = settings.SavedSerialPortName;
+                        SavedSerialPortSpeed = settings.SavedSerialPortSpeed;
+                        InterLayerConfigurationFilePath = settings.InterLayerConfigurationFilePath;
+                        SavedBlueToothLag = settings.SavedBlueToothLag;
+                        if (string.IsNullOrEmpty(InterLayerConfigurationFilePath) || string.IsNullOrEmpty(SavedSerialPortName) || SavedSerialPortSpeed < 1200)
+                        {
+                            CreateFromNullable(this);
+                        }
+                    }
+                }
+                finally
+                {
+                    _isLoaded = false;
                 }
             }
         }
@@ -70,10 +77,12 @@ namespace PhyInterface.Aggregator
             try
             {
                 var serializer = new XmlSerializer(typeof(AggregatorSettings));
-                TextReader textReader = new StreamReader(_pathToSerilizatorFile);
-                var toReturn = (AggregatorSettings)serializer.Deserialize(XmlReader.Create(textReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
-                textReader.Close();
-                return toReturn;
+                using (TextReader textReader = new StreamReader(_pathToSerilizatorFile))
+                {
+                    var toReturn = (AggregatorSettings)serializer.Deserialize(XmlReader.Create(textReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }));
+                    textReader.Close();
+                    return toReturn;
+                }
             }
             catch (Exception ex)
             {
