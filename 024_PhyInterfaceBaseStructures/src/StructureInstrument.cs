@@ -158,7 +158,7 @@ namespace PhyInterface.BaseStructures
         /// <summary>
         /// Filled only by ParseInstrumentRegion. It is kept out of binary output here and out of
         /// XML through XmlIgnore on the property, so a loaded instance resolves it again. Equals
-        /// and GetHashCode use its current value, which stays null until InstrumentRegion has been
+        /// and GetHashCode leave it out, since it stays null until InstrumentRegion has been
         /// read successfully.
         /// </summary>
         [NonSerialized]  private DataBaseRegion _instrumentRegion;
@@ -205,7 +205,6 @@ namespace PhyInterface.BaseStructures
                 hashCode = (hashCode*397) ^ (MiName != null ? MiName.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ (InstrumentCode != null ? InstrumentCode.GetHashCode() : 0);
                 hashCode = (hashCode*397) ^ (Producer != null ? Producer.GetHashCode() : 0);
-                hashCode = (hashCode*397) ^ (_instrumentRegion != null ? _instrumentRegion.GetHashCode() : 0);
                 return hashCode;
             }
         }
@@ -217,9 +216,10 @@ namespace PhyInterface.BaseStructures
             // such as GuId, InstrumentProfile and IsFirmwareCompatible are not written, and
             // neither is the XmlIgnore'd region.
             var serializer = new XmlSerializer(typeof (StructureInstrument));
-            TextWriter textWriter = new StreamWriter(fileInfo.FullName);
-            serializer.Serialize(textWriter, this);
-            textWriter.Close();
+            using (TextWriter textWriter = new StreamWriter(fileInfo.FullName))
+            {
+                serializer.Serialize(textWriter, this);
+            }
         }
 
         public static StructureInstrument Load(FileInfo fileInfo)
@@ -231,10 +231,10 @@ namespace PhyInterface.BaseStructures
                 return null;
             }
             var serializer = new XmlSerializer(typeof (StructureInstrument));
-            TextReader reader = new StreamReader(fileInfo.FullName);
-            var instrument = (StructureInstrument) serializer.Deserialize(reader);
-            reader.Close();
-            return instrument;
+            using (TextReader reader = new StreamReader(fileInfo.FullName))
+            {
+                return (StructureInstrument) serializer.Deserialize(reader);
+            }
         }
 
         private string getGuId()
@@ -260,7 +260,7 @@ namespace PhyInterface.BaseStructures
         protected bool Equals(StructureInstrument obj)
         {
             // Strings are compared with the static string.Equals, which is ordinal and treats two
-            // nulls as equal. The region is compared in its cached state through its own Equals.
+            // nulls as equal. The lazily cached region is not compared.
             if (CalibrationDate.Equals(obj.CalibrationDate) && string.Equals(SerialNumber, obj.SerialNumber) &&
                 string.Equals(SwVersion, obj.SwVersion) && string.Equals(HwVersion, obj.HwVersion) &&
                 string.Equals(Language, obj.Language) && string.Equals(FirmData, obj.FirmData) &&
@@ -268,7 +268,7 @@ namespace PhyInterface.BaseStructures
                 NumberOfMemoryLevels == obj.NumberOfMemoryLevels && string.Equals(StructureGuId, obj.StructureGuId) &&
                 IsOldGenerationInstrument.Equals(obj.IsOldGenerationInstrument) && string.Equals(Name, obj.Name) &&
                 string.Equals(MiName, obj.MiName) && string.Equals(InstrumentCode, obj.InstrumentCode) &&
-                string.Equals(Producer, obj.Producer) && Equals(_instrumentRegion, obj._instrumentRegion))
+                string.Equals(Producer, obj.Producer))
                 return true;
             return false;
         }
