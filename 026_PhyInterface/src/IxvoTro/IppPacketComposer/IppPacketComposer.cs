@@ -273,6 +273,18 @@ namespace PhyInterface.IppPacketComposer
                         false, 
                         false),
                     out outPackage);
+                if (resStatus != IppPackageComposerStatus.Success || outPackage.GetIppErrorPackages().Any())
+                {
+                    if (outPackage != null && outPackage.GetIppErrorPackages().Any())
+                    {
+                        errorCode = new List<string>();
+                        errorCode.AddRange(outPackage.GetErrorCodes(Encoding.UTF8));
+                    }
+
+                    TryClosingFileOnInstrument(pckInterface, fileId);
+                    return resStatus != IppPackageComposerStatus.Success ? resStatus : IppPackageComposerStatus.FileOpenFail;
+                }
+
                 fileOpenResp = outPackage.GetAllDataAsString(Encoding.UTF8);
                 var readBufferSize = Convert.ToInt32(fileOpenResp.Replace("SIZE=", string.Empty));
 
@@ -346,6 +358,8 @@ namespace PhyInterface.IppPacketComposer
 
                     if (resStatus != IppPackageComposerStatus.Success)
                     {
+                        TryClosingFileOnInstrument(pckInterface, fileId);
+
                         if (outPackage != null && outPackage.GetIppErrorPackages().Any())
                         {
                             errorCode = new List<string>();
@@ -529,6 +543,8 @@ namespace PhyInterface.IppPacketComposer
                 }
                 catch (Exception)
                 {
+                    TryClosingFileOnInstrument(pckInterface, fileId);
+                    return IppPackageComposerStatus.FileOpenFail;
                 }
                 finally
                 {
@@ -569,6 +585,7 @@ namespace PhyInterface.IppPacketComposer
         {
             IppAggregatedPackage outPackage;
             var localCommand = string.Format("FILE_WRITE;I{0};D{1}={2}", fileId, encoding, localStringToBeSend);
+            _lastSendData.Clear();
             _lastSendData.Add(localCommand);
             var resStatus = SendSinglePckWithResponse(
                 pckInterface,
@@ -658,10 +675,10 @@ namespace PhyInterface.IppPacketComposer
                     lastPkgCount = localCount;
 
                     globalTimeOutWatcher.Reset();
+                    globalTimeOutWatcher.Start();
 
                     if (content.StartsWith("PROGRESS=") && ProgressStepExecuted != null)
                     {
-                        globalTimeOutWatcher.Start();
                         int value;
                         if (commandIn.IsProgressSupported && int.TryParse(content.Replace("PROGRESS=", string.Empty), out value))
                         {
@@ -726,7 +743,7 @@ namespace PhyInterface.IppPacketComposer
                 foreach (var packageBuffer in outPackage.GetIppPackages())
                 {
                     var content = Encoding.UTF8.GetString(packageBuffer.GetContent().ToArray());
-                    if (commandIn.PosErrEndings.Any(x => x.StartsWith(content, StringComparison.Ordinal)))
+                    if (commandIn.PosErrEndings.Any(x => content.StartsWith(x, StringComparison.Ordinal)))
                     {
                         outPackage.GetIppErrorPackages().Add(packageBuffer);
                     }
