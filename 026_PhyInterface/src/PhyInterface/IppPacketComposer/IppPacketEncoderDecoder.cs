@@ -21,15 +21,19 @@ namespace PhyInterface.IppPacketComposer
         {
             string tmpString = "";
 
-            if (dataIn.Substring(0, 2) == "1=")
+            if (dataIn.StartsWith("1=", StringComparison.Ordinal))
             {
                tmpString= dataIn.TrimStartOnEq("1=");
                 var matches = Regex.Matches(tmpString, @"[#]\w{2}");
+                var decoded = new StringBuilder();
+                int last = 0;
                 foreach (Match match in matches)
                 {
                     char c = (char)Convert.ToInt32(match.Value.TrimStart(new char[] {'#'}), 16);
-                    tmpString = tmpString.Replace(match.Value, c.ToString());
+                    decoded.Append(tmpString, last, match.Index - last).Append(c);
+                    last = match.Index + match.Length;
                 }
+                tmpString = decoded.Append(tmpString, last, tmpString.Length - last).ToString();
             }
 
             return tmpString;
@@ -43,11 +47,15 @@ namespace PhyInterface.IppPacketComposer
             {
                 var tmpString = dataIn.TrimStartOnEq("1=");
                 var matches = Regex.Matches(tmpString, @"[#]\w{2}");
+                var decoded = new StringBuilder();
+                int last = 0;
                 foreach (Match match in matches)
                 {
                     char c = (char)Convert.ToInt32(match.Value.TrimStart(new char[] { '#' }), 16);
-                    tmpString = tmpString.Replace(match.Value, c.ToString());
+                    decoded.Append(tmpString, last, match.Index - last).Append(c);
+                    last = match.Index + match.Length;
                 }
+                tmpString = decoded.Append(tmpString, last, tmpString.Length - last).ToString();
                 return new ByteArrayBuilder(System.Text.Encoding.UTF8.GetBytes(tmpString));
 
             }
@@ -84,7 +92,7 @@ namespace PhyInterface.IppPacketComposer
 
             retString = retString.Replace("#".ToString(), "#23")
                                 .Replace("`".ToString(), "#60")
-                                .Replace("\r".ToString(), "#0A")
+                                .Replace("\r".ToString(), "#0D")
                                 .Replace("~".ToString(), "#7E")
                                 .Replace("^".ToString(), "#5E")
                                 .Replace("\0".ToString(), "#00")
