@@ -19,6 +19,7 @@ namespace PhyInterface.IppPacketComposer
 
         private IIppAggregatedPck _rawPackage;
         private IIppPackage _sentIppPackage;
+        private readonly object _receiveLock = new object();
         #endregion
 
         #region Properties
@@ -59,8 +60,11 @@ namespace PhyInterface.IppPacketComposer
         public void StartReciving(IIppAggregatedPck package, IIppPackage pckType = null)
         {
             StopAndResetReciving();
-            _rawPackage = package;
-            _sentIppPackage = pckType;
+            lock (_receiveLock)
+            {
+                _rawPackage = package;
+                _sentIppPackage = pckType;
+            }
 
             ippTimer = new System.Timers.Timer(ReadingDataTimerTick_ms);
             ippTimer.Elapsed += timer_Elapsed;
@@ -78,8 +82,11 @@ namespace PhyInterface.IppPacketComposer
                 ippTimer.Stop();
                 ippTimer.Dispose();
             }
-            _rawPackage = null;
-            _sentIppPackage = null;
+            lock (_receiveLock)
+            {
+                _rawPackage = null;
+                _sentIppPackage = null;
+            }
         }
 
         #endregion
@@ -93,19 +100,22 @@ namespace PhyInterface.IppPacketComposer
         /// <param name="e"></param>
         private void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (_ippConnection == null || !_ippConnection.IsOpen)
-                return;
-
-            while (_ippConnection.ArePackagesAvailable) // Clean all stuff!!
+            lock (_receiveLock)
             {
-                IIppPackage tmpPackage;
-                IppConnection.ReceiveResult result = _ippConnection.ReceivePackage(out tmpPackage);
-                if (result == IppConnection.ReceiveResult.Ok)
+                if (_ippConnection == null || !_ippConnection.IsOpen || _rawPackage == null)
+                    return;
+
+                while (_ippConnection.ArePackagesAvailable) // Clean all stuff!!
                 {
-                    if (_sentIppPackage == null || _sentIppPackage.GetType() == tmpPackage.GetType())
+                    IIppPackage tmpPackage;
+                    IppConnection.ReceiveResult result = _ippConnection.ReceivePackage(out tmpPackage);
+                    if (result == IppConnection.ReceiveResult.Ok)
                     {
-                        if (tmpPackage.GetContent() != null)
-                            _rawPackage.GetIppPackages().Add(tmpPackage);
+                        if (_sentIppPackage == null || _sentIppPackage.GetType() == tmpPackage.GetType())
+                        {
+                            if (tmpPackage.GetContent() != null)
+                                _rawPackage.GetIppPackages().Add(tmpPackage);
+                        }
                     }
                 }
             }
