@@ -228,10 +228,10 @@ namespace PhyInterface.SerialInterface
                     if (bytesToRead > 0)
                     {
                         numWaitCycles = 0;
-                        numBytesTotal = numBytesTotal + bytesToRead;
                         var dataBuffer = new byte[bytesToRead];
-                        _serialPort.Read(dataBuffer, 0, bytesToRead);
-                        dataList.AddRange(dataBuffer);
+                        var bytesRead = _serialPort.Read(dataBuffer, 0, bytesToRead);
+                        numBytesTotal = numBytesTotal + bytesRead;
+                        dataList.AddRange(dataBuffer.Take(bytesRead));
 
                         // In break mode the check runs after every chunk, so a reply returns as
                         // soon as its ending is in.
