@@ -16,6 +16,8 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
         {
             Value = (string)info.GetValue("Value", typeof(string));
             PrefixAndUnit = (string)info.GetValue("PrefixAndUnit", typeof(string));
+            if (!string.IsNullOrEmpty(PrefixAndUnit))
+                BaseUnitAndPrefix = UnitsAndPrefixesHashHelpers.GetUnitAndPrefix(PrefixAndUnit);
         }
 
         public DataValueWithUnit(string value, string prefixAndUnit)
