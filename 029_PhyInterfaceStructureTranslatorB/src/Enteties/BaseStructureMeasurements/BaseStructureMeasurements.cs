@@ -168,11 +168,13 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
         public void addValue(DataValue value)
         {
             DataValues.Add(value);
+            IsSet = true;
         }
 
         public void addValues(IEnumerable<DataValue> values)
         {
             DataValues.AddRange(values);
+            IsSet = true;
         }
         
         public XElement ToXml()
