@@ -40,7 +40,8 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                 }
                                 
                 MeasurementParameters.Add(new MeasurementParameterStructureObject(dataBaseBaseObjectParameter));
-                if(dataBaseBaseObjectParameter.ParameterPointer!=null)
+                if(dataBaseBaseObjectParameter.ParameterPointer!=null &&
+                   MeasurementParameters.All(x => x.BaseObject.Id != dataBaseBaseObjectParameter.ParameterPointer.Id))
                     MeasurementParameters.Add(new MeasurementParameterStructureObject(dataBaseBaseObjectParameter.ParameterPointer));
 
                 foreach (var value in dataBaseBaseObjectParameter.Values)
