@@ -46,6 +46,8 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                 typeof (List<StructureObject>));
             this._rawStructureObjects = (List<StructureObject>)info.GetValue("_rawStructureObjects",
                                                                              typeof(List<StructureObject>));
+            this.StructureObjectNames = new List<StructureObjectName>();
+            this.PositionErrorList = new List<PossitionErrors>();
         }
 
         public void AddObject(StructureObject obj)
@@ -56,8 +58,9 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
 
         public void AddObjects(IEnumerable<StructureObject> objects)
         {
-            StructureObjects.AddRange(objects);
-            _rawStructureObjects.AddRange(objects);
+            var objectList = objects.ToList();
+            StructureObjects.AddRange(objectList);
+            _rawStructureObjects.AddRange(objectList);
         }
 
         public void AddInstrument(StructureInstrument instrument)
@@ -193,7 +196,7 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
         public void SerializeToBinary(string fileTarget = @"D:\Temp\SerProject.bin")
         {
             FileStream fs = new FileStream(fileTarget,
-                                          FileMode.OpenOrCreate);
+                                          FileMode.Create);
             BinaryFormatter formatter = new BinaryFormatter();
 
             try
@@ -219,11 +222,17 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
 
             BinaryFormatter formatter = new BinaryFormatter();
 
-            fs.Position = 0;
+            BaseStructureProject returnValue;
+            try
+            {
+                fs.Position = 0;
 
-            var returnValue = (BaseStructureProject)formatter.Deserialize(fs);
-
-            fs.Close();
+                returnValue = (BaseStructureProject)formatter.Deserialize(fs);
+            }
+            finally
+            {
+                fs.Close();
+            }
 
             return returnValue;
         }
@@ -450,7 +459,9 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                 if (translators.Any())
                 {
 
-                    var translator = translators.SingleOrDefault(x => x.InstrumentObjectId == structureObjectName.Type);
+                    var translator = translators.SingleOrDefault(x => level < structureObjectName.IndexLevelsAndTypes.Count - 1
+                        ? x.InstrumentObjectId == structureObjectName.IndexLevelsAndTypes[level].LevelType
+                        : x.InstrumentObjectId == structureObjectName.Type);
                     if (translator != null)
                     {
                         myStructureObject.SetBaseObjectId(translator.TranslatedObjectId);
@@ -492,7 +503,7 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                     myStructureObject.GuIds.OriginalGuId = structureObjectName.OriginalId;
                 }
 
-                if (myStructureObject.BaseObject.ObjectNamingParameter != null)
+                if (myStructureObject.BaseObject != null && myStructureObject.BaseObject.ObjectNamingParameter != null)
                 {
                     var param = myStructureObject.BaseObject.ObjectNamingParameter;
                     myStructureObject.ParameterStructureObjects.Single(x=>x.BaseObject.Id == param.Id).addValue(new DataValue(structureObjectName.Name,false));
