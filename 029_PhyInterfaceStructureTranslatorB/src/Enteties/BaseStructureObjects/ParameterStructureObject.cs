@@ -39,6 +39,10 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
         {
             Int32 baseObjId = (Int32)info.GetValue("BaseObject.Id", typeof(Int32));
             this.BaseObject = IntLayer.DbParameters.GetById(baseObjId);
+            if (this.BaseObject == null)
+            {
+                throw new Exception("Implementation Exception: dbParameterNotFound");
+            }
 
             // deserialize other properties
             List<PropertyInfo> publicProperties = new List<PropertyInfo>(this.GetType().GetProperties());
