@@ -213,10 +213,10 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                             translator = trans;
                         }
                     }
-                    else
+                    else if (translator == null && trans.IsUploadable)
                     {
                         // general member
-                        translator = baseObjectIdTranslators.SingleOrDefault(x => x.TranslatedObjectId == this.BaseObject.Id && x.IsUploadable);
+                        translator = trans;
                     }
                 }
             }
@@ -238,6 +238,7 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
                 string replaceString = string.Format("L{0}",indexAndType.Level+1);
                 uploadString = uploadString.Replace(replaceString, indexAndType.LevelIndex.ToString());
             }
+            uploadString = uploadString.Replace("L2","0").Replace("L3","0").Replace("L4","0");
 
             // type
             uploadString += string.IsNullOrEmpty(uploadTypestring)?"1;": uploadTypestring + ";";
@@ -278,7 +279,6 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
             }
             uploadString += "\r";
 
-            uploadString = uploadString.Replace("L2","0").Replace("L3","0").Replace("L4","0");
             return GeneralDownloadUploadErrors.NoError;
         }
 
