@@ -88,6 +88,7 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
             using (Stream stream = asm.GetManifestResourceStream(translatorNamespace + extrSchemafile))
             // Get the translated data
             {
+                if (stream == null) return enumTranlators;
                 var objsTranslatorXml = XElement.Load(stream).Elements("EnumTranslator");
                 foreach (var objTranslatorXml in objsTranslatorXml)
                 {
