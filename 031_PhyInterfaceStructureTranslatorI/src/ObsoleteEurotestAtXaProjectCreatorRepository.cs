@@ -82,10 +82,18 @@ namespace PhyInterface.StructureTranslator.Instruments.MI3105
             }
             foreach (EuroLinkObjects euroData in objects2Translate)
             {
-                StructureObject add2parrrent=translatedList.Single(x => x.TemporaryInternalId == euroData.Id);
+                StructureObject add2parrrent=translatedList.SingleOrDefault(x => x.TemporaryInternalId == euroData.Id);
+                if (add2parrrent == null)
+                {
+                    continue;
+                }
                 if (euroData.ParrentId >= 1)
                 {
-                    StructureObject parrent = add2parrrent.BaseObject.Id != (int) Dsr.BuildUp ? translatedList.Single(x => x.TemporaryInternalId == euroData.ParrentId) : translatedList.Single(x => x.TemporaryInternalId == 1);
+                    StructureObject parrent = add2parrrent.BaseObject.Id != (int) Dsr.BuildUp ? translatedList.SingleOrDefault(x => x.TemporaryInternalId == euroData.ParrentId) : translatedList.SingleOrDefault(x => x.TemporaryInternalId == 1);
+                    if (parrent == null)
+                    {
+                        continue;
+                    }
                     add2parrrent.Parrent = parrent;
                     parrent.ChildList.Add(add2parrrent);
                     //sort by possition atribute
