@@ -58,11 +58,10 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
 
             var totalValues = data;
 
-            if (totalValues.StartsWith("\r") || totalValues.StartsWith("\n"))
-                totalValues = totalValues.Substring(1, totalValues.Length - 1);
-
             if (totalValues.StartsWith("\r\n") || totalValues.StartsWith("\n\r"))
                 totalValues = totalValues.Substring(2, totalValues.Length - 2);
+            else if (totalValues.StartsWith("\r") || totalValues.StartsWith("\n"))
+                totalValues = totalValues.Substring(1, totalValues.Length - 1);
 
             var splitedRow = totalValues.Split(';');
 
@@ -123,11 +122,10 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
 
             if (data.IsObjNullOrEmpty()) return new TranslateErrorWithInternalException(null, TranslateErrors.NoInputDataError, String.Empty);
 
-            if (data.StartsWith("\r") || data.StartsWith("\n"))
-                data = data.Substring(1, data.Length - 1);
-
             if (data.StartsWith("\r\n") || data.StartsWith("\n\r"))
                 data = data.Substring(2, data.Length - 2);
+            else if (data.StartsWith("\r") || data.StartsWith("\n"))
+                data = data.Substring(1, data.Length - 1);
 
             if (parsingMeasurementObjects == null)
             {
@@ -145,8 +143,12 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
 
                 var retError = ParseXmlData(schemafileName, _parsedData, _autoTestTraslatedDatas);
 
-                if (_parsedData == null)
+                if (retError != TranslateErrors.NoTranslatorErrorsFound)
+                {
+                    _parsedData = null;
+                    _autoTestTraslatedDatas = null;
                     return new TranslateErrorWithInternalException(null, retError, String.Empty);
+                }
             }
 
             try
