@@ -205,7 +205,7 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
                 string command = instrumentSett.ReadMeasurementNameCommand.Replace("#num", measurementId.ToString());
 
                 var data = BaseSerial.Instance.ReadSerialData(command,
-                instrumentSett.InstrumentEndLineCommand, Encoding.Default, instrumentSett.InstrumentSerialPortTimeOutMiliSeconds, false);
+                instrumentSett.InstrumentEndLineCommand, encoding, instrumentSett.InstrumentSerialPortTimeOutMiliSeconds, false);
 
                 if (data == null)
                     continue;
