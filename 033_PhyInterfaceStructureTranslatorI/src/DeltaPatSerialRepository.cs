@@ -87,7 +87,7 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3309 {
 
 			var command = instrumentSett.ReadMeasurementCommand.Replace("#num", measurementId.ToString());
 
-			var outStr = BaseSerial.Instance.ReadSerialData(command, instrumentSett.InstrumentEndLineCommand, Encoding.Default,
+			var outStr = BaseSerial.Instance.ReadSerialData(command, instrumentSett.InstrumentEndLineCommand, encoding ?? Encoding.Default,
 													instrumentSett.InstrumentSerialPortTimeOutMiliSeconds, true, true);
 
 			if(outStr == null)
