@@ -123,28 +123,36 @@ namespace PhyInterface.StructureTranslator.SqliteManipulator
             string enumTableName)
         {
             dbInterface.ExecuteNonQuery("BEGIN");
-            foreach (var tuple in data)
+            try
             {
-                foreach (var measurementData in tuple.Item2)
+                foreach (var tuple in data)
                 {
-                    foreach (var functionObject in measurementData.FunctionObjects)
+                    foreach (var measurementData in tuple.Item2)
                     {
-                        WriteValueFunctionData(dbInterface, familyId, tableName, linksTableName, tuple, measurementData,
-                            functionObject);
-                        if (functionObject.EnumsToAttributes.Count > 0)
+                        foreach (var functionObject in measurementData.FunctionObjects)
                         {
-                            WriteValueFunctionEnumLinksData(dbInterface, familyId, enumTableName, tuple, measurementData,
+                            WriteValueFunctionData(dbInterface, familyId, tableName, linksTableName, tuple, measurementData,
                                 functionObject);
+                            if (functionObject.EnumsToAttributes.Count > 0)
+                            {
+                                WriteValueFunctionEnumLinksData(dbInterface, familyId, enumTableName, tuple, measurementData,
+                                    functionObject);
+                            }
+                        }
+                        if ((measurementData.MeasurementStatus != null))
+                        {
+                            WriteValueFunctionData(dbInterface, familyId, tableName, linksTableName, tuple, measurementData,
+                                measurementData.MeasurementStatus);
                         }
                     }
-                    if ((measurementData.MeasurementStatus != null))
-                    {
-                        WriteValueFunctionData(dbInterface, familyId, tableName, linksTableName, tuple, measurementData,
-                            measurementData.MeasurementStatus);
-                    }
                 }
+                dbInterface.ExecuteNonQuery("COMMIT");
             }
-            dbInterface.ExecuteNonQuery("COMMIT");
+            catch
+            {
+                dbInterface.ExecuteNonQuery("ROLLBACK");
+                throw;
+            }
         }
 
         private static void WriteValueFunctionData(SqliteBaseInterface dbInterface, int familyId,
@@ -210,7 +218,7 @@ namespace PhyInterface.StructureTranslator.SqliteManipulator
                 enumData.Add("FamilyId", familyId.ToString());
                 enumData.Add("InstrumentNameMi", tuple.Item1);
                 enumData.Add("FunctionId", measurementData.MeasurementId.ToString());
-                enumData.Add("SubFunctionId", measurementData.SubMeasurementId.ToString());
+                enumData.Add("SubFunctionId", string.Join(",", measurementData.SubMeasurementId));
                 enumData.Add("Welding", measurementData.Welding.ToString());
                 enumData.Add("FunctionName", measurementData.FunctionName);
                 enumData.Add("ParamIndex", functionObject.ParamIndex.ToString());
