@@ -65,6 +65,7 @@ namespace Reports
 
         public CertificatePage(Certificate certificate)
         {
+            InitializeComponent();
             this.Cert = certificate;
         }
 
