@@ -70,14 +70,15 @@ namespace Reports
         {
             base.OnEditValueChanged();
             
-            for (int i = 0; i < EditValue.ToString().Length; i++)
+            string value = EditValue == null ? string.Empty : EditValue.ToString();
+            for (int i = 0; i < this.Properties.Buttons.Count; i++)
             {
                 if (this.Properties.Buttons.Count == 0 || this.Properties.Buttons.Count-1 <i)
                     break;
 
                 if (this.Properties.Buttons[i] != null)
                 {
-                    this.Properties.Buttons[i].Caption = EditValue.ToString()[i].ToString();
+                    this.Properties.Buttons[i].Caption = i < value.Length ? value[i].ToString() : string.Empty;
                 }
             }
         }
