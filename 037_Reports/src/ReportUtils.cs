@@ -561,7 +561,7 @@ namespace Reports
                 controlWPar = certificateDefinition.WizardParameters.FirstOrDefault(
                     delegate(WizPar p)
                     {
-                        return (p.Id.ToString().Equals(c.Tag.ToString()));
+                        return (p.Id.ToString().Equals(c.Tag.ToString().Split(';')[0]));
                     });
 
 
@@ -906,8 +906,9 @@ namespace Reports
                     }
                 }
             }
-            catch
+            catch (Exception err)
             {
+                MLogger.WriteError("Error on setEditValue", err);
             }
 
             return editValue;
@@ -1218,7 +1219,7 @@ namespace Reports
             IStatusRule statusRule = new BelowLimitStatusRule();
             foreach (RowDataValueObject item in items)
             {
-                if(i == 0)
+                if(resultOld == null)
                 {
                     if (item.ResultId != null)
                     {
@@ -1234,7 +1235,7 @@ namespace Reports
                     
                 }
 
-                if ((int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
+                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
                 {
                     resultOld = item;
                 }
@@ -1258,7 +1259,7 @@ namespace Reports
             IStatusRule statusRule = new BelowLimitStatusRule();
             foreach (RowDataValueObject item in items)
             {
-                if (i == 0)
+                if (resultOld == null)
                 {
                     if (item.ResultId != null)
                     {
@@ -1272,7 +1273,7 @@ namespace Reports
                         }
                     }
                 }
-                if ((int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
+                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
                 {
                     resultOld = item;
                 }
@@ -1308,7 +1309,7 @@ namespace Reports
             IStatusRule statusRule = new BelowLimitStatusRule();
             foreach (RowDataValueObject item in items)
             {
-                if (i == 0)
+                if (resultOld == null)
                 {
                     if (item.ResultId != null)
                     {
@@ -1323,7 +1324,7 @@ namespace Reports
                     }
 
                 }
-                if ((int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
+                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == 1)
                 {
                     resultOld = item;
                 }
@@ -1349,7 +1350,7 @@ namespace Reports
             IStatusRule statusRule = new BelowLimitStatusRule();
             foreach (RowDataValueObject item in items)
             {
-                if (i == 0)
+                if (resultOld == null)
                 {
                     if (item.ResultId != null)
                     {
@@ -1363,7 +1364,7 @@ namespace Reports
                         }
                     }
                 }
-                if ((int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
+                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
                 {
                     resultOld = item;
                 }
