@@ -90,6 +90,7 @@ namespace Reports
             e.Graphics.TranslateTransform(x, y);
             e.Graphics.RotateTransform(RotateAngle);
             e.Graphics.DrawString(NewText, Font, brush, 0, 0);
+            brush.Dispose();
         }
 
         protected override void OnClick(EventArgs e)
@@ -133,7 +134,7 @@ namespace Reports
 
         protected override void OnEditValueChanged()
         {
-            m_NewText = EditValue.ToString();
+            m_NewText = EditValue == null ? string.Empty : EditValue.ToString();
             base.OnEditValueChanged();
         }
     }
