@@ -454,10 +454,10 @@ namespace Reports.GOST
 
 				for (int i = 0; i < table.Table.Rows.Count - 1; i++)
 				{
-					if (table.Table.Rows[table.Table.Rows.Count - 1][parameterInstrumentToolsName.Id.ToString()] ==
-						table.Table.Rows[i][parameterInstrumentToolsName.Id.ToString()] &
-						table.Table.Rows[table.Table.Rows.Count - 1][parametersInstrumentToolsSerial.Id.ToString()] ==
-						table.Table.Rows[i][parametersInstrumentToolsSerial.Id.ToString()])
+					if (object.Equals(table.Table.Rows[table.Table.Rows.Count - 1][parameterInstrumentToolsName.Id.ToString()],
+						table.Table.Rows[i][parameterInstrumentToolsName.Id.ToString()]) &
+						object.Equals(table.Table.Rows[table.Table.Rows.Count - 1][parametersInstrumentToolsSerial.Id.ToString()],
+						table.Table.Rows[i][parametersInstrumentToolsSerial.Id.ToString()]))
 					{
 						table.Table.Rows.Remove(row);
 						break;
@@ -481,7 +481,7 @@ namespace Reports.GOST
 							if (wD.DataBaseAttributeId.HasValue)
 							{
 								SimpleNode simpleNode = property.ParameterDefinition.Values.GetByName(property.Value.ToString());
-								foreach (ReferenceWizardData r in wList.Where(f => f.DataBaseAttributeId.Value == simpleNode.Id))
+								foreach (ReferenceWizardData r in wList.Where(f => simpleNode != null && f.DataBaseAttributeId == simpleNode.Id))
 								{
 									if (r != null)
 									{
