@@ -239,7 +239,7 @@ namespace Reports.NORDEVIA
                                     if (refwData.DataBaseAttributeId != null)
                                     {
                                         SimpleNode simplNode = property.ParameterDefinition.Values.GetByName(property.Value.ToString());
-                                        foreach (ReferenceWizardData r in refWData.Where(f => f.DataBaseAttributeId.Value == simplNode.Id))
+                                        foreach (ReferenceWizardData r in refWData.Where(f => simplNode != null && f.DataBaseAttributeId == simplNode.Id))
                                         {
                                             if (r != null)
                                             {
@@ -343,7 +343,7 @@ namespace Reports.NORDEVIA
                                                 if (refwData.DataBaseAttributeId != null)
                                                 {
                                                     SimpleNode simplNode = property.ParameterDefinition.Values.GetByName(property.Value.ToString());
-                                                    foreach (ReferenceWizardData r in refWData.Where(f => f.DataBaseAttributeId.Value == simplNode.Id))
+                                                    foreach (ReferenceWizardData r in refWData.Where(f => simplNode != null && f.DataBaseAttributeId == simplNode.Id))
                                                     {
                                                         if (r != null)
                                                         {
@@ -568,9 +568,9 @@ namespace Reports.NORDEVIA
             int additionParamId = 113;
             //read the additional parameter
             XElement additionalParameter = treeViewData.Element.Element(Manager.Util.MStructure.Parameters.StringValue)
-                .Descendants(Manager.Util.MStructure.Parameter.StringValue)
+                ?.Descendants(Manager.Util.MStructure.Parameter.StringValue)
                 .FirstOrDefault(p => p.Attribute(Manager.Util.MStructure.Id.StringValue).Value.Equals(additionParamId.ToString()));
-            string descList = additionalParameter.Element(Manager.Util.MStructure.Value.StringValue).Value.ToString();
+            string descList = additionalParameter?.Element(Manager.Util.MStructure.Value.StringValue)?.Value.ToString() ?? string.Empty;
 
             row[columnName] = ReportUtils.ConvertStoredValue(wizardParameter, propertyValue) + " / " + descList;
         }
