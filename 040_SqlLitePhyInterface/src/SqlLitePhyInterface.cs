@@ -99,12 +99,13 @@ namespace SqlLitePhyInterface
             try
             {
                 TryOpenConnection();
-                SQLiteCommand mycommand = new SQLiteCommand(_cnn) { CommandText = sql };
-                SQLiteDataReader reader = mycommand.ExecuteReader();
-
-                dt.Constraints.Clear();
-                dt.Load(reader);
-                reader.Close();
+                using (SQLiteCommand mycommand = new SQLiteCommand(_cnn) { CommandText = sql })
+                using (SQLiteDataReader reader = mycommand.ExecuteReader())
+                {
+                    dt.Constraints.Clear();
+                    dt.Load(reader);
+                    reader.Close();
+                }
             }
             catch (Exception e)
             {
@@ -115,23 +116,27 @@ namespace SqlLitePhyInterface
         public int ExecuteNonQuery(string sql)
         {
             TryOpenConnection();
-            SQLiteCommand mycommand = new SQLiteCommand(_cnn);
-            mycommand.CommandText = sql;
-            int rowsUpdated = mycommand.ExecuteNonQuery();
-            return rowsUpdated;
+            using (SQLiteCommand mycommand = new SQLiteCommand(_cnn))
+            {
+                mycommand.CommandText = sql;
+                int rowsUpdated = mycommand.ExecuteNonQuery();
+                return rowsUpdated;
+            }
         }
 
         public string ExecuteScalar(string sql)
         {
             TryOpenConnection();
-            SQLiteCommand mycommand = new SQLiteCommand(_cnn);
-            mycommand.CommandText = sql;
-            object value = mycommand.ExecuteScalar();
-            if (value != null)
+            using (SQLiteCommand mycommand = new SQLiteCommand(_cnn))
             {
-                return value.ToString();
+                mycommand.CommandText = sql;
+                object value = mycommand.ExecuteScalar();
+                if (value != null)
+                {
+                    return value.ToString();
+                }
+                return "";
             }
-            return "";
         }
         /// <summary>
         /// Each pair becomes " key = 'value',", and the last comma is then cut; {Name: O'Hara}
