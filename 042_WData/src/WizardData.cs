@@ -66,6 +66,15 @@ namespace WData
             {
                 this.WizardStructureObjectList.Add(new WizardObject(item).Clone());
             }
+            this.wizardStructureObjectList.ListChanged += StructureObjectList_ListChanged;
+            this.file = wizardData.file;
+            this.fileName = wizardData.fileName;
+            this.globalParameterList = new BindingList<StoredData>(wizardData.GlobalParameterList.ToList());
+            this.wizardGuiSettings = new BindingList<GuiSettingData>(wizardData.WizardGuiSettings.ToList());
+            if (wizardData.TreeStructureStream != null)
+                this.treeStructureStream = new MemoryStream(wizardData.TreeStructureStream.ToArray());
+            if (wizardData.ResultTableStream != null)
+                this.resultTableStream = new MemoryStream(wizardData.ResultTableStream.ToArray());
         }
         #endregion Constructor
 
@@ -268,7 +277,7 @@ namespace WData
             if (xdoc != null)
                 Init(xdoc);
             else
-                Debug.Writer("{0} is not valid wizard-file.");
+                Debug.Writer(String.Format("{0} is not valid wizard-file.", file.FullName));
         }
         private void Init(XDocument wizardXML)
         {
