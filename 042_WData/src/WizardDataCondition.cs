@@ -8,6 +8,7 @@ namespace WData
     [Serializable]
     public class WizardDataCondition
     {
+        [Serializable]
         public class RowDataCondition
         {
             private int functionID;
