@@ -55,6 +55,8 @@ namespace WData
                 
                }
 
+             this.Table.EndInit();
+
               foreach (DataColumn aggColumn in this.Table.Columns)
              {
                  index = 0;
