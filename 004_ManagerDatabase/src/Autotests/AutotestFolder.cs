@@ -110,7 +110,7 @@ namespace Manager.Database.Autotests
         {
             if (AutotestTemplate != null)
             {
-                AutotestTemplate.Dispose();
+                AutotestTemplate = null;
             }
         }
 
