@@ -55,5 +55,20 @@ namespace Manager.Tests
             Assert.Equal("Lab 2", Manager.AppUtility.ApplicationSettings.Location);
             Assert.Contains("/home/user/house.mpf", Manager.AppUtility.ApplicationSettings.RecentlyUsedFiles);
         }
+
+        [Fact]
+        public void ApplicationSettings_DeserializedAgain_ReadsAutotestChoices()
+        {
+            var _ = Schema.Folder;
+            Manager.AppUtility.ApplicationSettings.SerializationFilePath = Schema.PathOf("UserAccesories.xml");
+            Manager.AppUtility.ApplicationSettings.LastUsedAutotestCollection[7] = "Socket test";
+            Manager.AppUtility.ApplicationSettings.AutotestGroupPicker[7] = "/home/user/Sockets.atmpx";
+            Manager.AppUtility.ApplicationSettings.Serialize();
+
+            Manager.AppUtility.ApplicationSettings.AutotestGroupPicker[7] = "/home/user/Other.atmpx";
+            Manager.AppUtility.ApplicationSettings.TryDeserialize();
+
+            Assert.Equal("/home/user/Sockets.atmpx", Manager.AppUtility.ApplicationSettings.AutotestGroupPicker[7]);
+        }
     }
 }
