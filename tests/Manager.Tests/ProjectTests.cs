@@ -269,5 +269,16 @@ namespace Manager.Tests
             Assert.Equal(RepeatSetting.inc.ToString(), Assert.Single(read.Commands[1].Parameters).Value);
             Assert.Equal(3, read.Count);
         }
+
+        [Fact]
+        public void AutotestTemplate_SavedIntoMissingFolder_ReportsFailure()
+        {
+            ChildRegion();
+            var template = new AutotestTemplate();
+            template.FileArchiveInfo.file = new FileInfo(Path.Combine(Schema.Folder, "missing", "Sockets.atmpx"));
+
+            Assert.ThrowsAny<Exception>(() => template.Save(new IAutotestTreeListItem[] { new AutotestFolder(template, "Kitchen tests", AutotestTemplate.rootId) }));
+            Assert.False(File.Exists(template.FileArchiveInfo.file.FullName));
+        }
     }
 }
