@@ -228,5 +228,22 @@ namespace Manager.Tests
                 Assert.Equal(new[] { "Office building", "Main board", "Lighting circuit", "Socket circuit", "Socket 1" }, tree.Select(x => x.Name));
             }
         }
+
+        [Fact]
+        public void Upload_ToOldGenerationInstrument_SendsNameWithPhase()
+        {
+            string file = Path.Combine(Schema.Folder, "House phases.padfx");
+            File.Copy(ProjectTests.SavedProject(65539).FileArchiveInfo.FileInfo.FullName, file, true);
+            var project = new ListTreeViewData(new ZipFileInfo(new FileInfo(file)));
+            project.Single(x => x.Name == "Kitchen").Name = "Kitchen L2";
+            Directory.CreateDirectory(Manager.AppUtility.CommonData.GetMyDocumentsFolder());
+            using (var standIn = new StandIn("old"))
+            {
+                ChoosePort(standIn.Port, 115200);
+                RunSteps(new UploadSequence(project, Transition(project, "-1")), 0, 1, 2, 3, 5); // 4 is the licence step
+
+                Assert.Contains(standIn.Received, l => l.Contains(";Kitchen L2;"));
+            }
+        }
     }
 }
