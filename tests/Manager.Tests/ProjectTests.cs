@@ -280,5 +280,31 @@ namespace Manager.Tests
             Assert.ThrowsAny<Exception>(() => template.Save(new IAutotestTreeListItem[] { new AutotestFolder(template, "Kitchen tests", AutotestTemplate.rootId) }));
             Assert.False(File.Exists(template.FileArchiveInfo.file.FullName));
         }
+
+        [Fact]
+        public void UserList_ErasedBeforeListsAreRead_TakesGivenValues_ListlessParameterIsSkipped()
+        {
+            ChildRegion();
+            int id = IntLayer.DbParameters.GetByName("Inspector").Id;
+            CLists.SaveList(id, new System.ComponentModel.BindingList<StringValue> { new StringValue("J. Smith") });
+            CLists.Parameters = null;
+
+            CLists.EraseList(id, new[] { "A. Jones" });
+            CLists.EraseList(IntLayer.DbParameters.GetByName("Comment").Id, new[] { "A. Jones" });
+
+            Assert.Equal("A. Jones", CLists.Parameters.First(x => x.ParameterId == id).Values.Single().SValue);
+        }
+
+        [Fact]
+        public void Project_SaveFailing_StaysModified()
+        {
+            var project = SavedProject();
+            project.FileArchiveInfo.FileInfo = new FileInfo(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "House.SManager"));
+            project.Modified = true;
+
+            project.Save();
+
+            Assert.True(project.Modified);
+        }
     }
 }
