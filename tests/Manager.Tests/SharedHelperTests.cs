@@ -68,5 +68,24 @@ namespace Manager.Tests
             Assert.Equal(string.Empty, new IniFile(path).Read("Missing", "Settings"));
             Assert.Single(File.ReadAllLines(path), l => l.StartsWith("Language=DE"));
         }
+
+        [Fact]
+        public void UndoRedoKeys_OtherCtrlShortcut_IsPassedOn_CtrlZUndoes()
+        {
+            int value = 7;
+            var manager = new UserActionManager(10);
+            manager.Do(new CompletedUserActionWithSavedValues<int>(7, 5, v => { value = v; return true; }, v => { value = v; return true; }));
+
+            Assert.False(UndoRedoHelper.HandleUndoRedoKeys(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F11, manager));
+            Assert.Equal(7, value);
+            Assert.True(UndoRedoHelper.HandleUndoRedoKeys(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z, manager));
+            Assert.Equal(5, value);
+        }
+
+        [Fact]
+        public void VersionNumber_WithExtraPart_IsNewerThanItsPrefix()
+        {
+            Assert.True(new RenreNex.VersionNumber("1.2.3.1").CompareTo(new RenreNex.VersionNumber("1.2.3")) > 0);
+        }
     }
 }
