@@ -245,5 +245,60 @@ namespace Manager.Tests
             Assert.Single(reopened.TreeViewLinks);
             Assert.False(reopened.Modified);
         }
+
+        [Fact]
+        public void SecondInstallation_AddedAtRoot_GetsTheNextFreeName()
+        {
+            var browser = ProjectWithCircuit();
+            var group = (DevExpress.XtraBars.Ribbon.RibbonPageGroup)typeof(MainForm).GetField("editRibbonPgStructure", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+            Click("item_ItemClick", group.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Select(l => l.Item).OfType<StructureButton>().First(b => b.DataObject.Name == "Installation"));
+
+            Assert.Equal(new[] { "Installation1", "Installation2" }, browser.DatasourceTv.Select(x => x.Name).Where(n => n.StartsWith("Installation")).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void MeasurementDraggedAsChild_UndoneAndRedone_LandsUnderTheTarget()
+        {
+            var browser = ProjectWithCircuit();
+            var tree = browser.GetTreeList();
+            var button = new DevExpress.XtraBars.BarButtonItem { Tag = IntLayer.Measurements.First(m => m.Name == "Riso").Id };
+            AnswerModal(() => Click("functionButtonItem_ItemClick", button), dialog => Descendants(dialog).OfType<Button>().First(b => b.Name == "buttonSave").PerformClick());
+            var riso = tree.FindNodeByFieldValue("Name", "Riso");
+            var board = tree.FindNodeByFieldValue("Name", "DistributionBoard1");
+
+            browser.UserActionManager.Do(new BaseBrowser.DragDropUserAction((Manager.DevHelper.MyTreeListNode)riso, board, (ITreeViewData)tree.GetDataRecordByNode(riso),
+                (ITreeViewData)tree.GetDataRecordByNode(board), DevExpress.XtraTreeList.DragInsertPosition.AsChild, browser, null));
+            Assert.True(browser.UserActionManager.Undo());
+            Assert.True(browser.UserActionManager.Redo());
+
+            riso = tree.FindNodeByFieldValue("Name", "Riso");
+            Assert.Equal("DistributionBoard1", ((ITreeViewData)tree.GetDataRecordByNode(riso.ParentNode)).Name);
+            Assert.Same(((ITreeViewData)tree.GetDataRecordByNode(board)).Element, ((ITreeViewData)tree.GetDataRecordByNode(riso)).Element.Parent.Parent);
+        }
+
+        [Fact]
+        public void ModifiedProject_SaveOnCloseCancelled_StaysOpenWithItsChanges()
+        {
+            var browser = ProjectWithCircuit();
+
+            AnswerModal(browser.Close, box =>
+            {
+                var next = new System.Windows.Forms.Timer { Interval = 300 };
+                next.Tick += (s, e) =>
+                {
+                    Form save = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f != box);
+                    if (save == null)
+                        return;
+                    next.Stop();
+                    save.Close();
+                };
+                next.Start();
+                Descendants(box).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+            });
+
+            Assert.False(browser.IsDisposed);
+            Assert.True(browser.DatasourceTv.Modified);
+        }
     }
 }
