@@ -710,6 +710,7 @@ namespace Manager
             catch (Exception ex)
             {
                 Util.MLogger.WriteError("error on saving database -- "+ex.StackTrace);
+                WindowsComponents.Prompt.ShowMessageBoxError(ResourceDealer.Properties.Messages.SavingError);
                 return false;
             }
         }
