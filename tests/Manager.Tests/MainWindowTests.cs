@@ -300,5 +300,18 @@ namespace Manager.Tests
             Assert.False(browser.IsDisposed);
             Assert.True(browser.DatasourceTv.Modified);
         }
+
+        [Fact]
+        public void OnlyRootObject_Selected_CanNotBeDeleted()
+        {
+            var browser = ProjectWithCircuit();
+            var tree = browser.GetTreeList();
+            tree.FocusedNode = tree.FindNodeByFieldValue("Name", "Installation1");
+            Application.DoEvents();
+
+            var delete = (DevExpress.XtraBars.BarItem)typeof(MainForm).GetField("bbiDelete", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.Equal("Installation1", browser.SelectedElement.Name);
+            Assert.False(delete.Enabled);
+        }
     }
 }
