@@ -306,5 +306,20 @@ namespace Manager.Tests
 
             Assert.True(project.Modified);
         }
+
+        [Fact]
+        public void Drag_OfCircuit_BeforeCircuitThatFollowsMeasurement_IsAllowed()
+        {
+            var project = SavedProject();
+            var board = project.Single(x => x.Name == "Board 1");
+            project.Add(new System.Xml.Linq.XElement(MStructure.Measurement.ToString(), new System.Xml.Linq.XAttribute(MStructure.Id.ToString(), DatabaseUtils.GetUniqueKey()), new System.Xml.Linq.XElement(MStructure.MeasurementID.ToString(), 5)), board);
+            AddObject(project, "Circuit", board.Id, "Hall");
+            var tree = new TreeList { KeyFieldName = "Id", ParentFieldName = "ParentID", DataSource = project };
+            tree.ExpandAll();
+            Func<string, TreeListNode> node = name => tree.FindNodeByFieldValue("Name", name);
+
+            Assert.IsType<TVDMeasurement>(tree.GetDataRecordByNode(node("Hall").PrevVisibleNode));
+            Assert.Equal(System.Windows.Forms.DragDropEffects.Move, Manager.Helpers.CopyPasteHelper.GetDragDropEffect(tree, node("Kitchen"), node("Hall"), DragInsertPosition.Before));
+        }
     }
 }
