@@ -328,7 +328,7 @@ namespace Manager.Controls
                             popupContainerControl1.OwnerEdit.PopupWindow.Height = totalHeight;
 
                             if (popupContainerControl1.OwnerEdit.PopupWindow.Bottom > Screen.FromControl(this).Bounds.Bottom)
-                                popupContainerControl1.OwnerEdit.PopupWindow.Location = new Point(Screen.FromControl(this).WorkingArea.Width / 2, Screen.FromControl(this).WorkingArea.Height / 2);
+                                popupContainerControl1.OwnerEdit.PopupWindow.Location = new Point(Screen.FromControl(this).WorkingArea.Left + Screen.FromControl(this).WorkingArea.Width / 2, Screen.FromControl(this).WorkingArea.Top + Screen.FromControl(this).WorkingArea.Height / 2);
                         }
                     }
                 }
