@@ -245,5 +245,17 @@ namespace Manager.Tests
                 Assert.Contains(standIn.Received, l => l.Contains(";Kitchen L2;"));
             }
         }
+
+        [Fact]
+        public void ChosenPort_WhileAnotherAggregatorIsOpen_IsReadBack()
+        {
+            ChoosePort("/dev/ttyUSB7", 57600);
+            using (new AggregatorInterface())
+            using (var second = new AggregatorInterface())
+            {
+                Assert.Equal("/dev/ttyUSB7", second.SerialPort.Name);
+                Assert.Equal(57600, second.SerialPort.Speed);
+            }
+        }
     }
 }
