@@ -443,6 +443,7 @@ namespace Manager.ReportWizard
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ReportSelection));
             this._generateReportsButton = new DevExpress.XtraEditors.SimpleButton();
             this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
@@ -455,7 +456,7 @@ namespace Manager.ReportWizard
             this._exportsReportPopupMenu = new DevExpress.XtraBars.PopupMenu();
             this.printPreview1BarButton = new DevExpress.XtraBars.BarButtonItem();
             this.printBarButton = new DevExpress.XtraBars.BarButtonItem();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.barDockControl5 = new DevExpress.XtraBars.BarDockControl();
             this.barDockControl6 = new DevExpress.XtraBars.BarDockControl();
             this.barDockControl7 = new DevExpress.XtraBars.BarDockControl();
