@@ -196,10 +196,13 @@ namespace Reports.NORDEVIA.NORDEVIA_HD_60364_6
                                 break;
                             }
                         }
+                        pdfDocumentProcessorArray[i].Dispose();
                         controls.Add(page);
                     }
                 }
             }
+            pdfDocumentProcessor.Dispose();
+            pdfDocumentProcessor_new.Dispose();
     }
         /// <summary>
         /// Overrides the base hook with an empty body, so for this certificate the call has no
