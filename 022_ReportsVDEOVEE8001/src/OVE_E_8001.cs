@@ -105,8 +105,10 @@ namespace Reports.VDE.OVE_E_8001
                         break;
                     }
                 }
+                pdfSinglePageDocument.Dispose();
                 controls.Add(page);
             }
+            pdfDocument.Dispose();
         }
 
         /// <summary>
