@@ -254,5 +254,77 @@ namespace Manager.Tests
                 Assert.Equal(pages.Count, pdf.PageCount);
             }
         }
+
+        /// <summary>The circuit's results and its element are taken into the certificate once each.</summary>
+        [Fact]
+        public void Certificate_FilledFromMeasuredCircuit_HoldsEachResultAndObjectOnce()
+        {
+            ListTreeViewData project;
+            var tree = MeasuredProject(out project);
+
+            WizardData data = MeiwcPlugin().CreateWizardData(tree, new GridControl(), new MyTreeList());
+
+            var stored = data.WizardStructureObjectList.Single().WizardObjectData.WizardStoredData;
+            Assert.Single(stored.Where(s => s.WizardParameterId == 261));
+            Assert.Single(data.StructureXML.Elements());
+        }
+
+        /// <summary>The worst of the results goes into the row, also when the list begins with an entry without a result.</summary>
+        [Fact]
+        public void CertificateRow_TakesWorstResult_WhenFirstEntryHasNoResult()
+        {
+            var _ = Schema.Folder;
+            var parameter = IntLayer.WizardParameters(MeiwcPlugin().CertificateDefinition).GetById(261);
+            var row = new System.Data.DataTable().Rows.Add();
+            var items = new[]
+            {
+                new RowDataValueObject { FunctionId = 5, ParameterId = 108, ParameterValue = "1" },
+                new RowDataValueObject { FunctionId = 5, ResultId = 11, ResultValue = "400" },
+                new RowDataValueObject { FunctionId = 5, ResultId = 11, ResultValue = "250" },
+            };
+
+            ReportUtils.AddWorstResult(row, parameter, items);
+
+            Assert.Equal("250", row[parameter.Id.ToString()].ToString());
+        }
+
+        /// <summary>Two instruments of the same name and serial number are listed once in the GOST instrument table.</summary>
+        [Fact]
+        public void GostInstrumentTable_ListsInstrumentsOfSameNameAndSerialOnce()
+        {
+            var _ = Schema.Folder;
+            var table = new WizardTable { TableId = 2 };
+            var instruments = new Instruments();
+            // each instrument with its own strings, as read from its project file
+            foreach (string serial in new[] { "12345", "12345", "67890" })
+                instruments.Add(new Instrument(new PhyInterface.BaseStructures.StructureInstrument { MiName = new string("MI 3152".ToCharArray()), SerialNumber = new string(serial.ToCharArray()) }));
+
+            typeof(Reports.GOST.GOSTClass).GetMethod("FillInstrumentTable", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Plugin("Reports.GOST.GOST_R_50571.dll"), new object[] { table, instruments });
+
+            Assert.Equal(new[] { "12345", "67890" }, table.Table.Rows.Cast<System.Data.DataRow>().Select(r => r["188"].ToString()));
+        }
+
+        /// <summary>The character fields and the rotated text of a certificate page show a shortened or cleared value as it is.</summary>
+        [Fact]
+        public void CertificateFieldEdits_ShowShortenedOrClearedValue()
+        {
+            using (var fields = new ComboFieldsEdit())
+            using (var rotated = new RotatedTextEdit())
+            {
+                fields.Properties.MaxLength = 4;
+                var handle = fields.Handle;
+
+                fields.EditValue = "1234";
+                fields.EditValue = "12";
+                Assert.Equal(new[] { "1", "2", "", "" }, fields.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Select(b => b.Caption));
+                fields.EditValue = null;
+                Assert.All(fields.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>(), b => Assert.Equal("", b.Caption));
+
+                rotated.EditValue = "abc";
+                rotated.EditValue = null;
+                Assert.Equal("", rotated.NewText);
+            }
+        }
     }
 }
