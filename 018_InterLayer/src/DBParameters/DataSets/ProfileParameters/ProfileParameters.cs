@@ -253,7 +253,7 @@ namespace InterLayer.DBParameters.DataSets.ProfileParameters
                 }
             }
 
-            if (!baseRootElement.Elements().Any())
+            if (!baseRootElement.Elements().Any() && !sGroups.Elements().Any())
             {
                 return true;
             }
