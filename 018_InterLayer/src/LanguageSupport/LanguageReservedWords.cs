@@ -89,7 +89,7 @@ namespace InterLayer.LanguageSupport
           objsNodes.Add(ret);
       }
 
-      if (!objsNodes.Elements().Any())
+      if (!objsNodes.Elements().Any() && !groupNode.Elements().Any())
       {
         return true;
       }
