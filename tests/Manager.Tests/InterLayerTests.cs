@@ -3,12 +3,17 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using InterLayer.AppConfiguration;
 using InterLayer.BaseClasses;
 using InterLayer.Common.Errors;
 using InterLayer.Common.UnitsAndPrefixes;
+using InterLayer.DataSets.Result;
 using InterLayer.DBParameters.DataSets.DataBaseParameters;
+using InterLayer.Fuses;
 using InterLayer.LanguageSupport;
+using InterLayer.Measurements.DataSets.Measurement;
+using InterLayer.Wizard;
 using Xunit;
 using static InterLayer.InterLayer;
 
@@ -147,6 +152,79 @@ namespace Manager.Tests
             {
                 IntLayer.LoadAndLockLanguage(IntLayer.Languages.First(l => l.IsBaseLanguage && l.Id > -1));
             }
+        }
+
+        [Fact]
+        public void Translation_WithOnlyGroupCaptionTranslated_IsSavedAndLoadsBack()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var italian = new Language(2002, "Italiano", false, true) { LanguageCode = "IT-IT", LanguagePackFolder = "Italiano" };
+            var results = new MeasurementResults();
+            results.LoadList(Path.Combine("BaseStructures", "MeasurementResults.xml"));
+            results.AddNodeToGroupByGui(results.First(), "Insulation");
+            var group = results.GenericNamedGroups.Single();
+            group.SetTranslatedCaption(italian, "Isolamento");
+
+            Assert.True(results.SaveTranslatedLanguage(italian));
+            group.SetTranslatedCaption(italian, string.Empty);
+            Assert.True(results.LoadTranslatedLanguage(italian));
+            Assert.Equal("Isolamento", group.GetGroupCaption(italian));
+        }
+
+        [Fact]
+        public void Language_NotTranslatable_SavedAndReadBack_StaysNotTranslatable()
+        {
+            var language = new Language(2003, "Latina", false, false) { LanguageCode = "LA-VA", LanguagePackFolder = "Latina" };
+            Assert.False(Language.FromXml(language.ToXml("Languange")).IsTranslatable);
+        }
+
+        [Fact]
+        public void Measurements_WithUnknownGroup_AreLoadedAndSaved()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var xml = XElement.Load(Path.Combine("BaseStructures", "Measurements.xml"));
+            var first = xml.Element("Measurements").Elements().First();
+            first.Add(new XElement("GroupGuId", "NoSuchGroup"));
+            var measurements = new Measurements();
+            measurements.LoadFromXml(xml);
+
+            Assert.Contains(measurements, m => m.Id == Convert.ToInt32(first.Attribute("Id").Value));
+            Assert.Equal(xml.Element("Measurements").Elements().Count(), measurements.ToXml().Element("Measurements").Elements().Count());
+        }
+
+        [Fact]
+        public void Measurement_LimitFlags_SavedAndReadBack_KeepTheLimitsOwnValues()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var measurement = IntLayer.Measurements.First(m => m.ResultLimits.Any());
+            var xml = measurement.ToXml("Measurement", 0, -1);
+            var result = xml.Element("Results").Elements().First(r => r.Element("Limits").Elements().Any());
+            bool resultVisible = Convert.ToBoolean(result.Element("Visible").Value);
+            result.Element("Limits").Elements().First().Element("Visible").Value = (!resultVisible).ToString().ToLowerInvariant();
+
+            var read = Measurement.FromXml(xml);
+            Assert.Equal(!resultVisible, read.ResultLimits.First(l => l.Result.Id == Convert.ToInt32(result.Attribute("Id").Value)).Visible);
+        }
+
+        [Fact]
+        public void WizardObject_ReadFromXml_KeepsCaptionAndDescription()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var xml = new XElement("WizardObject", new XAttribute("Id", 1), new XAttribute("Name", "Place"),
+                new XElement("Caption", "Place of test"), new XElement("Description", "Where the measurements were taken"));
+            var read = WizardObject.LoadFromXml(xml);
+            Assert.Equal("Place of test", read.Caption);
+            Assert.Equal("Where the measurements were taken", read.Description);
+        }
+
+        [Fact]
+        public void FuseType_WithoutMaskAndIdAbove32_GetsItsOwnBit()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var xml = XElement.Load(Path.Combine("BaseStructures", "FuseTypes.xml")).Element("FuseTypes").Elements().First();
+            xml.Attribute("Id").Value = "33";
+            xml.Element("maskValue").Remove();
+            Assert.Equal(1L << 32, FuseType.FromXML(xml).MaskValue);
         }
     }
 }
