@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Xml.Linq;
 using InterLayer.AppConfiguration;
 using InterLayer.BaseClasses;
+using InterLayer.BaseClasses.Regions;
+using InterLayer.Certificates;
 using InterLayer.Common.Errors;
 using InterLayer.Common.UnitsAndPrefixes;
 using InterLayer.DataSets.Result;
@@ -225,6 +227,58 @@ namespace Manager.Tests
             xml.Attribute("Id").Value = "33";
             xml.Element("maskValue").Remove();
             Assert.Equal(1L << 32, FuseType.FromXML(xml).MaskValue);
+        }
+
+        [Fact]
+        public void Settings_WithoutAListSection_Load()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var file = XElement.Load("InterLayerConfig.xml");
+            file.Element("XmlSettings").Element("Formulas").Remove();
+            file.Save("InterLayerConfig.NoFormulas.xml");
+            var config = new GeneralApplicationConfig(null, null, "InterLayerConfig.NoFormulas.xml");
+            config.Load();
+            Assert.Equal(AppConfigInstance.XmlAppConfig.AppRules.XMLAppRulesPath, config.XmlAppConfig.AppRules.XMLAppRulesPath);
+        }
+
+        [Fact]
+        public void List_ItemsAddedToOneNamedGroup_ShareTheGroup_AtTheirPositions()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var list = new DataBaseParameters();
+            var room = new DataBaseParameter(list.GetNewObjectSavingId(), "Room");
+            list.Add(room, "Rooms");
+            var floor = new DataBaseParameter(list.GetNewObjectSavingId(), "Floor");
+            list.Add(floor, "Rooms", 0);
+
+            Assert.Same(floor, list.First());
+            Assert.Equal(2, list.GenericNamedGroups.Single().Count);
+        }
+
+        [Fact]
+        public void Region_And_Certificate_ReadBackFromTheirXml_KeepDescriptionAndRegionCode()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var region = new DataBaseRegion(5, "North") { Caption = "North", Description = "Northern schema", MaskValue = 4 };
+            Assert.Equal("Northern schema", DataBaseRegion.FromXml(region.ToXml()).Description);
+
+            var certificate = new Certificate(9, "Site") { Caption = "Site", Description = "Site report", RegionCode = "GEN", FileName = "Site" };
+            Assert.Equal("GEN", Certificate.FromXML(certificate.ToXML("Certificate")).RegionCode);
+        }
+
+        [Fact]
+        public void BaseObjects_TranslatedDescription_IsSavedAndLoadsBack()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var spanish = new Language(2004, "Espanol", false, true) { LanguageCode = "ES-ES", LanguagePackFolder = "Espanol" };
+            var baseObject = IntLayer.DbBaseObjects.First();
+            baseObject.SetTranslatedCaption(spanish, "Cuadro");
+            baseObject.SetTranslatedDescription(spanish, "Cuadro principal");
+            Assert.True(IntLayer.DbBaseObjects.SaveTranslatedLanguage(spanish));
+
+            baseObject.SetTranslatedDescription(spanish, "Otro");
+            Assert.True(IntLayer.DbBaseObjects.LoadTranslatedLanguage(spanish));
+            Assert.Equal("Cuadro principal", baseObject.GetDescription(spanish, true));
         }
     }
 }
