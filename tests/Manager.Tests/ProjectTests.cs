@@ -269,5 +269,57 @@ namespace Manager.Tests
             Assert.Equal(RepeatSetting.inc.ToString(), Assert.Single(read.Commands[1].Parameters).Value);
             Assert.Equal(3, read.Count);
         }
+
+        [Fact]
+        public void AutotestTemplate_SavedIntoMissingFolder_ReportsFailure()
+        {
+            ChildRegion();
+            var template = new AutotestTemplate();
+            template.FileArchiveInfo.file = new FileInfo(Path.Combine(Schema.Folder, "missing", "Sockets.atmpx"));
+
+            Assert.ThrowsAny<Exception>(() => template.Save(new IAutotestTreeListItem[] { new AutotestFolder(template, "Kitchen tests", AutotestTemplate.rootId) }));
+            Assert.False(File.Exists(template.FileArchiveInfo.file.FullName));
+        }
+
+        [Fact]
+        public void UserList_ErasedBeforeListsAreRead_TakesGivenValues_ListlessParameterIsSkipped()
+        {
+            ChildRegion();
+            int id = IntLayer.DbParameters.GetByName("Inspector").Id;
+            CLists.SaveList(id, new System.ComponentModel.BindingList<StringValue> { new StringValue("J. Smith") });
+            CLists.Parameters = null;
+
+            CLists.EraseList(id, new[] { "A. Jones" });
+            CLists.EraseList(IntLayer.DbParameters.GetByName("Comment").Id, new[] { "A. Jones" });
+
+            Assert.Equal("A. Jones", CLists.Parameters.First(x => x.ParameterId == id).Values.Single().SValue);
+        }
+
+        [Fact]
+        public void Project_SaveFailing_StaysModified()
+        {
+            var project = SavedProject();
+            project.FileArchiveInfo.FileInfo = new FileInfo(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "House.SManager"));
+            project.Modified = true;
+
+            project.Save();
+
+            Assert.True(project.Modified);
+        }
+
+        [Fact]
+        public void Drag_OfCircuit_BeforeCircuitThatFollowsMeasurement_IsAllowed()
+        {
+            var project = SavedProject();
+            var board = project.Single(x => x.Name == "Board 1");
+            project.Add(new System.Xml.Linq.XElement(MStructure.Measurement.ToString(), new System.Xml.Linq.XAttribute(MStructure.Id.ToString(), DatabaseUtils.GetUniqueKey()), new System.Xml.Linq.XElement(MStructure.MeasurementID.ToString(), 5)), board);
+            AddObject(project, "Circuit", board.Id, "Hall");
+            var tree = new TreeList { KeyFieldName = "Id", ParentFieldName = "ParentID", DataSource = project };
+            tree.ExpandAll();
+            Func<string, TreeListNode> node = name => tree.FindNodeByFieldValue("Name", name);
+
+            Assert.IsType<TVDMeasurement>(tree.GetDataRecordByNode(node("Hall").PrevVisibleNode));
+            Assert.Equal(System.Windows.Forms.DragDropEffects.Move, Manager.Helpers.CopyPasteHelper.GetDragDropEffect(tree, node("Kitchen"), node("Hall"), DragInsertPosition.Before));
+        }
     }
 }
