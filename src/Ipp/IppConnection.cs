@@ -26,13 +26,8 @@ namespace Ipp
     public class IppConnection : IDisposable
     {
         // IPP PARAMETERS
-        private const char IPP_STARTBYTE = '^';
-        /// <summary>
-        /// ParsePackage cuts a frame from the first '~' (IPP_STOPBYTE) to the first '^'
-        /// (IPP_STARTBYTE), so these two act as the opening and closing byte of a frame
-        /// respectively.
-        /// </summary>
-        private const char IPP_STOPBYTE = '~';
+        private const char IPP_ENDBYTE = '^';
+        private const char IPP_STARTBYTE = '~';
         /// <summary>
         /// Ends a plain-text line; a '\r' directly after a frame's closing byte is swallowed with
         /// that frame.
@@ -1044,15 +1039,15 @@ namespace Ipp
             private bool TestForTextualIppPackage()
             {
                 int textEnd = dataList.IndexOf((byte)TEXT_ENDING_BYTE);
-                int packageStopByte = dataList.IndexOf((byte)IPP_STOPBYTE);
                 int packageStartByte = dataList.IndexOf((byte)IPP_STARTBYTE);
+                int packageEndByte = dataList.IndexOf((byte)IPP_ENDBYTE);
 
                 if (textEnd < 0)
                 {
                     return false;
                 }
 
-                if (packageStopByte >= 0 && packageStopByte < textEnd)
+                if (packageStartByte >= 0 && packageStartByte < textEnd)
                 {
                     return false;
                 }
@@ -1067,20 +1062,20 @@ namespace Ipp
             private bool TestForBaseIppPackage()
             {
                 int textEnd = dataList.IndexOf((byte)TEXT_ENDING_BYTE);
-                int packageStopByte = dataList.IndexOf((byte)IPP_STOPBYTE);
                 int packageStartByte = dataList.IndexOf((byte)IPP_STARTBYTE);
-
-                if (packageStopByte < 0)
-                {
-                    return false;
-                }
+                int packageEndByte = dataList.IndexOf((byte)IPP_ENDBYTE);
 
                 if (packageStartByte < 0)
                 {
                     return false;
                 }
 
-                if (textEnd >= 0 && textEnd < packageStopByte)
+                if (packageEndByte < 0)
+                {
+                    return false;
+                }
+
+                if (textEnd >= 0 && textEnd < packageStartByte)
                 {
                     return false;
                 }
@@ -1099,30 +1094,30 @@ namespace Ipp
                 while (true)
                 {
                     int textEnd = dataList.IndexOf((byte) TEXT_ENDING_BYTE);
-                    int packageStopByte = dataList.IndexOf((byte) IPP_STOPBYTE);
                     int packageStartByte = dataList.IndexOf((byte) IPP_STARTBYTE);
+                    int packageEndByte = dataList.IndexOf((byte) IPP_ENDBYTE);
 
                     if (  // No package in buffer
-                       (packageStopByte < 0 && packageStartByte < 0 && textEnd < 0)
+                       (packageStartByte < 0 && packageEndByte < 0 && textEnd < 0)
                        // Normal packages
-                       || (packageStopByte >= 0 && packageStartByte < 0 && textEnd < 0)
-                       || (packageStopByte >= 0 && packageStartByte > packageStopByte && (textEnd > packageStartByte || textEnd < 0))
-                       || (textEnd >= 0 && packageStopByte < 0 && packageStartByte < 0)
-                       || (textEnd >= 0 && packageStopByte >= 0 && textEnd < packageStopByte && (packageStartByte < 0 || (packageStartByte > packageStopByte && packageStopByte < textEnd))))
+                       || (packageStartByte >= 0 && packageEndByte < 0 && textEnd < 0)
+                       || (packageStartByte >= 0 && packageEndByte > packageStartByte && (textEnd > packageEndByte || textEnd < 0))
+                       || (textEnd >= 0 && packageStartByte < 0 && packageEndByte < 0)
+                       || (textEnd >= 0 && packageStartByte >= 0 && textEnd < packageStartByte && (packageEndByte < 0 || (packageEndByte > packageStartByte && packageStartByte < textEnd))))
                     {
                         break;
                     }
                     // Garbage data before package start and package end
                     else
-                        if (packageStartByte >= 0 && packageStopByte > packageStartByte)
+                        if (packageEndByte >= 0 && packageStartByte > packageEndByte)
                         {
                             // Example: in '^xx~abc^' the '^' precedes the '~', so the three bytes
                             // before '~' are removed and '~abc^' remains.
-                            dataList.RemoveRange(0, packageStopByte);
+                            dataList.RemoveRange(0, packageStartByte);
                         }
                         // Garbage data before text end
                         else
-                            if (textEnd >= 0 && textEnd > packageStopByte && packageStartByte < 0)
+                            if (textEnd >= 0 && textEnd > packageStartByte && packageEndByte < 0)
                             {
                                 // Example: in 'x~y\r' there is an unclosed '~' before the '\r' and
                                 // no '^', so all four bytes through the '\r' are removed.
@@ -1130,15 +1125,15 @@ namespace Ipp
                             }
                             // Garbage data in front of package start
                             else
-                                if (textEnd >= 0 && packageStartByte >= 0 && textEnd < packageStartByte)
+                                if (textEnd >= 0 && packageEndByte >= 0 && textEnd < packageEndByte)
                                 {
-                                    dataList.RemoveRange(0, packageStartByte + 1);
+                                    dataList.RemoveRange(0, packageEndByte + 1);
                                 }
                                 // Closing byte with no opening byte before it
                                 else
-                                    if (packageStartByte >= 0 && packageStopByte < 0)
+                                    if (packageEndByte >= 0 && packageStartByte < 0)
                                     {
-                                        dataList.RemoveRange(0, packageStartByte + 1);
+                                        dataList.RemoveRange(0, packageEndByte + 1);
                                     }
                 }
             }
@@ -1163,8 +1158,8 @@ namespace Ipp
                 // Base IPP package
                 else if (TestForBaseIppPackage())
                 {
-                    int packageStart = dataList.IndexOf((byte) IPP_STOPBYTE);
-                    int packageEnd = dataList.IndexOf((byte) IPP_STARTBYTE);
+                    int packageStart = dataList.IndexOf((byte) IPP_STARTBYTE);
+                    int packageEnd = dataList.IndexOf((byte) IPP_ENDBYTE);
                     // The frame spans the first '~' through the first '^', both included. Example:
                     // '~abc^' gives start 0, end 4 and length 5.
                     int packageLength = packageEnd - packageStart + 1;
