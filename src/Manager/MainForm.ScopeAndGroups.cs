@@ -248,8 +248,7 @@ namespace Manager
     {
       get
       {
-        CreateParams cp = base.CreateParams;
-        return cp;
+        return base.CreateParams;
       }
     }
 

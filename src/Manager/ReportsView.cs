@@ -291,7 +291,7 @@ namespace Manager
                                  r.CertificateName.Equals(loadedWizardData.Header.CertificateName));
                     wizardForm = new ReportWizardForm(row.CertificateId, loadedWizardData, BaseBrowser.GetTreeList(),
                                                       BaseBrowser.DatasourceTv, xmlReportPlugin);
-                    if (((object)createdWizardData) == null)
+                    if (createdWizardData == null)
                     {
                         try
                         {

@@ -476,8 +476,8 @@ namespace Manager.Autotests
             };
 
             IUserAction userAction = new CompletedUserActionWithSavedValues<Tuple<object, int, Database.Autotests.Autotest>>(
-                new Tuple<object, int, Database.Autotests.Autotest>((object)e.NewValue, index, focusedAutotest),
-                new Tuple<object, int, Database.Autotests.Autotest>((object)e.OldValue, index, focusedAutotest),
+                new Tuple<object, int, Database.Autotests.Autotest>(e.NewValue, index, focusedAutotest),
+                new Tuple<object, int, Database.Autotests.Autotest>(e.OldValue, index, focusedAutotest),
                 action,
                 action);
 

@@ -1034,7 +1034,7 @@ namespace Manager.Controls.Browser
 					// a new project has no node yet
 					if (selectedNode != null)
 					{
-					treeList1_MouseDown(treeList1, new MouseEventArgs(MouseButtons.Left, 1, (int)GetCellBounds(treeList1, selectedNode, 0).Location.X, (int)GetCellBounds(treeList1, selectedNode, 0).Location.Y, 0));
+					treeList1_MouseDown(treeList1, new MouseEventArgs(MouseButtons.Left, 1, GetCellBounds(treeList1, selectedNode, 0).Location.X, GetCellBounds(treeList1, selectedNode, 0).Location.Y, 0));
 					selectedNode.Expanded = true;
 					selectedNode.Selected = true;
 					}
