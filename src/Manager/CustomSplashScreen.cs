@@ -47,7 +47,7 @@ namespace Manager
         /// <summary>
         /// True while fading in; cleared once opacity reaches 1.
         /// </summary>
-        private static bool isSplashShowing = true;
+        private static bool isFadingIn = true;
         /// <summary>
         /// Set by CloseSplash; the timer begins fading out only when this is true.
         /// </summary>
@@ -172,7 +172,7 @@ namespace Manager
 
         private void opacityTimer_Tick(object sender, System.EventArgs e)
         {
-            if (isSplashShowing)
+            if (isFadingIn)
             {
                 if (this.Opacity < 1)
                 {
@@ -180,7 +180,7 @@ namespace Manager
                 }
                 else
                 {
-                    isSplashShowing = false;
+                    isFadingIn = false;
                     showTicks = 0;
                 }
             }

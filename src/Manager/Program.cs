@@ -19,7 +19,7 @@ namespace Manager
         [STAThread]
         private static void Main(string[] args)
         {
-            bool ProKeyCheck = false;
+            bool isNadstandard = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
@@ -32,12 +32,12 @@ namespace Manager
                     {
                         if (arg.Trim() == "-nadstandard") 
                         {
-                            ProKeyCheck = true;
+                            isNadstandard = true;
                         }
                     }
                 }
 
-                MyApp = new App(ProKeyCheck);
+                MyApp = new App(isNadstandard);
 
                 MyApp.Run(args);
 

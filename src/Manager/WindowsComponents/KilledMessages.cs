@@ -8,9 +8,9 @@ namespace Manager.WindowsComponents {
     [Serializable]
     public class KilledMessages {
         static XDocument savedMessages;
-        const string _saveFilePath = "KilledMessages.bin";
+        const string _saveFileName = "KilledMessages.bin";
         static readonly string _saveFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppUtility.ApplicationInfoMask.AppInfo.Company,
-                                                        AppUtility.ApplicationInfoMask.AppInfo.AppShortName, _saveFilePath);
+                                                        AppUtility.ApplicationInfoMask.AppInfo.AppShortName, _saveFileName);
 
         static List<string> _messages = null;
         public static List<string> Messages {

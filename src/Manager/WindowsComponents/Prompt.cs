@@ -161,7 +161,7 @@ namespace Manager.WindowsComponents
             DialogResult ret = DialogResult.No;
             try
             {
-                if (!getIfShouldDisplayProperity(property))
+                if (!isMessageKilled(property))
                 {
                     using (MessageBoxCheck msgcheck = new MessageBoxCheck(message, caption, MessageBoxIcon.Information, showCancelButton)
                     {
@@ -193,7 +193,7 @@ namespace Manager.WindowsComponents
             return true;
         }
 
-        private static bool getIfShouldDisplayProperity(string property)
+        private static bool isMessageKilled(string property)
         {
             try
             {
