@@ -1025,9 +1025,9 @@ namespace Manager.Autotests
                             OnAutotestChangeRequested(new AutotestChangeRequestedEventArgs(k.Item2));
                         }
 
-                        StepControl newData1 = CreateStepControl(k.Item1);
-                        flowPanel.Controls.Add(newData1);
-                        flowPanel.Controls.SetChildIndex(newData1, flowPanel.Controls.Count - 2);
+                        StepControl newStepControl = CreateStepControl(k.Item1);
+                        flowPanel.Controls.Add(newStepControl);
+                        flowPanel.Controls.SetChildIndex(newStepControl, flowPanel.Controls.Count - 2);
 
                         Control c = GetChildAtPoint(p1);
                         int toleration = 0;
@@ -1046,7 +1046,7 @@ namespace Manager.Autotests
                         if (c is RoundedUserControl)
                         {
                             int index = flowPanel.Controls.GetChildIndex(c, false);
-                            flowPanel.Controls.SetChildIndex(newData1, index);
+                            flowPanel.Controls.SetChildIndex(newStepControl, index);
                         }
 
                         autotestTemplate.Modified = true;

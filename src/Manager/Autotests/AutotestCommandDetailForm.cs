@@ -122,11 +122,11 @@ namespace Manager.Autotests
                     {
                     };
                     boolEdit.Text = string.Empty;
-                    bool bool2;
+                    bool boolValue;
                     boolEdit.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(check_EditValueChanging);
-                    if (bool.TryParse(parameter.Value, out bool2))
+                    if (bool.TryParse(parameter.Value, out boolValue))
                     {
-                        boolEdit.EditValue = bool2;
+                        boolEdit.EditValue = boolValue;
                     }
 
                     return boolEdit;

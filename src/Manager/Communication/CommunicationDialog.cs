@@ -23,7 +23,7 @@ namespace Manager.Communication
                 return this.autoStart;
             }
         }
-        bool inProgree;
+        bool inProgress;
 
         Dictionary<Main.Communication.IStep, Control> stepControlDictionary;
         private string eventName = "";
@@ -33,7 +33,7 @@ namespace Manager.Communication
             this.stepSequence = stepSequence;
 
             this.InitializeComponent();
-            stepSequence.StateChanged += steSequence_StateChanged;
+            stepSequence.StateChanged += stepSequence_StateChanged;
             stepSequence.Progress += stepSequence_Progress;
             stepSequence.OutputData += stepSequence_OutputData;
             
@@ -48,11 +48,11 @@ namespace Manager.Communication
 
         private void InitializeComponent2()
         {
-            ComPortSelection somPortSelector = new ComPortSelection(null);
+            ComPortSelection comPortSelector = new ComPortSelection(null);
             this.pnlStepControl.Invoke(new EventHandler(delegate(object o, EventArgs e)
             {
                 pnlStepControl.Controls.Clear();
-                pnlStepControl.Controls.Add(somPortSelector);              
+                pnlStepControl.Controls.Add(comPortSelector);              
             }));
         }
 
@@ -61,7 +61,7 @@ namespace Manager.Communication
             ProjectListControl localSequence = getStepControl(args.Step) as ProjectListControl;
         }
 
-        void steSequence_StateChanged(object sender, Main.Communication.StateChangedEventArgs args)
+        void stepSequence_StateChanged(object sender, Main.Communication.StateChangedEventArgs args)
         {
 
             if (stepSequence.CancelPending == false)
@@ -223,21 +223,21 @@ namespace Manager.Communication
 
         private void panelStepControlUpdate(Main.Communication.IStep step)
         {
-            Control stepControOnePanel = getStepControl(step);
-            if (stepControOnePanel != null)
+            Control stepControl = getStepControl(step);
+            if (stepControl != null)
             {
                 if (pnlStepControl.InvokeRequired)
                 {
                     pnlStepControl.Invoke(new EventHandler(delegate(object o, EventArgs e)
                     {
                         pnlStepControl.Controls.Clear();
-                        pnlStepControl.Controls.Add(stepControOnePanel);
+                        pnlStepControl.Controls.Add(stepControl);
                     }));
                 }
                 else
                 {
                     pnlStepControl.Controls.Clear();
-                    pnlStepControl.Controls.Add(stepControOnePanel);
+                    pnlStepControl.Controls.Add(stepControl);
                     pnlStepControl.Refresh();
                 }
             }
@@ -310,7 +310,7 @@ namespace Manager.Communication
         }
         private void startButton_Click(object sender, EventArgs e)
         {
-            if (inProgree)
+            if (inProgress)
             {
                 stepSequence.Cancel();
                 startButton.Enabled = false;
@@ -325,10 +325,10 @@ namespace Manager.Communication
             {
                 if(pnlStepControl.Controls[0] is ComPortSelection)
                 {
-                    string v = (pnlStepControl.Controls[0] as ComPortSelection).GetSelectedComPort();
+                    string portName = (pnlStepControl.Controls[0] as ComPortSelection).GetSelectedComPort();
                     using (PhyInterface.Aggregator.AggregatorInterface si = new PhyInterface.Aggregator.AggregatorInterface())
                     {
-                        si.AggregatorSettings.SavedSerialPortName = v;
+                        si.AggregatorSettings.SavedSerialPortName = portName;
                         si.AggregatorSettings.SavedBlueToothLag = 1000;
                         si.ChangeSerialPortValues(si.AggregatorSettings.SavedSerialPortName, si.AggregatorSettings.SavedSerialPortSpeed,true);
                         si.AggregatorSettings.Serialize(si.SerialPort);
@@ -381,7 +381,7 @@ namespace Manager.Communication
 
         private void enableStartButtons(bool enable)
         {
-            inProgree = !enable;
+            inProgress = !enable;
             if (this.InvokeRequired)
             {
                 this.Invoke(new EventHandler(delegate(object o, EventArgs e)

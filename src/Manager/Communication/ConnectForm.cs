@@ -99,9 +99,9 @@ namespace Manager.Communication
 
 		private void loadAvailablePorts()
 		{
-			TypedBindingList<SPorts.Port> lic = new TypedBindingList<SPorts.Port>(SPorts.AvailablePorts, new string[] { "Caption" }, "SPorts.Port");
+			TypedBindingList<SPorts.Port> ports = new TypedBindingList<SPorts.Port>(SPorts.AvailablePorts, new string[] { "Caption" }, "SPorts.Port");
 
-			this.repositoryItemLookUpEdit1.DataSource = lic;
+			this.repositoryItemLookUpEdit1.DataSource = ports;
 		}
 
 		void licenseKeysView_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
@@ -176,26 +176,26 @@ namespace Manager.Communication
 
 			using (AggregatorInterface aggregator = new AggregatorInterface())
 			{
-				List<InstrumentStorageBlock> list1;
-				List<InstrumentStorageBlock> list2;
-				IppStatusHolder state1 = aggregator.AggregatorIppConnector.GetInstrumentsProjectsAndBackupFiles(out list1);
-				IppStatusHolder state2 = aggregator.AggregatorIppConnector.GetInstrumentsFoldersAndFiles(".\\__MOS__\\TEMP_PC", out list2);
-				if (list1 != null)
+				List<InstrumentStorageBlock> projectsAndBackupFiles;
+				List<InstrumentStorageBlock> filesAndFolders;
+				IppStatusHolder projectsAndBackupFilesStatus = aggregator.AggregatorIppConnector.GetInstrumentsProjectsAndBackupFiles(out projectsAndBackupFiles);
+				IppStatusHolder filesAndFoldersStatus = aggregator.AggregatorIppConnector.GetInstrumentsFoldersAndFiles(".\\__MOS__\\TEMP_PC", out filesAndFolders);
+				if (projectsAndBackupFiles != null)
 				{
-					allItems.AddRange(list1.Select(instrumentStorageBlock => new DropDownListValue<InstrumentStorageBlock>(instrumentStorageBlock.WholePath, instrumentStorageBlock)));
+					allItems.AddRange(projectsAndBackupFiles.Select(instrumentStorageBlock => new DropDownListValue<InstrumentStorageBlock>(instrumentStorageBlock.WholePath, instrumentStorageBlock)));
 				}
-				if (list2 != null)
+				if (filesAndFolders != null)
 				{
-					allItems.AddRange(list2.Select(instrumentStorageBlock => new DropDownListValue<InstrumentStorageBlock>(instrumentStorageBlock.WholePath, instrumentStorageBlock)));
+					allItems.AddRange(filesAndFolders.Select(instrumentStorageBlock => new DropDownListValue<InstrumentStorageBlock>(instrumentStorageBlock.WholePath, instrumentStorageBlock)));
 				}
 				string statustext = "";
-				if (state1.PackageComposerStatus != IppPackageComposerStatus.Ok)
+				if (projectsAndBackupFilesStatus.PackageComposerStatus != IppPackageComposerStatus.Ok)
 				{
-					statustext = "Project and Files: " + state1 + System.Environment.NewLine;
+					statustext = "Project and Files: " + projectsAndBackupFilesStatus + System.Environment.NewLine;
 				}
-				if (state2.PackageComposerStatus != IppPackageComposerStatus.Ok)
+				if (filesAndFoldersStatus.PackageComposerStatus != IppPackageComposerStatus.Ok)
 				{
-					statustext += "Files and Folders: " + state2 + System.Environment.NewLine;
+					statustext += "Files and Folders: " + filesAndFoldersStatus + System.Environment.NewLine;
 				}
 				if (!string.IsNullOrEmpty(statustext))
 				{

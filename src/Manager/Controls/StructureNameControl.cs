@@ -44,7 +44,7 @@ namespace Manager.Controls
             using (new WaitCursor())
             {
                 SuspendLayout();
-                List<DataBaseBaseObject> tempList1 = new List<DataBaseBaseObject>();
+                List<DataBaseBaseObject> objectsAndParents = new List<DataBaseBaseObject>();
 
                 foreach (DataBaseBaseObject item in IntLayer.DbBaseObjects)
                 {
@@ -52,10 +52,10 @@ namespace Manager.Controls
                     // region under the negated Nadstandard flag.
                     if (item.Parents.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard).Count > 0)
                     {
-                        tempList1.Add(item);
+                        objectsAndParents.Add(item);
                         // The parents are added as well, so the grid can also rename the items
                         // this object sits under.
-                        tempList1.AddRange(
+                        objectsAndParents.AddRange(
                             from parent in item.Parents.GetByRegion(Constants.CurrentChildRegion, !Constants.Nadstandard)
                             select parent.baseObject);
                     }
@@ -64,7 +64,7 @@ namespace Manager.Controls
                 // A parent shared by several objects, or one that qualifies itself, would appear
                 // more than once. Distinct uses default equality, so objects A and B with a common
                 // parent P give A, P, B, P, which becomes A, P, B.
-                foreach (DataBaseBaseObject item in tempList1.Distinct())
+                foreach (DataBaseBaseObject item in objectsAndParents.Distinct())
                 {
                     list.Add(new DefaultNameClass(item.Id, item.Caption, CStructureNames.GetName(item.Id),
                                                   StructureImageHelper.GetImage(typeof (TVDStructureObject), item.Id)));

@@ -55,18 +55,18 @@ namespace Manager.Helpers
 
         Int32? doNumberCompare(String member1, String @operator, String member2)
         {
-            Double temp1 = 0d, temp2 = 0d;
-            if (!Double.TryParse(getValueMember(member1).ToString(), out temp1))
+            Double value1 = 0d, value2 = 0d;
+            if (!Double.TryParse(getValueMember(member1).ToString(), out value1))
             {
                 MLogger.WriteError("member1 is not double");
                 return 0;
             }
-            if (!Double.TryParse(getValueMember(member2).ToString(), out temp2))
+            if (!Double.TryParse(getValueMember(member2).ToString(), out value2))
             {
                 MLogger.WriteError("member1 is not double");
                 return 0;
             }
-            Int32 comparison = temp1.CompareTo(temp2);
+            Int32 comparison = value1.CompareTo(value2);
             if (@operator.Equals("<"))
             {
                 if (comparison < 0)
@@ -108,9 +108,9 @@ namespace Manager.Helpers
 
         Int32? doStringCompare(String member1, String @operator, String member2)
         {
-            String temp1 = getValueMember(member1).ToString();
-            String temp2 = getValueMember(member2).ToString();
-            Int32 comparison = String.CompareOrdinal(temp1, temp2);
+            String text1 = getValueMember(member1).ToString();
+            String text2 = getValueMember(member2).ToString();
+            Int32 comparison = String.CompareOrdinal(text1, text2);
             if (@operator.Equals("<"))
                 return comparison < 0 ? 1 : 0;
             if (@operator.Equals(">"))
@@ -119,7 +119,7 @@ namespace Manager.Helpers
                 return comparison <= 0 ? 1 : 0;
             if (@operator.Equals(">="))
                 return comparison >= 0 ? 1 : 0;
-            if (temp1.Equals(temp2))
+            if (text1.Equals(text2))
             {
                 return 1;
             }

@@ -787,10 +787,10 @@ namespace Manager.Controls.Browser
 		{
 			try
 			{
-				DevExpress.XtraTreeList.TreeList tTempTreeList1 = sender as DevExpress.XtraTreeList.TreeList;
+				DevExpress.XtraTreeList.TreeList clickedTreeList = sender as DevExpress.XtraTreeList.TreeList;
 				startPoint = new Point(e.X, e.Y);
 
-				TreeListHitInfo info = tTempTreeList1.CalcHitInfo(startPoint);
+				TreeListHitInfo info = clickedTreeList.CalcHitInfo(startPoint);
 				TreeListNode node = info.Node;
 				if (info.HitInfoType != HitInfoType.RowIndicator)
 				{
