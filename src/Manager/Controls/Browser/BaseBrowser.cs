@@ -1858,9 +1858,9 @@ namespace Manager.Controls.Browser
 			ReportInfoCollection items = DatasourceTv.FileArchiveInfo.GetReportInfoList();
 			foreach (var item in items)
 			{
-				ITreeViewData oestat;
-				item.StructurePath = GetStructurePathForReport(item.StructureObjectId, out oestat);
-				item.TvData = oestat;
+				ITreeViewData tvData;
+				item.StructurePath = GetStructurePathForReport(item.StructureObjectId, out tvData);
+				item.TvData = tvData;
 
 			}
 			return items;
