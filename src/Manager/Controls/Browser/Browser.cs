@@ -161,9 +161,9 @@ namespace Manager.Controls.Browser
 
                         if (fileDialog.ShowDialog() == DialogResult.OK)
                         {
-                            var fi = new FileInfo(fileDialog.FileName.Trim().ToLower().EndsWith(".padfx") ?
+                            var fi = new FileInfo(fileDialog.FileName.Trim().ToLower().EndsWith(Constants.ZIP_FILE_EXTENSION) ?
                                 fileDialog.FileName.Trim() :
-                                fileDialog.FileName.Trim() + ".padfx");
+                                fileDialog.FileName.Trim() + Constants.ZIP_FILE_EXTENSION);
 
                             foreach (var child in (MdiParent as MainForm).MdiChildren)
                             {
