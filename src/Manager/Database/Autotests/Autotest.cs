@@ -71,9 +71,9 @@ namespace Manager.Database.Autotests
             {
                 if (Steps != null)
                 {
-                    var amh = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
-                    if (amh != null)
-                        return amh.Name;
+                    var headerStep = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
+                    if (headerStep != null)
+                        return headerStep.Name;
                 }
                 return "";
             }
@@ -81,10 +81,10 @@ namespace Manager.Database.Autotests
             {
                 if (Steps != null)
                 {
-                    var amh = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
-                    if (amh != null)
+                    var headerStep = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
+                    if (headerStep != null)
                     {
-                        amh.Name = value;
+                        headerStep.Name = value;
                         return;
                     }
                 }
@@ -98,9 +98,9 @@ namespace Manager.Database.Autotests
             {
                 if (Steps != null)
                 {
-                    var amh = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
-                    if (amh != null)
-                        return amh.Description;
+                    var headerStep = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
+                    if (headerStep != null)
+                        return headerStep.Description;
                 }
                 return "";
             }
@@ -115,9 +115,9 @@ namespace Manager.Database.Autotests
             {
                 if (Steps != null)
                 {
-                    var amh = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
-                    if (amh != null)
-                        return amh.Image;
+                    var headerStep = (Steps.FirstOrDefault(i => i is HeaderStep)) as HeaderStep;
+                    if (headerStep != null)
+                        return headerStep.Image;
                 }
                 return null;
             }
@@ -131,26 +131,26 @@ namespace Manager.Database.Autotests
             try
             {
                 int j = 0;
-                var amh = Steps.First(ii => ii is HeaderStep) as HeaderStep;
+                var headerStep = Steps.First(ii => ii is HeaderStep) as HeaderStep;
                 // Header Step is the first step 
-                result.Add(StepAdapter.ToXML(amh, j));
-                builder.Append(StepAdapter.ToString(amh, j));
+                result.Add(StepAdapter.ToXML(headerStep, j));
+                builder.Append(StepAdapter.ToString(headerStep, j));
 
-                XElement tuao = new XElement(Manager.Util.MStructure.AT_Properties.ToString());
-                tuao.Add(new XElement(Manager.Util.MStructure.AT_Property.ToString(),
+                XElement propertiesElement = new XElement(Manager.Util.MStructure.AT_Properties.ToString());
+                propertiesElement.Add(new XElement(Manager.Util.MStructure.AT_Property.ToString(),
                     new XAttribute(Manager.Util.MStructure.AT_Type.ToString(), MStructure.ATProp_Lock.ToString()), Lock.ToString()));
-                tuao.Add(new XElement(Manager.Util.MStructure.AT_Property.ToString(),
+                propertiesElement.Add(new XElement(Manager.Util.MStructure.AT_Property.ToString(),
                     new XAttribute(Manager.Util.MStructure.AT_Type.ToString(), MStructure.ATProp_Readonly.ToString()), Readonly.ToString()));
-                tuao.Add(new XElement(Manager.Util.MStructure.AT_Property.ToString(),
+                propertiesElement.Add(new XElement(Manager.Util.MStructure.AT_Property.ToString(),
                     new XAttribute(Manager.Util.MStructure.AT_Type.ToString(), MStructure.ATProp_ShortcutCode.ToString()), ShortcutCode));
-                result.Add(tuao);
+                result.Add(propertiesElement);
 
                 var atSteps = from s in Steps where !(s is HeaderStep) && !(s is FooterStep) select s;
-                XElement algw = new XElement(Manager.Util.MStructure.AT_Steps.ToString(), "");
+                XElement stepsElement = new XElement(Manager.Util.MStructure.AT_Steps.ToString(), "");
                 j = 1;
                 foreach (var step in atSteps)
                 {
-                    algw.Add(StepAdapter.ToXML(step, j));
+                    stepsElement.Add(StepAdapter.ToXML(step, j));
                     builder.Append(string.Format("<!-- Uid: {0} {1} -->\n", j, StepAdapter.ToString(step)));
 
                     builder.Append(StepAdapter.ToString(step, j));
@@ -159,11 +159,11 @@ namespace Manager.Database.Autotests
                 }
 
                 j = 2; // Index 2 !!!! Important                
-                result.Add(algw);
+                result.Add(stepsElement);
 
-                var tk = Steps.First(i => i is FooterStep) as FooterStep;
-                result.Add(StepAdapter.ToXML(tk, j));
-                builder.Append(StepAdapter.ToString(tk, j));
+                var footerStep = Steps.First(i => i is FooterStep) as FooterStep;
+                result.Add(StepAdapter.ToXML(footerStep, j));
+                builder.Append(StepAdapter.ToString(footerStep, j));
                 builder.Append("");
                 builder.Append("");
                 result.Add(new XElement(Manager.Util.MStructure.AT_uBasicCode.ToString(), builder.ToString()));
@@ -232,8 +232,8 @@ namespace Manager.Database.Autotests
             // Header Step is the first step 
             Steps.Add(new HeaderStep(this));
 
-            var stepmeta = new FooterStep(this);
-            Steps.Add(stepmeta);
+            var footerStep = new FooterStep(this);
+            Steps.Add(footerStep);
         }
     }
 }

@@ -41,18 +41,18 @@ namespace Manager.Database.Parser
             //Of all the structures that we have - get all of the structures and parse them individually
             foreach (System.Xml.Linq.XElement node in tempStructures)
             {
-                TVDStructureObject tstructureOnject = null;
+                TVDStructureObject structureObject = null;
 
                 try
                 {
-                    tstructureOnject = new TVDStructureObject();
-                    tstructureOnject.UpdateSyncStatus(true);
-                    tstructureOnject.Id = node.Attribute(MStructure.Id.ToString()).Value;
-                    tstructureOnject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
-                    tstructureOnject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
-                    tstructureOnject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
-                    tstructureOnject.Element = node;
-                    listReturn.Add(tstructureOnject);
+                    structureObject = new TVDStructureObject();
+                    structureObject.UpdateSyncStatus(true);
+                    structureObject.Id = node.Attribute(MStructure.Id.ToString()).Value;
+                    structureObject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
+                    structureObject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
+                    structureObject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
+                    structureObject.Element = node;
+                    listReturn.Add(structureObject);
                 }
                 catch (System.Exception e)
                 {
@@ -61,7 +61,7 @@ namespace Manager.Database.Parser
 
                 if (node.Element(MStructure.Measurements.ToString()) != null)
                 {
-                    cParseChildrenOfStructure(dataSourceTV, listReturn, node, tstructureOnject, false);
+                    cParseChildrenOfStructure(dataSourceTV, listReturn, node, structureObject, false);
 
                 }
             }
@@ -93,22 +93,22 @@ namespace Manager.Database.Parser
                 foreach (System.Xml.Linq.XElement node in tempStructures)
                 {
                     // Here we parse the structures and the tasks also into their objects
-                    TVDStructureObject tstructureOnject = null;
+                    TVDStructureObject structureObject = null;
 
                     try
                     {
-                        tstructureOnject = new TVDStructureObject();
-                        tstructureOnject.UpdateSyncStatus(true);
-                        tstructureOnject.Id = node.Attribute(MStructure.Id.ToString()).Value;
-                        tstructureOnject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
-                        tstructureOnject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
-                        tstructureOnject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
-                        tstructureOnject.Comment = node.Element(MStructure.Comment.ToString()).TryParseString();
+                        structureObject = new TVDStructureObject();
+                        structureObject.UpdateSyncStatus(true);
+                        structureObject.Id = node.Attribute(MStructure.Id.ToString()).Value;
+                        structureObject.Name = node.Element(MStructure.Name.ToString()).TryParseString();
+                        structureObject.ParentID = node.Element(MStructure.ParentID.ToString()).Value;
+                        structureObject.ObjectID = int.Parse(node.Element(MStructure.ObjectID.ToString()).Value);
+                        structureObject.Comment = node.Element(MStructure.Comment.ToString()).TryParseString();
                         if (DebugMode)
                         {
                             ParseMeasurementParameters(node, MStructure.Parameter.ToString(), dataSourceTV.Header);
                         }
-                        tstructureOnject.Element = node;
+                        structureObject.Element = node;
                     }
                     catch (System.Exception e)
                     {
@@ -122,8 +122,8 @@ namespace Manager.Database.Parser
                                 node.Element(MStructure.Attachments.ToString()).Elements()
                                     .Select(attach => attach.Value))
                         {
-                            tstructureOnject.GetAttachments().Add(tempAttachment);
-                            tstructureOnject.IsModified = true;
+                            structureObject.GetAttachments().Add(tempAttachment);
+                            structureObject.IsModified = true;
                         }
                     }
                     if (node.Element(MStructure.Reports.ToString()) != null)
@@ -132,8 +132,8 @@ namespace Manager.Database.Parser
                             string tempReport in
                                 node.Element(MStructure.Reports.ToString()).Elements().Select(report => report.Value))
                         {
-                            tstructureOnject.GetReports().Add(tempReport);
-                            tstructureOnject.IsModified = true;
+                            structureObject.GetReports().Add(tempReport);
+                            structureObject.IsModified = true;
                         }
                     }
 
@@ -145,16 +145,16 @@ namespace Manager.Database.Parser
                         {
                             NLog.LogManager.GetCurrentClassLogger().Error("Unable to parser GenStatus");
                         }
-                    tstructureOnject.SetGenStatus(parsedGenStatus);
+                    structureObject.SetGenStatus(parsedGenStatus);
 
-                    tstructureOnject.UpdateSyncStatus(true);
+                    structureObject.UpdateSyncStatus(true);
 
-                    listReturn.Insert(iterativeID, tstructureOnject);
-                    iterativeID = listReturn.IndexOf(tstructureOnject) + 1;
+                    listReturn.Insert(iterativeID, structureObject);
+                    iterativeID = listReturn.IndexOf(structureObject) + 1;
 
                     if (node.Element(MStructure.Measurements.ToString()) != null)
                     {
-                        cParseChildrenOfStructure(dataSourceTV, listReturn, node, tstructureOnject,
+                        cParseChildrenOfStructure(dataSourceTV, listReturn, node, structureObject,
                             true);
                     }
                 }
