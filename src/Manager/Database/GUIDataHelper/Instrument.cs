@@ -54,9 +54,9 @@ namespace Manager.Database.GUIDataHelper
             this._GuId = inXElt.Attribute(MStructure.InstrumentGuid.ToAttributteString()).ToStringAttributeForInstruments();
             if (this._GuId == null)
             {
-                Instrument instrumt = GetVirtualInstrumt();
-                this._MIName = instrumt._MIName;
-                this._GuId = instrumt._GuId;
+                Instrument virtualInstrument = GetVirtualInstrument();
+                this._MIName = virtualInstrument._MIName;
+                this._GuId = virtualInstrument._GuId;
                 this._thisElement = null;
             }
             else
@@ -85,7 +85,7 @@ namespace Manager.Database.GUIDataHelper
             }
         }
 
-        public static Instrument GetVirtualInstrumt()
+        public static Instrument GetVirtualInstrument()
         {
             return new Instrument { _GuId = "", _MIName = AppInfos.kVIPDAName };
         }

@@ -67,9 +67,9 @@ namespace Manager.Database.GUIDataHelper
                     measurement.SetItemName(InterLayer.InterLayer.IntLayer.Measurements.GetById(measurement.ObjectID).Name);
                     measurement.SetComment((string)xElement.Element(MStructure.Comment.ToString()));
                     measurement.SetXmlData(new XElement(xElement));
-                    if ((string)xElement.Element(MStructure.InstrumentGuid.ToString()) == Instrument.GetVirtualInstrumt().GuId && GetInstrumentData(xElement) == null)
+                    if ((string)xElement.Element(MStructure.InstrumentGuid.ToString()) == Instrument.GetVirtualInstrument().GuId && GetInstrumentData(xElement) == null)
                     {
-                        Instruments.Add(Instrument.GetVirtualInstrumt());
+                        Instruments.Add(Instrument.GetVirtualInstrument());
                     }
                     if (xElement.Element(MStructure.InstrumentGuid.ToString()) != null)
                     {

@@ -181,7 +181,7 @@ namespace Manager.Database.GUIDataHelper
             XElement element = ToXML(ObjectFunctionViewDataType.Measurement);
             element.SetAttributeValue(MStructure.Id.ToString(), id);
             element.SetElementValue(MStructure.MeasurementParameters.ToString(), "");
-            element.SetElementValue(MStructure.InstrumentGuid.ToString(), Instrument.GetVirtualInstrumt().GuId);
+            element.SetElementValue(MStructure.InstrumentGuid.ToString(), Instrument.GetVirtualInstrument().GuId);
             return element;
         }
 
