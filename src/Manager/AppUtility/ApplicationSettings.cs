@@ -168,22 +168,22 @@ namespace Manager.AppUtility
 
             foreach (var param in LastUsedObjectParameters)
             {
-                var e1 = xElement.Element(XName.Get("Last_Used_Object_Parameter"));
-                var n1 = XName.Get("Parameter");
-                var p1 = new object[2];
-                p1[0] = new XAttribute(XName.Get("GlobalParameterId"), param.Id);
-                p1[1] = param.Value;
-                e1.Add(new XElement(n1, p1));
+                var element = xElement.Element(XName.Get("Last_Used_Object_Parameter"));
+                var name = XName.Get("Parameter");
+                var content = new object[2];
+                content[0] = new XAttribute(XName.Get("GlobalParameterId"), param.Id);
+                content[1] = param.Value;
+                element.Add(new XElement(name, content));
             }
 
             foreach (var param in LastUsedMeasurementParameters)
             {
-                var e1 = xElement.Element(XName.Get("Last_Used_Measurement_Parameter"));
-                var n1 = XName.Get("Parameter");
-                var p1 = new object[2];
-                p1[0] = new XAttribute(XName.Get("GlobalParameterId"), param.Id);
-                p1[1] = param.Value;
-                e1.Add(new XElement(n1, p1));
+                var element = xElement.Element(XName.Get("Last_Used_Measurement_Parameter"));
+                var name = XName.Get("Parameter");
+                var content = new object[2];
+                content[0] = new XAttribute(XName.Get("GlobalParameterId"), param.Id);
+                content[1] = param.Value;
+                element.Add(new XElement(name, content));
             }
 
             foreach (var scopeWork in ScopeWorkDictionary)

@@ -131,8 +131,8 @@ namespace Manager.AppUtility
                     {
                         if (this[i].VisibleInCurrentRegion)
                         {
-                            GlobalParameterDescriptor transport_parameter_descripor = new GlobalParameterDescriptor(this[i], attributes);
-                            pdc.Add(transport_parameter_descripor);
+                            GlobalParameterDescriptor descriptor = new GlobalParameterDescriptor(this[i], attributes);
+                            pdc.Add(descriptor);
                         }
                     }
                 }

@@ -12,9 +12,9 @@ namespace Manager.DevHelper
             switch (datatype.Id) {
                 case (int)GlobalParameterKeys.TreeViewIconLeft:
                 case (int)GlobalParameterKeys.TreeViewIconRight:
-                    RepositoryItemLookUpEdit selectsmartpByENIdAndMPoint4Tags = new RepositoryItemLookUpEdit();
-                    selectsmartpByENIdAndMPoint4Tags.Name = datatype.Id.ToString();
-                    selectsmartpByENIdAndMPoint4Tags.NullText = "";
+                    RepositoryItemLookUpEdit lookUpEdit = new RepositoryItemLookUpEdit();
+                    lookUpEdit.Name = datatype.Id.ToString();
+                    lookUpEdit.NullText = "";
 
                     var tmpPredefined = new System.Collections.Generic.List<MPredefinedValue>();
 
@@ -23,16 +23,16 @@ namespace Manager.DevHelper
                         tmpPredefined.Add(new MPredefinedValue(val));
                     }
     
-                    selectsmartpByENIdAndMPoint4Tags.ValueMember = "Value";
-                    selectsmartpByENIdAndMPoint4Tags.DisplayMember = "Caption";
-                    selectsmartpByENIdAndMPoint4Tags.DataSource = tmpPredefined;
+                    lookUpEdit.ValueMember = "Value";
+                    lookUpEdit.DisplayMember = "Caption";
+                    lookUpEdit.DataSource = tmpPredefined;
                     
-                    selectsmartpByENIdAndMPoint4Tags.ShowHeader = false;
-                    selectsmartpByENIdAndMPoint4Tags.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-                    selectsmartpByENIdAndMPoint4Tags.DropDownRows = tmpPredefined.Count;
-                    selectsmartpByENIdAndMPoint4Tags.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+                    lookUpEdit.ShowHeader = false;
+                    lookUpEdit.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+                    lookUpEdit.DropDownRows = tmpPredefined.Count;
+                    lookUpEdit.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
 
-                    return selectsmartpByENIdAndMPoint4Tags;
+                    return lookUpEdit;
                 default:
                     throw new NotSupportedException("Unsupported Datatype for generating repository");
             }

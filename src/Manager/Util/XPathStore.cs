@@ -116,9 +116,9 @@ namespace Manager.Util
                                     }
                                     else
                                         name = attrib;
-                                    XmlNode t5 = doc.CreateElement(name);
-                                    node.AppendChild(t5);
-                                    node = t5;
+                                    XmlNode element = doc.CreateElement(name);
+                                    node.AppendChild(element);
+                                    node = element;
                                 }
                                 else
                                 {
