@@ -86,8 +86,7 @@ namespace Manager.AppUtility
         {
             string[] names = new string[1];
             names[0] = "CheckedState";
-            var result = new TypedBindingList<SimpleNode>(source, names, "Id");
-            return result;
+            return new TypedBindingList<SimpleNode>(source, names, "Id");
         }
 
         public static Int32 ToRegionKey(this DataBaseRegion childRegion)
@@ -96,7 +95,7 @@ namespace Manager.AppUtility
             {
                 throw new ArgumentNullException("childRegion is null");
             }
-            return (Int32)childRegion.Id + (Int32)childRegion.GetScheme().Id;
+            return childRegion.Id + childRegion.GetScheme().Id;
         }
     }
 }

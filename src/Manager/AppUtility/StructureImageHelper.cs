@@ -207,17 +207,17 @@ namespace Manager.AppUtility
 
                 if (typeName == "HST2")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST);
+                    imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == StructureObjectDataType.H_ST);
                     if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST3")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == objectId);
+                    imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == objectId);
                     if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST4")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST);
+                    imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == StructureObjectDataType.H_ST);
                     if (imageInfo != null) return imageInfo.Bitmap;
                 }
             }
@@ -238,17 +238,17 @@ namespace Manager.AppUtility
 
                 if (typeName == "HST2")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == (int)status);
+                    imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == (int)status);
                     if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST3")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == objectId);
+                    imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == objectId);
                     if (imageInfo != null) return imageInfo.Bitmap;
                 }
                 else if (typeName == "HST4")
                 {
-                    imageInfo = ImageList.FirstOrDefault(c => (StructureObjectDataType)c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == (int)status);
+                    imageInfo = ImageList.FirstOrDefault(c => c.ObjectType == StructureObjectDataType.H_ST && c.ObjectId == (int)status);
                     if (imageInfo != null) return imageInfo.Bitmap;
                 }
             }

@@ -80,7 +80,7 @@ namespace Manager.Util
                 {
                     for (int i = 0; (i < this.commandCollection.Length); i = (i + 1))
                     {
-                        ((System.Data.SqlClient.SqlCommand)(this.commandCollection[i])).Transaction = value;
+                        this.commandCollection[i].Transaction = value;
                     }
                 }
                 if ((this.adapter.InsertCommand != null))

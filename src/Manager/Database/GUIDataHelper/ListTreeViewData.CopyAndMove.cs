@@ -248,7 +248,7 @@ namespace Manager.Database.GUIDataHelper
             {
                 var xe = new XElement(sourcetvd.Element);
                 xe.SetAttributeValue(MStructure.Id.ToName(), Guid.NewGuid());
-                xe.SetElementValue(MStructure.Status.ToName(), (object)(int)LoadStatus.Saved);
+                xe.SetElementValue(MStructure.Status.ToName(), (int)LoadStatus.Saved);
                 if (!AppSettings.DebugMode)
                 {
                     ResetResults(xe);
