@@ -51,7 +51,7 @@ namespace Manager.Util
         /// Separator of folder and file in entry names of the project archive, and the sign
         /// before the counter of an alternative entry name.
         /// </summary>
-        public static readonly MStructure ontology_ = new MStructure("\\");
+        public static readonly MStructure Backslash_ = new MStructure("\\");
         public static readonly MStructure DollarSign_ = new MStructure("$");
 
         // project history

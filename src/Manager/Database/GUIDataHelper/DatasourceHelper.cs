@@ -216,17 +216,17 @@ namespace Manager.Database.GUIDataHelper
             int counter = 1;
             string alternativeName = "";
 
-            if (zipFile[string.Concat(directory, MStructure.ontology_, originalName)] == null) //first check if any changes are needed to be made
-                return string.Concat(directory, MStructure.ontology_, originalName); //return the original if no other option is needed
+            if (zipFile[string.Concat(directory, MStructure.Backslash_, originalName)] == null) //first check if any changes are needed to be made
+                return string.Concat(directory, MStructure.Backslash_, originalName); //return the original if no other option is needed
 
             do //follow this sequence until there is a new file found
             {
                 counter++; //increment the counter
-                if (zipFile[string.Concat(new string[] { directory, MStructure.ontology_, originalName, MStructure.DollarSign_, counter.ToString() })] == null)
+                if (zipFile[string.Concat(new string[] { directory, MStructure.Backslash_, originalName, MStructure.DollarSign_, counter.ToString() })] == null)
                     alternativeName = string.Concat(originalName, MStructure.DollarSign_, counter.ToString());
             } while (string.IsNullOrEmpty(alternativeName)); //repeat until there is a alternative name
 
-            return string.Concat(directory, MStructure.ontology_, alternativeName); //return the alternative name as a new file
+            return string.Concat(directory, MStructure.Backslash_, alternativeName); //return the alternative name as a new file
         }
 
         /// <summary>
