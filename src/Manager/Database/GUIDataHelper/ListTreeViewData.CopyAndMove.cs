@@ -205,7 +205,7 @@ namespace Manager.Database.GUIDataHelper
             }
 
             return
-                sourcetvd = this.Add(xe, parent, (int)LoadStatus.Saved != 0);
+                sourcetvd = this.Add(xe, parent, false);
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace Manager.Database.GUIDataHelper
                     ResetResults(xe);
                 }
                 xe.SetElementValue(MStructure.MeasurementParameter.ToName(), (int)CheckState.Unchecked);
-                var xe2 = this.Add(xe, parent, (int)LoadStatus.Saved != 0);
+                var xe2 = this.Add(xe, parent, false);
             }
             catch (Exception exc)
             {
