@@ -66,10 +66,10 @@ namespace Manager.Database.GUIDataHelper
 
             string assemblyVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
             //body
-            XHeader.SetAttributeValue(MStructure.FileCreator.XStr(), (String)"RalleLia"); //set the author
+            XHeader.SetAttributeValue(MStructure.FileCreator.XStr(), "RalleLia"); //set the author
             XHeader.SetAttributeValue(MStructure.AssemblyVersion.XStr(), assemblyVersion); //set the program version
             XHeader.SetAttributeValue(MStructure.FileOwner.XStr(), AppUtility.Constants.FileOwners[AppSettings.Default.FileOwner]); //set the owner
-            XHeader.SetAttributeValue(MStructure.DatabaseVersion.XStr(), (String)"1.0"); //set the database version
+            XHeader.SetAttributeValue(MStructure.DatabaseVersion.XStr(), "1.0"); //set the database version
 
             return XHeader;
         }
