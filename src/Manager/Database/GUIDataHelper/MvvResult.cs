@@ -349,10 +349,10 @@ namespace Manager.Database.GUIDataHelper
             return string.Empty;
         }
 
-        public static Object parseValueObject(string value, MvvResult fvv)
+        public static Object parseValueObject(string value, MvvResult result)
         {
             // Any data type other than the listed date kinds takes the default branch.
-            switch (fvv.ValueType == null ? 0 : fvv.ValueType.Id)
+            switch (result.ValueType == null ? 0 : result.ValueType.Id)
             {
                 case (int)Manager.AppUtility.WellKnownDataType.DateTimeFormat:
                 case (int)Manager.AppUtility.WellKnownDataType.NetTimeAndFormat:
@@ -366,12 +366,12 @@ namespace Manager.Database.GUIDataHelper
                     return value;
 
                 default:
-                    if (fvv.Attributes.Count != 0)
+                    if (result.Attributes.Count != 0)
                     {
                         // Typed text selects an attribute only if it equals a caption including
                         // the trailing ": ". For example, "Color: " matches, but "Color" is
                         // returned as plain text.
-                        CaptionNamePair cnp = fvv.Attributes.FirstOrDefault(s => s.Caption == value);
+                        CaptionNamePair cnp = result.Attributes.FirstOrDefault(s => s.Caption == value);
                         if (cnp != null)
                         {
                             return cnp;

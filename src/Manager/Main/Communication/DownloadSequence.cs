@@ -138,8 +138,8 @@ namespace Manager.Main.Communication
                             return step.StepState;
                         }
 
-                        var eR = aggregatorInterface.AggregatedTranslator.TranslateAllDataFromTheInstrument(downloadedRawData, out baseStructureProject);
-                        if (eR == GeneralDownloadUploadErrors.NoError)
+                        var translationErrors = aggregatorInterface.AggregatedTranslator.TranslateAllDataFromTheInstrument(downloadedRawData, out baseStructureProject);
+                        if (translationErrors == GeneralDownloadUploadErrors.NoError)
                         {
                             var baseStructureTranslator = new BaseStructureTranslator();
                             downloadedList = baseStructureTranslator.ParseStructureObjects(baseStructureProject);
@@ -147,8 +147,8 @@ namespace Manager.Main.Communication
                         }
                         else
                         {
-                            MLogger.WriteError("Error on parsing data --> " + eR.ToFormatedString());
-                            step.StepState = GetStepState(eR);
+                            MLogger.WriteError("Error on parsing data --> " + translationErrors.ToFormatedString());
+                            step.StepState = GetStepState(translationErrors);
                         }
                     }
                 }

@@ -155,8 +155,8 @@ namespace Manager.Main.Communication
 					downloadErrorCode = converter.AggregatedTranslator.TranslateAllDataFromTheInstrument(downloadedRawData, out downloadedProject);
 					if (downloadErrorCode == GeneralDownloadUploadErrors.AllThingsAreOk)
 					{
-						BaseStructureTranslator temp = new BaseStructureTranslator();
-						downloadedList = temp.ParseStructureObjects(downloadedProject);
+						BaseStructureTranslator baseStructureTranslator = new BaseStructureTranslator();
+						downloadedList = baseStructureTranslator.ParseStructureObjects(downloadedProject);
 						step.StepState = StepState.FinishedOK;
 					}
 					else
