@@ -198,13 +198,13 @@ namespace InterLayer.BaseClasses
                 else if (key == OnInitFinishedParameterEnum.Values)
                 {
                     var defs = new List<TNode>();
-                    foreach (var nn in LoadNormalnAttributeFromSqLite(this, extraDataHolder[key], defs))
+                    foreach (var value in LoadNormalnAttributeFromSqLite(this, extraDataHolder[key], defs))
                     {
-                        Values.Add(nn);
+                        Values.Add(value);
                     }
-                    foreach (var nn2 in defs)
+                    foreach (var defaultValue in defs)
                     {
-                        DefaultValues.Add(nn2);
+                        DefaultValues.Add(defaultValue);
                     }
                 }
             }

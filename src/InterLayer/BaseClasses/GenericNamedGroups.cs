@@ -23,13 +23,13 @@ namespace InterLayer.BaseClasses
             string newGrGui = SmartHelpers.Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
             while (this.Any(x => string.Compare(x.GroupGuId, newGrGui, StringComparison.OrdinalIgnoreCase) == 0))
                 newGrGui = SmartHelpers.Randomizer.StringRandomizer.RandomStringUpperLower(32, true);
-            GenericNamedGroup<T> ngg = new GenericNamedGroup<T>(newGrGui);
-            ngg.GroupName = Name;
-            ngg.GroupCaption = caption;
-            ngg.GroupDescription = description;
-            if (!this.Add(ngg))
+            GenericNamedGroup<T> newGroup = new GenericNamedGroup<T>(newGrGui);
+            newGroup.GroupName = Name;
+            newGroup.GroupCaption = caption;
+            newGroup.GroupDescription = description;
+            if (!this.Add(newGroup))
                 return null;
-            return ngg;
+            return newGroup;
         }
         public GenericNamedGroup<T> CreateNewGroup(GenericNamedGroup<T> baseGroup)
         {

@@ -186,9 +186,9 @@ namespace InterLayer.Common
 
     public void LoadList(string filePath)
     {
-      var fs1 = new System.IO.FileStream(filePath,
+      var stream = new System.IO.FileStream(filePath,
         System.IO.FileMode.Open, System.IO.FileAccess.Read);
-      LoadFromStream(fs1);
+      LoadFromStream(stream);
     }
 
     public void LoadFromSqLite(string path)

@@ -269,12 +269,12 @@ namespace InterLayer.Instruments
 
             if (Variants.Any())
             {
-                var eMaterialList = new XElement("Variants");
-                retVal.Add(eMaterialList);
+                var variantsElement = new XElement("Variants");
+                retVal.Add(variantsElement);
 
-                foreach (var material in Variants)
+                foreach (var variant in Variants)
                 {
-                    eMaterialList.Add(material.ToXml("Variant"));
+                    variantsElement.Add(variant.ToXml("Variant"));
                 }
             }
 

@@ -697,11 +697,11 @@ namespace InterLayer.Instruments
         if (operationValue > 0)
         {
           // dodana varijabla vidi
-          SimpleNode temp = parameter.Values.SingleOrDefault(x => x.Id == getId);
+          SimpleNode defaultValue = parameter.Values.SingleOrDefault(x => x.Id == getId);
 
-          if (temp != null)
+          if (defaultValue != null)
           {
-            parameter.DefaultValues.Add(temp, -1);
+            parameter.DefaultValues.Add(defaultValue, -1);
           }
         }
         else if (operationValue < 0)

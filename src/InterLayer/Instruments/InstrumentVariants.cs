@@ -41,16 +41,16 @@ namespace InterLayer.Instruments
 
             foreach (XElement xe in element.Element(root).Elements(baseElementString))
             {
-                var newMaterial = new InstrumentVariant(xe);
+                var variant = new InstrumentVariant(xe);
 
-                if (!string.IsNullOrEmpty(newMaterial.groupGuIdCode))
+                if (!string.IsNullOrEmpty(variant.groupGuIdCode))
                 {
-                    var gng = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == newMaterial.groupGuIdCode);
-                    this.Add(newMaterial, gng);
+                    var group = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == variant.groupGuIdCode);
+                    this.Add(variant, group);
                 }
                 else
                 {
-                    this.Add(newMaterial);
+                    this.Add(variant);
                 }
             }
         }

@@ -40,15 +40,15 @@ namespace InterLayer.Instruments
 
             foreach (XElement xe in element.Element(root).Elements(baseElementString))
             {
-                var newMaterial = new Instrument(xe);
-                if (!string.IsNullOrEmpty(newMaterial.groupGuIdCode))
+                var instrument = new Instrument(xe);
+                if (!string.IsNullOrEmpty(instrument.groupGuIdCode))
                 {
-                    var gng = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == newMaterial.groupGuIdCode);
-                    this.Add(newMaterial, gng);
+                    var group = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == instrument.groupGuIdCode);
+                    this.Add(instrument, group);
                 }
                 else
                 {
-                    this.Add(newMaterial);
+                    this.Add(instrument);
                 }
             }
 
@@ -137,10 +137,10 @@ namespace InterLayer.Instruments
         /// <returns></returns>
         public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
         {
-            var overallRootMaterialObject = new Instrument(-1, "InstrumentObjects");
-            var bigRootNode = new CTreeNode(overallRootMaterialObject.Name)
+            var rootInstrument = new Instrument(-1, "InstrumentObjects");
+            var bigRootNode = new CTreeNode(rootInstrument.Name)
             {
-                Tag = overallRootMaterialObject,
+                Tag = rootInstrument,
                 NodeKey = "-1",
                 ForeColor = Color.DarkGreen
             };

@@ -21,11 +21,11 @@ namespace InterLayer.LanguageSupport
         public const string c_element = "Languange";
         public Languages()
         {
-            Language doNothingElement = new Language(-100, "BASE", true, false)
+            Language baseLanguage = new Language(-100, "BASE", true, false)
             {
                 Caption = "English(BASE)", Description = "Base database language", LanguageCode = "EN-BA", Parrent = null
             };
-            Add(doNothingElement);
+            Add(baseLanguage);
         }
 
         #region Input/Output

@@ -30,9 +30,9 @@ namespace InterLayer.BaseClasses.Formulas
         public override void LoadFromXml(XElement element)
         {
             this.LoadHeaderAndGroupDataFromXml(element);
-            foreach (var moderator in element.Element(root).Elements(baseElementString))
+            foreach (var formulaElement in element.Element(root).Elements(baseElementString))
             {
-                DataDisplayFormula formula = new DataDisplayFormula(moderator);
+                DataDisplayFormula formula = new DataDisplayFormula(formulaElement);
                 if (!string.IsNullOrEmpty(formula.groupGuIdCode))
                     this.Add(formula, this.GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == formula.groupGuIdCode));
                 else

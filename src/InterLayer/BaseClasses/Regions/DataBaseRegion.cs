@@ -231,14 +231,14 @@ namespace InterLayer.BaseClasses.Regions
 
 		public DataBaseRegion CloneWithNewId(int Id, long mask)
 		{
-			DataBaseRegion cyloneRegion = SmartHelpers.ObjectCopier.Clone(this);
-			cyloneRegion.ResetId(Id);
-			cyloneRegion.Name = cyloneRegion.Name + "_New";
-			cyloneRegion.Caption = cyloneRegion.Caption + "_New";
-			cyloneRegion.Description = cyloneRegion.Description + "_New";
-			cyloneRegion.MaskValue = mask;
-			cyloneRegion.OldMaskValue = 0;
-			return cyloneRegion;
+			DataBaseRegion clonedRegion = SmartHelpers.ObjectCopier.Clone(this);
+			clonedRegion.ResetId(Id);
+			clonedRegion.Name = clonedRegion.Name + "_New";
+			clonedRegion.Caption = clonedRegion.Caption + "_New";
+			clonedRegion.Description = clonedRegion.Description + "_New";
+			clonedRegion.MaskValue = mask;
+			clonedRegion.OldMaskValue = 0;
+			return clonedRegion;
 		}
 
 		internal XElement TranslateElements(Language language, string elementName)

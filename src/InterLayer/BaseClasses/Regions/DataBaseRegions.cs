@@ -139,11 +139,11 @@ namespace InterLayer.BaseClasses.Regions
 
                     foreach (Certificate cert in IntLayer.Certificates.Where(x => x.InRegions.ContainsRegion(reg)))
                     {
-                        var Certtr = new CTreeNode(cert.ToString());
-                        Certtr.Tag = cert;
-                        Certtr.NodeKey = cert.Id.ToString();
+                        var certNode = new CTreeNode(cert.ToString());
+                        certNode.Tag = cert;
+                        certNode.NodeKey = cert.Id.ToString();
 
-                        retNodeReg.Nodes.Add(Certtr);
+                        retNodeReg.Nodes.Add(certNode);
                     }
                 }
             }

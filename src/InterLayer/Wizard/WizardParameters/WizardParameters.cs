@@ -97,11 +97,11 @@ namespace InterLayer.Wizard.WizardParameters
       DataTable dtReportCertificateParametersValues = sqlCommonHelper.GetDataTable(string.Format("SELECT * FROM {0} WHERE CertificateId={1}", "ReportCertificateParametersValues", this.Certificate.Id));
       DataTable dtReportCertificatePointers = sqlCommonHelper.GetDataTable(string.Format("SELECT * FROM {0} WHERE CertificateId={1}", "ReportCertificatePointers", this.Certificate.Id));
 
-      foreach (DataRow dataRow1 in (InternalDataCollectionBase)dtReportCertificateParameters.Rows)
+      foreach (DataRow parameterRow in (InternalDataCollectionBase)dtReportCertificateParameters.Rows)
       {
-        long parameterId = Convert.ToInt64(dataRow1["Id"]);
+        long parameterId = Convert.ToInt64(parameterRow["Id"]);
         IEnumerable<DataRow> reportCertificateParametersValues = dtReportCertificateParametersValues.AsEnumerable().Where<DataRow>((Func<DataRow, bool>)(selectedRow => selectedRow.Field<long>("ParameterId") == parameterId));
-        WizardParameter dbParam = WizardParameter.FromDataRow(dataRow1, reportCertificateParametersValues, this.Certificate);
+        WizardParameter dbParam = WizardParameter.FromDataRow(parameterRow, reportCertificateParametersValues, this.Certificate);
         if (!string.IsNullOrEmpty(dbParam.groupGuIdCode))
         {
           dbParam.GenericGroup = this.GenericNamedGroups.SingleOrDefault(x => string.CompareOrdinal(x.GroupGuId, dbParam.groupGuIdCode) == 0);
@@ -111,9 +111,9 @@ namespace InterLayer.Wizard.WizardParameters
           this.Add(dbParam);
       }
 
-      foreach (DataRow dataRow4 in (InternalDataCollectionBase)dtReportCertificateParameters.Rows)
+      foreach (DataRow parameterRow in (InternalDataCollectionBase)dtReportCertificateParameters.Rows)
       {
-        int parameterId = Convert.ToInt32(dataRow4["Id"]);
+        int parameterId = Convert.ToInt32(parameterRow["Id"]);
         var associatedRows = from selectedRow in dtReportCertificatePointers.AsEnumerable()
                              where selectedRow.Field<long>("ParameterId") == parameterId
                              select selectedRow;

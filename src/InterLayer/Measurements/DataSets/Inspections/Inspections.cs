@@ -135,8 +135,8 @@ namespace InterLayer.Measurements.DataSets.Inspections
                 this.ItterateChildsForDelete(inspectionChild, inspections);
                 inspections.Add(inspectionChild);
             }
-            foreach (var inspection1 in inspections) {
-                this.RemoveAll(x => x.Id == inspection1.Id);
+            foreach (var removed in inspections) {
+                this.RemoveAll(x => x.Id == removed.Id);
             }
         }
 

@@ -152,10 +152,10 @@ namespace InterLayer.Measurements.DataSets.Limits
             
             foreach (var defValEl in xElement.Elements("defaultValue"))
             {
-                var selectedBrick = res.Values.SingleOrDefault(x => x.Id == Convert.ToInt32(defValEl.Value));
-                if (selectedBrick != null)
+                var defaultValue = res.Values.SingleOrDefault(x => x.Id == Convert.ToInt32(defValEl.Value));
+                if (defaultValue != null)
                 {
-                    res.DefaultValues.Add(selectedBrick, -1);
+                    res.DefaultValues.Add(defaultValue, -1);
                 }
             }
 

@@ -30,8 +30,8 @@ namespace InterLayer.Measurements.DataSets.Limits
             Clear();
             foreach (var parameter in element.Element(root).Elements(baseElement))
             {
-                var bldBrick = MeasurementResultLimit.FromXml(parameter);
-                if (bldBrick.groupGuIdCode != null && GenericNamedGroups.Any(x => string.CompareOrdinal(x.GroupGuId, bldBrick.groupGuIdCode) == 0))
+                var limit = MeasurementResultLimit.FromXml(parameter);
+                if (limit.groupGuIdCode != null && GenericNamedGroups.Any(x => string.CompareOrdinal(x.GroupGuId, limit.groupGuIdCode) == 0))
                 {
                     var pIndex = -1;
                     if (!StringExtension.IsObjNullOrEmpty(parameter.Element("GroupGuId")) &&
@@ -39,8 +39,8 @@ namespace InterLayer.Measurements.DataSets.Limits
                     {
                         pIndex = Convert.ToInt32(parameter.Element("GroupGuId").Attribute("pIndex").Value);
                     }
-                    parameters.Add(new Tuple<string, int, MeasurementResultLimit>(bldBrick.groupGuIdCode, pIndex, bldBrick));
-                    bldBrick.GenericGroup = GenericNamedGroups.SingleOrDefault(x => string.CompareOrdinal(x.GroupGuId, bldBrick.groupGuIdCode) == 0);
+                    parameters.Add(new Tuple<string, int, MeasurementResultLimit>(limit.groupGuIdCode, pIndex, limit));
+                    limit.GenericGroup = GenericNamedGroups.SingleOrDefault(x => string.CompareOrdinal(x.GroupGuId, limit.groupGuIdCode) == 0);
                 }
                 else
                 {
@@ -49,7 +49,7 @@ namespace InterLayer.Measurements.DataSets.Limits
                     {
                         pIndex = Convert.ToInt32(parameter.Attribute("pIndex").Value);
                     }
-                    parameters.Add(new Tuple<string, int, MeasurementResultLimit>(null, pIndex, bldBrick));
+                    parameters.Add(new Tuple<string, int, MeasurementResultLimit>(null, pIndex, limit));
                 }
             }
             foreach (var group in GenericNamedGroups)

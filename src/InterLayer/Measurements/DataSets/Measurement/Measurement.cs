@@ -887,10 +887,10 @@ namespace InterLayer.Measurements.DataSets.Measurement
 
         public Measurement DeepClone()
         {
-            var retgetMax = CloningHack.SerializeToStream(this);
+            var serializedMeasurement = CloningHack.SerializeToStream(this);
 
             //Create clone
-            var newMeas = (Measurement)CloningHack.DeserializeFromStream(retgetMax);
+            var newMeas = (Measurement)CloningHack.DeserializeFromStream(serializedMeasurement);
 
             //Determine max id
             int maxId = -1;
