@@ -465,12 +465,12 @@ namespace InterLayer.Instruments
                         int resultLimitId = Convert.ToInt32(node.Attribute("LimitId").Value);
                         int resultId = Convert.ToInt32(node.Attribute("ResultId").Value);
 
-                        var resLimitWitreRes = measurement.ModifiedHolderObject.ResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
-                        if (resLimitWitreRes != null && !node.Element("Value").IsObjNullOrEmpty())
+                        var limitWithComparer = measurement.ModifiedHolderObject.ResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
+                        if (limitWithComparer != null && !node.Element("Value").IsObjNullOrEmpty())
                         {
                             string dataName = node.Element("Value").Value;
-                            resLimitWitreRes.ResultLimit.Values.RemoveAll(x => x.Name.Equals(dataName));
-                            resLimitWitreRes.ResultLimit.DefaultValues.RemoveAll(x => x.Name.Equals(dataName));
+                            limitWithComparer.ResultLimit.Values.RemoveAll(x => x.Name.Equals(dataName));
+                            limitWithComparer.ResultLimit.DefaultValues.RemoveAll(x => x.Name.Equals(dataName));
                         }
                     }
                     else if (limitType.Equals("SR"))
@@ -478,12 +478,12 @@ namespace InterLayer.Instruments
                         int resultLimitId = Convert.ToInt32(node.Attribute("LimitId").Value);
                         int resultId = Convert.ToInt32(node.Attribute("ResultId").Value);
 
-                        var resLimitWitreRes = measurement.ModifiedHolderObject.SubResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
-                        if (resLimitWitreRes != null && !node.Element("Value").IsObjNullOrEmpty())
+                        var limitWithComparer = measurement.ModifiedHolderObject.SubResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
+                        if (limitWithComparer != null && !node.Element("Value").IsObjNullOrEmpty())
                         {
                             string dataName = node.Element("Value").Value;
-                            resLimitWitreRes.ResultLimit.Values.RemoveAll(x => x.Name.Equals(dataName));
-                            resLimitWitreRes.ResultLimit.DefaultValues.RemoveAll(x => x.Name.Equals(dataName));
+                            limitWithComparer.ResultLimit.Values.RemoveAll(x => x.Name.Equals(dataName));
+                            limitWithComparer.ResultLimit.DefaultValues.RemoveAll(x => x.Name.Equals(dataName));
                         }
                     }
                 }
@@ -500,17 +500,17 @@ namespace InterLayer.Instruments
                         int resultLimitId = Convert.ToInt32(node.Attribute("LimitId").Value);
                         int resultId = Convert.ToInt32(node.Attribute("ResultId").Value);
                         int operation = Convert.ToInt32(node.Attribute("Operation").Value);
-                        var resLimitWitreRes = measurement.ModifiedHolderObject.ResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
-                        if (resLimitWitreRes != null && !node.Element("Value").IsObjNullOrEmpty())
+                        var limitWithComparer = measurement.ModifiedHolderObject.ResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
+                        if (limitWithComparer != null && !node.Element("Value").IsObjNullOrEmpty())
                         {
                             int dataId = Convert.ToInt32(node.Element("Value").Value);
                             if (operation == -1)
                             {
-                                resLimitWitreRes.ResultLimit.DefaultValues.RemoveAll(x => x.Id == dataId);
+                                limitWithComparer.ResultLimit.DefaultValues.RemoveAll(x => x.Id == dataId);
                             }
                             else if (operation == 1)
                             {
-                                resLimitWitreRes.ResultLimit.DefaultValues.Add(resLimitWitreRes.ResultLimit.Values.Single(x => x.Id == dataId), -1);
+                                limitWithComparer.ResultLimit.DefaultValues.Add(limitWithComparer.ResultLimit.Values.Single(x => x.Id == dataId), -1);
                             }
                         }
                     }
@@ -519,17 +519,17 @@ namespace InterLayer.Instruments
                         int resultLimitId = Convert.ToInt32(node.Attribute("LimitId").Value);
                         int resultId = Convert.ToInt32(node.Attribute("ResultId").Value);
                         int operation = Convert.ToInt32(node.Attribute("Operation").Value);
-                        var resLimitWitreRes = measurement.ModifiedHolderObject.SubResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
-                        if (resLimitWitreRes != null && !node.Element("Value").IsObjNullOrEmpty())
+                        var limitWithComparer = measurement.ModifiedHolderObject.SubResultLimits.SingleOrDefault(x => x.ResultLimitId == resultLimitId && x.Result.Id == resultId);
+                        if (limitWithComparer != null && !node.Element("Value").IsObjNullOrEmpty())
                         {
                             int dataId = Convert.ToInt32(node.Element("Value").Value);
                             if (operation == -1)
                             {
-                                resLimitWitreRes.ResultLimit.DefaultValues.RemoveAll(x => x.Id == dataId);
+                                limitWithComparer.ResultLimit.DefaultValues.RemoveAll(x => x.Id == dataId);
                             }
                             else if (operation == 1)
                             {
-                                resLimitWitreRes.ResultLimit.DefaultValues.Add(resLimitWitreRes.ResultLimit.Values.Single(x => x.Id == dataId), -1);
+                                limitWithComparer.ResultLimit.DefaultValues.Add(limitWithComparer.ResultLimit.Values.Single(x => x.Id == dataId), -1);
                             }
                         }
                     }
