@@ -50,14 +50,14 @@ namespace InterLayer.BaseClasses.Formulas
 
             XElement elementFormulas = new XElement(root);
 
-            foreach (var funtObject in this.OrderBy(x => x.Id))
+            foreach (var formula in this.OrderBy(x => x.Id))
             {
-                if (string.IsNullOrEmpty(funtObject.groupGuIdCode))
-                    elementFormulas.Add(funtObject.ToXml(baseElementString, this.IndexOf(funtObject), -1));
+                if (string.IsNullOrEmpty(formula.groupGuIdCode))
+                    elementFormulas.Add(formula.ToXml(baseElementString, this.IndexOf(formula), -1));
                 else
                 {
-                    var group = this.GenericNamedGroups.Single(x => x.GroupGuId == funtObject.groupGuIdCode);
-                    elementFormulas.Add(funtObject.ToXml(baseElementString, this.IndexOf(funtObject), group.IndexOf(funtObject)));
+                    var group = this.GenericNamedGroups.Single(x => x.GroupGuId == formula.groupGuIdCode);
+                    elementFormulas.Add(formula.ToXml(baseElementString, this.IndexOf(formula), group.IndexOf(formula)));
                 }
             }
 

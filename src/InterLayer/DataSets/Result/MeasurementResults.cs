@@ -85,16 +85,16 @@ namespace InterLayer.DataSets.Result
         {
             var xRoot = CreateBaseXmlNode(this.ObjectHeaderDataValues, "MeasurementResultObjects");
             var xResultElements = new XElement("MeasurementResults");
-            foreach (MeasurementResult funtObject in this.OrderBy(x => x.Id))
+            foreach (MeasurementResult result in this.OrderBy(x => x.Id))
             {
-                if (string.IsNullOrEmpty(funtObject.groupGuIdCode))
+                if (string.IsNullOrEmpty(result.groupGuIdCode))
                 {
-                    xResultElements.Add(funtObject.ToXml(IndexOf(funtObject), -1));
+                    xResultElements.Add(result.ToXml(IndexOf(result), -1));
                 }
                 else
                 {
-                    var gr = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == (funtObject.groupGuIdCode));
-                    xResultElements.Add(funtObject.ToXml(IndexOf(funtObject), gr == null ? -1 : gr.IndexOf(funtObject)));
+                    var gr = GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == (result.groupGuIdCode));
+                    xResultElements.Add(result.ToXml(IndexOf(result), gr == null ? -1 : gr.IndexOf(result)));
                 }
             }
             xRoot.Add(xResultElements);

@@ -14,7 +14,7 @@ namespace InterLayer.Support.ReservedAttributes
   public class ReservedAttributes : DataSetsBaseList<ReservedAttribute, ReservedAttributes>
   {
     public const string rootXmlElement = "ReservedAttributes";
-    public const string c_rootFuseHolderList = "ReservedAttributesObjects";
+    public const string c_rootObjects = "ReservedAttributesObjects";
 
     #region XML Methods
     public override void LoadFromXml(System.Xml.Linq.XElement element)
@@ -29,7 +29,7 @@ namespace InterLayer.Support.ReservedAttributes
 
     public override XElement ToXml()
     {
-      System.Xml.Linq.XElement baseElement = CreateBaseXmlNode(ObjectHeaderDataValues, c_rootFuseHolderList);
+      System.Xml.Linq.XElement baseElement = CreateBaseXmlNode(ObjectHeaderDataValues, c_rootObjects);
       System.Xml.Linq.XElement instanceElement = new XElement(rootXmlElement);
       foreach (ReservedAttribute fuseHolder in this)
       {

@@ -256,15 +256,15 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 
             foreach (DataRow row in connections.Rows)
             {
-                DataBaseBaseObject parent = this.GetById(Convert.ToInt32(row["DataBaseObjectId"].ToString()));
-                DataBaseBaseObject junior = this.GetById(Convert.ToInt32(row["DataBaseParentObjectId"].ToString()));
-                var parentNode = new ParentNode(parent, junior);
+                DataBaseBaseObject baseObject = this.GetById(Convert.ToInt32(row["DataBaseObjectId"].ToString()));
+                DataBaseBaseObject parentObject = this.GetById(Convert.ToInt32(row["DataBaseParentObjectId"].ToString()));
+                var parentNode = new ParentNode(baseObject, parentObject);
                 if (!(string.IsNullOrEmpty(row["InRegionMask"].ToString())))
                 {
                     DataBaseRegions regionsIn = IntLayer.DbRegions.GetRegionsFromStringLine(row["InRegionMask"].ToString());
                     parentNode.InRegions.AddRange(regionsIn);
                 }
-                parent.Parents.Add(parentNode);
+                baseObject.Parents.Add(parentNode);
             }
         }
 

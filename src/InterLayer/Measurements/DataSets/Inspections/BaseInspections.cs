@@ -121,17 +121,17 @@ namespace InterLayer.Measurements.DataSets.Inspections
             
             XElement inspectionNode = new XElement(root);
 
-            foreach (BaseInspection funtObject in this.OrderBy(x => x.Id))
+            foreach (BaseInspection inspection in this.OrderBy(x => x.Id))
             {
-                if (string.IsNullOrEmpty(funtObject.groupGuIdCode))
+                if (string.IsNullOrEmpty(inspection.groupGuIdCode))
                 {
-                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupPossitionIndex: -1));
+                    inspectionNode.Add(inspection.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(inspection), groupPossitionIndex: -1));
                 }
                 else
                 {
-                    var group = GenericNamedGroups.SingleOrDefault(x=> x.GroupGuId == funtObject.groupGuIdCode);
+                    var group = GenericNamedGroups.SingleOrDefault(x=> x.GroupGuId == inspection.groupGuIdCode);
 
-                    inspectionNode.Add(funtObject.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(funtObject), groupPossitionIndex: group == null ? -1 : group.IndexOf(funtObject)));
+                    inspectionNode.Add(inspection.ToXml("InspectionBaseTest", possitionIndex: this.IndexOf(inspection), groupPossitionIndex: group == null ? -1 : group.IndexOf(inspection)));
                 }
             }
 

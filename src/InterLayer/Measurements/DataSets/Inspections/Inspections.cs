@@ -88,13 +88,13 @@ namespace InterLayer.Measurements.DataSets.Inspections
             var xElement = this.CreateBaseXmlNode(this.ObjectHeaderDataValues, "InspectionTestObjects");
             var inspectionTests = new XElement(root);
 
-            foreach (var funtObject in this.OrderBy(x => x.Id)) {
-                if (string.IsNullOrEmpty(funtObject.groupGuIdCode)) {
-                    inspectionTests.Add(funtObject.ToXml("InspectionBaseTest", this.IndexOf(funtObject), -1));
+            foreach (var inspection in this.OrderBy(x => x.Id)) {
+                if (string.IsNullOrEmpty(inspection.groupGuIdCode)) {
+                    inspectionTests.Add(inspection.ToXml("InspectionBaseTest", this.IndexOf(inspection), -1));
                 }
                 else {
-                    var groupNamedObject = this.GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == funtObject.groupGuIdCode);
-                    inspectionTests.Add(funtObject.ToXml("InspectionBaseTest", this.IndexOf(funtObject), groupNamedObject == null ? -1 : groupNamedObject.IndexOf(funtObject)));
+                    var groupNamedObject = this.GenericNamedGroups.SingleOrDefault(x => x.GroupGuId == inspection.groupGuIdCode);
+                    inspectionTests.Add(inspection.ToXml("InspectionBaseTest", this.IndexOf(inspection), groupNamedObject == null ? -1 : groupNamedObject.IndexOf(inspection)));
                 }
             }
 
