@@ -97,10 +97,10 @@ namespace InterLayer.Wizard.WizardParameters
       DataTable dtReportCertificateParametersValues = sqlCommonHelper.GetDataTable(string.Format("SELECT * FROM {0} WHERE CertificateId={1}", "ReportCertificateParametersValues", this.Certificate.Id));
       DataTable dtReportCertificatePointers = sqlCommonHelper.GetDataTable(string.Format("SELECT * FROM {0} WHERE CertificateId={1}", "ReportCertificatePointers", this.Certificate.Id));
 
-      foreach (DataRow parameterRow in (InternalDataCollectionBase)dtReportCertificateParameters.Rows)
+      foreach (DataRow parameterRow in dtReportCertificateParameters.Rows)
       {
         long parameterId = Convert.ToInt64(parameterRow["Id"]);
-        IEnumerable<DataRow> reportCertificateParametersValues = dtReportCertificateParametersValues.AsEnumerable().Where<DataRow>((Func<DataRow, bool>)(selectedRow => selectedRow.Field<long>("ParameterId") == parameterId));
+        IEnumerable<DataRow> reportCertificateParametersValues = dtReportCertificateParametersValues.AsEnumerable().Where<DataRow>(selectedRow => selectedRow.Field<long>("ParameterId") == parameterId);
         WizardParameter dbParam = WizardParameter.FromDataRow(parameterRow, reportCertificateParametersValues, this.Certificate);
         if (!string.IsNullOrEmpty(dbParam.groupGuIdCode))
         {
@@ -111,7 +111,7 @@ namespace InterLayer.Wizard.WizardParameters
           this.Add(dbParam);
       }
 
-      foreach (DataRow parameterRow in (InternalDataCollectionBase)dtReportCertificateParameters.Rows)
+      foreach (DataRow parameterRow in dtReportCertificateParameters.Rows)
       {
         int parameterId = Convert.ToInt32(parameterRow["Id"]);
         var associatedRows = from selectedRow in dtReportCertificatePointers.AsEnumerable()
@@ -154,17 +154,17 @@ namespace InterLayer.Wizard.WizardParameters
     private void CreateGroupParameterTreeView(CTreeNode parentNode, Font basefont = null)
     {
       List<WizardParameter> otherParameters = new List<WizardParameter>();
-      otherParameters.AddRange((IEnumerable<WizardParameter>)this);
+      otherParameters.AddRange(this);
       int num = 0;
       foreach (GenericNamedGroup<WizardParameter> genericNamedGroup in this.GenericNamedGroups)
       {
         CTreeNode node = genericNamedGroup.ToTreeViewStructure("WizardParametersGroups");
-        foreach (WizardParameter genericXmlCommon in (List<WizardParameter>)genericNamedGroup)
+        foreach (WizardParameter genericXmlCommon in genericNamedGroup)
         {
           node.Nodes.Add(genericXmlCommon.ToTreeViewNodes(basefont: basefont));
           otherParameters.Remove(genericXmlCommon);
         }
-        parentNode.Nodes.Add((TreeNode)node);
+        parentNode.Nodes.Add(node);
         ++num;
       }
       foreach (WizardParameter genericXmlCommon in otherParameters)

@@ -205,7 +205,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
             // The pointer is restored as an Id only, and it resolves once the referenced parameter
             // is in IntLayer.DbParameters.
             if(xElement.Element("DataBaseParameterPointer")!=null)
-                retParam.p_SetParameterPointerId((int?)Convert.ToInt32(xElement.Element("DataBaseParameterPointer").Value));
+                retParam.p_SetParameterPointerId(Convert.ToInt32(xElement.Element("DataBaseParameterPointer").Value));
             var attributes = new List<Tuple<int,SimpleNode>>();
 
             

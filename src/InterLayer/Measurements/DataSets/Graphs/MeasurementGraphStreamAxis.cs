@@ -112,7 +112,7 @@ namespace InterLayer.Measurements.DataSets.Graphs
 			var retNode = new XElement(baseElement, new XAttribute("Id", Id));
 
 			if (possitionIndex > -1)
-				retNode.Add(new XAttribute("pIndex", (int)possitionIndex));
+				retNode.Add(new XAttribute("pIndex", possitionIndex));
 
 			retNode.Add(new XElement("Name", Name));
 			retNode.Add(new XElement("Caption", Caption));

@@ -69,7 +69,7 @@ namespace InterLayer.Measurements.DataSets.Result
 
         private Boolean CheckResultLimitWithComparer(ResultLimitWithComparer resultLimitWithComparer)
         {
-            if (resultLimitWithComparer == (ResultLimitWithComparer)null) return false;
+            if (resultLimitWithComparer == null) return false;
 
             return (resultLimitWithComparer.ResultLimitId.Equals(this.ResultLimitId) && resultLimitWithComparer.Comparer.Equals(this.Comparer));
         }
