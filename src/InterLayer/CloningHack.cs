@@ -18,8 +18,7 @@ namespace InterLayer
         {
             IFormatter formatter = new BinaryFormatter();
             stream.Seek(0, SeekOrigin.Begin);
-            object o = formatter.Deserialize(stream);
-            return o;
+            return formatter.Deserialize(stream);
         }
     }
 }

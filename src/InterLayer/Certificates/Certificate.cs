@@ -42,8 +42,7 @@ namespace InterLayer.Certificates
 
         public override SavableErrors IsSavable()
         {
-            var savableErrors = new SavableErrors();
-            return savableErrors;
+            return new SavableErrors();
         }
 
         public WizardParameters WizardParameters

@@ -212,8 +212,7 @@ namespace InterLayer.Common
         var dataType = GlobalParameterDataType.FromDataRow(dataRow);
         foreach (var selectedRow in preDefConnTable.AsEnumerable().Where(selectedRow => selectedRow.Field<long>("DataTypeId") == dataType.Id))
         {
-          var selectedRow1 = selectedRow;
-          dataType.PredefinedValues.Add(PredefinedValues.Single(x => x.Id == Convert.ToInt32(selectedRow1["PredefinedValueId"])));
+          dataType.PredefinedValues.Add(PredefinedValues.Single(x => x.Id == Convert.ToInt32(selectedRow["PredefinedValueId"])));
         }
         var defVals = defaultsVals.AsEnumerable().Where(selectedRow => selectedRow.Field<long>("DataTypeId") == dataType.Id);
         foreach (var defVal in defVals)

@@ -155,7 +155,6 @@ namespace InterLayer.Wizard.WizardParameters
     {
       List<WizardParameter> otherParameters = new List<WizardParameter>();
       otherParameters.AddRange(this);
-      int num = 0;
       foreach (GenericNamedGroup<WizardParameter> genericNamedGroup in this.GenericNamedGroups)
       {
         CTreeNode node = genericNamedGroup.ToTreeViewStructure("WizardParametersGroups");
@@ -165,7 +164,6 @@ namespace InterLayer.Wizard.WizardParameters
           otherParameters.Remove(genericXmlCommon);
         }
         parentNode.Nodes.Add(node);
-        ++num;
       }
       foreach (WizardParameter genericXmlCommon in otherParameters)
         parentNode.Nodes.Add(genericXmlCommon.ToTreeViewNodes(basefont: basefont));
