@@ -323,9 +323,9 @@ namespace InterLayer.BaseClasses
                 var ids = xElement.Element("FormulaIds").Value.Split(new[] { '|' });
                 foreach (var id in ids)
                 {
-                    var ps = Convert.ToInt32(id);
+                    var formulaId = Convert.ToInt32(id);
                     DataDisplayFormula formula;
-                    if ((formula = InterLayer.IntLayer.Formulas.GetById(ps)) != null)
+                    if ((formula = InterLayer.IntLayer.Formulas.GetById(formulaId)) != null)
                         Formulas.Add(formula);
                 }
             }

@@ -166,10 +166,10 @@ namespace InterLayer.BaseClasses
 
         public bool Compare(object obj)
         {
-            DataSetsBaseObject<T> obj2 = obj as DataSetsBaseObject<T>;
-            if (obj2 == null)
+            DataSetsBaseObject<T> other = obj as DataSetsBaseObject<T>;
+            if (other == null)
                 return false;
-            if (obj2.Id == this.Id && obj2.Name == this.Name)
+            if (other.Id == this.Id && other.Name == this.Name)
                 return true;
             return false;
         }

@@ -6,17 +6,17 @@ namespace InterLayer.BaseClasses
     {
         public static string ToFormated(this ParameterType dataIn)
         {
-            String tmp = String.Empty;
+            String text = String.Empty;
             switch (dataIn)
             {
-                case ParameterType.BaseParameter: tmp ="DataBase parameter";
+                case ParameterType.BaseParameter: text ="DataBase parameter";
                     break;
-                case ParameterType.MeasurmentParameter: tmp = "Measurment parameter";
+                case ParameterType.MeasurmentParameter: text = "Measurment parameter";
                     break;
-                case ParameterType.WizardParameter: tmp = "Wizard parameter";
+                case ParameterType.WizardParameter: text = "Wizard parameter";
                     break;
             }
-            return tmp;
+            return text;
         }
     }
 }

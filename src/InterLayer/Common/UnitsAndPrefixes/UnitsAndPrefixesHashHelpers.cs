@@ -158,17 +158,17 @@ namespace InterLayer.Common.UnitsAndPrefixes
         {
             value = 0;
             unitAndPrefix = null;
-            string[] tmp = textIn.Trim().Split(' ');
-            if (tmp.Count() != 2)
+            string[] parts = textIn.Trim().Split(' ');
+            if (parts.Count() != 2)
             {
                 return false;
             }
 
-            if (!tmp[0].TryParseToDouble(out value))
+            if (!parts[0].TryParseToDouble(out value))
             {
                 return false;
             }
-            unitAndPrefix = GetUnitAndPrefix(tmp[1]);
+            unitAndPrefix = GetUnitAndPrefix(parts[1]);
             if (unitAndPrefix == null)
             {
                 return false;
@@ -181,17 +181,17 @@ namespace InterLayer.Common.UnitsAndPrefixes
         {
             double value = 0;
             valueUnitAndPrefix = null;
-            string[] tmp = textIn.Trim().Split(' ');
-            if (tmp.Count() != 2)
+            string[] parts = textIn.Trim().Split(' ');
+            if (parts.Count() != 2)
             {
                 return false;
             }
 
-            if (!tmp[0].TryParseToDouble(out value))
+            if (!parts[0].TryParseToDouble(out value))
             {
                 return false;
             }
-            UnitAndPrefix unitAndPrefix = GetUnitAndPrefix(tmp[1]);
+            UnitAndPrefix unitAndPrefix = GetUnitAndPrefix(parts[1]);
             if (unitAndPrefix == null)
             {
                 return false;

@@ -141,9 +141,9 @@ namespace InterLayer.Wizard.WizardParameters
 
       foreach (XElement defValEl in xElement.Elements("defaultValue"))
       {
-        var da = retParam.Values.SingleOrDefault(x => x.Id == Convert.ToInt32(defValEl.Value));
-        if (da != null)
-          retParam.DefaultValues.Add(da);
+        var defaultValue = retParam.Values.SingleOrDefault(x => x.Id == Convert.ToInt32(defValEl.Value));
+        if (defaultValue != null)
+          retParam.DefaultValues.Add(defaultValue);
       }
 
       return retParam;

@@ -233,10 +233,10 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
             // same Id make SingleOrDefault throw.
             foreach (XElement defValEl in xElement.Elements("defaultValue"))
             {
-                var da = retParam.Values.SingleOrDefault(x => x.Id == Convert.ToInt32(defValEl.Value));
+                var defaultValue = retParam.Values.SingleOrDefault(x => x.Id == Convert.ToInt32(defValEl.Value));
 
-                if (da != null)
-                    retParam.DefaultValues.Add(da,-1);
+                if (defaultValue != null)
+                    retParam.DefaultValues.Add(defaultValue,-1);
             }
 
             return retParam;

@@ -34,9 +34,9 @@ namespace InterLayer.Measurements.DataSets.Graphs
 				tupleList.Add(new Tuple<int, MeasurementGraph>(position, grp));
 			}
 
-			foreach (var dpa in tupleList.OrderBy((x) => x.Item1))
+			foreach (var positioned in tupleList.OrderBy((x) => x.Item1))
 			{
-				Add(dpa.Item2);
+				Add(positioned.Item2);
 			}
 		}
 

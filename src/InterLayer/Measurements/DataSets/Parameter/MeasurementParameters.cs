@@ -315,10 +315,10 @@ namespace InterLayer.Measurements.DataSets.Parameter
             {
                 var id = Convert.ToInt32(el.Attribute("Id").Value);
 
-                var fo = GetById(id);
-                if (fo != null)
+                var parameter = GetById(id);
+                if (parameter != null)
                 {
-                    fo.LoadTranslatedElement(language, el);
+                    parameter.LoadTranslatedElement(language, el);
                 }
             }
 
