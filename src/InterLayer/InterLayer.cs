@@ -66,7 +66,7 @@ namespace InterLayer
 
         private Assembly currentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            return SQLitePlatformSpecificResolve(sender, args, _svnVersion);
+            return SharpSvnPlatformSpecificResolve(sender, args, _svnVersion);
         }
 
         private static string _overridedFilesPath = null;
@@ -1050,7 +1050,7 @@ namespace InterLayer
             return result;
         }
 
-        private static Assembly SQLitePlatformSpecificResolve(object sender, ResolveEventArgs args, int version)
+        private static Assembly SharpSvnPlatformSpecificResolve(object sender, ResolveEventArgs args, int version)
         {
             if (args.Name.Contains("SharpSvn"))
             {
@@ -1083,13 +1083,13 @@ namespace InterLayer
             var listNameTable = listFullName.Split('.');
             var listName = listNameTable[listNameTable.Length - 1];
             TraceAndConsoleHelper.TraceAndConsoleHelper.TraceWriteLine("LoadStarted: {0}", listName);
-            var delay = new Stopwatch();
+            var stopwatch = new Stopwatch();
 
             if (LoadingListStarted != null)
             {
                 LoadingListStarted(listName,loadGuid);
             }
-            delay.Start();
+            stopwatch.Start();
 
             if (AppConfigInstance.DataContainerInfo.LoadingTarget ==
                 DataContainerInfo.DataBaseSchemaLoadingFile.XmlFiles)
@@ -1102,13 +1102,13 @@ namespace InterLayer
                 list.LoadFromSqLite(AppConfigInstance.DataBaseAppConfig.PathToTheDataBase);
             }
 
-            delay.Stop();
+            stopwatch.Stop();
           
             if (LoadingListFinished != null)
             {
-                LoadingListFinished(listName, loadGuid, delay.Elapsed);
+                LoadingListFinished(listName, loadGuid, stopwatch.Elapsed);
             }
-            TraceAndConsoleHelper.TraceAndConsoleHelper.TraceWriteLine("Loaded: {0} in Time: {1}", listName,delay.Elapsed.ToString("g"));
+            TraceAndConsoleHelper.TraceAndConsoleHelper.TraceWriteLine("Loaded: {0} in Time: {1}", listName,stopwatch.Elapsed.ToString("g"));
         }
 
 
