@@ -64,7 +64,7 @@ namespace InterLayer.Instruments
             var sqlInt = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, dbIsIntegrated);
 
 
-            var groupsTable = sqlInt.GetDataTable(string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}", "GeneralNamedGroups", 6));
+            var groupsTable = sqlInt.GetDataTable(string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}", "GeneralNamedGroups", (int)EntityType.Instruments));
             
             
             LoadHeaderAndGroupDataFromSqLite(groupsTable);

@@ -120,7 +120,7 @@ namespace InterLayer.DataSets.Result
             var sqLite = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encoded);
             var dbHeaderResult = sqLite.GetDataTable(string.Format("SELECT * FROM {0} WHERE HeaderType = '{1}'", "HeaderDatas", EntityType.MeasurementResult));
             var dbMeasResult = sqLite.GetDataTable(string.Format("SELECT * FROM {0}", "MeasurementResults"));
-            var dbFormulaLinkResult = sqLite.GetDataTable(string.Format("SELECT * FROM {0} WHERE FamilyId = {1}", "CustomFormulasConnections", 108));
+            var dbFormulaLinkResult = sqLite.GetDataTable(string.Format("SELECT * FROM {0} WHERE FamilyId = {1}", "CustomFormulasConnections", (int)EntityType.MeasurementResult));
             LoadHeaderAndGroupDataFromSqLite(null, dbHeaderResult);
             foreach (DataRow measurementRawData in dbMeasResult.Rows)
             {

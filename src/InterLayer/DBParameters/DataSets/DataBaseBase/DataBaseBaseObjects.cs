@@ -215,7 +215,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
                     string.Format(
                         "SELECT * FROM {0} WHERE GroupTypeId = {1}", 
                         "GeneralNamedGroups", 
-                        1));
+                        (int)EntityType.BaseBaseObjects));
             this.LoadGroupDataFromSql(groupDataTables.Rows);
 
             // load baseObjects
@@ -520,7 +520,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
             DataTable groupDataTables =
                 db.GetDataTable(
                     string.Format(
-                        "SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}", "GeneralNamedGroups", language.Id, 1));
+                        "SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}", "GeneralNamedGroups", language.Id, (int)EntityType.BaseBaseObjects));
 
             foreach (DataRow groupData in groupDataTables.Rows)
             {

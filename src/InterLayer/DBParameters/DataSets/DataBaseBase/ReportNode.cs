@@ -61,7 +61,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 
                 str.Append(" ]");
             }
-            return new TreeNode(str.ToString()) { Tag = this, Name = RandomGen.RandomString(32) };
+            return new TreeNode(str.ToString()) { Tag = this, Name = RandomGen.RandomString(RandomGen.TreeViewNameSize) };
 
         }
 

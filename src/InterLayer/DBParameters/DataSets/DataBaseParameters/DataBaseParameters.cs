@@ -143,7 +143,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
             var db = new SqlLitePhyInterface.SqlLitePhyInterface(path, passwordProtected: AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated); // generador de contraseña requiere de la base normativa y por eso utilizamos el formato sqlLite normal (sin interfaz )
             string cmdText;
             // Loading Groups
-            cmdText = string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}", "GeneralNamedGroups", 2);
+            cmdText = string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}", "GeneralNamedGroups", (int)EntityType.Parameters);
             DataTable tableGDataSqlite = db.GetDataTable(cmdText);
 
             // Loading Normative Header Data
@@ -154,12 +154,12 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
             // Loading Parameter Data
             cmdText = string.Format("SELECT * FROM {0} WHERE ParameterFamily = {1}", 
                 "Parameters", 
-                1);
+                (int)ParameterFamilies.DataBaseParameter);
             DataTable resultDataBaseParameters = db.GetDataTable(cmdText);                    
 
             cmdText = string.Format("SELECT * FROM {0} WHERE ParameterFamilyId = {1}", 
                 "ParametersValues", 
-                1);
+                (int)ParameterFamilies.DataBaseParameter);
             DataTable resultDataBaseParameterValues = db.GetDataTable(cmdText);
 
             foreach (DataRow dataBaseparameterRows in resultDataBaseParameters.Rows)
@@ -361,7 +361,7 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
             var cmdText = string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}", 
                 "GeneralNamedGroups", 
                 language.Id, 
-                2);
+                (int)EntityType.Parameters);
             var tableGDataSqlite = db.GetDataTable(cmdText);
             TranslateHeaderAndGroupDataFromSqlLite(language, tableGDataSqlite, null, GenericNamedGroups);
 

@@ -233,7 +233,7 @@ namespace InterLayer.Measurements.DataSets.Inspections
             List<Tuple<int, int>> parrentsIds = new List<Tuple<int, int>>();
 
             DataTable dtTypes = dataBase.GetDataTable(string.Format("SELECT * FROM {0}", root));
-            DataTable dtGroups = dataBase.GetDataTable(string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}", "GeneralNamedGroups", 115));
+            DataTable dtGroups = dataBase.GetDataTable(string.Format("SELECT * FROM {0} WHERE GroupTypeId = {1}", "GeneralNamedGroups", (int)EntityType.InspectionsBase));
             LoadHeaderAndGroupDataFromSqLite(dtGroups);
                 
             foreach (DataRow row in dtTypes.Rows)
