@@ -94,11 +94,11 @@ namespace InterLayer.Certificates
 
         public static Certificate FromDataRow(DataRow sqlDataRow)
         {
-            Certificate ccmDict = new Certificate(sqlDataRow, null);
+            Certificate certificate = new Certificate(sqlDataRow, null);
 
-            ccmDict.RegionCode = sqlDataRow["RegionCode"].ToString();
-            ccmDict.FileName = sqlDataRow["FileName"].ToString();
-            return ccmDict;
+            certificate.RegionCode = sqlDataRow["RegionCode"].ToString();
+            certificate.FileName = sqlDataRow["FileName"].ToString();
+            return certificate;
         }
     }
 }

@@ -31,9 +31,9 @@ namespace InterLayer.Support.ReservedAttributes
     {
       System.Xml.Linq.XElement baseElement = CreateBaseXmlNode(ObjectHeaderDataValues, c_rootObjects);
       System.Xml.Linq.XElement instanceElement = new XElement(rootXmlElement);
-      foreach (ReservedAttribute fuseHolder in this)
+      foreach (ReservedAttribute attribute in this)
       {
-        instanceElement.Add(fuseHolder.ToXML());
+        instanceElement.Add(attribute.ToXML());
       }
 
       baseElement.Add(instanceElement);

@@ -365,11 +365,11 @@ namespace InterLayer.Measurements.DataSets.Measurement
             foreach (DataRow dr in dtBaseObj.Rows)
             {
                 int id = Convert.ToInt32(dr["Id"]);
-                var objPa = this.GetById(id);
-                if (objPa != null)
+                var measurement = this.GetById(id);
+                if (measurement != null)
                 {
-                    objPa.SetTranslatedCaption(language, dr["Caption"].ToString());
-                    objPa.SetTranslatedDescription(language, dr["Description"].ToString());
+                    measurement.SetTranslatedCaption(language, dr["Caption"].ToString());
+                    measurement.SetTranslatedDescription(language, dr["Description"].ToString());
                 }
             }
             return true;
