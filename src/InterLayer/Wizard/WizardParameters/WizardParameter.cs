@@ -305,28 +305,28 @@ namespace InterLayer.Wizard.WizardParameters
     {
       var sb = new StringBuilder();
       sb.AppendFormat("{0}  [Id = {1}] ", Name, Id);
-      var letNode = new CTreeNode(sb.ToString()) { Name = TreeViewName, Tag = this };
+      var treeNode = new CTreeNode(sb.ToString()) { Name = TreeViewName, Tag = this };
       if (baseFont != null)
-        letNode.NodeFont = baseFont;
+        treeNode.NodeFont = baseFont;
 
       if (coloring)
-        letNode.ForeColor = Color.DarkOrange;
+        treeNode.ForeColor = Color.DarkOrange;
       if (overridedColor != null)
-        letNode.ForeColor = overridedColor.Value;
+        treeNode.ForeColor = overridedColor.Value;
 
       if (IsObjectStandAlone)
-        letNode.Text += " [StandAlone]";
+        treeNode.Text += " [StandAlone]";
 
       if (DataBaseParameterPointer != null)
       {
-        letNode.Text += String.Format(" [DbRef: {0}]", DataBaseParameterPointer.Id);
+        treeNode.Text += String.Format(" [DbRef: {0}]", DataBaseParameterPointer.Id);
         var z = DataBaseParameterPointer.ToTreeViewNodes(null, null, null);
         z.ForeColor = Color.ForestGreen;
-        letNode.Nodes.Add(z);
+        treeNode.Nodes.Add(z);
       }
 
       if (DataParameterAttributePointer != null)
-        letNode.Nodes.Add(DataParameterAttributePointer.ToTreeViewNodes(letNode, coloring));
+        treeNode.Nodes.Add(DataParameterAttributePointer.ToTreeViewNodes(treeNode, coloring));
 
       foreach (var wizardSimpleNode in Values)
       {
@@ -337,9 +337,9 @@ namespace InterLayer.Wizard.WizardParameters
         if (attRef != null)
           item.Nodes.Add(attRef.ToTreeViewNodes(item, coloring));
         item.Tag = wizardSimpleNode;
-        letNode.Nodes.Add(item);
+        treeNode.Nodes.Add(item);
       }
-      return letNode;
+      return treeNode;
     }
 
     #endregion

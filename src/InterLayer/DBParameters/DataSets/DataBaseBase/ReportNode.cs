@@ -264,13 +264,13 @@ namespace InterLayer.DBParameters.DataSets.DataBaseBase
 
         public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
         {
-            var retNode = new ReportNode(-1, "ReportNodes");
-            var letNode = new CTreeNode(retNode.Name) { Tag = retNode };
+            var rootReportNode = new ReportNode(-1, "ReportNodes");
+            var rootNode = new CTreeNode(rootReportNode.Name) { Tag = rootReportNode };
 
             foreach (ReportNode node in this)
-                letNode.Nodes.Add(node.ToTreeViewNodes(letNode));
+                rootNode.Nodes.Add(node.ToTreeViewNodes(rootNode));
 
-            return letNode;
+            return rootNode;
         }
     }
 

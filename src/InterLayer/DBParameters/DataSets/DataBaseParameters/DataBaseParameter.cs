@@ -122,28 +122,28 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
         {
             var sb = new StringBuilder();
             sb.AppendFormat("{0}  [Id = {1}] ", Name, Id);
-            var letNode = new CTreeNode(sb.ToString()) { Name = TreeViewName, Tag = this };
+            var treeNode = new CTreeNode(sb.ToString()) { Name = TreeViewName, Tag = this };
 
             // Colours are applied in order and the last match wins: MediumBlue when colouring is
             // on, ForestGreen when a pointer is set, and SaddleBrown when the parameter is global.
             if (coloring)
             {
-                letNode.ForeColor = Color.MediumBlue;
+                treeNode.ForeColor = Color.MediumBlue;
             }
             if (this.ParameterPointer != null)
             {
-                letNode.Text += String.Format(" [DbRef: {0}]", this.ParameterPointer.Id);
+                treeNode.Text += String.Format(" [DbRef: {0}]", this.ParameterPointer.Id);
                 // The pointed-to parameter is drawn recursively as a child node, without colouring
                 // or regions, and is then turned ForestGreen.
                 var z = IntLayer.DbParameters.GetById(this.ParameterPointer.Id).ToTreeViewNodes(null, null,null);
                 z.ForeColor = Color.ForestGreen;
-                letNode.ForeColor = Color.ForestGreen;
-                letNode.Nodes.Add(z);
+                treeNode.ForeColor = Color.ForestGreen;
+                treeNode.Nodes.Add(z);
             }
 
             if (this.IsGlobal)
             {
-                letNode.ForeColor = Color.SaddleBrown;
+                treeNode.ForeColor = Color.SaddleBrown;
             }
 
 
@@ -159,9 +159,9 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParameters
                 }
                 if (simpleNode.DataParameterChild != null) SimpleNodeTypeSwitch.ToTreeViewNode(simpleNode, item, NodesToAttach, coloring, nodePrependix);
                 item.Tag = simpleNode;
-                letNode.Nodes.Add(item);
+                treeNode.Nodes.Add(item);
             }
-            return letNode;
+            return treeNode;
 
         }
 

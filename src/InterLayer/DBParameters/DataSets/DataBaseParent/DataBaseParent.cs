@@ -69,16 +69,16 @@ namespace InterLayer.DBParameters.DataSets.DataBaseParent
 
             // The root is tagged with a new DataBaseParent whose Id is -1. Each child is a plain
             // TreeNode showing the name and then the Id, for example "Main (3)".
-            var retNode = new DataBaseParent(-1, "DataBaseParents");
-            var letNode = new CTreeNode(retNode.Name) { Tag = retNode };
+            var rootParent = new DataBaseParent(-1, "DataBaseParents");
+            var rootNode = new CTreeNode(rootParent.Name) { Tag = rootParent };
 
             foreach (var parentItem in this)
             {
                 var parentNodeItem = new TreeNode(string.Format("{1} ({0})", parentItem.Id, parentItem.Name)) { Tag = parentItem };
-                letNode.Nodes.Add(parentNodeItem);
+                rootNode.Nodes.Add(parentNodeItem);
             }
 
-            return letNode;
+            return rootNode;
         }
     }
 
