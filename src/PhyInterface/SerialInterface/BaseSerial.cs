@@ -355,10 +355,8 @@ namespace PhyInterface.SerialInterface
                         dataList.Add((byte)'#');
                         dataList.Add((byte)'#');
                         dataList.Add((byte)'0');
-                        // THREAD_SLEEP_MS is 10, so this line gives the tens digit and the next
-                        // line the units digit.
-                        dataList.Add((byte)((b / THREAD_SLEEP_MS) + '0'));
-                        dataList.Add((byte)((b % THREAD_SLEEP_MS) + '0'));
+                        dataList.Add((byte)((b / 10) + '0'));
+                        dataList.Add((byte)((b % 10) + '0'));
                     }
                     else
                         dataList.Add(b);
