@@ -357,14 +357,14 @@ namespace Ipp
                 {
                     if (package is BaseIppPackage)
                     {
-                        BaseIppPackage temp = package as BaseIppPackage;
+                        BaseIppPackage basePackage = package as BaseIppPackage;
                         // A package from a device without a connection triggers a handshake back
                         // to it, run on a pool thread so this handler keeps dispatching packages;
                         // DoingHandshake prevents a nested handshake.
-                        if (temp != null && !IsConnected(temp.FromDevice) && !DoingHandshake)
+                        if (basePackage != null && !IsConnected(basePackage.FromDevice) && !DoingHandshake)
                         {
                             DoingHandshake = true;
-                            ThreadPool.QueueUserWorkItem(_ => SendHandShake(temp.ToDevice, temp.FromDevice, temp.DstPort, temp.SrcPort));
+                            ThreadPool.QueueUserWorkItem(_ => SendHandShake(basePackage.ToDevice, basePackage.FromDevice, basePackage.DstPort, basePackage.SrcPort));
                         }
                     }
 

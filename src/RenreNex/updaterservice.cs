@@ -66,10 +66,10 @@ namespace RenreNex
                                     try 
                                     {
                                         string json = reader.ReadToEnd();
-                                        string n = json.Split(',')[0];
-                                        string n_r = n.Split(':')[1];
-                                        string n_r_t = n_r.TrimStart('\"');
-                                        string res = n_r_t.TrimEnd('\"');
+                                        string firstPair = json.Split(',')[0];
+                                        string quotedToken = firstPair.Split(':')[1];
+                                        string tokenWithEndQuote = quotedToken.TrimStart('\"');
+                                        string res = tokenWithEndQuote.TrimEnd('\"');
 
                                         return res;
                                     }

@@ -243,10 +243,10 @@ namespace PhyInterface.Aggregator
                 }
                 else
                 {
-                    var getFileName = DownloadFilesRecursevly(bufferSize, subFile);
-                    if (getFileName.PackageComposerStatus != IppPackageComposerStatus.NoError)
+                    var subFolderStatus = DownloadFilesRecursevly(bufferSize, subFile);
+                    if (subFolderStatus.PackageComposerStatus != IppPackageComposerStatus.NoError)
                     {
-                        return getFileName;
+                        return subFolderStatus;
                     }
                 }
             }

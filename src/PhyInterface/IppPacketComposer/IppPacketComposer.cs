@@ -95,11 +95,11 @@ namespace PhyInterface.IppPacketComposer
                     }
                 }
 
-                var status2 = SendSinglePckWithResponse(pckInterface, commandIn, out receivedPackage);
+                var sendStatus = SendSinglePckWithResponse(pckInterface, commandIn, out receivedPackage);
 
                 outPackage = receivedPackage;
 
-                return status2;
+                return sendStatus;
             }
         }
 
@@ -154,11 +154,11 @@ namespace PhyInterface.IppPacketComposer
                     }
                 }
 
-                var status2 = SendSinglePckWithResponse(pckInterface, commandIn, out receivedPackage);
+                var sendStatus = SendSinglePckWithResponse(pckInterface, commandIn, out receivedPackage);
 
                 outPackage = receivedPackage;
 
-                return status2;
+                return sendStatus;
             }
         }
 
@@ -230,12 +230,12 @@ namespace PhyInterface.IppPacketComposer
                     }
                 }
 
-                var userName = string.Format("FILE_OPEN;F1={0}", fileName);
+                var fileCommand = string.Format("FILE_OPEN;F1={0}", fileName);
                 IppAggregatedPackage outPackage;
                 var resStatus = SendSinglePckWithResponse(
                     pckInterface,
                     new IppCommand(
-                        userName, 
+                        fileCommand, 
                         new List<string> { "FILEID" }, 
                         new List<string> { "ERROR;E" }, 
                         false, 
@@ -262,12 +262,12 @@ namespace PhyInterface.IppPacketComposer
 
                 var fileOpenResp = outPackage.GetAllDataAsString(Encoding.UTF8);
                 var fileId = Convert.ToInt32(fileOpenResp.Replace("FILEID=", string.Empty));
-                userName = string.Format("FILE_SIZE;I{0}", fileId);
+                fileCommand = string.Format("FILE_SIZE;I{0}", fileId);
 
                 resStatus = SendSinglePckWithResponse(
                     pckInterface,
                     new IppCommand(
-                        userName, 
+                        fileCommand, 
                         new List<string> { "SIZE=" }, 
                         new List<string> { "ERROR;E" }, 
                         false, 
@@ -301,11 +301,11 @@ namespace PhyInterface.IppPacketComposer
                 fileContainer = new ByteArrayBuilder();
                 for (var i = 0; i < fullBlocks; i++)
                 {
-                    userName = string.Format("FILE_READ;I{0};N={1}", fileId, serialPort.UploadDownloadBufferSize);
+                    fileCommand = string.Format("FILE_READ;I{0};N={1}", fileId, serialPort.UploadDownloadBufferSize);
                     resStatus = SendSinglePckWithResponse(
                         pckInterface,
                         new IppCommand(
-                            userName, 
+                            fileCommand, 
                             new List<string> { "FILEDATA" }, 
                             new List<string> { "ERROR;E" }, 
                             false, 
@@ -345,11 +345,11 @@ namespace PhyInterface.IppPacketComposer
 
                 if (remainderBlock > 0)
                 {
-                    userName = string.Format("FILE_READ;I{0};N={1}", fileId, remainderBlock);
+                    fileCommand = string.Format("FILE_READ;I{0};N={1}", fileId, remainderBlock);
                     resStatus = SendSinglePckWithResponse(
                         pckInterface,
                         new IppCommand(
-                            userName,
+                            fileCommand,
                             new List<string> { "FILEDATA" },
                             new List<string> { "ERROR;E" },
                             false,
@@ -387,11 +387,11 @@ namespace PhyInterface.IppPacketComposer
                     }
                 }
 
-                userName = string.Format("FILE_CLOSE;I{0}", fileId);
+                fileCommand = string.Format("FILE_CLOSE;I{0}", fileId);
                 resStatus = SendSinglePckWithResponse(
                     pckInterface,
                     new IppCommand(
-                        userName, 
+                        fileCommand, 
                         new List<string> { "DONE" }, 
                         new List<string> { "ERROR;E" }, 
                         false,
@@ -668,10 +668,10 @@ namespace PhyInterface.IppPacketComposer
                 {
                     if (outPackage.GetRawPackageAtPossition(localCount - 1) == null) { continue; }
 
-                    var lastPackageInCollor = outPackage.GetRawPackageAtPossition(localCount - 1).GetContent();
-                    if (lastPackageInCollor == null) { continue; }
+                    var lastPackageContent = outPackage.GetRawPackageAtPossition(localCount - 1).GetContent();
+                    if (lastPackageContent == null) { continue; }
 
-                    var content = Encoding.UTF8.GetString(lastPackageInCollor.ToArray());
+                    var content = Encoding.UTF8.GetString(lastPackageContent.ToArray());
                     lastPkgCount = localCount;
 
                     globalTimeOutWatcher.Reset();

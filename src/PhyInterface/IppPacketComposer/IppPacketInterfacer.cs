@@ -56,14 +56,14 @@ namespace PhyInterface.IppPacketComposer
         /// Starts reciving packages with the IPP connection
         /// </summary>
         /// <param name="package"></param>
-        /// <param name="pckType">None for this package</param>
-        public void StartReciving(IIppAggregatedPck package, IIppPackage pckType = null)
+        /// <param name="sentPackage">None for this package</param>
+        public void StartReciving(IIppAggregatedPck package, IIppPackage sentPackage = null)
         {
             StopAndResetReciving();
             lock (_receiveLock)
             {
                 _rawPackage = package;
-                _sentIppPackage = pckType;
+                _sentIppPackage = sentPackage;
             }
 
             ippTimer = new System.Timers.Timer(ReadingDataTimerTick_ms);

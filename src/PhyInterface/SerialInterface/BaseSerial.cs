@@ -322,12 +322,12 @@ namespace PhyInterface.SerialInterface
                     var match = true;
                     for (int t = 0; t < endingStringData.Count(); t++)
                     {
-                        var a1 = endingStringData[t];
+                        var expectedByte = endingStringData[t];
                         // Aligns ending byte t with the tail of the data: with a 4-byte ending and
                         // 10 received bytes, t = 0 compares dataList[6] and t = 3 compares
                         // dataList[9].
-                        var a2 = dataList[dataList.Count - (endingStringData.Count() - t)];
-                        if (a1 != a2)
+                        var receivedByte = dataList[dataList.Count - (endingStringData.Count() - t)];
+                        if (expectedByte != receivedByte)
                             match = false;
                     }
                     if (match == true)

@@ -35,15 +35,15 @@ namespace DataDisplay.DataSets.PhyInstrument
 
         public override CTreeNode ToTreeViewStructure(DataBaseRegions regions = null, Font baseFont = null)
         {
-            var retNode = new PhyInstrument(-1, "PhyInstruments");
-            var letNode = new CTreeNode(retNode.Name) { Tag = retNode };
+            var rootInstrument = new PhyInstrument(-1, "PhyInstruments");
+            var rootNode = new CTreeNode(rootInstrument.Name) { Tag = rootInstrument };
 
             foreach (var instrument in this)
             {
-                letNode.Nodes.Add(new TreeNode(string.Format("{1} ({0})", instrument.Id, instrument.Name)) { Tag = instrument });
+                rootNode.Nodes.Add(new TreeNode(string.Format("{1} ({0})", instrument.Id, instrument.Name)) { Tag = instrument });
             }
 
-            return letNode;
+            return rootNode;
         }
     }
 }

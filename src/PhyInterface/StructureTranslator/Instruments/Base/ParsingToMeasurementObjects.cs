@@ -357,46 +357,46 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
             string res = dataIn;
             SplittingCondition splitCond = functObject.SplittingConditions[0];
 
-            string temp = System.Text.RegularExpressions.Regex.Split(res, splitCond.SplittingString)[splitCond.ArrayPossitionValue];
+            string splitPart = System.Text.RegularExpressions.Regex.Split(res, splitCond.SplittingString)[splitCond.ArrayPossitionValue];
 
-            if (!string.IsNullOrEmpty(temp))
+            if (!string.IsNullOrEmpty(splitPart))
             {
                 if (splitCond.TrimData)
-                    temp = temp.Trim();
+                    splitPart = splitPart.Trim();
 
                 if (splitCond.KeepSplittingString)
-                    temp = splitCond.SplittingString + temp;
+                    splitPart = splitCond.SplittingString + splitPart;
 
                 if (splitCond.UseOnlyLeftChars.HasValue)
                 {
-                    if (splitCond.UseOnlyLeftChars.Value <= temp.Length)
-                        temp = temp.Substring(0, splitCond.UseOnlyLeftChars.Value);
+                    if (splitCond.UseOnlyLeftChars.Value <= splitPart.Length)
+                        splitPart = splitPart.Substring(0, splitCond.UseOnlyLeftChars.Value);
                 }
 
                 if (splitCond.UseOnlyRightChars.HasValue)
                 {
-                    if (splitCond.UseOnlyRightChars.Value <= temp.Length)
+                    if (splitCond.UseOnlyRightChars.Value <= splitPart.Length)
                     {
-                        temp = temp.Substring(temp.Length - splitCond.UseOnlyRightChars.Value, splitCond.UseOnlyRightChars.Value);
+                        splitPart = splitPart.Substring(splitPart.Length - splitCond.UseOnlyRightChars.Value, splitCond.UseOnlyRightChars.Value);
                     }
                 }
 
                 if (splitCond.RemoveLeftChars.HasValue)
                 {
-                    if (splitCond.RemoveLeftChars.Value <= temp.Length)
-                        temp = temp.Substring(splitCond.RemoveLeftChars.Value, temp.Length - splitCond.RemoveLeftChars.Value);
+                    if (splitCond.RemoveLeftChars.Value <= splitPart.Length)
+                        splitPart = splitPart.Substring(splitCond.RemoveLeftChars.Value, splitPart.Length - splitCond.RemoveLeftChars.Value);
                 }
 
                 if (splitCond.RemoveRightChars.HasValue)
                 {
-                    if (splitCond.RemoveRightChars.Value <= temp.Length)
-                        temp = temp.Substring(0, splitCond.RemoveRightChars.Value);
+                    if (splitCond.RemoveRightChars.Value <= splitPart.Length)
+                        splitPart = splitPart.Substring(0, splitCond.RemoveRightChars.Value);
                 }
 
-                return temp;
+                return splitPart;
             }
             else
-                return temp;
+                return splitPart;
         }
 
         private bool CompareIntsWithSign(string first, string second, string sign)

@@ -43,10 +43,10 @@ namespace PhyInterface.StructureTranslator.Instruments.MI3105
             //filter out units
             List<EuroLinkObjects> objects2Translate = downloadedData.ObjectList.Where(x => x.ObjectType != (int)Mi3152Components.Unit).ToList();
             //Index
-            int dwli = -1;
+            int objectIndex = -1;
             foreach (EuroLinkObjects euroLinkObjects in objects2Translate)
             {
-                dwli++;
+                objectIndex++;
                 StructureObject targetObject = new StructureObject(Guid.NewGuid().ToString()) { TemporaryInternalId = euroLinkObjects.Id, Name = euroLinkObjects.Name, Possition = euroLinkObjects.ParrentInPossitionId };
                 //get the possible translate object id list
                 List<BaseObjectIdTranslator> translationList = objectIdTranslateTable.Where(x => x.InstrumentObjectId == euroLinkObjects.ObjectType).ToList();
@@ -69,7 +69,7 @@ namespace PhyInterface.StructureTranslator.Instruments.MI3105
 
                         const string _note =
                             "Object with ObjectType:{0} and region mask:{1}:{2} translating Error!";
-                        projectToAdd.PositionErrorList.Add(new PossitionErrors(dwli, TranslateErrors.ObjectTranslatingError,string.Format(_note, euroLinkObjects.ObjectType, ((RawDataSetsBaseObject)downloadedData.StructureInstrument.InstrumentRegion).Id, downloadedData.StructureInstrument.InstrumentRegion.ChildRegions.MaskValue)));
+                        projectToAdd.PositionErrorList.Add(new PossitionErrors(objectIndex, TranslateErrors.ObjectTranslatingError,string.Format(_note, euroLinkObjects.ObjectType, ((RawDataSetsBaseObject)downloadedData.StructureInstrument.InstrumentRegion).Id, downloadedData.StructureInstrument.InstrumentRegion.ChildRegions.MaskValue)));
                         continue;
                     }
                     else
@@ -82,20 +82,20 @@ namespace PhyInterface.StructureTranslator.Instruments.MI3105
             }
             foreach (EuroLinkObjects euroData in objects2Translate)
             {
-                StructureObject add2parrrent=translatedList.SingleOrDefault(x => x.TemporaryInternalId == euroData.Id);
-                if (add2parrrent == null)
+                StructureObject childObject=translatedList.SingleOrDefault(x => x.TemporaryInternalId == euroData.Id);
+                if (childObject == null)
                 {
                     continue;
                 }
                 if (euroData.ParrentId >= 1)
                 {
-                    StructureObject parrent = add2parrrent.BaseObject.Id != (int) Dsr.BuildUp ? translatedList.SingleOrDefault(x => x.TemporaryInternalId == euroData.ParrentId) : translatedList.SingleOrDefault(x => x.TemporaryInternalId == 1);
+                    StructureObject parrent = childObject.BaseObject.Id != (int) Dsr.BuildUp ? translatedList.SingleOrDefault(x => x.TemporaryInternalId == euroData.ParrentId) : translatedList.SingleOrDefault(x => x.TemporaryInternalId == 1);
                     if (parrent == null)
                     {
                         continue;
                     }
-                    add2parrrent.Parrent = parrent;
-                    parrent.ChildList.Add(add2parrrent);
+                    childObject.Parrent = parrent;
+                    parrent.ChildList.Add(childObject);
                     //sort by possition atribute
                     parrent.ChildList.Sort(
                         new FunctionalComparer<StructureObject>(

@@ -419,12 +419,12 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
 
         private MeasurementStructureObject TranslateAutotestMeasurementStructureObject(EurotestXeObject eurotestXe, AutoTestStructureObjects autoTestStructureObjects, StructureInstrument instrument, string schemaFile)
         {
-            var meas = _autoTestTraslatedDatas.SingleOrDefault(x => x.AutoTestIdNumber == eurotestXe.Autotest.AutotestTypeId);
-            if (meas == null) return null;
+            var autotestTranslation = _autoTestTraslatedDatas.SingleOrDefault(x => x.AutoTestIdNumber == eurotestXe.Autotest.AutotestTypeId);
+            if (autotestTranslation == null) return null;
 
-            var meas2 = new MeasurementStructureObject(RandomGenerator.Generate(16, false), meas.NewLinkingMeasurementId)
+            var autotestMeasurement = new MeasurementStructureObject(RandomGenerator.Generate(16, false), autotestTranslation.NewLinkingMeasurementId)
                 {
-                    Name = meas.Type
+                    Name = autotestTranslation.Type
                 };
 
             var allEnumTranslatorObjects =
@@ -438,15 +438,15 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
             if (enumList[0].EnumDictionary.ContainsKey(tmpStatus.ToString(CultureInfo.InvariantCulture)))
                 tmpStatus = Convert.ToInt32(enumList[0].EnumDictionary[tmpStatus.ToString(CultureInfo.InvariantCulture)]);
 
-            meas2.Status = new GeneralStatus(tmpStatus);
+            autotestMeasurement.Status = new GeneralStatus(tmpStatus);
 
-            meas2.MeasurementParameters.Single(
+            autotestMeasurement.MeasurementParameters.Single(
                             x => x.BaseObject.Id == 1).addValue(new DataValue(eurotestXe.MeasurementDateTime.ToString("dd.MM.yyyy HH:mm:ss"), true));
 
             
             if (instrument != null)
-                meas2.Instrument = instrument;
-            foreach (var autoTestMeasurementLinker in meas.MeasurementLinkers)
+                autotestMeasurement.Instrument = instrument;
+            foreach (var autoTestMeasurementLinker in autotestTranslation.MeasurementLinkers)
             {
                 var mpObj =
                     autoTestStructureObjects.MeasurementObjects.SingleOrDefault(
@@ -463,7 +463,7 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
                         var list =
                             mpObj.MeasurementParameters.Single(
                                 x => x.BaseObject.Id == translatorEntity.SourceEntityId).DataValues.Select(x => x.CloneRaw()).ToList();
-                        meas2.MeasurementParameters.Single(
+                        autotestMeasurement.MeasurementParameters.Single(
                             x => x.BaseObject.Id == translatorEntity.TargetEntityId).addValues(list);
                         TraceAndConsoleHelper.TraceAndConsoleHelper.TraceWriteLine(
                                 @"MeasurementParameter with ID: {0} linked", translatorEntity.SourceEntityId);
@@ -482,7 +482,7 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
                         if (result != null)
                         {
                             nResult.addValue(result.DataValue.CloneRaw());
-                            meas2.AddResult(nResult);
+                            autotestMeasurement.AddResult(nResult);
                         }
                         else
                         {
@@ -496,7 +496,7 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
                             if (result != null)
                             {
                                 nResult.addValue(result.DataValue.CloneRaw());
-                                meas2.AddResult(nResult);
+                                autotestMeasurement.AddResult(nResult);
                             }
                         }
 
@@ -519,9 +519,9 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
                         {
                             limObject.addValues(libObj.DataValues.Select(x => x.CloneRaw()));
 
-                            if (meas2.ResultLimitStructureObjects.All(
+                            if (autotestMeasurement.ResultLimitStructureObjects.All(
                                  x => x.BaseObject.Id != limObject.BaseObject.Id))
-                                meas2.AddLimit(limObject);
+                                autotestMeasurement.AddLimit(limObject);
                         }
                         else
                         {
@@ -535,9 +535,9 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
                             if (libObj != null)
                             {
                                 limObject.addValues(libObj.DataValues.Select(x => x.CloneRaw()));
-                                if (meas2.ResultLimitStructureObjects.All(
+                                if (autotestMeasurement.ResultLimitStructureObjects.All(
                                     x => x.BaseObject.Id != limObject.BaseObject.Id))
-                                    meas2.AddLimit(limObject);
+                                    autotestMeasurement.AddLimit(limObject);
                             }
                         }
 
@@ -548,18 +548,18 @@ namespace PhyInterface.StructureTranslator.Instruments.MI_3102
             }
 
             
-            var mm = ParsingToMeasurementObjects.CreateMeasurementGuId(eurotestXe.MeasurementDateTime, instrument.SerialNumber, eurotestXe.MeasurementGuId);
-            meas2.SetMeasurementId(mm);
+            var measurementGuId = ParsingToMeasurementObjects.CreateMeasurementGuId(eurotestXe.MeasurementDateTime, instrument.SerialNumber, eurotestXe.MeasurementGuId);
+            autotestMeasurement.SetMeasurementId(measurementGuId);
 
-            var id = meas2.MeasurementParameters.SingleOrDefault(
+            var id = autotestMeasurement.MeasurementParameters.SingleOrDefault(
                 x => x.BaseObject.Id == 0);
 
             if( id == null)
-                throw new Exception(string.Format(@"Parameter Id:{0} not defined in Measurement Id:{1}!", 0, meas2.BaseObject.Id));
+                throw new Exception(string.Format(@"Parameter Id:{0} not defined in Measurement Id:{1}!", 0, autotestMeasurement.BaseObject.Id));
        
-            id.addValue(new DataValue(mm, false));
+            id.addValue(new DataValue(measurementGuId, false));
             
-            return meas2;
+            return autotestMeasurement;
         }
 
 

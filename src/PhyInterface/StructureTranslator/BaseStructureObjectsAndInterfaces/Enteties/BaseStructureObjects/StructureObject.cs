@@ -246,12 +246,12 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
             //name
             if (this.BaseObject.ObjectNamingParameter != null)
             {                                
-                DataBaseParameter parametern = this.BaseObject.ObjectNamingParameter;
-                ParameterStructureObject PSOn = (from p in this.ParameterStructureObjects where p.BaseObject.Id == parametern.Id select p).Single();
+                DataBaseParameter namingParameter = this.BaseObject.ObjectNamingParameter;
+                ParameterStructureObject namingParameterObject = (from p in this.ParameterStructureObjects where p.BaseObject.Id == namingParameter.Id select p).Single();
 
-                if (PSOn.DataValues.Any())
+                if (namingParameterObject.DataValues.Any())
                 {
-                    uploadString += PSOn.DataValues.Last().Value + ";";
+                    uploadString += namingParameterObject.DataValues.Last().Value + ";";
                 }
                 else
                 {
