@@ -108,7 +108,7 @@ namespace Ipp
 
         public class AsciiEncoder : IEncoder
         {
-            private readonly byte[] specialValues = { 126, 94, 13, 35, 255, 254, 253, (byte)DATA_START_VALUE, (byte)DATA_END_VALUE };
+            private readonly byte[] specialValues = { (byte)PACKAGE_START_VALUE, (byte)PACKAGE_END_VALUE, (byte)TextualIppPackage.LineTerminator, (byte)HEX_INDICATOR_VALUE, 255, 254, 253, (byte)DATA_START_VALUE, (byte)DATA_END_VALUE };
 
             public IList<byte> Encode(IList<byte> values)
             {

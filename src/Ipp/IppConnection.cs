@@ -1014,7 +1014,7 @@ namespace Ipp
                             package = null;
                         }
                         break;
-                    case 'S':
+                    case StandardIppPackage.COMMAND:
                         try
                         {
                             package = new StandardIppPackage(serializedPackage);

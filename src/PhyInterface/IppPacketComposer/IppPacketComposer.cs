@@ -645,8 +645,8 @@ namespace PhyInterface.IppPacketComposer
             var currentPackage = IppPackageHelper.CreateStandardPackage(
                 commandIn.CommandText,
                 Ipp.DataIppPackage.Encoding.Utf8,
-                'P',
-                'G');
+                IppPackageHelper.HOME_ADDRESS,
+                IppPackageHelper.REMOTE_ADDRESS);
 
             interfacer.StartReciving(outPackage, currentPackage);
 
