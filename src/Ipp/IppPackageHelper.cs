@@ -41,8 +41,7 @@ namespace Ipp
 		/// <param name="list">List.</param>
 		public static string ConvertByteListToText(IList<byte> list)
 		{
-			string str = Encoding.UTF8.GetString(list.ToArray());
-			return str;
+			return Encoding.UTF8.GetString(list.ToArray());
 		}
 		/// <summary>
 		/// Converts the text to byte list.
@@ -51,8 +50,7 @@ namespace Ipp
 		/// <param name="text">Text.</param>
 		public static IList<byte> ConvertTextToByteList(string text)
 		{
-			IList<byte> list = (Encoding.UTF8.GetBytes(text).ToList());
-			return list;
+			return Encoding.UTF8.GetBytes(text).ToList();
 		}
 	}
 }

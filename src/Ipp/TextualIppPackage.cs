@@ -75,8 +75,7 @@ namespace Ipp
 
 		public IList<byte> GetContent()
 		{
-			IList<byte> list = (Encoding.UTF8.GetBytes(content).ToList());
-			return list;
+			return Encoding.UTF8.GetBytes(content).ToList();
 		}
 
 		/// <summary>

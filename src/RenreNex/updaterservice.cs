@@ -97,8 +97,7 @@ namespace RenreNex
             {
                 try
                 {
-                    IUpdate update = new EdocsUpdate(this.httpPath, this.token, this.kodaKopa);
-                    return update;
+                    return new EdocsUpdate(this.httpPath, this.token, this.kodaKopa);
                 }
                 catch (Exception ex)
                 {

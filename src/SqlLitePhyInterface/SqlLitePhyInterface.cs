@@ -119,8 +119,7 @@ namespace SqlLitePhyInterface
             using (SQLiteCommand mycommand = new SQLiteCommand(_cnn))
             {
                 mycommand.CommandText = sql;
-                int rowsUpdated = mycommand.ExecuteNonQuery();
-                return rowsUpdated;
+                return mycommand.ExecuteNonQuery();
             }
         }
 

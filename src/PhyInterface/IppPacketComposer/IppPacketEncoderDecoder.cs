@@ -90,15 +90,15 @@ namespace PhyInterface.IppPacketComposer
         {
             var retString = Encoding.UTF8.GetString(dataIn);
 
-            retString = retString.Replace("#".ToString(), "#23")
-                                .Replace("`".ToString(), "#60")
-                                .Replace("\r".ToString(), "#0D")
-                                .Replace("~".ToString(), "#7E")
-                                .Replace("^".ToString(), "#5E")
-                                .Replace("\0".ToString(), "#00")
-                                .Replace("ÿ".ToString(), "#FF")
-                                .Replace("þ".ToString(), "#FE")
-                                .Replace("ý".ToString(), "#FD");
+            retString = retString.Replace("#", "#23")
+                                .Replace("`", "#60")
+                                .Replace("\r", "#0D")
+                                .Replace("~", "#7E")
+                                .Replace("^", "#5E")
+                                .Replace("\0", "#00")
+                                .Replace("ÿ", "#FF")
+                                .Replace("þ", "#FE")
+                                .Replace("ý", "#FD");
 
             return retString;
         }

@@ -161,7 +161,7 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
 
                             LinkWithTypeAndValue link = null;
 
-                            switch ((string)linkedValue.Attribute("type").Value)
+                            switch (linkedValue.Attribute("type").Value)
                             {
                                 case "parameter":
                                     link = new LinkWithTypeAndValue(int.Parse(linkedValue.Value), FunctObjectParamType.Parameter);

@@ -57,8 +57,7 @@ namespace PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Ent
 
         public XElement ToXml()
         {
-            XElement parameterElement = this.ToXml(PadfXml.PadfXmlElemts.BASE_ELEMENT_PARAMETER);
-            return parameterElement;
+            return this.ToXml(PadfXml.PadfXmlElemts.BASE_ELEMENT_PARAMETER);
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
