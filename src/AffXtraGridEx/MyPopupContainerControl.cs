@@ -31,7 +31,7 @@ namespace AffXtraGridEx
         public MyPopupContainerControl()
         {
             InitialiteComponents();
-            InitialiteComponents2();
+            InitializeBarManager();
         }
 
         public MyPopupContainerControl(Certificate c,DropDownButton dropDown,
@@ -67,7 +67,7 @@ namespace AffXtraGridEx
             }
         }
 
-        private void InitialiteComponents2()
+        private void InitializeBarManager()
         {
 
             barManager = new BarManager();
