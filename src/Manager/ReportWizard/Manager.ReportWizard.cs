@@ -78,8 +78,8 @@ namespace Manager.ReportWizard
         private bool isAdvancedMode;
 
         private WData.WizardData wizardData;
-        private bool isPreviewEnabled;
-        private int maxItems;
+        private bool hintLightening;
+        private int hintLightness;
 
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl;
@@ -160,11 +160,11 @@ namespace Manager.ReportWizard
 
           // Any non-zero integer in either setting turns the mode on, so a value of 2 counts the
           // same as 1.
-          isPreviewEnabled = Convert.ToInt32(Cg.CConfig.ReadConfigItem("IsModeManagerPlugin")) != 0;
+          hintLightening = Convert.ToInt32(Cg.CConfig.ReadConfigItem("IsModeManagerPlugin")) != 0;
 
           // Read as an integer through the config helper rather than converted here like the two
           // flags above.
-          maxItems = Cg.CConfig.ReadConfigIntItem("N_NUMBER_OF_GROUPINGS_ALLOWED");
+          hintLightness = Cg.CConfig.ReadConfigIntItem("N_NUMBER_OF_GROUPINGS_ALLOWED");
 
           InitializeComponent();
 
@@ -332,7 +332,7 @@ namespace Manager.ReportWizard
         private static PdfSharp.Drawing.XFont headerFont =
             new PdfSharp.Drawing.XFont("Arial", 10, PdfSharp.Drawing.XFontStyle.Bold, pdfFontOptions);
 
-        private static PdfSharp.Drawing.XFont headerFont2 =
+        private static PdfSharp.Drawing.XFont headerFontRegular =
             new PdfSharp.Drawing.XFont("Arial", 10, PdfSharp.Drawing.XFontStyle.Regular, pdfFontOptions);
 
         private static PdfSharp.Drawing.XFont bodyFont =

@@ -141,10 +141,10 @@ namespace Manager.ReportWizard
                 _reportsGridView.FocusedRowHandle = 0;
             }
 
-            // OpenExistingWizards starts its walk from this field and moves it upward, so the
+            // FindWizardsParentNode starts its walk from this field and moves it upward, so the
             // field must be set first.
             _wizardsParentNode = _treeList.FocusedNode;
-            OpenExistingWizards();
+            FindWizardsParentNode();
 
             // Build all licensable reports list
             List<Tuple<string, string>> licensableReports = MyTreeListUtil
@@ -166,7 +166,7 @@ namespace Manager.ReportWizard
         /// wizard node. If the focused node is itself a wizard folder, a wizard or the root, the
         /// field stays on the focused node.
         /// </summary>
-        private void OpenExistingWizards()
+        private void FindWizardsParentNode()
         {
             TreeViewData treeViewData = _treeList.GetDataRecordByNode(_treeList.FocusedNode) as TreeViewData;
 
@@ -661,7 +661,7 @@ namespace Manager.ReportWizard
         private MyTreeList _linkedTreeList;
         /// <summary>
         /// Starts as the focused tree node and is moved up to the nearest wizard folder or wizard
-        /// node by OpenExistingWizards.
+        /// node by FindWizardsParentNode.
         /// </summary>
         private TreeListNode _wizardsParentNode;
         private System.ComponentModel.IContainer components = null;

@@ -139,7 +139,7 @@ namespace Manager.ReportWizard
         /// <summary>
         /// Asks where the certificate's PDF goes; empty when nothing was chosen.
         /// </summary>
-        private string ReportSetting()
+        private string AskPdfFilePath()
         {
             using (SaveFileDialog saveFileDialog = new SaveFileDialog())
             {
@@ -206,7 +206,7 @@ namespace Manager.ReportWizard
         /// Draws the page image at (left, top), scaled by the points-per-pixel factors and shrunk by
         /// the margin, so that it fits on the PDF page.
         /// </summary>
-        private void xfOthers(Image image, XGraphics gfx, double heightFactor, double widthFactor, int left, int top, int margin)
+        private void DrawPageImage(Image image, XGraphics gfx, double heightFactor, double widthFactor, int left, int top, int margin)
         {
             using (MemoryStream stream = new MemoryStream())
             {

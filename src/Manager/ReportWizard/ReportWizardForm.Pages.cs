@@ -83,7 +83,7 @@ namespace Manager.ReportWizard
             }
             catch (Exception e)
             {
-                MLogger.WriteError(Resources.ReportWizardForm_toggleScriptAutoPreview_, e);
+                MLogger.WriteError(Resources.ReportWizardForm_LogoSettingFailed, e);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Manager.ReportWizard
             }
             catch (Exception exc)
             {
-                MLogger.WriteError(Resources.ReportWizardForm_changeActivePromiseTab_, exc);
+                MLogger.WriteError(Resources.ReportWizardForm_PageNumbersFailed, exc);
             }
         }
 

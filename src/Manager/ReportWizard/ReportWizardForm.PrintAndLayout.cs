@@ -38,13 +38,13 @@ namespace Manager.ReportWizard
             MLogger.WriteTrace(e.Item.Caption);
             var document = GetPdfDocument();
 
-            MemoryStream target1 = new MemoryStream();
+            MemoryStream pdfStream = new MemoryStream();
             // The PdfSharp document is written into memory so that PdfiumViewer can load it
             // without a temporary file.
-            document.Save(target1, false);
+            document.Save(pdfStream, false);
             try
             {
-                using (var pdf = PdfiumViewer.PdfDocument.Load(target1))
+                using (var pdf = PdfiumViewer.PdfDocument.Load(pdfStream))
                 // CutMargin is the PdfiumViewer print mode used here, and the PrintDocument it
                 // returns is the one the dialog and the Print call use.
                 using (PrintDocument prt = pdf.CreatePrintDocument(PdfPrintMode.CutMargin))
@@ -277,23 +277,23 @@ namespace Manager.ReportWizard
         #endregion
         private void AnimateProgress(object sender, EventArgs e)
         {
-            // isPreviewEnabled acts as the direction flag. Counting up by 2 from 0, the count
+            // hintLightening acts as the direction flag. Counting up by 2 from 0, the count
             // reaches 100 after 50 ticks, which flips the flag; it then counts down to 0 and flips
             // back.
-            if (isPreviewEnabled)
+            if (hintLightening)
             {
-                maxItems += 2;
-                isPreviewEnabled = maxItems < 100;
+                hintLightness += 2;
+                hintLightening = hintLightness < 100;
             }
             else
             {
-                maxItems -= 2;
-                isPreviewEnabled = !(maxItems > 0);
+                hintLightness -= 2;
+                hintLightening = !(hintLightness > 0);
             }
 
             // The count is mapped to 0 to 1 as the lightening amount, so the hint text pulses
             // between black at 0 and its lightest at 100.
-            hintItem.ItemAppearance.Normal.ForeColor = ControlPaint.Light(Color.Black, maxItems / 100f);
+            hintItem.ItemAppearance.Normal.ForeColor = ControlPaint.Light(Color.Black, hintLightness / 100f);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

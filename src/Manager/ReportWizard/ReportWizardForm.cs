@@ -37,7 +37,7 @@ namespace Manager.ReportWizard {
         #region 图表
 
         /// <summary>
-        /// The UI thread blocks on Join until ReportSetting returns, so filePath is always final
+        /// The UI thread blocks on Join until AskPdfFilePath returns, so filePath is always final
         /// when it is read. An empty path means nothing was chosen, and the method returns without
         /// building a PDF.
         /// </summary>
@@ -45,11 +45,11 @@ namespace Manager.ReportWizard {
             string filePath = "";
             var wait = new WaitCursor();
             try {
-                // ReportSetting runs on a thread set to STA, which Windows Forms dialogs need.
+                // AskPdfFilePath runs on a thread set to STA, which Windows Forms dialogs need.
                 // Exceptions are caught inside the thread because an unhandled one would end the
                 // process.
                 Thread t = new Thread(() => { try {
-                    filePath = ReportSetting();
+                    filePath = AskPdfFilePath();
                 } catch (Exception ex) {
 
                     Prompt.ShowMessageBoxError(ex.ToString());
@@ -66,13 +66,13 @@ namespace Manager.ReportWizard {
                 try {
                     pdfFile.Save(filePath);
                 } catch {
-                    this.Invoke(new Action(() => XtraMessageBox.Show(UIText.报表其他程序占用提示)));
+                    this.Invoke(new Action(() => XtraMessageBox.Show(UIText.PdfFileInUse)));
                     return;
                 }
                 try {
                     Process.Start(filePath);
                 } catch (Exception ex) {
-                    Prompt.AutoCloseMessageBox(UIText.无法创建PDF, 3000);
+                    Prompt.AutoCloseMessageBox(UIText.PdfFileNotOpened, 3000);
                 }
             } finally {
                 // The wait cursor is disposed on every exit path, including the early returns.
@@ -111,10 +111,10 @@ namespace Manager.ReportWizard {
         private void DrawHeader(PdfPage p, XGraphics g) {
             if (isAdvancedMode) {
                 if (string.IsNullOrEmpty(headerText)) {
-                    headerText = UIText.当前页面;
+                    headerText = UIText.TestPrintHeader;
                 }
 
-                XSize size = g.MeasureString(headerText, headerFont2);
+                XSize size = g.MeasureString(headerText, headerFontRegular);
                 
                 // Rotates about the point (W/5, H/5) by minus atan(H/W) degrees, so the text runs
                 // along the page diagonal. For A4 portrait (595 by 842), atan(842/595) is about
@@ -132,9 +132,9 @@ namespace Manager.ReportWizard {
                 // each axis. It is then outlined with a 1-point black pen and filled black.
                 XGraphicsPath gp=new XGraphicsPath();
                 if (p.Orientation == PageOrientation.Portrait) {
-                    gp.AddString(headerText, headerFont2.FontFamily, XFontStyle.Regular, headerFont2.Size, new XPoint((p.Width - size.Width) / (double)4, (p.Height - size.Height) / (double)4), XStringFormats.Default);
+                    gp.AddString(headerText, headerFontRegular.FontFamily, XFontStyle.Regular, headerFontRegular.Size, new XPoint((p.Width - size.Width) / (double)4, (p.Height - size.Height) / (double)4), XStringFormats.Default);
                 } else {
-                    gp.AddString(headerText, headerFont2.FontFamily, XFontStyle.Regular, headerFont2.Size, new XPoint((p.Height - size.Width) / (double)4, (p.Width - size.Height) / (double)4), XStringFormats.Default);
+                    gp.AddString(headerText, headerFontRegular.FontFamily, XFontStyle.Regular, headerFontRegular.Size, new XPoint((p.Height - size.Width) / (double)4, (p.Width - size.Height) / (double)4), XStringFormats.Default);
                 }
 
                 XPen pen = new XPen(XColor.FromArgb(255, 0, 0, 0), 1);
@@ -168,7 +168,7 @@ namespace Manager.ReportWizard {
                     }
                 }
                 // These are points per control pixel. A 1190-pixel-wide control on a 595-point
-                // page gives a width factor of 0.5. xfOthers receives the height factor before the
+                // page gives a width factor of 0.5. DrawPageImage receives the height factor before the
                 // width factor.
                 width = page.Width / c.Width;
                 height = page.Height / c.Height;
@@ -180,7 +180,7 @@ namespace Manager.ReportWizard {
                 gfx = XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Append);
 
                 if (c is XtraUserControl) {
-                    xfOthers(ConvertXtraUserControl(c), gfx, height, width,20,35, margin);
+                    DrawPageImage(ConvertXtraUserControl(c), gfx, height, width,20,35, margin);
                 }
                 // The header is drawn last because its rotation stays on gfx and would otherwise
                 // skew the content drawn after it.

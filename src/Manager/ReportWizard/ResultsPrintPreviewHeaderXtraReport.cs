@@ -106,19 +106,19 @@ namespace Manager.ReportWizard
     /// </summary>
     public void FillParameters( Dictionary<string,object> ps)
     {
-      if (ps.ContainsKey(TxtC.tbAccessories))
+      if (ps.ContainsKey(TxtC.OperatorKey))
       {
-        if (ps[TxtC.tbAccessories] is string[])
-          accessories.Lines = ps[TxtC.tbAccessories] as string[];
+        if (ps[TxtC.OperatorKey] is string[])
+          accessories.Lines = ps[TxtC.OperatorKey] as string[];
       }
-      if (ps.ContainsKey(TxtC.tbUnits))
+      if (ps.ContainsKey(TxtC.LocationKey))
       {
-        if (ps[TxtC.tbUnits] is string[])
-          units.Lines = ps[TxtC.tbUnits] as string[];
+        if (ps[TxtC.LocationKey] is string[])
+          units.Lines = ps[TxtC.LocationKey] as string[];
       }
-      if (ps.ContainsKey(TxtC.tbContaractApproval)&&ps[TxtC.tbContaractApproval]!=null)
+      if (ps.ContainsKey(TxtC.MeasurementKey)&&ps[TxtC.MeasurementKey]!=null)
       {
-        TVDMeasurement mr = ps[TxtC.tbContaractApproval] as TVDMeasurement;
+        TVDMeasurement mr = ps[TxtC.MeasurementKey] as TVDMeasurement;
         XrLabel_NumberContract.Text = mr.Row.contract;
         XrLabel_DateCalibration.Text = mr.Row.calibration;
         XrLabel_CompleteDate.Text = mr.Row.completedate;
@@ -127,7 +127,7 @@ namespace Manager.ReportWizard
 
       // The report date is always overwritten with the current local time, using TxtC's format and
       // culture.
-      Xr_ReportDate.Text = DateTime.Now.ToString(TxtC.SetlClock, TxtC.ciInfo);
+      Xr_ReportDate.Text = DateTime.Now.ToString(TxtC.ReportDateFormat, TxtC.ReportDateCulture);
     }
 
     #region Base Parts

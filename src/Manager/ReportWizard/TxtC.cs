@@ -8,11 +8,11 @@ namespace Manager.ReportWizard
     /// </summary>
     internal static class TxtC
     {
-        internal const string tbAccessories = "Operator";
-        internal const string tbUnits = "Location";
-        internal const string tbContaractApproval = "Measurement";
-        internal const string SetlClock = "g";
-        internal static CultureInfo ciInfo
+        internal const string OperatorKey = "Operator";
+        internal const string LocationKey = "Location";
+        internal const string MeasurementKey = "Measurement";
+        internal const string ReportDateFormat = "g";
+        internal static CultureInfo ReportDateCulture
         {
             get { return CultureInfo.CurrentCulture; }
         }

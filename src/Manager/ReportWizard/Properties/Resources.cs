@@ -14,8 +14,8 @@ namespace Manager.ReportWizard.Properties
         internal static string ReportWizardForm_NumberTabPages_Separator { get { return " "; } }
         internal static string ReportWizardForm_ReportExtension { get { return ".rtmpl"; } }
         internal static string ReportWizardForm_SaveDialogTitle { get { return "Save report template"; } }
-        internal static string ReportWizardForm_changeActivePromiseTab_ { get { return "Page numbers could not be written"; } }
+        internal static string ReportWizardForm_PageNumbersFailed { get { return "Page numbers could not be written"; } }
         internal static string ReportWizardForm_SaveFailed { get { return "The report could not be saved."; } }
-        internal static string ReportWizardForm_toggleScriptAutoPreview_ { get { return "The logo setting could not be loaded"; } }
+        internal static string ReportWizardForm_LogoSettingFailed { get { return "The logo setting could not be loaded"; } }
     }
 }
