@@ -397,10 +397,10 @@ namespace WData
             this.header.CertificateName = certificateName;
         }
         #region PropertyChanged
-        private void OnPropertyChanged(string userName)
+        private void OnPropertyChanged(string propertyName)
         {
             if (this.propertyChanged != null)
-                this.propertyChanged(this, new PropertyChangedEventArgs(userName));
+                this.propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
         #endregion PropertyChanged
     }

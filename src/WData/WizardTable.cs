@@ -93,7 +93,7 @@ namespace WData
          }
          catch (Exception ex)
          {
-             Storyboard.Util.Debug.Writer(new Exception(Strings.include_data_aggregations, ex));
+             Storyboard.Util.Debug.Writer(new Exception(Strings.Read_error, ex));
          }
      }
 
@@ -149,7 +149,7 @@ namespace WData
         public const string Column_type = "column_type";
         public const string Table_row = "table_row";
         public const string Column_autoid = "Indexer";
-        public const string include_data_aggregations = "Error while reading the wizard table";
+        public const string Read_error = "Error while reading the wizard table";
     }
     #endregion
     #region Private members
