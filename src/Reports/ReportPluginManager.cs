@@ -47,10 +47,10 @@ namespace Reports
             {
                 try
                 {
-                    IReportPlugin rplg = createReportPluginInstance(filePath);
-                    if (rplg!=null)
+                    IReportPlugin plugin = createReportPluginInstance(filePath);
+                    if (plugin!=null)
                     {
-                        reportPluginCollection.Add(rplg);
+                        reportPluginCollection.Add(plugin);
                     }
                 }
                 catch
@@ -75,7 +75,7 @@ namespace Reports
             string reportInterpreterVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
             // load assembly
             Assembly pluginAssembly = Assembly.LoadFrom(fileName);
-            IReportPlugin rplg = null;
+            IReportPlugin plugin = null;
             foreach (Type type in pluginAssembly.GetTypes())
             {
                 if (type == null)
@@ -99,7 +99,7 @@ namespace Reports
                 {
                     try
                     {
-                        rplg = (IReportPlugin)Activator.CreateInstance(type);
+                        plugin = (IReportPlugin)Activator.CreateInstance(type);
                     }
                     catch (Exception ex)
                     {
@@ -110,12 +110,12 @@ namespace Reports
                 }
             }
             pluginAssembly = null;
-            if (rplg == null)
+            if (plugin == null)
                 return null;
-            if (rplg.CertificateDefinition == null)
+            if (plugin.CertificateDefinition == null)
                 throw new ArgumentNullException("CertifiatDefinition");
 
-            return rplg;
+            return plugin;
         }
 
         private bool checkReportVersion(string thisversion, string version)

@@ -1142,9 +1142,9 @@ namespace Reports
                 RowDataValueObject goal = parameterlist.First();
 
                 //If one of the values does not equal, replace with string "???"
-                foreach (RowDataValueObject object3 in parameterlist)
+                foreach (RowDataValueObject item in parameterlist)
                 {
-                    if (object3.ParameterValue != goal.ParameterValue)
+                    if (item.ParameterValue != goal.ParameterValue)
                     {
                         goal.ParameterValue = "???";
                         break;
@@ -1163,9 +1163,9 @@ namespace Reports
                 RowDataValueObject goal = parameterlist.First();
 
                 //If one of the values does not equal, replace with string "???"
-                foreach (RowDataValueObject object3 in parameterlist)
+                foreach (RowDataValueObject item in parameterlist)
                 {
-                    if (object3.ParameterValue != goal.ParameterValue)
+                    if (item.ParameterValue != goal.ParameterValue)
                     {
                         goal.ParameterValue = "???";
                         break;
@@ -1191,11 +1191,11 @@ namespace Reports
             {
                 RowDataValueObject goal = parameterlist.FirstOrDefault(x => x.ParameterValue != "");
                 //Only compare the non empty elements
-                foreach (RowDataValueObject object3 in parameterlist.Where(x => x.ParameterValue != ""))
+                foreach (RowDataValueObject item in parameterlist.Where(x => x.ParameterValue != ""))
                 {
                     //If one of the values does not equal, replace with string "???"
 
-                    if (object3.ParameterValue != goal.ParameterValue)
+                    if (item.ParameterValue != goal.ParameterValue)
                     {
                         goal.ParameterValue = "???";
                         break;

@@ -60,8 +60,8 @@ namespace Reports
 
 
             //Размеры рисуемого прямоугольника с надписью
-            int height = (Math.Abs(heightProjectionX) + Math.Abs(widthProjectionX));
-            int width = (Math.Abs(widthProjectionY) + Math.Abs(heightProjectionY));
+            int boundingWidth = (Math.Abs(heightProjectionX) + Math.Abs(widthProjectionX));
+            int boundingHeight = (Math.Abs(widthProjectionY) + Math.Abs(heightProjectionY));
 
             //Квадрант вырезки
             int quadrant = angle >= 0 && angle < 90 ? 1 : angle >= 90 && angle < 180 ? 2 : angle >= 180 && angle < 270 ? 3 : angle >= 270 && angle < 360 ? 4 : 0;
@@ -74,13 +74,13 @@ namespace Reports
             }
             else if (quadrant == 2)
             {
-                x = height;
+                x = boundingWidth;
                 y = Math.Abs(heightProjectionY);
             }
             else if (quadrant == 3)
             {
                 x = Math.Abs(widthProjectionX);
-                y = width;
+                y = boundingHeight;
             }
             else if (quadrant == 4)
             {

@@ -95,9 +95,9 @@ namespace Reports.VDE.IEC_HD_60364_6
                     treeListHelper.DataSource = data;
                     treeListHelper.Visible = false;
                     treeListHelper.EndUpdate();
-                    using (PrintHelper printTest = new PrintHelper())
+                    using (PrintHelper printHelper = new PrintHelper())
                     {
-                        ms = printTest.ExportToPdf(treeListHelper, PaperKind.A5Extra);
+                        ms = printHelper.ExportToPdf(treeListHelper, PaperKind.A5Extra);
                     }
                     wizData.TreeStructureStream = ms as MemoryStream;
                 }

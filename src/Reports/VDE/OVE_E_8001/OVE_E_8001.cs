@@ -67,9 +67,9 @@ namespace Reports.VDE.OVE_E_8001
                 treeListHelper.DataSource = data;
                 treeListHelper.Visible = false;
                 treeListHelper.EndUpdate();
-                using (PrintHelper printTest = new PrintHelper())
+                using (PrintHelper printHelper = new PrintHelper())
                 {
-                    ms = printTest.ExportToPdf(treeListHelper, PaperKind.A5Extra);
+                    ms = printHelper.ExportToPdf(treeListHelper, PaperKind.A5Extra);
                 }
                 wizData.TreeStructureStream = ms as MemoryStream;
             }
