@@ -874,7 +874,7 @@ namespace Reports
                                     wizardObject.Modified = true;
 
                                     //If required date pattern type, set date always to date.Date to be consistent over cultures
-                                    if (wParameter.ValueDataType.Id == 1)
+                                    if (wParameter.ValueDataType.Id == (int)Utils.WellKnownDataType.DateTimeFormat)
                                     {
                                         dataValue.Value = (c as DateEdit).DateTime.Date.ToString();
                                     }
@@ -1235,7 +1235,7 @@ namespace Reports
                     
                 }
 
-                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
+                if (resultOld != null && statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == ResultComparison.IsWorse)
                 {
                     resultOld = item;
                 }
@@ -1273,7 +1273,7 @@ namespace Reports
                         }
                     }
                 }
-                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
+                if (resultOld != null && statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == ResultComparison.IsWorse)
                 {
                     resultOld = item;
                 }
@@ -1324,7 +1324,7 @@ namespace Reports
                     }
 
                 }
-                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == 1)
+                if (resultOld != null && statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == ResultComparison.IsBetter)
                 {
                     resultOld = item;
                 }
@@ -1364,7 +1364,7 @@ namespace Reports
                         }
                     }
                 }
-                if (resultOld != null && (int)statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == -1)
+                if (resultOld != null && statusRule.CompareResults(item.ResultValue, resultOld.ResultValue) == ResultComparison.IsWorse)
                 {
                     resultOld = item;
                 }
@@ -1455,7 +1455,7 @@ namespace Reports
 
                     Cert_Page2.AutoScroll = true;
                     Cert_Page2.Tag = tabPageIndex + 1;
-                    Cert_Page2.Controls.Add((Control)page2);
+                    Cert_Page2.Controls.Add(page2);
                     Cert_Page2.Text = pageStr + " " + (tabPageIndex + 1);
                     tabControl.TabPages.Insert(tabPageIndex + 1, Cert_Page2);
                     FillAndModifyPageControls(page2, page2.WizardObject, ireport.CertificateDefinition, ireport.EditControlBackColor);

@@ -65,7 +65,7 @@ namespace WData
 	                    }
                     }
 	            }
-                if (value == null || (int)statusRuler.CompareResults(current.ResultValue, value.ResultValue) == -1)
+                if (value == null || statusRuler.CompareResults(current.ResultValue, value.ResultValue) == ResultComparison.IsWorse)
                 {
                     value = current;
                 }
@@ -98,7 +98,7 @@ namespace WData
         {
             foreach (var item in items)
             {
-                if (value == null || (int)statusRuler.CompareResults(item.ResultValue, value.ResultValue) == -1)
+                if (value == null || statusRuler.CompareResults(item.ResultValue, value.ResultValue) == ResultComparison.IsWorse)
                     value = item;
             }
             if (value != null)

@@ -115,7 +115,7 @@ namespace Reports.BS7671
 
         private static bool isPageObject(ITreeViewData viewData)
         {
-            return viewData != null && (viewData.ObjectID == 2 || viewData.ObjectID == 11);
+            return viewData != null && (viewData.ObjectID == (int)StructureStatic.ObjectIdList.InitialInspection || viewData.ObjectID == (int)StructureStatic.ObjectIdList.DirectMeasurementsSuT);
         }
 
         /// <summary>
@@ -149,8 +149,8 @@ namespace Reports.BS7671
 
                     switch (nodeData.ObjectID)
                     {
-                        case 2:
-                        case 11:
+                        case (int)StructureStatic.ObjectIdList.InitialInspection:
+                        case (int)StructureStatic.ObjectIdList.DirectMeasurementsSuT:
                         case 13:
                             fillStructureCollection(tNode, pageObject);
                             continue;
