@@ -24,8 +24,7 @@ namespace Manager.ReportWizard {
 	public partial class ReportWizardForm {
 		private void SaveWizardReport(string configurationPath) {
 			try {
-				var wizDat = ReportWizardControl.GetWizardData(wizardData);
-				var data = wizDat;
+				var data = ReportWizardControl.GetWizardData(wizardData);
 				var objTree = data.WizardStructureObjectList;
 
 				// ObjectTree and treeInfo are the same list, so ToList takes a copy before Clear;
