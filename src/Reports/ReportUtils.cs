@@ -1444,22 +1444,22 @@ namespace Reports
         {
             if (!ireport.AddPagesList.Equals(null))
             {
-                var page2 = Activator.CreateInstance(ireport.AddPagesList.FirstOrDefault(x => x.Item1.Equals(page.GetType())).Item2) as CertificatePage;
-                page2.WizardObject = (page as CertificatePage).WizardObject;
-                page2.Cert = ireport.CertificateDefinition;
+                var newPage = Activator.CreateInstance(ireport.AddPagesList.FirstOrDefault(x => x.Item1.Equals(page.GetType())).Item2) as CertificatePage;
+                newPage.WizardObject = (page as CertificatePage).WizardObject;
+                newPage.Cert = ireport.CertificateDefinition;
                 int tabPageIndex = tabControl.SelectedTabPageIndex;
 
-                if (!page2.Equals(null))
+                if (!newPage.Equals(null))
                 {
-                    var Cert_Page2 = new DevExpress.XtraTab.XtraTabPage();
+                    var newTabPage = new DevExpress.XtraTab.XtraTabPage();
 
-                    Cert_Page2.AutoScroll = true;
-                    Cert_Page2.Tag = tabPageIndex + 1;
-                    Cert_Page2.Controls.Add(page2);
-                    Cert_Page2.Text = pageStr + " " + (tabPageIndex + 1);
-                    tabControl.TabPages.Insert(tabPageIndex + 1, Cert_Page2);
-                    FillAndModifyPageControls(page2, page2.WizardObject, ireport.CertificateDefinition, ireport.EditControlBackColor);
-                    page2.FillTable(1, pages);
+                    newTabPage.AutoScroll = true;
+                    newTabPage.Tag = tabPageIndex + 1;
+                    newTabPage.Controls.Add(newPage);
+                    newTabPage.Text = pageStr + " " + (tabPageIndex + 1);
+                    tabControl.TabPages.Insert(tabPageIndex + 1, newTabPage);
+                    FillAndModifyPageControls(newPage, newPage.WizardObject, ireport.CertificateDefinition, ireport.EditControlBackColor);
+                    newPage.FillTable(1, pages);
 
                     pages.Insert(tabPageIndex + 1, pages[pages.Count - 1]);
                     pages.RemoveAt(pages.Count - 1);
@@ -1469,7 +1469,7 @@ namespace Reports
                         tabControl.TabPages[j].Tag = (int)tabControl.TabPages[j].Tag + 1;
                         tabControl.TabPages[j].Text = pageStr + " " + (int)tabControl.TabPages[j].Tag;
                     }
-                    Cert_Page2.Show();
+                    newTabPage.Show();
                 }
             }
 

@@ -240,19 +240,19 @@ namespace Manager.ReportWizard
             this.Close();
         }
 
-        private void ShowReportSelectionForm(Form dialogNominationForm)
+        private void ShowNextForm(Form nextForm)
         {
-            // Always call ShowReportSelectionForm on the UI thread
+            // Always call ShowNextForm on the UI thread
             if (this.InvokeRequired == true)
             {
                 // BeginInvoke queues this same method, with its argument, on the UI thread and
                 // returns at once.
-                this.BeginInvoke(new Action<Form>(ShowReportSelectionForm), dialogNominationForm);
+                this.BeginInvoke(new Action<Form>(ShowNextForm), nextForm);
                 return;
             }
 
             this.Close();
-            dialogNominationForm.Show();
+            nextForm.Show();
         }
 
         private void viewRow_DoubleClick(object sender, EventArgs e)
