@@ -84,7 +84,7 @@ namespace Reports
                 if (!type.IsPublic)
                     continue;
                 if (type.IsAbstract)
-                    return null; 
+                    continue;
             
                 // check report version
                 string version = FileVersionInfo.GetVersionInfo(pluginAssembly.Location).FileVersion;

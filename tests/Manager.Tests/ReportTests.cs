@@ -89,6 +89,26 @@ namespace Manager.Tests
             Assert.Equal(sameVersion, plugin != null);
         }
 
+        /// <summary>A public abstract type before the plug-in class is passed over, not taken for the whole file.</summary>
+        [Fact]
+        public void PluginManager_LoadsPlugin_AfterAPublicAbstractType()
+        {
+            var _ = Schema.Folder;
+            string programVersion = FileVersionInfo.GetVersionInfo(typeof(ReportPluginManager).Assembly.Location).FileVersion;
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            var options = new CompilerParameters(new[] { "System.dll", "System.Core.dll", "System.Windows.Forms.dll", "System.Drawing.dll", "System.Xml.Linq.dll",
+                Path.Combine(dir, "Manager.exe"), Path.Combine(dir, "DevExpress.dll") })
+            { OutputAssembly = Path.Combine(Schema.Folder, "TinyAfterAbstract.dll") };
+            var compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options,
+                string.Format(TinyPluginSource, programVersion, "AfterAbstract").Replace("public class TinyPlugin", "public abstract class ATinyBase { }\npublic class TinyPlugin"));
+            Assert.Empty(compiled.Errors.Cast<CompilerError>().Where(e => !e.IsWarning));
+            var load = typeof(ReportPluginManager).GetMethod("createReportPluginInstance", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            var plugin = (IReportPlugin)load.Invoke(new ReportPluginManager(), new object[] { options.OutputAssembly });
+
+            Assert.Equal("TinyAfterAbstract", plugin?.CertificateName);
+        }
+
         private static IReportPlugin MeiwcPlugin()
         {
             return Plugin("IET_MEIWC_A3.dll");
