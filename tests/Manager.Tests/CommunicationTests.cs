@@ -257,5 +257,21 @@ namespace Manager.Tests
                 Assert.Equal(57600, second.SerialPort.Speed);
             }
         }
+
+        [Fact]
+        public void DownloadSerialization_FromNewGenerationInstrument_EndsAsNotSupported()
+        {
+            ProjectTests.ChildRegion(65539);
+            using (var standIn = new StandIn("new"))
+            {
+                ChoosePort(standIn.Port, 115200);
+                var sequence = new DownloadSerializationSequence();
+
+                sequence.Execute();
+
+                Assert.Equal(StepState.InstrumentNotSupported, sequence.Steps.Last().StepState);
+                Assert.NotEqual(StepState.InProgress, sequence.SequenceState);
+            }
+        }
     }
 }

@@ -55,6 +55,8 @@ namespace Manager.Main.Communication
                     step.StepState = GetStepState(downloadErrorCode);
                 }
             }
+            else
+                step.StepState = StepState.InstrumentNotSupported;
             return step.StepState;
         }
     }
