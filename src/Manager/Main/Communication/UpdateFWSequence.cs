@@ -156,7 +156,7 @@ namespace Manager.Main.Communication
         {
             FileInfo file = new FileInfo(Path.Combine(tempPath, latestUpdate.FileName));
 
-            if (file.Exists)
+            if (file.Exists && Hash.CalculateFromFile(file.FullName).AreHashesEqual(latestUpdate.Hash))
             {
                 //unzip
                 using (ZipFile zipped = new ZipFile(file.FullName))
@@ -198,6 +198,8 @@ namespace Manager.Main.Communication
                     step.StepState = StepState.FinishedFailed;
                 }
             }
+            else
+                step.StepState = StepState.FinishedFailed;
             return step.StepState;
         }
     }
