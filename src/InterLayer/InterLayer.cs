@@ -977,9 +977,7 @@ namespace InterLayer
             {
                 client.Authentication.Clear();
 
-                const string username = "<svn-user>";
-                const string password = "<svn-password>";
-                var credentials = new NetworkCredential(username, password);
+                var credentials = new NetworkCredential(AppConfigInstance.XmlAppConfig?.SvnUserName, AppConfigInstance.XmlAppConfig?.SvnPassword);
                 client.Authentication.DefaultCredentials = credentials;
 
                 if (AppConfigInstance.DataContainerInfo.LoadingTarget == DataContainerInfo.DataBaseSchemaLoadingFile.XmlFiles)

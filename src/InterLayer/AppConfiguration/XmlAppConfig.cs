@@ -9,6 +9,8 @@ namespace InterLayer.AppConfiguration
     public class XmlAppConfig
     {
         public string BaseStructuresFolder { get; set; }
+        public string SvnUserName { get; set; }
+        public string SvnPassword { get; set; }
         public DataBaseAppParameters BaseStructures { get; set; }
         public FunctionAppParameters Measurements { get; set; }
         public ApplicationUsersRules AppRules { get; set; }
