@@ -74,7 +74,7 @@ namespace Manager.Controls.Browser
 
         void myGridView1_CustomDrawFooterCell(object sender, FooterCellCustomDrawEventArgs e)
         {
-            e.Handled = true;
+            e.Handled = false;
 
             //use 'e.Appearance' to obtain font, foreground and background settings of footer cells. 
             e.Appearance.BackColor = Color.Yellow;
