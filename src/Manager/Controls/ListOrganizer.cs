@@ -97,8 +97,8 @@ namespace Manager.Controls
                 }
                 
 
-                navBarControl1.SelectedLink.PerformClick();
-                selectedItem = navBarControl1.SelectedLink.Item.Tag;
+                navBarControl1.SelectedLink?.PerformClick();
+                selectedItem = navBarControl1.SelectedLink?.Item.Tag;
                 this.ResumeLayout();
             }
         }
