@@ -152,10 +152,10 @@ namespace Manager
         // A private helper static method to close the SplashScreen
         static void CloseSplash(Object sender, EventArgs e)
         {
-            // Nothing is marked for closing unless ShowForm has already assigned splashScreen.
+            // Marked even before ShowForm has assigned splashScreen; the splash's timer then fades it out.
+            isMarkedForClosing = true;
             if (splashScreen != null)
             {
-                isMarkedForClosing = true;
                 thread = null;
                 splashScreen = null;
             }

@@ -313,5 +313,20 @@ namespace Manager.Tests
             Assert.Equal("Installation1", browser.SelectedElement.Name);
             Assert.False(delete.Enabled);
         }
+
+        [Fact]
+        public void Splash_AttachedFormLoadedBeforeSplashIsBuilt_StillCloses()
+        {
+            typeof(CustomSplashScreen).GetField("isMarkedForClosing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            using (var attached = new Form())
+            {
+                CustomSplashScreen.Form = attached;
+                attached.Show();
+                CustomSplashScreen.ShowSplash();
+
+                var thread = (Thread)typeof(CustomSplashScreen).GetField("thread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Assert.True(thread.Join(10000));
+            }
+        }
     }
 }
