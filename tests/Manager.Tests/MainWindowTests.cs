@@ -328,5 +328,20 @@ namespace Manager.Tests
                 Assert.True(thread.Join(10000));
             }
         }
+
+        [Fact]
+        public void MessageWithDontShowAgain_ConfirmedOnce_NextTimeConfirmedWithoutAsking()
+        {
+            string key = Guid.NewGuid().ToString();
+            bool first = false;
+            AnswerModal(() => first = Manager.WindowsComponents.Prompt.ShowMessageBoxCheck(key, "Data may be lost.", "Warning", true), dialog =>
+            {
+                Descendants(dialog).OfType<DevExpress.XtraEditors.CheckEdit>().First().Checked = true;
+                Descendants(dialog).OfType<Button>().First(b => b.Name == "btnOK").PerformClick();
+            });
+
+            Assert.True(first);
+            Assert.True(Manager.WindowsComponents.Prompt.ShowMessageBoxCheck(key, "Data may be lost.", "Warning", true));
+        }
     }
 }

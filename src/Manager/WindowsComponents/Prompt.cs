@@ -158,7 +158,7 @@ namespace Manager.WindowsComponents
         /// <returns></returns>
         public static bool ShowMessageBoxCheck(string property, string message, string caption, bool showCancelButton)
         {
-            DialogResult ret = DialogResult.No;
+            DialogResult ret = DialogResult.OK;
             try
             {
                 if (!isMessageKilled(property))
