@@ -74,18 +74,16 @@ namespace Manager.Database.AffiliationFromFile
             {
                 affObjectColl = new AffiliationObjectTypedList();
 
-                try
+                foreach (XElement elem in doc.Root.Descendants(Util.MStructure.GenericValue.ToString()))
                 {
-                    foreach (XElement elem in doc.Root.Descendants(Util.MStructure.GenericValue.ToString()))
+                    try
                     {
                         affObjectColl.Add(new GenericValueParameter(elem));
                     }
-                }
-                catch
-                {
-                    doc = new System.Xml.Linq.XDocument();
-                    doc.Add(new XElement("GenericValue"));
-                    doc.Save(docDataPath);
+                    catch
+                    {
+                        // An entry that can not be read is skipped; the others are still read and the file is not rewritten.
+                    }
                 }
             }
         }
