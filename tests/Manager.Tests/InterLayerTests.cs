@@ -1,10 +1,13 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
+using InterLayer;
 using InterLayer.AppConfiguration;
+using InterLayer.AreaGroups;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Certificates;
@@ -279,6 +282,31 @@ namespace Manager.Tests
             baseObject.SetTranslatedDescription(spanish, "Otro");
             Assert.True(IntLayer.DbBaseObjects.LoadTranslatedLanguage(spanish));
             Assert.Equal("Cuadro principal", baseObject.GetDescription(spanish, true));
+        }
+
+        [Fact]
+        public void GroupTranslations_FromTranslationDataBase_ReachAreaGroupAndResultGroups()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var dutch = new Language(2005, "Nederlands", false, true) { LanguageCode = "NL-NL", LanguagePackFolder = "Nederlands" };
+            var areaGroups = new AreaGroups();
+            areaGroups.Add(new AreaGroup(1, "Cables"), "Cables");
+            var results = new MeasurementResults();
+            results.LoadList(Path.Combine("BaseStructures", "MeasurementResults.xml"));
+            results.AddNodeToGroupByGui(results.First(), "Insulation");
+            string file = Schema.PathOf("Translations.sqlite");
+            using (var db = new SqlLitePhyInterface.SqlLitePhyInterface(file, true))
+            {
+                db.ExecuteNonQuery("CREATE TABLE GeneralNamedGroups (LangId INTEGER, GroupTypeId INTEGER, GroupGuId TEXT, Caption TEXT, Description TEXT)");
+                db.ExecuteNonQuery("CREATE TABLE TableAreaGroups (Id INTEGER, LangId INTEGER, Caption TEXT, Description TEXT)");
+                db.ExecuteNonQuery("CREATE TABLE BaseObjects (Id INTEGER, LangId INTEGER, Type TEXT, Caption TEXT, Description TEXT)");
+                Assert.True(db.Insert("GeneralNamedGroups", new Dictionary<string, string> { { "LangId", "2005" }, { "GroupTypeId", ((int)EntityType.AreaGroups).ToString() }, { "GroupGuId", areaGroups.GenericNamedGroups.Single().GroupGuId }, { "Caption", "Kabels" } }));
+                Assert.True(db.Insert("GeneralNamedGroups", new Dictionary<string, string> { { "LangId", "2005" }, { "GroupTypeId", ((int)EntityType.MeasurementResult).ToString() }, { "GroupGuId", results.GenericNamedGroups.Single().GroupGuId }, { "Caption", "Isolatie" } }));
+            }
+
+            WithDataBaseConfig(() => Assert.True(areaGroups.LoadTranslatedLanguageFromDataBase(dutch, file) && results.LoadTranslatedLanguageFromDataBase(dutch, file)));
+            Assert.Equal("Kabels", areaGroups.GenericNamedGroups.Single().GetGroupCaption(dutch));
+            Assert.Equal("Isolatie", results.GenericNamedGroups.Single().GetGroupCaption(dutch));
         }
     }
 }

@@ -250,8 +250,8 @@ namespace InterLayer.AreaGroups
                     AppConfiguration.DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
 
             SqlLitePhyInterface.SqlLitePhyInterface sqLiteInterface = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encrypt, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
-            string dataSelect = string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = '{2}'",
-                "GeneralNamedGroups", language.Id, EntityType.MeasurementResult);
+            string dataSelect = string.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}",
+                "GeneralNamedGroups", language.Id, (int)EntityType.AreaGroups);
             DataTable groupsTable = sqLiteInterface.GetDataTable(dataSelect);
 
             foreach (DataRow row in groupsTable.Rows)

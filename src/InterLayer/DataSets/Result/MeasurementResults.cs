@@ -195,7 +195,7 @@ namespace InterLayer.DataSets.Result
         {
             bool encoded = AppConfigInstance.DataBaseAppConfig.PasswordManaging == DataBaseAppConfig.DataBaseSchemaPasswordManaging.Integrated;
             var sqLite = new SqlLitePhyInterface.SqlLitePhyInterface(path, false, encoded, SqlLitePhyInterface.SqlLitePhyInterface.DataBaseType.LanguageTranslationDataBase);
-            var dbGroups = sqLite.GetDataTable(String.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = '{2}'", "GeneralNamedGroups", language.Id, EntityType.MeasurementResult));
+            var dbGroups = sqLite.GetDataTable(String.Format("SELECT * FROM {0} WHERE LangId = {1} AND GroupTypeId = {2}", "GeneralNamedGroups", language.Id, (int)EntityType.MeasurementResult));
             foreach (DataRow rowGroup in dbGroups.Rows)
             {
                 string guId = rowGroup["GroupGuId"].ToString();
