@@ -11,6 +11,7 @@ using InterLayer.AreaGroups;
 using InterLayer.BaseClasses;
 using InterLayer.BaseClasses.Regions;
 using InterLayer.Certificates;
+using InterLayer.Common.CommonSimpleNodes;
 using InterLayer.Common.Errors;
 using InterLayer.Common.UnitsAndPrefixes;
 using InterLayer.DataSets.Result;
@@ -19,6 +20,7 @@ using InterLayer.Fuses;
 using InterLayer.LanguageSupport;
 using InterLayer.Measurements.DataSets.Measurement;
 using InterLayer.Wizard;
+using InterLayer.Wizard.WizardParameters;
 using Xunit;
 using static InterLayer.InterLayer;
 
@@ -307,6 +309,19 @@ namespace Manager.Tests
             WithDataBaseConfig(() => Assert.True(areaGroups.LoadTranslatedLanguageFromDataBase(dutch, file) && results.LoadTranslatedLanguageFromDataBase(dutch, file)));
             Assert.Equal("Kabels", areaGroups.GenericNamedGroups.Single().GetGroupCaption(dutch));
             Assert.Equal("Isolatie", results.GenericNamedGroups.Single().GetGroupCaption(dutch));
+        }
+
+        [Fact]
+        public void WizardValue_PointingAtWizardParameter_IsWrittenBackWithItsReference()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var certificate = IntLayer.Certificates.First();
+            var xml = XElement.Load(Path.Combine(AppConfigInstance.XmlAppConfig.Certificates.XMLCertificatesFolderPath, certificate.FileName + ".xml"));
+            xml.Descendants("Attribute").First().Add(new XElement("parameterReferenceType", (int)ParameterChildType.WizardParameter), new XElement("parameterReferenceId", 1));
+            var parameters = new WizardParameters(certificate);
+            parameters.LoadFromXml(xml);
+
+            Assert.Equal("1", parameters.ToXml().Descendants("parameterReferenceId").Single().Value);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace InterLayer.Common.CommonSimpleNodes
         public object GenericParent { get; set; }
 
                
-        public object DataParameterChild
+        public virtual object DataParameterChild
         {
             get
             {             

@@ -20,7 +20,7 @@ namespace InterLayer.Common.CommonSimpleNodes
 
         public Certificate Certificate { get { return IntLayer.Certificates.GetById(CertificateId); } }
 
-        public object DataParameterChild
+        public override object DataParameterChild
         {
             get
             {
