@@ -323,5 +323,21 @@ namespace Manager.Tests
 
             Assert.Equal("1", parameters.ToXml().Descendants("parameterReferenceId").Single().Value);
         }
+
+        [Fact]
+        public void WizardReferences_ToOneDataBaseParameter_LeaveOutTheOtherValuesReferences()
+        {
+            Environment.CurrentDirectory = Schema.Folder;
+            var certificate = IntLayer.Certificates.First();
+            var xml = XElement.Load(Path.Combine(AppConfigInstance.XmlAppConfig.Certificates.XMLCertificatesFolderPath, certificate.FileName + ".xml"));
+            var ids = IntLayer.DbParameters.Take(2).Select(p => p.Id).ToArray();
+            var attributes = xml.Descendants("Attribute").Take(2).ToArray();
+            for (int i = 0; i < 2; i++)
+                attributes[i].Add(new XElement("parameterReferenceType", (int)ParameterChildType.DataBaseParameter), new XElement("parameterReferenceId", ids[i]));
+            var parameters = new WizardParameters(certificate);
+            parameters.LoadFromXml(xml);
+
+            Assert.Equal(new[] { ids[0] }, parameters.GetWizardTParameterReferenceById(ids[0]).Select(r => r.DataBaseParameter.Id));
+        }
     }
 }

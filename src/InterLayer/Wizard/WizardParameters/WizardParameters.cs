@@ -214,7 +214,8 @@ namespace InterLayer.Wizard.WizardParameters
         || (y.DataParameterChild is SimpleWizardAttributeReference && (y.DataParameterChild as SimpleWizardAttributeReference).DbParameterRef.Id == id)));
       foreach (WizardParameter objWizardParameterRef in values)
       {
-        foreach (var wizardSimpleNode in objWizardParameterRef.Values.Where(y => y.DataParameterChild != null))
+        foreach (var wizardSimpleNode in objWizardParameterRef.Values.Where(y => (y.DataParameterChild is DataBaseParameter && (y.DataParameterChild as DataBaseParameter).Id == id)
+          || (y.DataParameterChild is SimpleWizardAttributeReference && (y.DataParameterChild as SimpleWizardAttributeReference).DbParameterRef.Id == id)))
         {
           if (wizardSimpleNode.DataParameterChild is DataBaseParameter)
           {
