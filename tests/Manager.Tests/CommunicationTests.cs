@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Manager.Controls;
@@ -11,9 +12,11 @@ using Manager.Database.StructureHelper;
 using Manager.Main.ApplicationStructureTranslator;
 using Manager.Main.Communication;
 using PhyInterface.Aggregator;
+using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.BaseObjects.TranslatorObjects;
 using PhyInterface.StructureTranslator.BaseObjectsAndInterfaces.ObsoleteSoftware;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties;
 using PhyInterface.StructureTranslator.BaseStructureObjectsAndInterfaces.Enteties.BaseStructureObjects;
+using PhyInterface.StructureTranslator.Instruments.Base;
 using Xunit;
 
 namespace Manager.Tests
@@ -272,6 +275,20 @@ namespace Manager.Tests
                 Assert.Equal(StepState.InstrumentNotSupported, sequence.Steps.Last().StepState);
                 Assert.NotEqual(StepState.InProgress, sequence.SequenceState);
             }
+        }
+
+        [Theory]
+        [InlineData("<=", true)]
+        [InlineData("<", false)]
+        [InlineData(">=", true)]
+        [InlineData(">", false)]
+        public void DownloadIntCondition_AtEqualValues_HoldsOnlyForNonStrictSign(string sign, bool expected)
+        {
+            var mode = new FunctObject("3") { Links = { new LinkWithTypeAndValue(1, FunctObjectParamType.MesParameter) { Value = "2" } } };
+            var value = new FunctObject("4") { Conditions = { new Condition { TargetId = 3, ConditionValue = "2", ConditionValueType = typeof(int), ConditionSign = sign } } };
+            var satisfies = typeof(ParsingToMeasurementObjects).GetMethod("SatisfieConditions", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.Equal(expected, (bool)satisfies.Invoke(new ParsingToMeasurementObjects(null), new object[] { value, new[] { mode, value } }));
         }
     }
 }

@@ -412,22 +412,22 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
                     break;
 
                 case "<":
-                    if (trueFirstVal > trueSecondVal)
-                        return false;
-                    break;
-
-                case ">":
-                    if (trueFirstVal < trueSecondVal)
-                        return false;
-                    break;
-
-                case "<=":
                     if (trueFirstVal >= trueSecondVal)
                         return false;
                     break;
 
-                case ">=":
+                case ">":
                     if (trueFirstVal <= trueSecondVal)
+                        return false;
+                    break;
+
+                case "<=":
+                    if (trueFirstVal > trueSecondVal)
+                        return false;
+                    break;
+
+                case ">=":
+                    if (trueFirstVal < trueSecondVal)
                         return false;
                     break;
 
