@@ -290,5 +290,17 @@ namespace Manager.Tests
 
             Assert.Equal(expected, (bool)satisfies.Invoke(new ParsingToMeasurementObjects(null), new object[] { value, new[] { mode, value } }));
         }
+
+        [Fact]
+        public void DownloadConditions_StringMatchesButIntFails_ValueIsNotTaken()
+        {
+            var mode = new FunctObject("3") { Links = { new LinkWithTypeAndValue(1, FunctObjectParamType.MesParameter) { Value = "2" } } };
+            var value = new FunctObject("4") { Conditions = {
+                new Condition { TargetId = 3, ConditionValue = "2", ConditionValueType = typeof(string), ConditionSign = "==" },
+                new Condition { TargetId = 3, ConditionValue = "5", ConditionValueType = typeof(int), ConditionSign = "==" } } };
+            var satisfies = typeof(ParsingToMeasurementObjects).GetMethod("SatisfieConditions", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.False((bool)satisfies.Invoke(new ParsingToMeasurementObjects(null), new object[] { value, new[] { mode, value } }));
+        }
     }
 }

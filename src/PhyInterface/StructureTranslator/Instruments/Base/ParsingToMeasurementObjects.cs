@@ -317,12 +317,12 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
                     {
                         case "==":
                             if (condition.ConditionValue == secondParam.Links[0].Value)
-                                return true;
+                                continue;
                             break;
 
                         case "CONTAINS":
                             if (secondParam.Links[0].Value.Contains(condition.ConditionValue))
-                                return true;
+                                continue;
                             break;
 
                         default:
