@@ -321,5 +321,15 @@ namespace Manager.Tests
             Assert.IsType<TVDMeasurement>(tree.GetDataRecordByNode(node("Hall").PrevVisibleNode));
             Assert.Equal(System.Windows.Forms.DragDropEffects.Move, Manager.Helpers.CopyPasteHelper.GetDragDropEffect(tree, node("Kitchen"), node("Hall"), DragInsertPosition.Before));
         }
+
+        [Fact]
+        public void Compare_OfTextsWithOrderingOperator_OrdersThemAsNumbersAre()
+        {
+            var baseObject = new BasicImplementationBaseObject(null);
+            var values = new BasicImplementationMvvCollection(new ObjectFunctionViewData(1));
+
+            Assert.Equal(new[] { baseObject.compare("+1", "<", "+2"), baseObject.compare("+2", "<", "+1") }, new[] { baseObject.compare("a", "<", "b"), baseObject.compare("b", "<", "a") });
+            Assert.Equal(new[] { values.compare("+1", "<", "+2"), values.compare("+2", "<", "+1") }, new[] { values.compare("a", "<", "b"), values.compare("b", "<", "a") });
+        }
     }
 }

@@ -91,10 +91,7 @@ namespace Manager.Database.uBasic
 
         private int? StringCompareOperator(string A, string @operator, string B)
         {
-            if (string.Equals(A, B))
-                return (int)BasicResults.FALSE;
-            else
-                return (int)BasicResults.TRUE;   
+            return NumbersCompareOperator(@operator, string.CompareOrdinal(A, B), 0);
         }
 
 		public virtual int compare_percent(string member1, string memberPercent, string memberNominal)

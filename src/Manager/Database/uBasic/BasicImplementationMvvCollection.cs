@@ -146,8 +146,8 @@ namespace Manager.Database.uBasic
                 return (compareValueToValueCore(@operator, o1, o2));
             }
 
-            // If either side is not numeric, the operator is ignored and only exact string
-            // equality is tested: "OK" < "OK" returns 1 and "A" == "B" returns 2.
+            // If either side is not numeric, the texts are compared ordinally with the same
+            // operator: "A" < "B" returns 1 and "A" == "B" returns 2.
             return (compareValueToValueTrueFalse(obMem1, @operator, obMem2));
 
         }
@@ -224,14 +224,7 @@ namespace Manager.Database.uBasic
         }
         private Int32? compareValueToValueTrueFalse(String obMem1, String compareType, String obMem2)
         {
-            if (obMem1.Equals(obMem2))
-            {
-                return (1);
-            }
-            else
-            {
-                return (2);
-            }
+            return (compareValueToValueCore(compareType, String.CompareOrdinal(obMem1, obMem2), 0));
         }
 
 
