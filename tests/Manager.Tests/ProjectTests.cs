@@ -331,5 +331,15 @@ namespace Manager.Tests
             Assert.Equal(new[] { baseObject.compare("+1", "<", "+2"), baseObject.compare("+2", "<", "+1") }, new[] { baseObject.compare("a", "<", "b"), baseObject.compare("b", "<", "a") });
             Assert.Equal(new[] { values.compare("+1", "<", "+2"), values.compare("+2", "<", "+1") }, new[] { values.compare("a", "<", "b"), values.compare("b", "<", "a") });
         }
+
+        [Fact]
+        public void EditorRule_ComparingTwoParameters_ComparesTheirValues()
+        {
+            var values = new ObjectFunctionViewData(1);
+            Func<string, string, Controls.Editor.CParameterEditor> editor = (name, value) => new Controls.Editor.CParameterEditor(new MvvResult(values) { Name = name, TempValue = value }, values.Values, 0) { ObjectPresentation = name };
+            var rules = new Helpers.BasicInterlayerInterfaceImplMeas(new System.ComponentModel.BindingList<Controls.Editor.CParameterEditor> { editor("R1", "1"), editor("L1", "2") });
+
+            Assert.Equal(1, rules.compare("R1", "<", "L1"));
+        }
     }
 }

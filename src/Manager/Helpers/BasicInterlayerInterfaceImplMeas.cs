@@ -48,7 +48,7 @@ namespace Manager.Helpers
             if (member1.StartsWith("'", StringComparison.Ordinal) || member2.StartsWith("'", StringComparison.Ordinal))
                 return doStringCompare(member1, @operator, member2);
             Char[] chars = { member1[0], member2[0] };  // ako je u pitanju string dovoljno gledati prvi karakter
-            if (chars.Contains('+') || chars.Contains('-'))
+            if (chars.Contains('+') || chars.Contains('-') || chars.All(c => c == 'S' || c == 'L' || c == 'R' || c == 'P'))
                 return doNumberCompare(member1, @operator, member2);
             return 0;
         }
