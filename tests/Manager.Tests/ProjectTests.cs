@@ -341,5 +341,13 @@ namespace Manager.Tests
 
             Assert.Equal(1, rules.compare("R1", "<", "L1"));
         }
+
+        [Fact]
+        public void TypedText_ForResultWithoutValue_IsKeptAsText()
+        {
+            var result = new MvvResult(new ObjectFunctionViewData(1));
+
+            Assert.Equal("12.5", MvvResult.parseValueObject("12.5", result));
+        }
     }
 }

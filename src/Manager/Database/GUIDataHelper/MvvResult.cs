@@ -328,8 +328,8 @@ namespace Manager.Database.GUIDataHelper
         public void SetAttributeVisible(string itemName, Boolean visible)
         {
             // Matching is exact on the caption, so itemName must include the ": " suffix added
-            // when the list was built. An unknown name is ignored.
-            CaptionNamePair cnp = this.Attributes.FirstOrDefault(s => s.Caption == itemName);
+            // when the list was built. An unknown name, or a value not set yet, is ignored.
+            CaptionNamePair cnp = this.Attributes == null ? null : this.Attributes.FirstOrDefault(s => s.Caption == itemName);
             if (cnp != null)
                 cnp.Show = visible;
         }
@@ -366,7 +366,7 @@ namespace Manager.Database.GUIDataHelper
                     return value;
 
                 default:
-                    if (result.Attributes.Count != 0)
+                    if (result.Attributes != null && result.Attributes.Count != 0)
                     {
                         // Typed text selects an attribute only if it equals a caption including
                         // the trailing ": ". For example, "Color: " matches, but "Color" is
