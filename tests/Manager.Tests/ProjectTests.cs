@@ -349,5 +349,18 @@ namespace Manager.Tests
 
             Assert.Equal("12.5", MvvResult.parseValueObject("12.5", result));
         }
+
+        [Fact]
+        public void Copy_OfStructureObject_LeavesNoMeasurementsInTheCopy()
+        {
+            var project = SavedProject();
+            var kitchen = project.Single(x => x.Name == "Kitchen");
+            kitchen.Element.Add(new System.Xml.Linq.XElement(MStructure.Measurements.ToString(), new System.Xml.Linq.XElement(MStructure.Measurement.ToString())),
+                new System.Xml.Linq.XElement(MStructure.Measurements.ToString(), new System.Xml.Linq.XElement(MStructure.Measurement.ToString())));
+
+            var copy = project.CopyData(kitchen, project.Single(x => x.Name == "Board 1"), false);
+
+            Assert.Empty(copy.Element.Descendants(MStructure.Measurements.ToString()));
+        }
     }
 }

@@ -195,7 +195,7 @@ namespace Manager.Database.GUIDataHelper
                     xe.SetElementValue(MStructure.ParentID.ToName(), parent.Id);
 
                     //Delete Measurments
-                    foreach (XElement lxe in xe.Descendants(MStructure.Measurements.ToName()))
+                    foreach (XElement lxe in xe.Descendants(MStructure.Measurements.ToName()).ToList())
                         lxe.Remove();
                 }
             }
