@@ -134,7 +134,7 @@ namespace Manager
                                                 MessageBoxIcon.Question) == DialogResult.OK)
                         {
                             if (row.TvData != null)
-                                row.TvData.Reports.ToList().RemoveAll(x => x == row.Name);
+                                row.TvData.Reports = new BindingList<string>(row.TvData.Reports.Where(x => x != row.Name).ToList());
 
 
                             // The archive indexer gives null when no entry has that name. Only a

@@ -346,5 +346,33 @@ namespace Manager.Tests
                 Assert.Equal("", rotated.NewText);
             }
         }
+
+        /// <summary>A report deleted from the reports view is taken off the report list of its structure object.</summary>
+        [Fact]
+        public void Report_DeletedFromReportsView_LeavesReportListOfItsObject()
+        {
+            using (var browser = ReopenedWithReports(Plugin("Reports.BS7671.IET.EIC_A3.dll"), "certificate.xml"))
+            using (var view = ReportsViewOf(browser))
+            {
+                var columns = typeof(ReportsView).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).ToDictionary(f => f.Name, f => f.GetValue(view));
+                var row = (ReportHeaderInformation)((GridView)columns["gridView1"]).GetRow(0);
+                row.TvData.Reports.Add(row.Name);
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box == null)
+                        return;
+                    timer.Stop();
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+                };
+                timer.Start();
+                typeof(ReportsView).GetMethod("gridView1_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new[] { columns["gridView1"], new RowCellClickEventArgs(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0), 0, (GridColumn)columns["colDelete"], null) });
+                timer.Stop();
+
+                Assert.DoesNotContain(row.Name, row.TvData.Reports);
+            }
+        }
     }
 }
