@@ -374,5 +374,29 @@ namespace Manager.Tests
                 Assert.DoesNotContain(row.Name, row.TvData.Reports);
             }
         }
+
+        /// <summary>A page that a plug-in's page pair names by its base type leaves export on when the paired page follows it.</summary>
+        [Fact]
+        public void WizardTab_OfPagePairedByBaseType_EnablesExportWhenPairedPageFollows()
+        {
+            ListTreeViewData project;
+            var tree = MeasuredProject(out project);
+            var plugin = Plugin("Reports.GOST.GOST_R_50571.dll");
+            using (var form = new ReportWizardForm(tree, new GridControl(), project, plugin))
+            {
+                form.Show();
+                Application.DoEvents();
+                var fields = typeof(ReportWizardForm).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).ToDictionary(f => f.Name, f => f.GetValue(form));
+                var pages = (List<Control>)fields["controls"];
+                var tabs = (DevExpress.XtraTab.XtraTabControl)fields["tabControl"];
+                plugin.AddPagesList = new List<Tuple<Type, Type>> { Tuple.Create(typeof(CertificatePage), pages[1].GetType()) };
+                plugin.AddCertPagesList = null;
+                tabs.SelectedTabPageIndex = 1;
+
+                tabs.SelectedTabPageIndex = 0;
+
+                Assert.True(((DevExpress.XtraBars.BarButtonItem)fields["exportButton"]).Enabled);
+            }
+        }
     }
 }

@@ -208,7 +208,7 @@ namespace Manager.ReportWizard
                     while (index <= controls.Count - 1)
                     {
                         if (controls[index].GetType() ==
-                            reportPlugin.AddPagesList.FirstOrDefault(types => HasTargetType(types, pageType)).Item2)
+                            reportPlugin.AddPagesList.FirstOrDefault(types => HasTargetBaseType(types, pageType)).Item2)
                         {
                             exportButton.Enabled = true;
                         }
