@@ -273,7 +273,7 @@ namespace Manager.Tests
                 sequence.Execute();
 
                 Assert.Equal(StepState.InstrumentNotSupported, sequence.Steps.Last().StepState);
-                Assert.NotEqual(StepState.InProgress, sequence.SequenceState);
+                Assert.Equal(StepState.FinishedFailed, sequence.SequenceState);
             }
         }
 

@@ -104,8 +104,8 @@ namespace Manager.Main.Communication {
 
 		/// <summary>
 		/// Any step but the last keeps the sequence InProgress. The last step passes Clear,
-		/// InProgress or Cancelled straight through, and any finished state becomes FinishedOK or
-		/// FinishedFailed depending on executionSuccessful rather than on the step's own value.
+		/// InProgress or Cancelled straight through, and any finished state becomes FinishedOK only
+		/// while every step so far has succeeded and the last step itself finished OK or was skipped.
 		/// </summary>
 		private void updateSequenceState(Step step) {
 			try {
@@ -121,7 +121,7 @@ namespace Manager.Main.Communication {
 						sequenceState = step.StepState;
 						break;
 					default:
-						sequenceState = executionSuccessful ? StepState.FinishedOK : StepState.FinishedFailed;
+						sequenceState = executionSuccessful && (step.StepState == StepState.FinishedOK || step.StepState == StepState.Skipped) ? StepState.FinishedOK : StepState.FinishedFailed;
 						break;
 				}
 			}
