@@ -277,6 +277,27 @@ namespace Manager.Tests
             }
         }
 
+        [Fact]
+        public void FirmwareDownload_ThatFails_EndsTheStepFailed()
+        {
+            var server = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(RepositoryFolder(), "stubs", "UpdateServer", "server.py")} --port 8799 --item-code MI3152") { UseShellExecute = false });
+            RenreNex.IUpdate update = null;
+            for (int i = 0; update == null && i < 40; i++)
+            {
+                try { update = new RenreNex.HtmlUpdater("http://127.0.0.1:8799/").GetRepository().Filter("firmware").Filter("MI3152").GetLatestUpdate(); }
+                catch (Exception) { System.Threading.Thread.Sleep(250); }
+            }
+            server.Kill();
+            server.WaitForExit();
+            var sequence = new UpdateFWSequence();
+            typeof(UpdateFWSequence).GetField("latestUpdate", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sequence, update);
+            typeof(StepSequence).GetField("instrumentData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sequence, new PhyInterface.BaseStructures.StructureInstrument { IsOldGenerationInstrument = false });
+
+            var download = typeof(UpdateFWSequence).GetMethod("downloadFirmware", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.Equal(StepState.FinishedFailed, download.Invoke(sequence, new object[] { sequence.Steps[3] }));
+        }
+
         [Theory]
         [InlineData("<=", true)]
         [InlineData("<", false)]

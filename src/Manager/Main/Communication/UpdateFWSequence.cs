@@ -134,7 +134,10 @@ namespace Manager.Main.Communication
                 {
                     step.StepState = StepState.Cancelled;
                 }
-                
+                else if (e.Error != null)
+                {
+                    step.StepState = StepState.FinishedFailed;
+                }
 
                 autoResetEvent.Set();
             };
@@ -146,7 +149,7 @@ namespace Manager.Main.Communication
                 System.Windows.Forms.Application.DoEvents();
 
 
-            if (step.StepState != StepState.Cancelled)
+            if (step.StepState != StepState.Cancelled && step.StepState != StepState.FinishedFailed)
                 step.StepState = StepState.FinishedOK;
 
             return step.StepState;
