@@ -323,5 +323,23 @@ namespace Manager.Tests
 
             Assert.False((bool)satisfies.Invoke(new ParsingToMeasurementObjects(null), new object[] { value, new[] { mode, value } }));
         }
+
+        [Fact]
+        public void DownloadSplitting_WithRightCharsToRemove_DropsThemFromTheRight()
+        {
+            var value = new FunctObject("4") { SplittingConditions = { new SplittingCondition { SplittingString = ";", ArrayPossitionValue = 1, RemoveRightChars = 2 } } };
+            var split = typeof(ParsingToMeasurementObjects).GetMethod("ParseStrigAsConditioned", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.Equal("12.5", split.Invoke(new ParsingToMeasurementObjects(null), new object[] { value, "R;12.5MO" }));
+        }
+
+        [Fact]
+        public void DownloadRegionCondition_WithoutInstrument_LeavesValueOut()
+        {
+            var value = new FunctObject("4") { ConditionRegions = { new IntRegion { MasterRegion = 1000, ChildRegionMask = 1 } } };
+            var convert = typeof(ParsingToMeasurementObjects).GetMethod("ConvertLinksToObjects", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            convert.Invoke(new ParsingToMeasurementObjects(null), new object[] { null, null, null, value, "12.5", null, null, null, null });
+        }
     }
 }

@@ -133,7 +133,7 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
             }
 
             //Region Conditions IEnumerator
-            if (functionObject.ConditionRegions != null && functionObject.ConditionRegions.Any() && !SatisftieRegionCondition(functionObject, instrument.InstrumentRegion))
+            if (functionObject.ConditionRegions != null && functionObject.ConditionRegions.Any() && (instrument == null || !SatisftieRegionCondition(functionObject, instrument.InstrumentRegion)))
             {
                 return;
             }
@@ -390,7 +390,7 @@ namespace PhyInterface.StructureTranslator.Instruments.Base
                 if (splitCond.RemoveRightChars.HasValue)
                 {
                     if (splitCond.RemoveRightChars.Value <= splitPart.Length)
-                        splitPart = splitPart.Substring(0, splitCond.RemoveRightChars.Value);
+                        splitPart = splitPart.Substring(0, splitPart.Length - splitCond.RemoveRightChars.Value);
                 }
 
                 return splitPart;
