@@ -333,6 +333,21 @@ namespace Manager.Tests
         }
 
         [Fact]
+        public void Formula_WithUnsetRegisterOrUnknownField_GoesOnAndChangesNothing()
+        {
+            var values = new ObjectFunctionViewData(1);
+            values.Values.Add(new MvvResult(values) { Name = "#R", Value = new StoredValue("2 Ohm") });
+            var formulas = new BasicImplementationMvvCollection(values);
+
+            formulas.multiply("$44", "$48", "@2");
+            formulas.divide("$44", "$48", "@2");
+            formulas.member_set("#Missing", "#R");
+
+            Assert.Equal(1, formulas.compare("$44", "==", "$52"));
+            Assert.Equal(1, formulas.compare("#R", "==", "@2"));
+        }
+
+        [Fact]
         public void EditorRule_ComparingTwoParameters_ComparesTheirValues()
         {
             var values = new ObjectFunctionViewData(1);

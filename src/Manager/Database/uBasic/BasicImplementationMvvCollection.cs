@@ -127,8 +127,8 @@ namespace Manager.Database.uBasic
         /// </summary>
         public virtual Int32? compare(String member1, String @operator, String member2)
         {
-            String obMem1 = getObjectValueBuString(member1).ToString();
-            String obMem2 = getObjectValueBuString(member2).ToString();
+            String obMem1 = Convert.ToString(getObjectValueBuString(member1));
+            String obMem2 = Convert.ToString(getObjectValueBuString(member2));
 
             if (!(@operator.Equals("<") || @operator.Equals(">") || @operator.Equals("==") || @operator.Equals("<=") || @operator.Equals(">=")))
             {
@@ -366,7 +366,7 @@ namespace Manager.Database.uBasic
                         // Unlike getObjectValueBuString, the field's raw Value is copied without
                         // unwrapping a StoredValue or CaptionNamePair, so the target receives the
                         // same object reference.
-                        o1 = _mvvColl.FirstOrDefault(f => f.Name.Equals(member2)).Value;
+                        o1 = _mvvColl.FirstOrDefault(f => f.Name.Equals(member2))?.Value;
                         break;
                     case '$':
                         o1 = _resultsMap[member2];
@@ -391,7 +391,9 @@ namespace Manager.Database.uBasic
                     case '&':
                     case '#':
                     case '%':
-                        _mvvColl.FirstOrDefault(f => f.Name.Equals(member1)).Value = o1;
+                        IMeasurementViewValue target = _mvvColl.FirstOrDefault(f => f.Name.Equals(member1));
+                        if (target != null)
+                            target.Value = o1;
                         break;
                     case '$':
                         _resultsMap[member1] = o1;
@@ -474,7 +476,7 @@ namespace Manager.Database.uBasic
                         value2 = new StoredValue(o.ToString());
                         // A literal takes the first operand's Unit so both sides of the product
                         // carry the same unit.
-                        value2.Unit = valueTo.Unit;
+                        value2.Unit = valueTo?.Unit;
                     }
                     else
                     {
@@ -550,7 +552,7 @@ namespace Manager.Database.uBasic
                     if (Double.TryParse(member2, out o))
                     {
                         value2 = new StoredValue(o.ToString());
-                        value2.Unit = valueTo.Unit;
+                        value2.Unit = valueTo?.Unit;
                     }
                     else
                     {
