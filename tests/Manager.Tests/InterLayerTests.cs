@@ -312,6 +312,24 @@ namespace Manager.Tests
         }
 
         [Fact]
+        public void HeaderSaveTime_WrittenUnderOneCultureReadUnderAnother_IsKept()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                XElement header = new InterLayer.Common.ObjectHeaderData().ToXml();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+
+                Assert.Equal(DateTime.Today, InterLayer.Common.ObjectHeaderData.FromXML(header).LastSavedDateTime.Date);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void WizardValue_PointingAtWizardParameter_IsWrittenBackWithItsReference()
         {
             Environment.CurrentDirectory = Schema.Folder;

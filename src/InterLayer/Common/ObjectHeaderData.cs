@@ -86,7 +86,7 @@ namespace InterLayer.Common
     public XElement ToXml()
     {
       var retVal = new XElement(XmlMasterNodeName);
-      retVal.Add(new XElement("LastSavedDateTime", string.Format("{0}", DateTime.Now)));
+      retVal.Add(new XElement("LastSavedDateTime", DateTime.Now.ToString("s")));
       retVal.Add(new XElement("FileSize", FileSize));
       retVal.Add(new XElement("MD5CheckSum", Md5CheckSum));
       retVal.Add(new XElement("LastCreatedParameterId", LastCreatedParameterId.ToString()));
