@@ -192,6 +192,25 @@ namespace Manager.Tests
         }
 
         [Fact]
+        public void UserListItem_AddedAfterGroupCaptionClicked_IsSavedWithTheLists()
+        {
+            var ribbon = (DevExpress.XtraBars.Ribbon.RibbonControl)typeof(MainForm).GetField("ribbonControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ribbon.SelectedPage = ribbon.Pages.GetPageByName("ListOrganizerPage");
+            Application.DoEvents();
+            var organizer = (Manager.Controls.ListOrganizer)typeof(MainForm).GetField("listOrganizer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Press(Descendants(organizer).OfType<LinkLabel>().First(l => l.Text == "Inspectors"));
+            var grid = (DevExpress.XtraGrid.GridControl)organizer.GetType().GetField("gridControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(organizer);
+            Press(Descendants(organizer).OfType<Button>().First(b => b.Text == "Custom Lists"));
+            Press(Descendants(organizer).OfType<Button>().First(b => b.Text == "Custom Lists"));
+            string name = Guid.NewGuid().ToString();
+            ((System.ComponentModel.BindingList<StringValue>)grid.DataSource).Add(new StringValue(name));
+
+            organizer.SaveLists();
+
+            Assert.Contains("<V>" + name + "</V>", File.ReadAllText(Path.Combine(Constants.ApplicationDataFolder, "ApplicationLists.xml")));
+        }
+
+        [Fact]
         public void ExportToExcel_WithoutLicence_IsRefused()
         {
             form.CreateNewDatabase();

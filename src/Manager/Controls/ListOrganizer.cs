@@ -267,12 +267,12 @@ namespace Manager.Controls
             {
                 case NavBarHitTest.GroupCaption:
                     NavBarGroup clickedGroup = hitInfo.Group;
-                    selectedItem = clickedGroup.Tag;
                     if (clickedGroup.Tag is string)
                     {
                         var tag = clickedGroup.Tag as string;
                         if (tag == "StructureName")
                         {
+                            selectedItem = clickedGroup.Tag;
                             this.structureNameControl1.SetDataSource();
                             List<Control> lcontrols = new List<Control>();
                             lcontrols.Add(this.gridControl1);
