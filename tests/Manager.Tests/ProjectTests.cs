@@ -250,6 +250,15 @@ namespace Manager.Tests
         }
 
         [Fact]
+        public void AutotestCommand_Copied_KeepsItsDefinitionIdAndCode()
+        {
+            IATCommand copy = new ATCSingleTest { Id = 3, UBasicCode = "gosub \"manual_proceed\"" }.DeepCopy();
+
+            Assert.Equal(3, copy.Id);
+            Assert.Equal("gosub \"manual_proceed\"", copy.UBasicCode);
+        }
+
+        [Fact]
         public void AutotestStep_WithInspection_SavedAndReadBack_KeepsInspectionAndValues()
         {
             ChildRegion();

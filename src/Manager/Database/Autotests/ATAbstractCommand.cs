@@ -196,6 +196,8 @@ namespace Manager.Database.Autotests
             ATAbstractCommand result = new ATAbstractCommand();
 
             result.Index = this.Index;
+            result.Id = this.Id;
+            result.UBasicCode = this.UBasicCode;
             result.VisibleInDefinitions = this.VisibleInDefinitions;
             result.AllowDrag = this.AllowDrag;
             result.Caption = this.Caption;
