@@ -259,6 +259,21 @@ namespace Manager.Tests
         }
 
         [Fact]
+        public void SequenceSteps_InsertedOrCopied_NotifyTheirChanges()
+        {
+            var steps = new Manager.Database.AutotestDef.SequenceStepCollection();
+            steps.Insert(0, new Manager.Database.AutotestDef.SequenceStep());
+            var copy = new Manager.Database.AutotestDef.SequenceStepCollection(steps);
+            int changes = 0;
+            steps.CollectionChanged += (sender, e) => changes++;
+            copy.CollectionChanged += (sender, e) => changes++;
+
+            steps[0].Name = "Start";
+
+            Assert.Equal(2, changes);
+        }
+
+        [Fact]
         public void AutotestStep_WithInspection_SavedAndReadBack_KeepsInspectionAndValues()
         {
             ChildRegion();

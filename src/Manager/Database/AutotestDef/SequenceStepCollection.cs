@@ -7,11 +7,15 @@ namespace Manager.Database.AutotestDef
     public class SequenceStepCollection : ObservableCollection<SequenceStep>
     {
         public SequenceStepCollection() : base(){ }
-        public SequenceStepCollection(SequenceStepCollection list) : base(list){}
-
-        public new void Add(SequenceStep item)
+        public SequenceStepCollection(SequenceStepCollection list) : base(list)
         {
-            base.Add(item);
+            foreach (SequenceStep item in this)
+                item.PropertyChanged += new PropertyChangedEventHandler(StepPropertyChanged);
+        }
+
+        protected override void InsertItem(int index, SequenceStep item)
+        {
+            base.InsertItem(index, item);
 
             item.PropertyChanged += new PropertyChangedEventHandler(StepPropertyChanged);
         }
